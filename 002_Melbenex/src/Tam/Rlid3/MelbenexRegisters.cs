@@ -1,0 +1,337 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using Melbenex.Tam.Registers;
+
+namespace Melbenex.Tam.Rlid3
+{
+  /// <summary>
+  /// Holds the outputs of the axis‘ current controller.
+  /// </summary>
+  [GeneratedCode("RegistersToCsharp.xsl", "24974")]
+  public sealed class CurrentControllerOutput : RegisterComposite
+  {
+    private CurrentControllerOutput shadow;
+
+    CurrentControllerOutput(RegisterComposite parent, CurrentControllerOutput shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
+      : base(parent, offset, access, browsableState, name, unit, description, tags)
+    { var readShadow = shadow != null;
+      this.shadow = readShadow ? shadow : this;
+      TamReadonlyRegister<float> actualCurrentD = AddTamReadonlyRegister<float>(readShadow ? shadow.ActualCurrentD : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ActualCurrentD", "A", "Actual current of the D controller", new RegisterTagAttribute("AxisSignals.CurrentControllerActualCurrentD"));
+      TamReadonlyRegister<float> currentErrorD = AddTamReadonlyRegister<float>(readShadow ? shadow.CurrentErrorD : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CurrentErrorD", "A", "Current error of the D controller");
+      TamReadonlyRegister<float> controlOutputVoltageD = AddTamReadonlyRegister<float>(readShadow ? shadow.ControlOutputVoltageD : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ControlOutputVoltageD", "V", "Control output Voltage uD", new RegisterTagAttribute("AxisSignals.CurrentControllerOutputVoltageD"));
+      TamReadonlyRegister<float> actualCurrentQ = AddTamReadonlyRegister<float>(readShadow ? shadow.ActualCurrentQ : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ActualCurrentQ", "A", "Actual current of the Q controller", new RegisterTagAttribute("AxisSignals.CurrentControllerActualCurrentQ"));
+      TamReadonlyRegister<float> currentErrorQ = AddTamReadonlyRegister<float>(readShadow ? shadow.CurrentErrorQ : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CurrentErrorQ", "A", "Current error of the Q controller", new RegisterTagAttribute("AxisSignals.CurrentControllerErrorQ"));
+      TamReadonlyRegister<float> controllerOutputQ = AddTamReadonlyRegister<float>(readShadow ? shadow.ControllerOutputQ : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ControllerOutputQ", "V", "PI-Controller output Voltage Q", new RegisterTagAttribute("CurrentControllerOutputQ"));
+      TamReadonlyRegister<float> controlOutputVoltageQ = AddTamReadonlyRegister<float>(readShadow ? shadow.ControlOutputVoltageQ : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ControlOutputVoltageQ", "V", "Control output Voltage uQ", new RegisterTagAttribute("AxisSignals.CurrentControllerOutputVoltageQ"));
+      TamReadonlyRegister<float> posControlOutputCurrentQAndTestSignal = AddTamReadonlyRegister<float>(readShadow ? shadow.PosControlOutputCurrentQAndTestSignal : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PosControlOutputCurrentQAndTestSignal", "A", "Position Control output Voltage Q plus Testsignal", new RegisterTagAttribute("PosControlOutputCurrentQAndTestSignal"));
+      TamReadonlyRegister<float> testSignal = AddTamReadonlyRegister<float>(readShadow ? shadow.TestSignal : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignal", "V", "Test Signal added to the current controller controlOutputVoltageQ", new RegisterTagAttribute("AxisSignals.CurrentControllerTestSignal"));
+      TamReadonlyRegister<int> testSignalFrameCount = AddTamReadonlyRegister<int>(readShadow ? shadow.TestSignalFrameCount : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignalFrameCount", "1", "Actual frame count of the test signal");
+      TamReadonlyRegister<int> testSignalFrameCountSampled = AddTamReadonlyRegister<int>(readShadow ? shadow.TestSignalFrameCountSampled : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignalFrameCountSampled", "1", "at publish time sampled frame count of the test signal");
+      TamReadonlyRegister<float> commutationAngle = AddTamReadonlyRegister<float>(readShadow ? shadow.CommutationAngle : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CommutationAngle", "rad", "The actual commutation angle");
+      TamReadonlyRegister<float> cosinePhi = AddTamReadonlyRegister<float>(readShadow ? shadow.CosinePhi : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CosinePhi", "1", "Cosine of the commutation angle");
+      TamReadonlyRegister<float> sinePhi = AddTamReadonlyRegister<float>(readShadow ? shadow.SinePhi : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SinePhi", "1", "Sine of the commutation angle");
+      TamReadonlyRegister<bool> enabled = AddTamReadonlyRegister<bool>(readShadow ? shadow.Enabled : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Enabled", "-", "Indicates enabled state");
+      TamReadonlyRegister<bool> error = AddTamReadonlyRegister<bool>(readShadow ? shadow.Error : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Error", "-", "Indicates error state");
+    }
+    /// <summary>
+    /// Creates and potentially instantiates a composite.
+    /// </summary>
+    /// <param name="parent">The owning composite.</param>
+    /// <param name="shadow">The shadow buffer underlying this composite (if applicable).</param>
+    /// <param name="needsShadow"><see langword="true"/> when <paramref name="shadow"/> shall be instantiated.</param>
+    /// <param name="offset">
+    /// The address of this composite.
+    /// </param>
+    /// <param name="access">
+    /// Combination of <see cref="RegisterAccess.Read"/> and <see cref="RegisterAccess.Committable"/>.
+    /// </param>
+    /// <param name="browsableState">
+    /// An editor browsable state.
+    /// </param>
+    /// <param name="name">
+    /// A symbolic name, for debugging and design-time support.
+    /// </param>
+    /// <param name="unit">
+    /// A unit.
+    /// </param>
+    /// <param name="description">
+    /// A description, for debugging and design-time support.
+    /// </param>
+    /// <param name="tags"/>
+    internal static CurrentControllerOutput CreateCurrentControllerOutput(RegisterComposite parent, CurrentControllerOutput shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
+    {
+      if (shadow == null && needsShadow)
+      {
+        shadow = new CurrentControllerOutput(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
+        offset = unchecked(offset + shadow.SingleSize);
+      }
+      return new CurrentControllerOutput(parent, shadow, offset, access, browsableState, name, unit, description, tags);
+    }
+    #region Properties
+    /// <summary>
+    /// Actual current of the D controller [A]
+    /// </summary>
+    [Browsable(false), Description("Actual current of the D controller [A]")]
+    public TamReadonlyRegister<float> ActualCurrentD => this[0] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Current error of the D controller [A]
+    /// </summary>
+    [Browsable(false), Description("Current error of the D controller [A]")]
+    public TamReadonlyRegister<float> CurrentErrorD => this[1] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Control output Voltage uD [V]
+    /// </summary>
+    [Browsable(false), Description("Control output Voltage uD [V]")]
+    public TamReadonlyRegister<float> ControlOutputVoltageD => this[2] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Actual current of the Q controller [A]
+    /// </summary>
+    [Browsable(false), Description("Actual current of the Q controller [A]")]
+    public TamReadonlyRegister<float> ActualCurrentQ => this[3] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Current error of the Q controller [A]
+    /// </summary>
+    [Browsable(false), Description("Current error of the Q controller [A]")]
+    public TamReadonlyRegister<float> CurrentErrorQ => this[4] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// PI-Controller output Voltage Q [V]
+    /// </summary>
+    [Browsable(false), Description("PI-Controller output Voltage Q [V]")]
+    public TamReadonlyRegister<float> ControllerOutputQ => this[5] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Control output Voltage uQ [V]
+    /// </summary>
+    [Browsable(false), Description("Control output Voltage uQ [V]")]
+    public TamReadonlyRegister<float> ControlOutputVoltageQ => this[6] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Position Control output Voltage Q plus Testsignal [A]
+    /// </summary>
+    [Browsable(false), Description("Position Control output Voltage Q plus Testsignal [A]")]
+    public TamReadonlyRegister<float> PosControlOutputCurrentQAndTestSignal => this[7] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Test Signal added to the current controller controlOutputVoltageQ [V]
+    /// </summary>
+    [Browsable(false), Description("Test Signal added to the current controller controlOutputVoltageQ [V]")]
+    public TamReadonlyRegister<float> TestSignal => this[8] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Actual frame count of the test signal [1]
+    /// </summary>
+    [Browsable(false), Description("Actual frame count of the test signal [1]")]
+    public TamReadonlyRegister<int> TestSignalFrameCount => this[9] as TamReadonlyRegister<int>;
+
+    /// <summary>
+    /// at publish time sampled frame count of the test signal [1]
+    /// </summary>
+    [Browsable(false), Description("at publish time sampled frame count of the test signal [1]")]
+    public TamReadonlyRegister<int> TestSignalFrameCountSampled => this[10] as TamReadonlyRegister<int>;
+
+    /// <summary>
+    /// The actual commutation angle [rad]
+    /// </summary>
+    [Browsable(false), Description("The actual commutation angle [rad]")]
+    public TamReadonlyRegister<float> CommutationAngle => this[11] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Cosine of the commutation angle [1]
+    /// </summary>
+    [Browsable(false), Description("Cosine of the commutation angle [1]")]
+    public TamReadonlyRegister<float> CosinePhi => this[12] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Sine of the commutation angle [1]
+    /// </summary>
+    [Browsable(false), Description("Sine of the commutation angle [1]")]
+    public TamReadonlyRegister<float> SinePhi => this[13] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Indicates enabled state
+    /// </summary>
+    [Browsable(false), Description("Indicates enabled state")]
+    public TamReadonlyRegister<bool> Enabled => this[14] as TamReadonlyRegister<bool>;
+
+    /// <summary>
+    /// Indicates error state
+    /// </summary>
+    [Browsable(false), Description("Indicates error state")]
+    public TamReadonlyRegister<bool> Error => this[15] as TamReadonlyRegister<bool>;
+    #endregion
+
+    public override uint ShadowOffset => ((IRegisterComponent)shadow).Offset;
+    public override bool IsCommittable => this != shadow;
+  }
+  /// <summary>
+  /// Holds the outputs of the angle search signal generator.
+  /// </summary>
+  [GeneratedCode("RegistersToCsharp.xsl", "24974")]
+  public sealed class AngleSearchSignalOutput : RegisterComposite
+  {
+    private AngleSearchSignalOutput shadow;
+
+    AngleSearchSignalOutput(RegisterComposite parent, AngleSearchSignalOutput shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
+      : base(parent, offset, access, browsableState, name, unit, description, tags)
+    { var readShadow = shadow != null;
+      this.shadow = readShadow ? shadow : this;
+      TamReadonlyRegister<float> signalAmplitude = AddTamReadonlyRegister<float>(readShadow ? shadow.SignalAmplitude : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SignalAmplitude", "A", "Amplitude of gererated signal");
+      TamReadonlyRegister<float> signalAngle = AddTamReadonlyRegister<float>(readShadow ? shadow.SignalAngle : null, readShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SignalAngle", "rad", "Complex angle of generated signal");
+    }
+    /// <summary>
+    /// Creates and potentially instantiates a composite.
+    /// </summary>
+    /// <param name="parent">The owning composite.</param>
+    /// <param name="shadow">The shadow buffer underlying this composite (if applicable).</param>
+    /// <param name="needsShadow"><see langword="true"/> when <paramref name="shadow"/> shall be instantiated.</param>
+    /// <param name="offset">
+    /// The address of this composite.
+    /// </param>
+    /// <param name="access">
+    /// Combination of <see cref="RegisterAccess.Read"/> and <see cref="RegisterAccess.Committable"/>.
+    /// </param>
+    /// <param name="browsableState">
+    /// An editor browsable state.
+    /// </param>
+    /// <param name="name">
+    /// A symbolic name, for debugging and design-time support.
+    /// </param>
+    /// <param name="unit">
+    /// A unit.
+    /// </param>
+    /// <param name="description">
+    /// A description, for debugging and design-time support.
+    /// </param>
+    /// <param name="tags"/>
+    internal static AngleSearchSignalOutput CreateAngleSearchSignalOutput(RegisterComposite parent, AngleSearchSignalOutput shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
+    {
+      if (shadow == null && needsShadow)
+      {
+        shadow = new AngleSearchSignalOutput(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
+        offset = unchecked(offset + shadow.SingleSize);
+      }
+      return new AngleSearchSignalOutput(parent, shadow, offset, access, browsableState, name, unit, description, tags);
+    }
+    #region Properties
+    /// <summary>
+    /// Amplitude of gererated signal [A]
+    /// </summary>
+    [Browsable(false), Description("Amplitude of gererated signal [A]")]
+    public TamReadonlyRegister<float> SignalAmplitude => this[0] as TamReadonlyRegister<float>;
+
+    /// <summary>
+    /// Complex angle of generated signal [rad]
+    /// </summary>
+    [Browsable(false), Description("Complex angle of generated signal [rad]")]
+    public TamReadonlyRegister<float> SignalAngle => this[1] as TamReadonlyRegister<float>;
+    #endregion
+
+    public override uint ShadowOffset => ((IRegisterComponent)shadow).Offset;
+    public override bool IsCommittable => this != shadow;
+  }
+  /// <summary>
+  /// Holds the output signals of all axis-related tasks.
+  /// </summary>
+  [GeneratedCode("RegistersToCsharp.xsl", "24974")]
+  public sealed class AxisSignals : RegisterComposite
+  {
+    private AxisSignals shadow;
+
+    AxisSignals(RegisterComposite parent, AxisSignals shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
+      : base(parent, offset, access, browsableState, name, unit, description, tags)
+    { var readShadow = shadow != null;
+      this.shadow = readShadow ? shadow : this;
+      var general = GeneralAxisOutput.CreateGeneralAxisOutput(this, readShadow ? shadow.General : null, readShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Committable), EditorBrowsableState.Always, "General", "-", "Axis general output signals");
+      AddComponent(general);
+      var pathPlanner = PathPlannerOutput.CreatePathPlannerOutput(this, readShadow ? shadow.PathPlanner : null, readShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "PathPlanner", "-", "Path planner output signals");
+      AddComponent(pathPlanner);
+      var positionController = PositionControllerOutput.CreatePositionControllerOutput(this, readShadow ? shadow.PositionController : null, readShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "PositionController", "-", "Position controller output signals");
+      AddComponent(positionController);
+      var angleSearch = AngleSearchSignalOutput.CreateAngleSearchSignalOutput(this, readShadow ? shadow.AngleSearch : null, readShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "AngleSearch", "-", "Angle search signal generator output signals");
+      AddComponent(angleSearch);
+      var pathInterpolator = PathInterpolatorOutput.CreatePathInterpolatorOutput(this, readShadow ? shadow.PathInterpolator : null, readShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "PathInterpolator", "-", "Path interpolator output signals");
+      AddComponent(pathInterpolator);
+      var currentController = CurrentControllerOutput.CreateCurrentControllerOutput(this, readShadow ? shadow.CurrentController : null, readShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "CurrentController", "-", "Current controller output signals");
+      AddComponent(currentController);
+    }
+    /// <summary>
+    /// Creates and potentially instantiates a composite.
+    /// </summary>
+    /// <param name="parent">The owning composite.</param>
+    /// <param name="shadow">The shadow buffer underlying this composite (if applicable).</param>
+    /// <param name="needsShadow"><see langword="true"/> when <paramref name="shadow"/> shall be instantiated.</param>
+    /// <param name="offset">
+    /// The address of this composite.
+    /// </param>
+    /// <param name="access">
+    /// Combination of <see cref="RegisterAccess.Read"/> and <see cref="RegisterAccess.Committable"/>.
+    /// </param>
+    /// <param name="browsableState">
+    /// An editor browsable state.
+    /// </param>
+    /// <param name="name">
+    /// A symbolic name, for debugging and design-time support.
+    /// </param>
+    /// <param name="unit">
+    /// A unit.
+    /// </param>
+    /// <param name="description">
+    /// A description, for debugging and design-time support.
+    /// </param>
+    /// <param name="tags"/>
+    internal static AxisSignals CreateAxisSignals(RegisterComposite parent, AxisSignals shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
+    {
+      if (shadow == null && needsShadow)
+      {
+        shadow = new AxisSignals(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
+        offset = unchecked(offset + shadow.SingleSize);
+      }
+      return new AxisSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);
+    }
+    #region Properties
+    /// <summary>
+    /// Axis general output signals
+    /// </summary>
+    [Browsable(false), Description("Axis general output signals")]
+    public GeneralAxisOutput General => this[0] as GeneralAxisOutput;
+
+    /// <summary>
+    /// Path planner output signals
+    /// </summary>
+    [Browsable(false), Description("Path planner output signals")]
+    public PathPlannerOutput PathPlanner => this[1] as PathPlannerOutput;
+
+    /// <summary>
+    /// Position controller output signals
+    /// </summary>
+    [Browsable(false), Description("Position controller output signals")]
+    public PositionControllerOutput PositionController => this[2] as PositionControllerOutput;
+
+    /// <summary>
+    /// Angle search signal generator output signals
+    /// </summary>
+    [Browsable(false), Description("Angle search signal generator output signals")]
+    public AngleSearchSignalOutput AngleSearch => this[3] as AngleSearchSignalOutput;
+
+    /// <summary>
+    /// Path interpolator output signals
+    /// </summary>
+    [Browsable(false), Description("Path interpolator output signals")]
+    public PathInterpolatorOutput PathInterpolator => this[4] as PathInterpolatorOutput;
+
+    /// <summary>
+    /// Current controller output signals
+    /// </summary>
+    [Browsable(false), Description("Current controller output signals")]
+    public CurrentControllerOutput CurrentController => this[5] as CurrentControllerOutput;
+    #endregion
+
+    public override uint ShadowOffset => ((IRegisterComponent)shadow).Offset;
+    public override bool IsCommittable => this != shadow;
+  }
+}

@@ -1,0 +1,20 @@
+using System.ComponentModel;
+
+namespace Melbenex.Configuration {
+  /// <summary>
+  /// TAM application configurer "CompletedEvent" event args type class.
+  /// </summary>
+  public sealed partial class ApplicationCompletedEventArgs : RunWorkerCompletedEventArgs {
+
+    /// <summary>
+    /// Gets the exception that was thrown while applying the application
+    /// or <c>null</c> if the application was done without errors.
+    /// </summary>
+    public new ConfigurationException Error {
+      get {
+        // Any non-null error must be a ConfigurationException or the cast throws.
+        return (ConfigurationException)base.Error;
+      }
+    }
+  }
+}

@@ -1,0 +1,4 @@
+namespace Melbenex.Tam.Configuration {
+  public partial class TamAdapterConfiguration {
+  }
+}

@@ -1,0 +1,6 @@
+using System.Xml.Serialization;
+
+namespace Melbenex.Tam.Configuration {
+  public partial class TamLinkConfiguration {
+  }
+}

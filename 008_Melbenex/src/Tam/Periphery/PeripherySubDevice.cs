@@ -1,0 +1,13 @@
+namespace Melbenex.Tam.Periphery {
+
+	/// <summary>
+	/// Represents infrequently used built-in devices such as table feeders, packet feeders etc. (not separately visible on TIM).
+	/// </summary>
+	public abstract class PeripherySubDevice : PeripheryDevice {
+
+		/// <summary>
+		/// Gets the parent of this device.
+		/// </summary>
+		public PeripheryDevice ParentDevice { get; }
+	}
+}

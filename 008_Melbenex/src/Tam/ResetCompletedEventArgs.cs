@@ -1,0 +1,39 @@
+using System;
+using Melbenex.TriaLink.Adapter;
+
+namespace Melbenex.Tam
+{
+    /// <summary>
+    /// Contains information about <see cref="TamAdapter.ResetCompleted"/> events (which see).
+    /// </summary>
+    public class ResetCompletedEventArgs : EventArgs
+    {
+        /// <summary>
+        /// Gets the sender of the event.
+        /// </summary>
+        public TamAdapter Sender
+        {
+            // The getter has no setter and no constructor assigns it, so in the code shown it is
+            // always null.
+            get;
+        }
+
+        /// <summary>
+        /// Gets the role of the <see cref="Sender"/> in the ring.
+        /// </summary>
+        public TriaLinkRole Role
+        {
+            // With no assignment shown, this holds the enum's default value.
+            get;
+        }
+
+        /// <summary>
+        /// Gets the reset exception.
+        /// </summary>
+        public TamException Exception
+        {
+            // With no assignment shown, this is always null.
+            get;
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Melbenex.Tam {
+
+    /// <summary>
+    /// A Tama node moves from Unverified through Downloading to Verified.
+    /// </summary>
+    internal enum TamaNodeState {
+        /// <summary>
+        /// The contents was not yet verified.
+        /// </summary>
+        Unverified,
+
+        /// <summary>
+        /// The contents is being downloaded.
+        /// </summary>
+        Downloading,
+
+        /// <summary>
+        /// The contents could be verified.
+        /// </summary>
+        Verified
+    }
+
+}

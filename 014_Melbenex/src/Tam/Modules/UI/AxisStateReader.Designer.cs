@@ -1,0 +1,41 @@
+using System;
+using Melbenex.Threading;
+
+namespace Melbenex.Tam.Modules.UI {
+  partial class AxisStateReader {
+    /// <summary>
+    /// Required designer variable.
+    /// </summary>
+    private System.ComponentModel.IContainer components;
+    private MarshallingTimer _timer;
+
+    /// <summary>
+    /// Clean up any resources being used.
+    /// </summary>
+    protected override void Dispose(bool disposing) {
+      if (disposing && (components != null)) {
+        components.Dispose();
+      }
+      base.Dispose(disposing);
+    }
+
+    #region Component Designer generated code
+
+    /// <summary>
+    /// Required method for Designer support - do not modify
+    /// the contents of this method with the code editor.
+    /// </summary>
+    private void InitializeComponent() {
+      this.components = new System.ComponentModel.Container();
+      _timer = new MarshallingTimer(components);
+      // 
+      // _timer
+      // 
+      _timer.Marshal = null;
+      _timer.DoWork += new EventHandler(OnReadState);
+      _timer.RunWorkerCompleted += new EventHandler(OnViewState);
+    }
+
+    #endregion
+  }
+}

@@ -1,0 +1,114 @@
+namespace Melbenex.Tam.Rlid19 {
+	using System.CodeDom.Compiler;
+	using System.ComponentModel;
+	using Melbenex.Tam;
+	using Melbenex.Tam.Registers;
+	using Melbenex.Tam.TechnologyCore;
+	
+	/// <summary>
+	/// This register composite is generated from <see cref="CompensationsParameters"/>.
+	/// </summary>
+	/// <devdoc>
+	/// <para>To change existing registers layouts, please alter the source file instead of this generated file.</para>
+	/// <para>Source: RegisterLayout.19/Controller/Compensations.cs </para>
+	/// </devdoc>
+	[GeneratedCode("RegistersToCsharp.xsl", "41676")]
+	public sealed class CompensationsParameters : RegisterComposite
+	{
+		#region instantiation
+		
+		/// <summary>
+		/// Initializes a new instance of the <see cref="CompensationsParameters"/> composite.
+		/// </summary>
+		/// <param name="shadow">If not <c>null</c>, its components will be reused.</param>
+		/// <param name="needsShadow">If <c>true</c> and <paramref name="shadow"/> is <c>null</c>, a shadow composite will be created.</param>
+		/// <param name="parent">The parent of the newly created composite.</param>
+		/// <param name="offset">The absolute offset of the new composite regarding the beginning of its memory space.</param>
+		/// <param name="access">The access pattern of the new composite, composites must match the parent component's <see cref="RegisterAccess"/>.</param>
+		/// <param name="browsableState">The <see cref="EditorBrowsableState"/> to apply to the peers.</param>
+		/// <param name="name">The name of the new composite.</param>
+		/// <param name="unit">The unit of the new composite.</param>
+		/// <param name="description">The description of the new composite.</param>
+		/// <param name="tags">An array of tags to be assigned to the created component.</param>
+		/// <returns>The initialized composite.</returns>
+		internal static CompensationsParameters CreateCompensationsParameters(RegisterComposite parent, CompensationsParameters shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
+			if (shadow == null && needsShadow) {
+				shadow = new CompensationsParameters(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				offset += shadow.SingleSize;
+			}
+			return new CompensationsParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);
+		}
+		
+		/// <summary>
+		/// Initializes a new instance of the <see cref="CompensationsParameters"/> composite.
+		/// </summary>
+		/// <param name="shadow">If not <c>null</c>, its components will be reused.</param>
+		/// <param name="parent">The parent of the newly created composite.</param>
+		/// <param name="offset">The absolute offset of the new composite regarding the beginning of its memory space.</param>
+		/// <param name="access">The access pattern of the new composite, composites must match the parent component's <see cref="RegisterAccess"/>.</param>
+		/// <param name="browsableState">The <see cref="EditorBrowsableState"/> to apply to the peers.</param>
+		/// <param name="name">The name of the new composite.</param>
+		/// <param name="unit">The unit of the new composite.</param>
+		/// <param name="description">The description of the new composite.</param>
+		/// <param name="tags">An array of tags to be assigned to the created component.</param>
+		CompensationsParameters(RegisterComposite parent, CompensationsParameters shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) : base(parent, offset, access, browsableState, name, unit, description, tags) {
+			var needsShadow = shadow != null;
+			this.shadow = needsShadow ? shadow : this;
+			
+			AddComponent(AxisCompensationParameters.CreateAxisCompensationParameters(this, needsShadow ? (AxisCompensationParameters)shadow.Axis : null, needsShadow, ComponentOffset, access, EditorBrowsableState.Always, "Axis", "-", "Axis compensation parameters"));
+			AddComponent(CoggingCompensationParameters.CreateCoggingCompensationParameters(this, needsShadow ? (CoggingCompensationParameters)shadow.Cogging : null, needsShadow, ComponentOffset, access, EditorBrowsableState.Always, "Cogging", "-", "Cogging compensation parameters"));
+		}
+		#endregion instantiation
+		
+		#region properties
+		
+		/// <summary>
+		/// Gets the component underlying <see cref="Axis"/>."
+		/// </summary>
+		/// <value>A register composite.</value>
+		[Browsable(false)]
+		[Description("Axis compensation parameters")]
+		public AxisCompensationParameters Axis {
+			get {
+				IRegisterComponent result;
+				this.TryGetNode("Axis", out result);
+				return result as AxisCompensationParameters;
+			}
+		}
+		
+		/// <summary>
+		/// Gets the component underlying <see cref="Cogging"/>."
+		/// </summary>
+		/// <value>A register composite.</value>
+		[Browsable(false)]
+		[Description("Cogging compensation parameters")]
+		public CoggingCompensationParameters Cogging {
+			get {
+				IRegisterComponent result;
+				this.TryGetNode("Cogging", out result);
+				return result as CoggingCompensationParameters;
+			}
+		}
+		#endregion properties
+		
+		#region state
+		
+		/// <summary>
+		/// Gets the shadow offset of this composite.
+		/// </summary>
+		/// <value>A 32 bit unsigned integer providing the offset of the shadow component in the whole memory space.</value>
+		public override uint ShadowOffset { get {
+			var shadow = this.shadow;
+			return shadow.Offset;
+		}}
+		
+		/// <summary>
+		/// Gets whether this composite is commitable.
+		/// </summary>
+		/// <value><c>true</c> if this is not its own shadow; otherwise <c>false</c>.</value>
+		public override bool IsCommittable { get { return this != shadow; }}
+		#endregion state
+		
+		private CompensationsParameters shadow;
+	}
+}

@@ -1,0 +1,73 @@
+namespace Melbenex.Tama.Rlid19 {
+    using System.CodeDom.Compiler;
+    using System.ComponentModel;
+    using Melbenex.Tama.Registers;
+
+    /// <summary>
+    /// An aggregate of 32-bit unsigned integer registers, representing parameters defining the boundaries of a register group for automated data transfer, containing 6 fields.
+    /// </summary>
+    [GeneratedCode("RegistersToTama.xsl", "41765")]
+    public interface EthercatSubscriberParameters {
+        /// <summary>
+        /// Number of valid registers in the set.
+        /// </summary>
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        uint Length {
+            [TamaRegisterLoad(Offset=0)]
+            get;
+            [TamaRegisterStore(Offset=0)]
+            set;
+        }
+
+        /// <summary>
+        /// Universal ressource identifier of the first register in the set. Local addressing is allowed.
+        /// </summary>
+        uint Uri1 {
+            [TamaRegisterLoad(Offset=4)]
+            get;
+            [TamaRegisterStore(Offset=4)]
+            set;
+        }
+
+        /// <summary>
+        /// Universal ressource identifier of the second register in the set. Local addressing is allowed.
+        /// </summary>
+        uint Uri2 {
+            [TamaRegisterLoad(Offset=8)]
+            get;
+            [TamaRegisterStore(Offset=8)]
+            set;
+        }
+
+        /// <summary>
+        /// Universal ressource identifier of the third register in the set. Local addressing is allowed.
+        /// </summary>
+        uint Uri3 {
+            [TamaRegisterLoad(Offset=12)]
+            get;
+            [TamaRegisterStore(Offset=12)]
+            set;
+        }
+
+        /// <summary>
+        /// Universal ressource identifier of the forth register in the set. Local addressing is allowed.
+        /// </summary>
+        uint Uri4 {
+            [TamaRegisterLoad(Offset=16)]
+            get;
+            [TamaRegisterStore(Offset=16)]
+            set;
+        }
+
+        /// <summary>
+        /// Padding.
+        /// </summary>
+        [EditorBrowsable(EditorBrowsableState.Never)]
+        int Pad {
+            [TamaRegisterLoad(Offset=20)]
+            get;
+            [TamaRegisterStore(Offset=20)]
+            set;
+        }
+    }
+}

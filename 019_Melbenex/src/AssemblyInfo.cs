@@ -1,0 +1,4 @@
+using System.Reflection;
+
+[assembly: AssemblyTitle("Tam")]
+[assembly: AssemblyVersion("12.0.0.0")]

@@ -1,0 +1,18 @@
+using System.ComponentModel;
+
+namespace Melbenex.Tam;
+/// <summary>
+/// Enumerates how a serial data link is realized in different kind of systems.
+/// </summary>
+/// <seealso cref="TamSerialAdapter.Realization"/>
+[EditorBrowsable(EditorBrowsableState.Advanced)]
+public enum DataLinkRealization {
+  /// <summary>TriaLink data link over RS-422.</summary>
+  TriaLink,
+
+  /// <summary>TD-Bus data link over RS-422.</summary>
+  TdBus,
+
+  /// <summary>Data logger signal transactions with no actual messages.</summary>
+  Simulation,
+}

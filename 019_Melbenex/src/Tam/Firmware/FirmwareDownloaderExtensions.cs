@@ -1,0 +1,20 @@
+using System;
+using System.Diagnostics.CodeAnalysis;
+using Melbenex.Firmware;
+using Melbenex.TriaLink;
+
+namespace Melbenex.Tam.Firmware {
+	internal static class FirmwareDownloaderExtensions {
+
+		/// <summary>
+		/// Builds an obligatory file pattern from the product name and the two-digit major
+		/// revision, for example "Name_HR03_*".
+		/// </summary>
+		public static FirmwareFileQuery LegacyFileQuery(this FirmwareDownloader downloader) {
+			var fla = (ITamFlashArea)downloader.Target;
+			var pi = fla.ProductInfo;
+			var range = FormattableString.Invariant($@"{pi.Name}_HR{fla.MajorRevision:D2}_*");
+			return new FirmwareFileQuery(downloader, FirmwareFileQuery.Relevance.Obligatory, "device", null, range, null, null, false);
+		}
+	}
+}

@@ -1,0 +1,19 @@
+using System;
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Xml.Serialization;
+
+namespace Melbenex.Tam.Periphery {
+    
+    
+    [GeneratedCodeAttribute("PeripheryRegistersToCsharp.xsl", "24974")]
+    [FlagsAttribute()]
+    [XmlTypeAttribute(Namespace="Excluded", IncludeInSchema=false, TypeName="ExcludedStoInputTestMode")]
+    [EditorBrowsableAttribute(EditorBrowsableState.Never)]
+    public enum StoInputTestMode {
+        
+        Internal = 1,
+        
+        External = 2,
+    }
+}

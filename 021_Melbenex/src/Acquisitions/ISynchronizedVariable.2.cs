@@ -1,0 +1,14 @@
+namespace Melbenex.Acquisitions
+{
+    /// <summary>
+    /// A variable whose samples carry the synchronization given by SyncInfo.
+    /// </summary>
+    interface ISynchronizedVariable<T> : IVariable<T>
+    {
+        /// <summary>
+        /// Gets the synchronization.
+        /// </summary>
+        /// <value>The sync.</value>
+        SyncInfo SyncInfo { get; }
+    }
+}

@@ -1,0 +1,13 @@
+using System.Collections.Specialized;
+using Melbenex.ComponentModel;
+using Melbenex.Tam.UI.Properties;
+
+namespace Melbenex.Tam.Scope.Design {
+
+    class CursorConverter : CustomPropertyListConverter {
+        /// <summary>
+        /// Which cursor properties the grid shows comes from user settings.
+        /// </summary>
+        protected override StringCollection CustomBrowsableProperties => Settings.Instance.CursorBrowsableProperties;
+    }
+}

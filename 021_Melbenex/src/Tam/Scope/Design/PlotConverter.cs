@@ -1,0 +1,54 @@
+using System;
+using System.Collections;
+using System.Collections.Specialized;
+using System.ComponentModel;
+using System.Globalization;
+using NationalInstruments.UI;
+using Melbenex.Acquisitions;
+using Melbenex.Tam.UI.Properties;
+using Melbenex.Tam.Scope.Configuration;
+
+namespace Melbenex.Tam.Scope.Design {
+    internal class PlotConverter : ControlEntityConverter {
+        public override StandardValuesCollection GetStandardValues(ITypeDescriptorContext context) {
+            // Empty list when no owning graph is found, so the drop-down shows nothing instead of
+            // failing.
+            var result = new StandardValuesCollection(Array.Empty<object>());
+            var scopeGraph = GetOwner(context);
+            if (scopeGraph != null) {
+                // Make a mutable instance
+                var res = new ArrayList(scopeGraph.Plots);
+                // For the base-plot property only plots with the same sampling time and start can
+                // be picked, and never the plot itself.
+                if (context.PropertyDescriptor.DisplayName == nameof(PlotConfiguration.BasePlot)) {
+                    var currentPlot = context.Instance as Plot;
+
+                    foreach (Plot plot in scopeGraph.Plots) {
+                        // Filter out plots of different sampling time and plots starting from y=0
+                        if (plot == currentPlot || 
+                            ((IVariableSegment)plot.DataVariable).SamplingTime != ((IVariableSegment)currentPlot.DataVariable).SamplingTime
+                            || plot.DefaultStart != currentPlot.DefaultStart ) {
+                            // Removing from the copy lets the loop safely walk the original plot
+                            // list.
+                            res.Remove(plot);
+                        }
+                    }
+                    // A leading null gives a "(none)" entry so the base plot can be cleared.
+                    res.Insert(0, null);
+                }
+                result = new StandardValuesCollection(res);
+            }
+            return result;
+        }
+
+        public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) {
+            var result = base.ConvertTo(context, culture, value, destinationType);
+            if (destinationType == typeof(string) && value == null)
+                result = "(none)";
+
+            return result;
+        }
+
+        protected override StringCollection CustomBrowsableProperties => Settings.Instance.PlotBrowsableProperties;
+    }
+}

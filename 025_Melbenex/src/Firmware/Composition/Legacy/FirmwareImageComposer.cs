@@ -1,0 +1,85 @@
+using System;
+using System.IO;
+
+namespace Melbenex.Firmware.Composition.Legacy {
+	
+	/// <summary>
+	/// Composes an image file for flashing boards.
+	/// Required for backwards compatibility.
+	/// </summary>
+	public sealed class FirmwareImageComposer {
+
+		private readonly bool _hasCpu;
+
+		/// <summary>
+		/// Composes an image file for flashing boards.
+		/// </summary>
+		/// <param name="hasCpu">Designates if device contains a CPU.</param>
+		public FirmwareImageComposer(bool hasCpu) {
+			_hasCpu = hasCpu;
+		}
+
+		private static byte[] ReadFPGAImage(Stream streamFpgaImage, out int fpgaImageSize) {
+			var length = (int)streamFpgaImage.Length;
+			// Rounds the buffer up to a multiple of four and leaves the padding zero; for example
+			// 10 bytes get a 12-byte buffer.
+			var groupedLength = ((length + 3) / 4) * 4;
+			var imageFpga = new byte[groupedLength];
+			// Only one Read call is made, so the size is what that call returned and can be less
+			// than the stream length.
+			fpgaImageSize = streamFpgaImage.Read(imageFpga, 0, length);
+			return imageFpga;
+		}
+
+		private byte[] ReadCPUImage(Stream streamCpuImage, out int cpuImageSize) {
+			byte[] imageCpu;
+			if (_hasCpu) {
+				var length = (int)streamCpuImage.Length;
+				var groupedLength = ((length + 3) / 4) * 4;
+				imageCpu = new byte[groupedLength];
+				cpuImageSize = streamCpuImage.Read(imageCpu, 0, length);
+			} else {
+				imageCpu = null;
+				cpuImageSize = 0;
+			}
+			return imageCpu;
+		}
+
+		/// <summary>
+		/// Composes an image file with the given hex files and for a given type of hardware.
+		/// </summary>
+		public byte[] Compose(
+			string hardwareName,
+			int cpuRelease,
+			int registerLayoutId,
+			int virtualMachineId,
+			int fpgaRelease,
+			int peripheryLayoutId,
+			Stream fpga,
+			Stream cpu) {
+			// The CPU stream may be null only when the device has no CPU; it is then never read.
+			if (cpu == null && _hasCpu) throw new ArgumentNullException(nameof(cpu));
+
+			var byteArrayCpu = ReadCPUImage(cpu, out var cpuSize);
+			var byteArrayFpga = ReadFPGAImage(fpga ?? throw new ArgumentNullException(nameof(fpga)), out var fpgaSize);
+			if (byteArrayCpu != null || !_hasCpu) {
+				if (byteArrayFpga != null) {
+					// The map is sized from the bytes actually read, not from the padded buffer
+					// lengths.
+					var flashMap = FlashMap.Create(hardwareName ?? throw new ArgumentNullException(nameof(hardwareName)), cpuSize + fpgaSize);
+					var info = flashMap.CreateImageMapInfo();
+					info.FpgaFirmwareId = fpgaRelease;
+					info.FpgaRegisterLayoutId = peripheryLayoutId;
+					// The CPU fields are set only when the hardware's map info has a CPU part.
+					if (info is ImageMapCpuFpgaInfo info2) {
+						info2.CpuFirmwareId = cpuRelease;
+						info2.CpuRegisterLayoutId = registerLayoutId;
+						info2.TamaVirtualMachineId = virtualMachineId;
+					}
+					return flashMap.ComposeImagesToFirmwareFileData(byteArrayCpu, cpuSize, byteArrayFpga, fpgaSize, info);
+				}
+			}
+			return null;
+		}
+	}
+}
