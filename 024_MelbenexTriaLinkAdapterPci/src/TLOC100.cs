@@ -15,7 +15,7 @@ namespace Melbenex.TriaLink.Adapter.Pci {
 		internal const ushort SUB_SYSTEM_ID = 0;
 		private const byte MAX_REVISION_ID = 3;
 
-		internal static readonly ushort DEVICE_ID = ProductType.FromName(typeof(TLOC100).Name).Value;
+		internal static readonly ushort DEVICE_ID = (ushort)ProductType.FromName(typeof(TLOC100).Name).Value;
 
 		private TLOC100(IPciDeviceComponent pciDeviceComponent, uint cardNumber)
 			: base(pciDeviceComponent, cardNumber, DEVICE_ID, PciInterrupt.Supported, true) { }

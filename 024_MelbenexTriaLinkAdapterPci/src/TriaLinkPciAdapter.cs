@@ -45,9 +45,9 @@ namespace Melbenex.TriaLink.Adapter.Pci {
 		/// <summary>The Melbenex's device vendor number in <see cref="KitharaDriver.PciBusInstance"/>.</summary>
 		public const ushort MelbenexVendorId = 0x1618;
 
-		internal const PciDeviceData.BaseClassType BaseClassType = PciDeviceData.BaseClassType.SimpleCommunicationController;
+		internal const PciDeviceData.BaseClassType BaseClassType = PciDeviceData.BaseClassType.COMMUNICATION_CONTROLLER;
 
-		internal const PciDeviceData.ClassCodeType ClassCodeType = PciDeviceData.ClassCodeType.OtherCommunicationDevice;
+		internal const PciDeviceData.ClassCodeType ClassCodeType = PciDeviceData.ClassCodeType.OTHER_COMMUNICATIONS_DEVICE;
 
 		/// <summary>Reset duration, in milliseconds.</summary>
 		const int ResetWait = 100;
@@ -428,7 +428,7 @@ namespace Melbenex.TriaLink.Adapter.Pci {
 		public string SlownessReason => null;
 
 		/// <inheritdoc />
-		public TimestampSource TimestampSourcePriority => TimestampSource.Software;
+		public TimestampSource TimestampSourcePriority => TimestampSource.LocalBus;
 
 		/// <inheritdoc />
 		public event EventHandler Disposed;
@@ -437,7 +437,7 @@ namespace Melbenex.TriaLink.Adapter.Pci {
 		public void Reset(TriaLinkRole role) {
 			// Activator needs no hardware reset, and a card that is already an observer stays one
 			// without a reset.
-			if (role == TriaLinkRole.Activator || (role == TriaLinkRole.Observer && Role == TriaLinkRole.Observer))
+			if (role == TriaLinkRole.Untouched || (role == TriaLinkRole.Observer && Role == TriaLinkRole.Observer))
 				return; // we may skip the reset
 
 			// Interrupts are masked during the reset but are not unmasked here.
@@ -450,7 +450,7 @@ namespace Melbenex.TriaLink.Adapter.Pci {
 
 			switch (role) {
 				// None resets the link and keeps the current role.
-				case TriaLinkRole.None:
+				case TriaLinkRole.Unknown:
 					break;
 				case TriaLinkRole.Master:
 					_memory[ObserverAddress] = 0;
@@ -466,13 +466,29 @@ namespace Melbenex.TriaLink.Adapter.Pci {
 		}
 
 		/// <inheritdoc />
-		public void Reset() => Reset(TriaLinkRole.None);
+		public void Reset() => Reset(TriaLinkRole.Unknown);
 
 		/// <inheritdoc />
 		public bool HasSdramFifo => _hasSdramFifo;
 
 		/// <inheritdoc />
 		public ISdramTxFifo SdramFifo => _sdramFifo;
+
+		/// <summary>No name is known for the card.</summary>
+		public string Name => null;
+
+		/// <summary>No description is known for the card.</summary>
+		public string Description => null;
+
+		/// <summary>The single link of the card.</summary>
+		public IReadOnlyList<ITriaLink> Links => new System.Collections.ObjectModel.ReadOnlyCollection<ITriaLink>(new[] { _link });
+
+		/// <summary>A card is a Tria-Link adapter.</summary>
+		public DataLinkLayers PhysicalLayer => DataLinkLayers.TriaLink;
+
+		[Obsolete("Get the property from the Link.", true)]
+		[EditorBrowsable(EditorBrowsableState.Never)]
+		public bool LocalBusAccessIsCpuBound => Serial.TriaLinkSerialPortAdapter.ThrowLocalBusAccessIsCpuBoundDeprecation();
 		#endregion
 	}
 }

@@ -58,5 +58,15 @@ namespace Melbenex.TriaLink.Adapter.Pci {
 				Head = nextAddress;
 			}
 		}
+
+		/// <summary>Enqueues the first <paramref name="length"/> packets one after the other.</summary>
+		public void Enqueue(TamValue32[][] packets, int length) {
+			if (packets == null) {
+				throw new ArgumentNullException("packets");
+			}
+			for (var i = 0; i < length; i++) {
+				Enqueue(packets[i]);
+			}
+		}
 	}
 }

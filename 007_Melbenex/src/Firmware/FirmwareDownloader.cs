@@ -17,6 +17,18 @@ namespace Melbenex.Firmware {
         /// <summary>The desired warning, upon a wrongly escaped sequence.</summary>
         public const string EscapeSequenceWarning = @"\w";
 
+        /// <summary>Prefix of a progress message that is a warning: it is shown, but the download goes on.</summary>
+        protected internal const string WarnPrefix = EscapeSequenceWarning;
+
+        /// <summary>Prefix of a readiness message that only cautions, since anomalies are permitted.</summary>
+        protected internal const string CautionPrefix = EscapeSequenceWarning;
+
+        /// <summary>Initializes a downloader of <paramref name="target"/>.</summary>
+        /// <param name="target">The flash area to download to.</param>
+        protected FirmwareDownloader(IFlashArea target) {
+            Target = target ?? throw new ArgumentNullException(nameof(target));
+        }
+
         /// <summary>To which flash area this downloader belongs.</summary>
         /// <remarks>Null if this downloader isn&apos;t initialized.</remarks>
         [Browsable(false)]
@@ -173,6 +185,18 @@ namespace Melbenex.Firmware {
         /// <returns>A compression-aware-stream containing the files composed on top of the given argument.</returns>
         protected virtual Stream Compose(IProgress<FirmwareProgressState> progress, string[] paths) =>
             throw new NotSupportedException(nameof(Compose) + " not supported!");
+
+        /// <summary>Composes the stream to download from <paramref name="mainEntry"/> of <paramref name="package"/>.</summary>
+        /// <param name="progress">To which composition messages are reported.</param>
+        /// <param name="package">The package holding the entry.</param>
+        /// <param name="mainEntry">The firmware entry to download.</param>
+        /// <param name="firmwareChangeExpected">Whether the composed firmware differs from the entry, i.e. something was composed.</param>
+        /// <returns>The stream to download; the plain entry unless a derived downloader composes it.</returns>
+        protected internal virtual Stream Compose(IProgress<string> progress, Composition.Package package, Composition.FirmwareEntry mainEntry, out bool firmwareChangeExpected) {
+            if (mainEntry == null) throw new ArgumentNullException(nameof(mainEntry));
+            firmwareChangeExpected = false;
+            return mainEntry.Read();
+        }
 
         /// <summary>Read the target&apos;s readiness from the device, without knowing whether it was compatible.</summary>
         /// <returns>

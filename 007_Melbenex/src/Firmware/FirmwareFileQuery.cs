@@ -10,6 +10,30 @@ namespace Melbenex.Firmware {
     public sealed class FirmwareFileQuery {
         /// <summary>Gets the type of settings.</summary>
         public static readonly Type DefaultSettingsArtifactType = typeof(DefinitionMode);
+        /// <summary>Describes the firmware files a downloader accepts.</summary>
+        /// <param name="downloader">The downloader the files are for.</param>
+        /// <param name="relevance">How much the files matter to the download.</param>
+        /// <param name="area">The flash area name for which the firmware applies.</param>
+        /// <param name="extension">The file extension; the default firmware extension if <c>null</c>.</param>
+        /// <param name="pattern">The file search pattern; all files if <c>null</c>.</param>
+        /// <param name="settingArtifactType">The respective setting artifact type; <see cref="DefaultSettingsArtifactType"/> if <c>null</c>.</param>
+        /// <param name="next">The query of a further file downloaded together with this one, or <c>null</c>.</param>
+        /// <param name="legacy">Whether the files are single legacy firmware files rather than packages.</param>
+        public FirmwareFileQuery(FirmwareDownloader downloader, Relevance relevance, string area, string extension, string pattern,
+            Type settingArtifactType = null, FirmwareFileQuery next = null, bool legacy = false) {
+            Downloader = downloader ?? throw new ArgumentNullException(nameof(downloader));
+            RelevanceValue = relevance;
+            Area = area ?? "Unknown";
+            Extension = extension ?? FirmwareDownloader.DefaultFileExtension;
+            Pattern = pattern ?? "*";
+            SettingArtifactType = settingArtifactType ?? DefaultSettingsArtifactType;
+            Next = next;
+            IsLegacy = legacy;
+        }
+
+        /// <summary>Gets whether the files are single legacy firmware files rather than packages.</summary>
+        public bool IsLegacy { get; }
+
         /// <summary>Gets the topmost parent.</summary>
         public FirmwareDownloader Downloader { get; }
 
@@ -70,6 +94,16 @@ namespace Melbenex.Firmware {
             Standard,
             Legacy,
             Advanced,
+            /// <summary>The files are the best choice for the area.</summary>
+            Best,
+            /// <summary>The files are the main firmware of the target.</summary>
+            Primary,
+            /// <summary>The files must be given.</summary>
+            Required,
+            /// <summary>Same as <see cref="Required"/>.</summary>
+            Obligatory = Required,
+            /// <summary>The files may be given.</summary>
+            Suggested,
         }
     }
 }

@@ -6,6 +6,18 @@ namespace Melbenex.Firmware {
     /// Progress of a firmware operation which also conveys a request to terminate it.
     /// </summary>
     public partial class FirmwareProgress : Progress<FirmwareProgressState>, ICancelableProgress<FirmwareProgressState> {
+        /// <summary>Creates a progress that nobody listens to and that cannot be canceled.</summary>
+        public FirmwareProgress() {
+        }
+
+        /// <summary>Creates a progress reporting to <paramref name="handler"/> and canceled by <paramref name="cancellationToken"/>.</summary>
+        /// <param name="handler">Called with each reported state, on the synchronization context of the creating thread.</param>
+        /// <param name="cancellationToken">Tells the operation to stop.</param>
+        public FirmwareProgress(Action<FirmwareProgressState> handler, CancellationToken cancellationToken)
+            : base(handler) {
+            CancellationToken = cancellationToken;
+        }
+
         /// <summary>Determine the requested termination of an operation.</summary>
         public CancellationToken CancellationToken { get; }
 

@@ -113,7 +113,7 @@ namespace Melbenex.Firmware {
         /// <param name="semanticVersion">The parsed semantic version.</param>
         /// <returns><c>true</c> if and only if the version could have been parsed.</returns>
         public static bool TryParseBackwardsCompatible(
-            string version,
+            this string version,
             out SemanticVersion semanticVersion
         ) {
             // "master" becomes an empty string, and the other inputs lose every "track" and
@@ -140,7 +140,7 @@ namespace Melbenex.Firmware {
         /// <summary>Parse a version string, and handle Melbenex firmware version semantic.</summary>
         /// <param name="version">A version string.</param>
         /// <returns>The parsed semantic version.</returns>
-        public static SemanticVersion ParseBackwardsCompatible(string version) {
+        public static SemanticVersion ParseBackwardsCompatible(this string version) {
             // FormatException is thrown only when parsing fails; exceptions from StripPrerelease
             // pass through unchanged.
             if (!TryParseBackwardsCompatible(version, out var result))

@@ -1,5 +1,6 @@
 using System;
 using Melbenex.Units;
+using Melbenex.Tam;
 
 namespace Melbenex.TamMath {
     /// <summary>

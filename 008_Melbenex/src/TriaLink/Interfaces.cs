@@ -1810,7 +1810,50 @@ namespace Melbenex.TriaLink {
 		/// Error boot (see error message for details)
 		/// </summary>
 		[Description("Error during boot. Check errorMessage for details.")]
-		BootError = 0x1E
+		BootError = 0x1E,
+
+		/// <summary>
+		/// The life control of the device timed out.
+		/// </summary>
+		[Description("The life control of the device timed out.")]
+		LifeControlTimeout = 0x1F,
+
+		/// <summary>
+		/// The life control of the device timed out while the device was operational.
+		/// </summary>
+		[Description("The life control of the device timed out while the device was operational.")]
+		LifeControlTimeoutInOperational = 0x20,
+
+		/// <summary>
+		/// The data of the motor coils were accessed inconsistently. This and the following errors
+		/// must be acknowledged while they are active.
+		/// </summary>
+		[Description("The data of the motor coils were accessed inconsistently.")]
+		InconsistentCoilDataAccess = 0x21,
+
+		/// <summary>
+		/// An unexpected singularity occurred while the closed loop was initialized.
+		/// </summary>
+		[Description("An unexpected singularity occurred while the closed loop was initialized.")]
+		UnexpectedSingularityInClosedLoopInitialization = 0x22,
+
+		/// <summary>
+		/// Same as <see cref="None"/>.
+		/// </summary>
+		[Browsable(false)]
+		NoError = None,
+
+		/// <summary>
+		/// The first of the SafeTorqueOff (STO) errors, same as <see cref="SafeTorqueOffActiveWarning"/>.
+		/// </summary>
+		[Browsable(false)]
+		SafeTorqueOffBroken = SafeTorqueOffActiveWarning,
+
+		/// <summary>
+		/// The last of the SafeTorqueOff (STO) errors, same as <see cref="SafeTorqueOffVoltOrTempLimit"/>.
+		/// </summary>
+		[Browsable(false)]
+		SafeTorqueOff = SafeTorqueOffVoltOrTempLimit
 	}
 
 	/// <summary>
@@ -1853,6 +1896,12 @@ namespace Melbenex.TriaLink {
 		/// Restarts firmware
 		/// </summary>
 		[Description("Restarts the device firmware.")]
-		Restart = 0x10
+		Restart = 0x10,
+
+		/// <summary>
+		/// Same as <see cref="EmergencyStop"/>: stops the drive as the drive stop command tells.
+		/// </summary>
+		[Browsable(false)]
+		DriveStop = EmergencyStop
 	}
 }

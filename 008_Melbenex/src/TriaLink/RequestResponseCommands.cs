@@ -206,6 +206,9 @@ namespace Melbenex.TriaLink
 		Dsp = 2,
 		[Description("Port for PCI requests.")]
 		PciUsb = 3,
+		/// <summary>Same as <see cref="Local"/>: no particular port.</summary>
+		[Browsable(false)]
+		None = Local,
 	}
 
 	/// <summary>TargetDevice addresses of peripheral devices.</summary>
@@ -670,6 +673,33 @@ namespace Melbenex.TriaLink
 		/// <summary>Set torque limit values command.</summary>
 		[Description("Set torque limit values used in torque limited moves.")]
 		TorqueLimit = 14,
+
+		/// <summary>Same as <see cref="MoveCoupled"/>.</summary>
+		[Browsable(false)]
+		CoupleIn = MoveCoupled,
+
+		/// <summary>Same as <see cref="MoveDirectCoupled"/>.</summary>
+		[Browsable(false)]
+		CoupleInDirect = MoveDirectCoupled,
+
+		/// <summary>Same as <see cref="SetPosition"/>.</summary>
+		[Browsable(false)]
+		SetPositionAbsolute = SetPosition,
+
+		/// <summary>Same as <see cref="Stop"/>.</summary>
+		[Browsable(false)]
+		StopDefaultProcessing = Stop,
+
+		/// <summary>Same as <see cref="EmergencyStop"/>.</summary>
+		[Browsable(false)]
+		StopFastProcessing = EmergencyStop,
+
+		/// <summary>
+		/// Mask of the command itself, without the flags that update velocity (0x40) and
+		/// acceleration (0x80); e.g. <see cref="MoveAbsolute_VelAcc"/> masked gives <see cref="MoveAbsolute"/>.
+		/// </summary>
+		[Browsable(false)]
+		UpdateSetTarget = 0x3F,
 	}
 
 	/// <summary>Direction property of move command.</summary>

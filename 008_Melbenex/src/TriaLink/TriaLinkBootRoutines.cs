@@ -18,7 +18,11 @@ namespace Melbenex.TriaLink
 		Initialize,
 
 		[Description("Identify stations unintrusively")]
-		Identify
+		Identify,
+
+		/// <summary>Same as <see cref="None"/>: the link was only reset, no stations were booted.</summary>
+		[Browsable(false)]
+		Reset = None
 	}
 
 	public interface ITriaLinkBootProtocol
@@ -59,7 +63,7 @@ namespace Melbenex.TriaLink
 		/// <summary>
 		/// stationAddressee names the station whose status word receives the control command.
 		/// </summary>
-		IStatusSession WriteStatus(bool expectResponse, IAddressee destination, Packets.StatusPacket.TxWord2Masks controlCommand, ITriaLinkStation stationAddressee);
+		IStatusSession WriteStatus(bool expectResponse, IAddressee destination, Packets.StatusPacket.TxWord2Masks controlCommand, ITriaLinkStation stationAddressee = null);
 
 		IStatusSession ReadPeripheryRegister(object clientData, IStatusResponseHandler responseHandler, ITriaLinkStation destination, byte peripheryDeviceAddress, uint peripheryRegisterAddress);
 

@@ -65,5 +65,10 @@ namespace Melbenex.Collections
         /// Checks whether the buffer has prepared items.
         /// </summary>
         public bool HasMore => _buf[_head] != null;
+
+        /// <summary>
+        /// Gets the buffer size: how many items can be placed ahead of the next one to release.
+        /// </summary>
+        public int Count => _buf.Length;
     }
 }

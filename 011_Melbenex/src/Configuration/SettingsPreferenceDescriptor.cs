@@ -1,5 +1,4 @@
 namespace Melbenex.Configuration {
-	using Melbenex.Configuration.Properties;
 
 	using System;
 	using System.Collections.Generic;
@@ -36,6 +35,23 @@ namespace Melbenex.Configuration {
 		public SettingsPreferenceDescriptor(IPreferences owner, string propertyName)
 			: base(propertyName, null) {
 			this.owner = owner;
+		}
+
+		/// <summary>
+		/// The custom type is the editor of the setting: a <see cref="Type"/> or an assembly-qualified type name,
+		/// which is resolved only when the editor is shown (e.g. one of Tam.UI).
+		/// </summary>
+		private static Attribute[] GetAttributesForCustomType(IPreferences owner, string propertyName, object customType) {
+			if (owner == null) throw new ArgumentNullException(nameof(owner));
+			if (propertyName == null) throw new ArgumentNullException(nameof(propertyName));
+			switch (customType) {
+				case Type type:
+					return new Attribute[] { new System.ComponentModel.EditorAttribute(type, typeof(System.Drawing.Design.UITypeEditor)) };
+				case string typeName when !string.IsNullOrEmpty(typeName):
+					return new Attribute[] { new System.ComponentModel.EditorAttribute(typeName, typeof(System.Drawing.Design.UITypeEditor).AssemblyQualifiedName) };
+				default:
+					return null;
+			}
 		}
 
 		private SettingsPreferenceDescriptor(IPreferences owner, string propertyName, object customType, bool hasSideEffects)

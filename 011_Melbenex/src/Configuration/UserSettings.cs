@@ -44,8 +44,8 @@ namespace Melbenex.Configuration {
 		/// Walks the chain of inner ConfigurationExceptions and returns the first file name found,
 		/// or null when none names a file.
 		/// </summary>
-		private static string GetConfigurationFileName(ConfigurationException ex) {
-			return ex != null ? ex.Filename ?? GetConfigurationFileName(ex.InnerException as ConfigurationException) : null;
+		private static string GetConfigurationFileName(System.Configuration.ConfigurationException ex) {
+			return ex != null ? ex.Filename ?? GetConfigurationFileName(ex.InnerException as System.Configuration.ConfigurationException) : null;
 		}
 
 		/// <summary>

@@ -11,7 +11,7 @@ namespace Melbenex.Configuration {
 	using static System.Configuration.ConfigurationUserLevel;
 	using static System.Environment;
 	using static Properties.Resources;
-    using static WorkspaceConfiguration;
+    using WorkspaceConfiguration;
 
     /// <summary>Represents a workspace.</summary>
     [Description("Melbenex Workspace File")]
@@ -365,7 +365,7 @@ namespace Melbenex.Configuration {
 
 			// The new version is written only when the chosen update is None. A write IOException
 			// is collected and reported through Updated rather than thrown.
-			if (update == WorkspaceUpdate.None) {
+			if (update == WorkspaceUpdate.Full) {
 				try {
 					newVersion.Write(this);
 				} catch (IOException failure) {
@@ -376,7 +376,7 @@ namespace Melbenex.Configuration {
 			// Updated is raised only when an earlier version existed. Its Canceled flag is true
 			// when the chosen update is anything other than None.
 			if (oldVersion != null)
-				OnUpdated(new WorkspaceEventArgs(update != WorkspaceUpdate.None, failures.Combine()));
+				OnUpdated(new WorkspaceEventArgs(update != WorkspaceUpdate.Full, failures.Combine()));
 		}
 
 		void UpdateIfNeeded() {

@@ -3,7 +3,7 @@ namespace Melbenex.Configuration {
     using System.Collections.Generic;
     using static System.Configuration.ConfigurationManager;
     using static System.Configuration.ConfigurationUserLevel;
-    using static WorkspaceConfiguration;
+    using WorkspaceConfiguration;
     using Configuration = System.Configuration.Configuration;
     using Path = System.IO.Path;
 

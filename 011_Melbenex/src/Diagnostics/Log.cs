@@ -32,7 +32,7 @@ namespace Melbenex.Diagnostics {
 		/// Gets the trace source.
 		/// </summary>
 		/// <value>The source.</value>
-		static TraceSource Source {
+		internal static TraceSource Source {
 			// The first read skips the interlocked flag, so once initialization has published the
 			// source every later call costs one field read.
 			get {

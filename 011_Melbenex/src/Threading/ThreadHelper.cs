@@ -5,7 +5,7 @@ namespace Melbenex.Threading {
 	/// <summary>
 	/// Helps spin up threads.
 	/// </summary>
-	public static class ThreadHelper {
+	public static partial class ThreadHelper {
 
 		/// <summary>
 		/// Raised priority for threads whose work should run ahead of normal work.

@@ -5,7 +5,7 @@ using Melbenex.Kithara.Handling;
 using Melbenex.Kithara.Interrupt;
 using Melbenex.Kithara.IoPort;
 using Melbenex.Kithara.IoPort.Pci;
-using Melbenex.Kithara.IoPort.HardwareResource;
+using static Melbenex.Kithara.IoPort.HardwareResource;
 
 namespace Melbenex.Kithara.Base {
 

@@ -57,7 +57,7 @@ namespace Melbenex.Kithara.Base
             try
             {
                 ErrorCode result = NativeMethods.KS_openDriver(customerNumber);
-                if (result != ErrorCode.OK)
+                if (result != ErrorCode.Ok)
                     throw new KitharaException(result, "KS_openDriver", DEFAULT_LANGUAGE_ID, "Maybe incorrect customer number?");
             }
             catch (System.DllNotFoundException ex) // redirect native exception to managed one
@@ -106,7 +106,7 @@ namespace Melbenex.Kithara.Base
                 IntPtr version;
 
                 ErrorCode result = NativeMethods.KS_getDriverVersion(out version);
-                if (result != ErrorCode.OK)
+                if (result != ErrorCode.Ok)
                     throw new KitharaException(result, "KS_getDriverVersion", this.languageId, "Unable to get driver version");
 
                 return version.ToInt32();
@@ -166,7 +166,7 @@ namespace Melbenex.Kithara.Base
         public void AddErrorString(ErrorCode code, uint languageId, string message)
         {
             ErrorCode result = NativeMethods.KS_addErrorString((uint)code, message, languageId);
-            if (result != ErrorCode.OK)
+            if (result != ErrorCode.Ok)
                 throw new KitharaException(result, "KS_addErrorString", this.languageId);
         }
 
@@ -180,7 +180,7 @@ namespace Melbenex.Kithara.Base
             using (NativeBuffer errorBuffer = new NativeBuffer(32))
             {
                 ErrorCode result = NativeMethods.KS_getDriverConfig(service, configType, errorBuffer.Buffer);
-                if (result != ErrorCode.OK)
+                if (result != ErrorCode.Ok)
                     throw new KitharaException(result, "KS_getDriverConfig", this.languageId, "Unable to get driver configuration");
 
                 return errorBuffer.asString();
@@ -190,14 +190,14 @@ namespace Melbenex.Kithara.Base
         public void Beep(uint frequency, uint duration)
         {
             ErrorCode result = NativeMethods.KS_beep(frequency, duration);
-            if (result != ErrorCode.OK)
+            if (result != ErrorCode.Ok)
                 throw new KitharaException(result, "KS_beep", this.languageId);
         }
 
         public void LogMessage(uint messageType, string message)
         {
             ErrorCode result = NativeMethods.KS_logMessage(messageType, message);
-            if (result != ErrorCode.OK)
+            if (result != ErrorCode.Ok)
                 throw new KitharaException(result, "KS_logMessage", this.languageId);
         }
     }

@@ -18,7 +18,7 @@ namespace Melbenex.Kithara.Memory {
 				throw new ArgumentNullException("driver");
 
 			ErrorCode errorCode = NativeMethods.KS_allocPhysMem(out var memoryPointer, out var systemMemoryPointer, out var physicalMemoryAddress, physicalMemorySize, (uint)flags);
-			if (errorCode != ErrorCode.None) {
+			if (errorCode != ErrorCode.Ok) {
 				throw new KitharaException(errorCode, "KS_allocPhysMem", driver.LanguageId);
 			}
 

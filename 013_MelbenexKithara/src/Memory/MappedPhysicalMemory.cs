@@ -25,7 +25,7 @@ namespace Melbenex.Kithara.Memory {
 				throw new ArgumentNullException("driver");
 
 			var errorCode = NativeMethods.KS_mapPhysMem(out var applicationMemory, out var systemMemory, physicalMemoryAddress, physicalMemorySize, (uint)flags);
-			if (errorCode != ErrorCode.None)
+			if (errorCode != ErrorCode.Ok)
 				throw new KitharaException(errorCode, "KS_mapPhysMem", driver.LanguageId);
 
 			return new KeyValuePair<IntPtr, KeyValuePair<IntPtr, uint>>(applicationMemory, new KeyValuePair<IntPtr, uint>(systemMemory, physicalMemoryAddress));

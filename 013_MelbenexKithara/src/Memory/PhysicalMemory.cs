@@ -250,7 +250,7 @@ namespace Melbenex.Kithara.Memory {
 				// Released before the error check, so a failed copy does not leave the array
 				// pinned.
 				pinned.Free();
-				if (errorCode != ErrorCode.None) {
+				if (errorCode != ErrorCode.Ok) {
 					throw new KitharaException(errorCode, "writeMemory", this.driver.LanguageId);
 				}
 			} else {
@@ -293,7 +293,7 @@ namespace Melbenex.Kithara.Memory {
 				System.Runtime.InteropServices.GCHandle pinned = System.Runtime.InteropServices.GCHandle.Alloc(result, System.Runtime.InteropServices.GCHandleType.Pinned);
 				ErrorCode errorCode = NativeMethods.KS_readMem(pinned.AddrOfPinnedObject(), this.memoryPointer, (uint)bytesToCopy, startIndex * 4U);
 				pinned.Free();
-				if (errorCode != ErrorCode.None) {
+				if (errorCode != ErrorCode.Ok) {
 					throw new KitharaException(errorCode, "readMemory", this.driver.LanguageId);
 				}
 			} else {

@@ -45,7 +45,7 @@ namespace Melbenex.Kithara.Memory
             // The handle written here is the application pointer that the typed Read and Write
             // use. The system handle is only exposed to other code.
             ErrorCode errorCode = NativeMethods.KS_createSharedMem(out this.handle, out this.systemHandle, name, size, 0);
-            if (errorCode != ErrorCode.None)
+            if (errorCode != ErrorCode.Ok)
                 throw new KitharaException(errorCode, "KS_createSharedMem", driver.LanguageId, "Shared memory could not be created.");
         }
 
@@ -82,7 +82,7 @@ namespace Melbenex.Kithara.Memory
                     // A failure is logged instead of thrown, because this path also runs from the
                     // finalizer.
                     ErrorCode errorCode = NativeMethods.KS_freeSharedMem(this.handle);
-                    if (errorCode != ErrorCode.None) {
+                    if (errorCode != ErrorCode.Ok) {
                         Log.Complain(new KitharaException(errorCode, "KS_freeSharedMem", driver.LanguageId, "Couldn't free shared memory."));
                     }
                 }

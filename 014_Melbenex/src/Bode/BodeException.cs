@@ -1,7 +1,6 @@
 using System;
 using System.Runtime.Serialization;
 using System.Security.Permissions;
-using Melbenex.Bode.Properties;
 
 namespace Melbenex.Bode {
     /// <summary>

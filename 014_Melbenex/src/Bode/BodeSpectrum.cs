@@ -10,7 +10,6 @@ using System.Text.RegularExpressions;
 using NationalInstruments.UI;
 using Melbenex.Acquisitions;
 using Melbenex.IO;
-using Melbenex.Tam.Modules.Modulators;
 using Melbenex.TamMath;
 
 namespace Melbenex.Bode {

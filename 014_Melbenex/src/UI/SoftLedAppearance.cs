@@ -1,7 +1,5 @@
 using System;
 using System.Drawing;
-using Melbenex.Reflection;
-using Melbenex.Tam.Modules.Signals;
 
 namespace Melbenex.UI {
     internal static class SoftLedColor {

@@ -1,6 +1,8 @@
 using Melbenex.Tam.Registers.Configuration.Resolving;
 using System;
 
+[assembly: Melbenex.Tam.Registers.RegisterLayoutFactory(typeof(Melbenex.Tam.Registers.RegisterLayoutFactory))]
+
 namespace Melbenex.Tam.Registers
 {
     /// <summary>

@@ -25,11 +25,11 @@ namespace Melbenex.Tam.Rlid16
             bool needsClone = shadow != null;
             this.shadow = needsClone ? shadow : this;
 
-            var Parameters = AxisParameters.CreateAxisParameters(this, needsClone?shadow.Parameters:null, true, this.ComponentOffset, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "Parameters", "-", "Input parameters for blocks");
+            var Parameters = AxisParameters.CreateAxisParameters(this, needsClone?shadow.Parameters:null, true, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Parameters", "-", "Input parameters for blocks");
             AddComponent(Parameters);
-            var Commands = AxisCommands.CreateAxisCommands(this, needsClone?shadow.Commands:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "Commands", "-", "Input commands for blocks");
+            var Commands = AxisCommands.CreateAxisCommands(this, needsClone?shadow.Commands:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Commands", "-", "Input commands for blocks");
             AddComponent(Commands);
-            var Signals = AxisSignals.CreateAxisSignals(this, needsClone?shadow.Signals:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "Signals", "-", "Output signals of blocks");
+            var Signals = AxisSignals.CreateAxisSignals(this, needsClone?shadow.Signals:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Signals", "-", "Output signals of blocks");
             AddComponent(Signals);
 
         }

@@ -17,11 +17,11 @@ public sealed class AxisParameters : RegisterComposite {
 			: base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var hasShadow = shadow != null;
 			this.shadow = hasShadow ? shadow : this;
-			var component0 = EnvironmentParameter.CreateEnvironmentParameter(this, hasShadow ? shadow.Environment : null, hasShadow, ComponentOffset, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "Environment", "-", "Environment (sensors, motor, encoder) parameters", new RegisterTagAttribute("commitGroup", "PositionController"), new RegisterTagAttribute("commitGroup", "General"));
+			var component0 = EnvironmentParameter.CreateEnvironmentParameter(this, hasShadow ? shadow.Environment : null, hasShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Environment", "-", "Environment (sensors, motor, encoder) parameters", new RegisterTagAttribute("commitGroup", "PositionController"), new RegisterTagAttribute("commitGroup", "General"));
 			AddComponent(component0);
-			var component1 = PathPlannerParameter.CreatePathPlannerParameter(this, hasShadow ? shadow.PathPlanner : null, hasShadow, ComponentOffset, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "PathPlanner", "-", "Path planner parameters", new RegisterTagAttribute("commitGroup", "PathPlanner"));
+			var component1 = PathPlannerParameter.CreatePathPlannerParameter(this, hasShadow ? shadow.PathPlanner : null, hasShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "PathPlanner", "-", "Path planner parameters", new RegisterTagAttribute("commitGroup", "PathPlanner"));
 			AddComponent(component1);
-			var component2 = PositionControllerParameter.CreatePositionControllerParameter(this, hasShadow ? shadow.PositionController : null, hasShadow, ComponentOffset, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "PositionController", "-", "Position controller specific parameters", new RegisterTagAttribute("commitGroup", "PositionController"), new RegisterTagAttribute("AxisParameters.PositionControllerParameters", null, RegisterTagInheritance.Children));
+			var component2 = PositionControllerParameter.CreatePositionControllerParameter(this, hasShadow ? shadow.PositionController : null, hasShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "PositionController", "-", "Position controller specific parameters", new RegisterTagAttribute("commitGroup", "PositionController"), new RegisterTagAttribute("AxisParameters.PositionControllerParameters", null, RegisterTagInheritance.Inherit));
 			AddComponent(component2);
 
 		}

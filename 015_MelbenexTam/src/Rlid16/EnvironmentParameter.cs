@@ -17,11 +17,11 @@ public sealed class EnvironmentParameter : RegisterComposite {
 			: base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var hasShadow = shadow != null;
 			this.shadow = hasShadow ? shadow : this;
-			AddTamRegister<EncoderType>(hasShadow ? shadow.EncoderType : null, hasShadow, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "EncoderType", "-", "Connected encoder type. Transposition is not supported.", new RegisterTagAttribute("AxisParameters.EncoderType", null));
-			AddTamRegister<float>(hasShadow ? shadow.EncoderPitch : null, hasShadow, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "EncoderPitch", "m/inc or rad/inc", "Pitch of the position measurement encoder", new RegisterTagAttribute("AxisParameters.EncoderPitch", null));
-			AddTamRegister<bool>(hasShadow ? shadow.EncoderInvertDirection : null, hasShadow, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "EncoderInvertDirection", "-", "Switch for encoder direction inversion. Positive application movement must rise actual position feedback", new RegisterTagAttribute("AxisParameters.EncoderInvertDirection", null));
-			AddTamRegister<float>(hasShadow ? shadow.ReferencePosition : null, hasShadow, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "ReferencePosition", "m or rad", "Absolute position of reference mark to set during homing", new RegisterTagAttribute("AxisParameters.Homing", "ReferencePosition"));
-			AddTamRegister<bool>(hasShadow ? shadow.DoIndexLatchHoming : null, hasShadow, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "DoIndexLatchHoming", "-", "This switch controls the usage if index latching mechanism during homing");
+			AddTamRegister<EncoderType>(hasShadow ? shadow.EncoderType : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "EncoderType", "-", "Connected encoder type. Transposition is not supported.", new RegisterTagAttribute("AxisParameters.EncoderType", null));
+			AddTamRegister<float>(hasShadow ? shadow.EncoderPitch : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "EncoderPitch", "m/inc or rad/inc", "Pitch of the position measurement encoder", new RegisterTagAttribute("AxisParameters.EncoderPitch", null));
+			AddTamRegister<bool>(hasShadow ? shadow.EncoderInvertDirection : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "EncoderInvertDirection", "-", "Switch for encoder direction inversion. Positive application movement must rise actual position feedback", new RegisterTagAttribute("AxisParameters.EncoderInvertDirection", null));
+			AddTamRegister<float>(hasShadow ? shadow.ReferencePosition : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "ReferencePosition", "m or rad", "Absolute position of reference mark to set during homing", new RegisterTagAttribute("AxisParameters.Homing", "ReferencePosition"));
+			AddTamRegister<bool>(hasShadow ? shadow.DoIndexLatchHoming : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "DoIndexLatchHoming", "-", "This switch controls the usage if index latching mechanism during homing");
 
 		}
 

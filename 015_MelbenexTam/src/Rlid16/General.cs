@@ -20,13 +20,13 @@ namespace Melbenex.Tam.Rlid16
             this.shadow = needsClone ? shadow : this;
 
             var InvalidAddress = AddTamRegister(needsClone?shadow.InvalidAddress:null, needsClone, access & RegisterAccess.None, EditorBrowsableState.Always, "InvalidAddress", "1", "This register entry is reserved for invalid operations");
-            var Subscriptions = Rlid16.Subscriptions.CreateSubscriptions(this, needsClone?shadow.Subscriptions:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "Subscriptions", "-", "Subscription parameters for the drive");
+            var Subscriptions = Rlid16.Subscriptions.CreateSubscriptions(this, needsClone?shadow.Subscriptions:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Subscriptions", "-", "Subscription parameters for the drive");
             AddComponent(Subscriptions);
-            var Parameters = GeneralParameters.CreateGeneralParameters(this, needsClone?shadow.Parameters:null, true, this.ComponentOffset, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "Parameters", "-", "General parameters for drive", new RegisterTagAttribute("commitGroup", "General"));
+            var Parameters = GeneralParameters.CreateGeneralParameters(this, needsClone?shadow.Parameters:null, true, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Parameters", "-", "General parameters for drive", new RegisterTagAttribute("commitGroup", "General"));
             AddComponent(Parameters);
-            var Commands = GeneralCommands.CreateGeneralCommands(this, needsClone?shadow.Commands:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "Commands", "-", "General commands for the drive");
+            var Commands = GeneralCommands.CreateGeneralCommands(this, needsClone?shadow.Commands:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Commands", "-", "General commands for the drive");
             AddComponent(Commands);
-            var Signals = GeneralSignals.CreateGeneralSignals(this, needsClone?shadow.Signals:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "Signals", "-", "General signals in the drive");
+            var Signals = GeneralSignals.CreateGeneralSignals(this, needsClone?shadow.Signals:null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Signals", "-", "General signals in the drive");
             AddComponent(Signals);
 
         }

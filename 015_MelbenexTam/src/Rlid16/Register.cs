@@ -52,17 +52,17 @@ namespace Melbenex.Tam.Rlid16
 
         // container constructor
         internal Register(ITamDevice device)
-            : base(device, 0, RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, nameof(Register), String.Empty, "Register layout")
+            : base(device, 0, RegisterAccess.ReadWrite, EditorBrowsableState.Always, nameof(Register), String.Empty, "Register layout")
         {
             bool needsClone = shadow != null;
             this.shadow = needsClone ? shadow : this;
 
-            RegisterAccess access = RegisterAccess.ReadModifyWrite;
-            var General = Rlid16.General.CreateGeneral(this, needsClone ? shadow.General : null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "General", "-", "General registers used for the whole drive");
+            RegisterAccess access = RegisterAccess.ReadWrite;
+            var General = Rlid16.General.CreateGeneral(this, needsClone ? shadow.General : null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "General", "-", "General registers used for the whole drive");
             AddComponent(General);
-            var Axes = AxisArray.CreateAxisArray(this, needsClone ? shadow.Axes : null, needsClone, this.ComponentOffset, 2, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "Axes", "-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.IndexedMembers));
+            var Axes = AxisArray.CreateAxisArray(this, needsClone ? shadow.Axes : null, needsClone, this.ComponentOffset, 2, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Axes", "-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.Inherit));
             AddComponent(Axes);
-            var Tama = Rlid16.Tama.CreateTama(this, needsClone ? shadow.Tama : null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadModifyWrite, EditorBrowsableState.Always, "Tama", "-", "Tama area (Tama control and memory for Tama object code) " + "");
+            var Tama = Rlid16.Tama.CreateTama(this, needsClone ? shadow.Tama : null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Tama", "-", "Tama area (Tama control and memory for Tama object code) " + "");
             AddComponent(Tama);
             var Sentinel = AddTamReadonlyRegister(needsClone ? shadow.Sentinel : null, needsClone, access & RegisterAccess.Read, EditorBrowsableState.Never, "Sentinel", "-", "Used for fool-proof register-layout check. Always contains the value 0x4c617374 (\"Last\")", new RegisterTagAttribute("__sentinel", null));
             if (Sentinel != null) {

@@ -19,7 +19,7 @@ public sealed class SubscriptionParameters : RegisterComposite {
 			AddTamReadonlyRegister<int>(hasShadow ? shadow.SubscriptionId : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SubscriptionId", "1", "Identification of the subscription", new RegisterTagAttribute("InternalTags.Subscription", "Id"));
 			AddTamReadonlyRegister<int>(hasShadow ? shadow.SubscriptionOwner : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SubscriptionOwner", "1", "Address of the subscription owner", new RegisterTagAttribute("InternalTags.Subscription", "Owner"));
 			AddTamReadonlyRegister<int>(hasShadow ? shadow.RegisterOffsetTimestamp : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "RegisterOffsetTimestamp", "bytes", "Register address word offset of the timestamp value", new RegisterTagAttribute("InternalTags.Subscription", "TimestampOffset"));
-			AddTamReadonlyArray<int>(hasShadow ? shadow.RegisterOffsets : null, hasShadow, 5, access & RegisterAccess.Read, EditorBrowsableState.Always, "RegisterOffsets", "bytes", "Register address word offset of the subscription values 1..k", new RegisterTagAttribute("InternalTags.Subscription", "Registers", RegisterTagInheritance.Children));
+			AddTamReadonlyArray<int>(hasShadow ? shadow.RegisterOffsets : null, hasShadow, 5, access & RegisterAccess.Read, EditorBrowsableState.Always, "RegisterOffsets", "bytes", "Register address word offset of the subscription values 1..k", new RegisterTagAttribute("InternalTags.Subscription", "Registers", RegisterTagInheritance.Inherit));
 
 		}
 

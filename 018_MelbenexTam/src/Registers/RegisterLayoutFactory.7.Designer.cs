@@ -1,5 +1,7 @@
 #pragma warning disable 1591
 
+[assembly: Melbenex.Tam.Registers.RegisterLayoutFactory(typeof(Melbenex.Tam.Registers.RegisterLayoutFactory))]
+
 namespace Melbenex.Tam.Registers {
     using System;
     using System.CodeDom.Compiler;

@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 
 namespace Melbenex.Collections
 {
-    internal static class EnumerableExtensions
+    internal static partial class EnumerableExtensions
     {
         /// <summary>
         /// Returns an enumerable over a tree-like structure in a depth-first ordering.

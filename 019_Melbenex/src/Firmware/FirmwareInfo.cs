@@ -6,6 +6,9 @@ namespace Melbenex.Firmware {
 	/// <remarks>Immutable.</remarks>
 	[TypeConverter(typeof(ExpandableObjectConverter))]
 	public sealed class FirmwareInfo {
+		/// <summary>Empty firmware information.</summary>
+		public static readonly FirmwareInfo Empty = new FirmwareInfo(null, 0, null);
+
 		internal FirmwareInfo(string name, byte hardwareCompatibility, IFirmwareRelease release) {
 			Name = name;
 			HardwareCompatibility = hardwareCompatibility;

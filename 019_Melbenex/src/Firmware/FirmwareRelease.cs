@@ -76,6 +76,30 @@ namespace Melbenex.Firmware {
 			return result;
 		}
 
+		/// <summary>
+		/// Creates the release of a serialized <paramref name="version"/> of a firmware of <paramref name="family"/>.
+		/// The serialization carries the feature set, so the family is not needed to decode it.
+		/// </summary>
+		public static IFirmwareRelease Create(int version, string family) => Create(version);
+
+		/// <summary>
+		/// Creates the release of a semantic <paramref name="version"/> of a firmware of <paramref name="family"/>.
+		/// </summary>
+		/// <exception cref="FormatException"><paramref name="version"/> cannot be expressed as a firmware release.</exception>
+		public static IFirmwareRelease Create(McSherry.SemanticVersioning.SemanticVersion version, string family) {
+			if (version == null) {
+				throw new ArgumentNullException(nameof(version));
+			}
+			var text = version.Major.ToString(System.Globalization.CultureInfo.InvariantCulture) + "." +
+				version.Minor.ToString(System.Globalization.CultureInfo.InvariantCulture) + "." +
+				version.Patch.ToString(System.Globalization.CultureInfo.InvariantCulture) +
+				(version.Prerelease.Length > 0 ? "-" + version.Prerelease : string.Empty);
+			if (!SemanticFirmwareRelease.TryParse(text, out var release)) {
+				throw new FormatException("The version " + version + " is not a firmware release.");
+			}
+			return release;
+		}
+
 		public static bool TryParse(string format, out IFirmwareRelease version) {
 			if (format == null) {
 				throw new ArgumentNullException(nameof(format));

@@ -48,6 +48,42 @@ namespace Melbenex.Properties {
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to The flash ROM behind the SPI has an unknown device identification.
+		/// </summary>
+		internal static string CommunicationLayerUnknownFlashRomDeviceId {
+			get {
+				return ResourceManager.GetString("CommunicationLayerUnknownFlashRomDeviceId", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to The flash ROM does not support erasing 32 KiB blocks.
+		/// </summary>
+		internal static string FlashAction32kUnsupported {
+			get {
+				return ResourceManager.GetString("FlashAction32kUnsupported", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to The flash ROM does not support erasing 4 KiB blocks.
+		/// </summary>
+		internal static string FlashAction4kUnsupported {
+			get {
+				return ResourceManager.GetString("FlashAction4kUnsupported", resourceCulture);
+			}
+		}
+		
+		/// <summary>
+		///   Looks up a localized string similar to The flash ROM does not support erasing 64 KiB blocks.
+		/// </summary>
+		internal static string FlashAction64kUnsupported {
+			get {
+				return ResourceManager.GetString("FlashAction64kUnsupported", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized resource of type System.Drawing.Bitmap.
 		/// </summary>
 		internal static System.Drawing.Bitmap ModuleComponent {
@@ -111,6 +147,15 @@ namespace Melbenex.Properties {
 		}
 		
 		/// <summary>
+		///   Looks up a localized string similar to The flash ROM reported an erase or program failure.
+		/// </summary>
+		internal static string ProgramFailure {
+			get {
+				return ResourceManager.GetString("ProgramFailure", resourceCulture);
+			}
+		}
+		
+		/// <summary>
 		///   Looks up a localized string similar to node?.
 		/// </summary>
 		internal static string ResultEnumeratorPrefix {
@@ -162,6 +207,26 @@ namespace Melbenex.Properties {
 			get {
 				object obj = ResourceManager.GetObject("TriaLink", resourceCulture);
 				return ((System.Drawing.Bitmap)(obj));
+			}
+		}
+
+		/// <summary>
+		///   Looks up a localized resource of type System.Byte[]: the zipped ESI dictionary (EtherCATDict XML) of register layout 1.
+		/// </summary>
+		internal static byte[] EsiDict {
+			get {
+				object obj = ResourceManager.GetObject("EsiDict", resourceCulture);
+				return ((byte[])(obj));
+			}
+		}
+
+		/// <summary>
+		///   Looks up a localized resource of type System.Byte[]: the content of a new workspace file.
+		/// </summary>
+		internal static byte[] DefaultWorkspaceFile {
+			get {
+				object obj = ResourceManager.GetObject("DefaultWorkspaceFile", resourceCulture);
+				return ((byte[])(obj));
 			}
 		}
 	}

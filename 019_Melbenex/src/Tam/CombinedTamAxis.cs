@@ -21,7 +21,7 @@ namespace Melbenex.Tam {
          Trace.Assert(axis1 != null);
          Trace.Assert(axis2 != null);
          Trace.Assert(axis1.ParentNode == axis2.ParentNode);
-         return axis1.Drive;
+         return (TamDrive)axis1.Drive;
       }
 
       internal CombinedTamAxis(TamAxis axis0, TamAxis axis1)

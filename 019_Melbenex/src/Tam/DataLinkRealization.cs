@@ -15,4 +15,12 @@ public enum DataLinkRealization {
 
   /// <summary>Data logger signal transactions with no actual messages.</summary>
   Simulation,
+
+  /// <summary>Same as <see cref="TriaLink"/>: the ring of the Tria-Link.</summary>
+  [EditorBrowsable(EditorBrowsableState.Never)]
+  TriaLinkRing = TriaLink,
+
+  /// <summary>Same as <see cref="TriaLink"/>: the data link built into the devices.</summary>
+  [EditorBrowsable(EditorBrowsableState.Never)]
+  BuiltIn = TriaLink,
 }

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
-using System.Support;
 using Melbenex.Diagnostics;
+using Melbenex.Tam.Periphery;
 using Melbenex.Tam.Registers;
 using Melbenex.TriaLink;
 

@@ -8,13 +8,6 @@ namespace Melbenex.Tam
     using Melbenex.Tam.Registers;
     using Melbenex.TriaLink;
 
-    /// <summary> Distinguishes types of layout.</summary>
-    public enum LayoutType
-    {
-        /// <summary> A register layout.</summary>
-        Register
-    }
-
     /// <summary>
     ///   Manages and caches TAM layouts.
     /// </summary>
@@ -107,7 +100,8 @@ namespace Melbenex.Tam
 
             // The first try tolerates a missing file so the UnknownLayout handler gets a chance to
             // supply the assembly.
-            var assembly = LoadAssembly(assemblyName, false, layoutKind, id);
+            // Layout 1 is built into Tam, whose assembly carries its factory attribute.
+            var assembly = id == 1 ? typeof(LayoutManager).Assembly : LoadAssembly(assemblyName, false, layoutKind, id);
             if (assembly == null)
             {
                 var handler = UnknownLayout;

@@ -12,6 +12,7 @@ using Melbenex.Collections;
 using Melbenex.Configuration;
 using Melbenex.Diagnostics;
 using Melbenex.Firmware;
+using IProduct = Melbenex.Firmware.IProduct;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Adapter;
 using Melbenex.TriaLink.Groups;
@@ -126,11 +127,10 @@ namespace Melbenex.Tam
 					FirmwareInfo = new FirmwareInfo("Unknown", 0, null);
 					_productInfo =
 						new ProductInfo(
-							ProductSpec.Default,
-							new System.Version(0, 0),
-							null,
-							null,
-							null);
+							ProductSpec.Default.Identity, 0, new IFlashArea[] { this },
+							ProductSpec.Default.Name,
+							"0",
+							0);
 					SetName(GetType().Name, true);
 				}
 			}
@@ -623,15 +623,16 @@ namespace Melbenex.Tam
 							_productSpec.Name),
 						out var suppressCaching);
 
-				var productRevision = TamStation.DeserializeProductRevision(rawProductRevision);
+				var productRevision = ProductInfo.DeserializeRevision(rawProductRevision);
 
 				var result =
 					new ProductInfo(
-						_productSpec,
+						_productSpec.Identity, 0, new IFlashArea[] { this },
+						_productSpec.Name,
 						productRevision,
 						FirmwareInfo.Release,
-						null,
-						null);
+						_productSpec.Manufacturer,
+						_productSpec.AllowUpdateWhenOperational);
 
 				// The same retry rule as for the serial number applies. A result built without a
 				// chosen flash periphery is not kept.
@@ -641,6 +642,20 @@ namespace Melbenex.Tam
 				return result;
 			}
 		}
+
+		string IFlashArea.FlashName => null;
+
+		string IFlashArea.Position => ProductInfo.Position.Main;
+
+		ushort IFlashArea.MajorRevision => ProductInfo.DeserializeMajorRevision(HardwareRevision);
+
+		/// <summary>
+		/// The serial number of the adapter, prefixed as for the other products.
+		/// </summary>
+		[Category("Identification")]
+		[DisplayName("Device serial number")]
+		[NonAdvanced]
+		public string SerialNumber => TamFullAdapter.FormatSerialNumber(ProductInfo, HardwareSerialNumber);
 
 		IEnumerable<IFlashArea> IProduct.FlashAreas { get { yield return this; } }
 
@@ -654,7 +669,7 @@ namespace Melbenex.Tam
 				{
 					if (((IFlashArea)this).FirmwareDownloader != null &&
 						ProductInfo.Family != FeatureSet.Default.Name)
-						_packageDownloader = new PackageDownloader(this);
+						_packageDownloader = new PackageDownloader(ProductInfo);
 					_packageDownloaderAssigned = true;
 				}
 				return _packageDownloader;

@@ -1,7 +1,7 @@
 namespace Melbenex.Tam
 {
+	using Melbenex.Tam.Periphery;
 	using System;
-	using Tracing;
 
 	/// <summary>
 	/// Flash ROM status register of Micron N25Q128A13EF840E.

@@ -1,7 +1,7 @@
 namespace Melbenex.Tam {
+	using Melbenex.Tam.Periphery;
 	using System;
 	using System.Threading;
-	using Tracing;
 
 	/// <summary>
 	/// Flash ROM chip Micron N25Q128 flash ROM information and commands.

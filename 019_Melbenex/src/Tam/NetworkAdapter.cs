@@ -25,7 +25,7 @@ namespace Melbenex.Tam {
         /// A <see cref="OperationalStatus"/> value indicating the current
         /// operational status.
         /// </value>
-        [Configuration.NonAdvancedAttribute]
+        [Melbenex.Configuration.NonAdvancedAttribute]
         [System.ComponentModel.Category("Monitoring")]
         [System.ComponentModel.Description("The operational status of this NIC.")]
         public OperationalStatus Status {
@@ -79,7 +79,7 @@ namespace Melbenex.Tam {
         /// <summary>A short description of the current item.</summary>
         /// <value>A name for use in a compact display.</value>
         [System.ComponentModel.Browsable(true)]
-        [Configuration.NonAdvancedAttribute]
+        [Melbenex.Configuration.NonAdvancedAttribute]
         [System.ComponentModel.Category("Identification")]
         [System.ComponentModel.Description("The description of the NIC.")]
         [System.ComponentModel.DisplayName("Description")]

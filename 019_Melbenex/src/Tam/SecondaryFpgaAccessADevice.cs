@@ -1,5 +1,6 @@
 namespace Melbenex.Tam
 {
+    using Melbenex.Tam.Periphery;
     using System.CodeDom.Compiler;
     using System.Diagnostics.CodeAnalysis;
     using Diagnostics;

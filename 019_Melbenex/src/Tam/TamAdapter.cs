@@ -6,16 +6,9 @@ using Melbenex.TriaLink.Adapter;
 using Melbenex.TriaLink;
 using Melbenex.Tam.Configuration;
 using Melbenex.Firmware;
-using Melbenex.Tam.Faults;
-using Melbenex.Tam.Scope;
 using Melbenex.Configuration;
-using Melbenex.Device.Configuration;
-using Melbenex.TamaLinkLib;
 using System.Collections.Generic;
 using System.Linq;
-using Melbenex.TriaLink.Semantics;
-using Melbenex.Tam.IndependentResources;
-using Melbenex.Tam.IO;
 using System.Diagnostics.CodeAnalysis;
 using System.Security.Permissions;
 using System.Security;
@@ -39,7 +32,7 @@ namespace Melbenex.Tam
         /// Initializes a new instance of the <see cref="TamAdapter"/>.
         /// </summary>
         protected TamAdapter(TamSystem parent, ITriaLinkAdapter triaLinkAdapter, TriaLinkRole role) :
-            base(parent, name: triaLinkAdapter?.Name, prototypeDescriptionMutability: EditorBrowsableState.Always, automatic: triaLinkAdapter?.Name is null)
+            base(parent, triaLinkAdapter?.Name, EditorBrowsableState.Always, triaLinkAdapter?.Name is null)
         {
             // The null check comes after the base call, which already received
             // triaLinkAdapter?.Name, so a null adapter still reaches this throw.

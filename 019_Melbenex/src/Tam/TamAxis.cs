@@ -9,7 +9,6 @@ using System.Numerics;
 using Melbenex.Tam.Configuration;
 using Melbenex.Tam.Registers;
 using Melbenex.Tam.Requests;
-using Melbenex.Tam.Resources;
 using Melbenex.Tam.Subscriptions;
 using Melbenex.TamMath;
 using Melbenex.TriaLink;

@@ -38,12 +38,12 @@ namespace Melbenex.Tam {
         /// registers through it. The periods are read once here and cached. The firmware downloader
         /// is created only after the station raises Created.
         /// </summary>
-        internal TamDevice(TamStation parent, out RegisterLayoutException registerLayoutException) : base(parent, null) {
+        internal TamDevice(TamStation parent, out RegisterLayoutException registerLayoutException) : base(parent, null, EditorBrowsableState.Always) {
             var station = Station;
             Reg = new TamRegister(this, out registerLayoutException);
             _etherCatTime = new EtherCatTime(Reg);
 
-            TamaManager = new TamaNode(this);
+            TamaManager = new TamaNode(this, EditorBrowsableState.Always);
             AddChild(TamaManager);
             StateObserver = new DeviceStateObserver(this);
 

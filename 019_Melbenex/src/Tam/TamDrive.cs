@@ -6,20 +6,11 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 
 using Melbenex.Diagnostics;
-using Melbenex.Tam.Scope;
-using Melbenex.Tam.Monitor;
-using Melbenex.Tam.IO;
-using Melbenex.Tam.Consts;
 using Melbenex.Tam.Configuration;
 using Melbenex.Tam.Periphery;
-using Melbenex.Tam.TSignalGen;
-using Melbenex.Tam.Faults;
 using Melbenex.TriaLink;
-using Melbenex.Tam.Tama;
 using Melbenex.Tam.Requests;
 using Melbenex.Tam.Registers;
-using Melbenex.TamaLinkLib;
-using Melbenex.TamaLinkLib.Requests;
 
 namespace Melbenex.Tam {
 	/// <summary>

@@ -90,10 +90,10 @@ namespace Melbenex.Tam {
                                         try {
                                             node.Name = node.RenameDuplicate(tryName);
                                         } catch (ArgumentException exception) {
-                                            Diagnostics.Log.Complain("Failed to find a feasible name.", exception);
+                                            Melbenex.Diagnostics.Log.Complain("Failed to find a feasible name.", exception);
                                         }
                                     } else
-                                        Diagnostics.Log.Complain("Failed to find a feasible name.", originalException);
+                                        Melbenex.Diagnostics.Log.Complain("Failed to find a feasible name.", originalException);
                                 }
                             } else
                                 throw new ArgumentException("A child with name \"" + newName + "\" exists already.", nameof(newName));

@@ -3,6 +3,7 @@ using Melbenex.Configuration;
 using Melbenex.Diagnostics;
 using Melbenex.Firmware;
 using Melbenex.Tam.Firmware;
+using IProduct = Melbenex.Tam.Firmware.IProduct;
 using Melbenex.Tam.Periphery;
 using Melbenex.Tam.Registers;
 using Melbenex.TriaLink;
@@ -424,7 +425,7 @@ namespace Melbenex.Tam {
         /// <summary>Represents all optional sub-products or parts of this device.</summary>
         /// <value>An instance of <see cref="PeripheryLayout"/>.</value>
         [System.ComponentModel.Browsable(true)]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Always)]
+        [System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Always)]
         [System.ComponentModel.Description("Information about parts of the adapter which are peripheral to the main controllers. The periphery layout ID distinguishes different sets of available functionality within one product revision.")]
         [System.ComponentModel.Category("Behavior")]
         public PeripheryLayout Periphery => AdapterStation?.Periphery ?? _peripheryLayout.Value;
@@ -454,7 +455,7 @@ namespace Melbenex.Tam {
         /// A <see cref="Melbenex.Firmware.FirmwareInfo"/>.
         /// </value>
         [System.ComponentModel.Browsable(true)]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Always)]
+        [System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Always)]
         [System.ComponentModel.Category("Behavior")]
         [System.ComponentModel.DisplayName("Firmware")]
         [System.ComponentModel.Description("The firmware identification.")]
@@ -517,7 +518,7 @@ namespace Melbenex.Tam {
         /// A <see cref="Firmware.ProductInfo"/>.
         /// </value>
         [System.ComponentModel.Browsable(true)]
-        [System.ComponentModel.EditorBrowsable(System.ComponentModel.EditorBrowsableState.Always)]
+        [System.ComponentModel.EditorBrowsable(global::System.ComponentModel.EditorBrowsableState.Always)]
         [System.ComponentModel.Category("Identification")]
         [System.ComponentModel.DisplayName("Product information")]
         [NonAdvanced]

@@ -11,7 +11,6 @@ namespace Melbenex.Tam {
 	using System.Text.RegularExpressions;
 
 	using Configuration;
-	using Configuration.Generator;
 	using Diagnostics;
 	using Melbenex.Configuration;
 

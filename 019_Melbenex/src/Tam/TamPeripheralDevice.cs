@@ -2,7 +2,7 @@ namespace Melbenex.Tam {
 	using System;
 	using System.ComponentModel;
 
-	using Diagnostics;
+	using Melbenex.Diagnostics;
 	using Firmware;
 	using Periphery;
 	using Registers;
@@ -73,7 +73,7 @@ namespace Melbenex.Tam {
 			// Only a parent whose device is a TamDevice gets a downloader; otherwise null is
 			// returned.
 			return this.ParentNode.Device is TamDevice ?
-					(FirmwareDownloader)new DspFirmwareDownloader(this, (TamDevice)this.ParentNode.Device, this.Device.SecondaryPeripheryIndex) : null;
+					(FirmwareDownloader)new CpuFirmwareDownloader(this, (TamDevice)this.ParentNode.Device, this.Device.SecondaryPeripheryIndex) : null;
 		}
 	}
 }

@@ -14,11 +14,11 @@ using Melbenex.Diagnostics;
 using Melbenex.Firmware;
 using Melbenex.Tam.Configuration;
 using Melbenex.Tam.Firmware;
+using IProduct = Melbenex.Tam.Firmware.IProduct;
 using Melbenex.Tam.Periphery;
 using Melbenex.Tam.Registers;
 using Melbenex.Tam.Requests;
 using Melbenex.Tam.Subscriptions;
-using Melbenex.Tama;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Groups;
 using Melbenex.TriaLink.Packets;
@@ -321,6 +321,34 @@ namespace Melbenex.Tam
             return name;
         }
 
+        /// <summary>
+        /// Describes the product of <paramref name="productType"/> from the firmware database, or
+        /// from the ad-hoc products if the database does not know it. The FPGA release comes with
+        /// <see cref="FirmwareInfo"/>, which needs this product information first.
+        /// </summary>
+        private ProductInfo InitializeProductInfo(uint productType)
+        {
+            ProductSpec spec;
+            using (var db = FirmwareDatabase.Connect())
+            {
+                spec = ProductSpec.Query(productType, db);
+            }
+            string revision;
+            try
+            {
+                revision = ProductInfo.DeserializeRevision(HardwareRevisionFromIds);
+            }
+            catch (TimeoutException exception)
+            {
+                Log.Complain(exception);
+                revision = "0";
+            }
+            return new ProductInfo(productType, 0, new IFlashArea[] { this },
+                spec == ProductSpec.Default ? ProductType.Deserialize(productType) : spec.Name,
+                revision, 0, spec.Manufacturer, spec.AllowUpdateWhenOperational,
+                null, null, EnumeratePeripherals);
+        }
+
         private FirmwareInfo InitializeFirmwareInfo(uint hwid)
         {
             var firmwareName = GetFpgaFirmwareName(hwid);
@@ -368,7 +396,7 @@ namespace Melbenex.Tam
                             return default(Timestamp);
                         }
                     }
-                    else if (Link.TimestampSourcePriority == TimestampSourcePriority.TamaVM)
+                    else if (Link.TimestampSourcePriority == Melbenex.TriaLink.Adapter.TimestampSource.Device)
                     {
                         return _device.GetCurrentTime();
                     }
@@ -1104,7 +1132,7 @@ namespace Melbenex.Tam
                 // for two-word types the index advances by the number of words, not by the number
                 // of values.
                 var element = registerArray[startIndex + subRange.Offset];
-                offsets[packetIndex] = element.Offset;
+                offsets[packetIndex] = ((Registers.IRegisterComponent)element).Offset;
             }
             var sessions = new IRegisterRangeSession[packetCount];
             try

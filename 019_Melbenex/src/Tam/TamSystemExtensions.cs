@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Linq;
+using Melbenex.Tam.Registers;
 
 namespace Melbenex.Tam {
 

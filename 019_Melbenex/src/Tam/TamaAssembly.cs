@@ -1,4 +1,5 @@
 using JetBrains.Annotations;
+using NotNullAttribute = JetBrains.Annotations.NotNullAttribute;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;

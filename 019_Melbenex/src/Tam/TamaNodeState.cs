@@ -28,6 +28,9 @@ namespace Melbenex.Tam;
 ///
 /// <seealso cref="TamNodeCommands.RebuildAll"/>
 internal enum TamaNodeState {
+  /// <summary>No download has happened yet; the state machine starts here.</summary>
+  Initial,
+
   /// <summary>All files are in <c>Unverified</c> state by default.</summary>
   Unverified,
 

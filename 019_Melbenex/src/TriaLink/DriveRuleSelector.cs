@@ -1,6 +1,5 @@
 namespace Melbenex.TriaLink
 {
-    using Melbenex.TriaLink.Rules;
 
     internal struct DriveRuleSelector
     {

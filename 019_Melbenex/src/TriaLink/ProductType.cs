@@ -10,7 +10,6 @@ namespace Melbenex.TriaLink
     using System.Xml.Serialization;
     using Melbenex.Diagnostics;
     using Melbenex.Firmware;
-    using Melbenex.TriaLink.Monitoring;
 
     /// <summary>
     /// Identifies a type of product.

@@ -33,7 +33,7 @@ namespace Melbenex.TriaLink {
         /// <summary>
         /// Minimum value of timestamp range. 0x0.
         /// </summary>
-        public static readonly Timestamp MinValue = new Timestamp(0x0);
+        public static readonly Timestamp MinValue = new Timestamp(0x0u);
 
         /// <summary>
         /// The Timestamp uses an extented range (32.32 bit instead of 32 bit).

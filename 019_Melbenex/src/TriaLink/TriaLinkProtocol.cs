@@ -1666,7 +1666,7 @@ namespace Melbenex.TriaLink
                 destination,
                 null, null);
             var packet = new ServicePacket(
-                GroupManager.AdapterStation,
+                (ITriaLinkStation)GroupManager.AdapterStation,
                 destination,
                 Port.PciUsb,
                 Port.Dsp,
@@ -1939,7 +1939,7 @@ namespace Melbenex.TriaLink
             }
             else
             {
-                var station = GroupManager.AdapterStation;
+                ITriaLinkStation station = GroupManager.AdapterStation;
                 packet = new ServicePacket(station,
                     destination,
                     Port.PciUsb,
@@ -2128,34 +2128,34 @@ namespace Melbenex.TriaLink
         /// <summary>
         /// Controls the statistics.
         /// </summary>
-        /// <param name="destination">Destination of this session.</param>
-        /// <param name="expectResponse">True to enable statistics,
+        /// <param name="address">Destination of this session.</param>
+        /// <param name="isGet">True to enable statistics,
         /// false to disable statistics.</param>
         /// <param name="statisticSelector">Statistics selection criteria.</param>
-        /// <param name="resetStatistics">True to reset statistics.</param>
-        /// <param name="bus">Transfer bus</param>
+        /// <param name="reset">True to reset statistics.</param>
+        /// <param name="subordinateBus">Transfer bus</param>
         /// <returns>The status session.</returns>
         public IControlStatisticsSession ControlStatistics(
-            IAddressee destination,
-            bool expectResponse,
+            IAddressee address,
+            bool isGet,
             StatisticSelector statisticSelector,
-            bool resetStatistics, SubBus bus)
+            bool reset, SubBus subordinateBus)
         {
             // Like ControlAddress, this method does not validate the destination or the disposed
             // state. No response handler is attached, so results can only be read from the
             // session.
-            var service = expectResponse
-                ? new ServiceSession(SessionManager, destination, null, null)
+            var service = isGet
+                ? new ServiceSession(SessionManager, address, null, null)
                 : null;
             var packet = new ServicePacket(
                 GroupManager.AdapterStation,
-                destination,
+                address,
                 Port.PciUsb,
                 Port.Dsp,
                 TriaLinkEndpointType.One,
-                expectResponse,
+                isGet,
                 service,
-                statisticSelector, resetStatistics, bus);
+                statisticSelector, reset, subordinateBus);
 
             try
             {

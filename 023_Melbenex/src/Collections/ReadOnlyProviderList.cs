@@ -10,7 +10,7 @@ namespace Melbenex.Collections {
   /// A <see cref="Collection{T}"/> with a <see cref="IReadOnlyList{T}"/> that is updated lazily.
   /// </summary>
   internal sealed class ReadOnlyProviderList<T>: Collection<T> {
-    volatile Lazy<IReadOnlyList<T>> _readOnlyProvider;
+    volatile Lazy<System.Collections.Generic.IReadOnlyList<T>> _readOnlyProvider;
 
     public ReadOnlyProviderList() {
       CreateReadOnlyProvider();
@@ -19,11 +19,11 @@ namespace Melbenex.Collections {
     void CreateReadOnlyProvider() {
       // Each mutation swaps in a fresh Lazy, so the snapshot is copied at most once per change and
       // only when first requested.
-      _readOnlyProvider = new Lazy<IReadOnlyList<T>>(() => this.ToArray());
+      _readOnlyProvider = new Lazy<System.Collections.Generic.IReadOnlyList<T>>(() => this.ToArray());
       Thread.MemoryBarrier();
     }
 
-    public IReadOnlyList<T> AsReadOnly() {
+    public System.Collections.Generic.IReadOnlyList<T> AsReadOnly() {
       // Pairs with the barrier after the swap so a reader sees the latest Lazy instead of one from
       // before the last change.
       Thread.MemoryBarrier();

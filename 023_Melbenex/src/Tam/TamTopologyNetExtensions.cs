@@ -30,7 +30,7 @@ namespace Melbenex.Tam {
       }
       TamSystem master;
       try {
-        master = topology.ConnectTo(TamTopology.Localhost, TriaLinkRole.AutoDetect, adapters);
+        master = topology.ConnectTo(TamTopology.Localhost, adapters);
       } catch (TamException) {
         foreach (var localAdapter in adapters) {
           localAdapter.Dispose();

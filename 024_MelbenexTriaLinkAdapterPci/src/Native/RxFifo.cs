@@ -77,6 +77,9 @@ namespace Melbenex.TriaLink.Adapter.Pci.Native {
 			get { return _interrupt != InterruptStatus.None; }
 		}
 
+		/// <summary>The card writes the ring in order.</summary>
+		public TriaLinkOrderingBias OrderingBias => TriaLinkOrderingBias.Monotonic;
+
 		/// <summary>
 		/// Returns null when empty, otherwise one packet; reads Head directly instead of
 		/// SaveGetHead.

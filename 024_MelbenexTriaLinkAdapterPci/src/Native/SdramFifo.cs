@@ -116,7 +116,7 @@ namespace Melbenex.TriaLink.Adapter.Pci.Native {
 					while (nextHead == tail) {
 						tail = Tail;
 						if (count++ == RetryCount) {
-							throw new FifoException(this, FifoException.ErrorCode.FifoFullUpdateLater);
+							throw new FifoException(this, FifoException.ErrorCode.FifoFull);
 						}
 					}
 					// Packet j targets packetBaseAddress + j.

@@ -203,7 +203,7 @@ namespace Melbenex.TriaLink.Adapter.Pci.Native {
 			// only when the obsolete-driver setting is off; otherwise the Kithara-based adapter
 			// search runs.
 			if (NativeMethods.IsWindows7OrNewer) {
-				if (Environment4.Is64BitOperatingSystem || !Properties.Settings.Instance.UseObsoleteDriver) {
+				if (Environment.Is64BitOperatingSystem || !Properties.Settings.Instance.UseObsoleteDriver) {
 					return
 						(from deviceId in QueryDeviceIds().Where(AdapterProvidesLink).ToArray()
 						select Create(deviceId, failures)).Where(adapter => adapter != null).ToArray();
@@ -429,7 +429,7 @@ namespace Melbenex.TriaLink.Adapter.Pci.Native {
 		#region ITamLink Members
 		/// <summary>Gets the role of this TAM-on-PC interface in the Tria-Link network.</summary>
 		public TriaLinkRole Role {
-			get { return (Memory[DpramObserverAddress] & 1) != 0 ? TriaLinkRole.Observer : TriaLinkRole.Controller; }
+			get { return (Memory[DpramObserverAddress] & 1) != 0 ? TriaLinkRole.Observer : TriaLinkRole.Master; }
 		}
 
 		public bool CanChangeRole { get { return true; } }
@@ -456,25 +456,25 @@ namespace Melbenex.TriaLink.Adapter.Pci.Native {
 		public void Reset(TriaLinkRole role) {
 			// Asking for Observer while already Observer does nothing; Controller always resets
 			// the bus.
-			if (role == TriaLinkRole.Any || role == TriaLinkRole.Observer && Role == TriaLinkRole.Observer) {
+			if (role == TriaLinkRole.Untouched || role == TriaLinkRole.Observer && Role == TriaLinkRole.Observer) {
 				return;
 			}
 			// Reset is asserted before the role bit changes and released after a short wait in the
 			// None case.
 			Memory[DpramTriaLinkResetAddress] = 1;
 			switch (role) {
-				case TriaLinkRole.Controller: {
+				case TriaLinkRole.Master: {
 						Memory[DpramObserverAddress] = 0;
-						goto case TriaLinkRole.None;
+						goto case TriaLinkRole.Unknown;
 					}
 				case TriaLinkRole.Observer: {
 						Memory[DpramObserverAddress] = 1;
-						goto case TriaLinkRole.None;
+						goto case TriaLinkRole.Unknown;
 					}
 				default: {
 						throw new TriaLinkException("Internal error: unknown Tria-Link role \"" + role + "\".");
 					}
-				case TriaLinkRole.None: {
+				case TriaLinkRole.Unknown: {
 						// Tam is reset by other means, Sleep, TTL signal from FWL, 
 						// or reset playout FIFO.
 						Thread.Sleep(InterruptCallbackCount);
@@ -489,7 +489,7 @@ namespace Melbenex.TriaLink.Adapter.Pci.Native {
 		}
 
 		public void Reset() {
-			Reset(TriaLinkRole.None);
+			Reset(TriaLinkRole.Unknown);
 		}
 
 		[Obsolete("Get the property from the Link.", true)]

@@ -61,6 +61,16 @@ namespace Melbenex.TriaLink.Adapter.Pci.Native {
 				Head = nextHead;
 			}
 		}
+
+		/// <summary>Enqueues the first <paramref name="length"/> packets one after the other.</summary>
+		public void Enqueue(TamValue32[][] packets, int length) {
+			if (packets == null) {
+				throw new ArgumentNullException("packets");
+			}
+			for (var i = 0; i < length; i++) {
+				Enqueue(packets[i]);
+			}
+		}
 		#endregion public
 	}
 }

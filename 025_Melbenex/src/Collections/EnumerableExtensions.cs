@@ -3,7 +3,7 @@ namespace Melbenex.Collections {
     using System.Collections.Generic;
     using System.Diagnostics.CodeAnalysis;
 
-    internal static class EnumerableExtensions {
+    internal static partial class EnumerableExtensions {
         /// <summary>
         /// Yields the start index of every match, overlapping ones included. Each partial match
         /// being tracked is stored as its count of matched elements. The pattern must not be empty,

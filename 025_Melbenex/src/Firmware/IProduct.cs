@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
+using Melbenex.Tam.Firmware;
 
 namespace Melbenex.Firmware {
     /// <summary>

@@ -4,10 +4,8 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
-using Melbenex.Buffers;
 using Melbenex.Collections;
 using Melbenex.Firmware.Composition;
-using Melbenex.Utilities;
 
 namespace Melbenex.Firmware {
 	sealed class PackageDownloader : FirmwareDownloader {

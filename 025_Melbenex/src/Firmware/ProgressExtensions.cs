@@ -20,5 +20,12 @@ namespace Melbenex.Firmware {
 			}
 			progress.Report(new FirmwareProgressState(fraction, status));
 		}
+
+		/// <summary>
+		/// Reports a fraction of the firmware progress without a status.
+		/// </summary>
+		/// <param name="fraction">A fraction to report.</param>
+		public static void Report(this IProgress<FirmwareProgressState> progress, float fraction)
+			=> progress.Report(fraction, null);
 	}
 }

@@ -1,11 +1,11 @@
+[assembly: Melbenex.Tam.Registers.RegisterLayoutFactory(typeof(Melbenex.Tam.Registers.RegisterLayoutFactory))]
+
 namespace Melbenex.Tam.Registers {
 	using System;
 	using System.Linq.Expressions;
 	using Melbenex.Tam.Registers;
 	using Melbenex.Tam.Rlid3;
 	using Melbenex.Tam.Registers.Configuration;
-	using Melbenex.Tam.Registers.Configuration.ReplacementConditions;
-	using Melbenex.Tam.Registers.Configuration.ReplacementRules;
 	using Melbenex.Tam.Registers.Configuration.Resolving;
 	using Melbenex.Tam;
 

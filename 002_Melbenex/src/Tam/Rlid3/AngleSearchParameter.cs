@@ -21,23 +21,23 @@ namespace Melbenex.Tam.Rlid3 {
 			this.shadow = hasShadow ? shadow : this;
 
 			// _mappings: All register components that have a 1:1 relation to a TAM register. (Not derived or combined registers).
-			var startTime = this.AddTamRegister<float>(hasShadow ? shadow.StartTime : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "StartTime", "s", @"Start time for the modulation ramps"
+			var startTime = this.AddTamRegister<float>(hasShadow ? shadow.StartTime : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "StartTime", "s", @"Start time for the modulation ramps"
 			);
-			var rampRiseTime = this.AddTamRegister<float>(hasShadow ? shadow.RampRiseTime : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "RampRiseTime", "s", @"First ramp time for angle search current"
+			var rampRiseTime = this.AddTamRegister<float>(hasShadow ? shadow.RampRiseTime : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "RampRiseTime", "s", @"First ramp time for angle search current"
 			);
-			var rampConstTime = this.AddTamRegister<float>(hasShadow ? shadow.RampConstTime : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "RampConstTime", "s", @"Constant phase time for angle search current"
+			var rampConstTime = this.AddTamRegister<float>(hasShadow ? shadow.RampConstTime : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "RampConstTime", "s", @"Constant phase time for angle search current"
 			);
-			var currentAmplitude = this.AddTamRegister<float>(hasShadow ? shadow.CurrentAmplitude : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "CurrentAmplitude", "A", @"Current amplitude applied during angle search"
+			var currentAmplitude = this.AddTamRegister<float>(hasShadow ? shadow.CurrentAmplitude : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "CurrentAmplitude", "A", @"Current amplitude applied during angle search"
 			);
-			var sineAmplitude = this.AddTamRegister<float>(hasShadow ? shadow.SineAmplitude : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "SineAmplitude", "rad", @"Sine amplitude for angle search versor modulation"
+			var sineAmplitude = this.AddTamRegister<float>(hasShadow ? shadow.SineAmplitude : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "SineAmplitude", "rad", @"Sine amplitude for angle search versor modulation"
 			);
-			var sineFrequency = this.AddTamRegister<float>(hasShadow ? shadow.SineFrequency : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "SineFrequency", "Hz", @"Sine frequency for angle search versor modulation"
+			var sineFrequency = this.AddTamRegister<float>(hasShadow ? shadow.SineFrequency : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "SineFrequency", "Hz", @"Sine frequency for angle search versor modulation"
 			);
 		}
 
 		internal static AngleSearchParameter CreateAngleSearchParameter(RegisterComposite parent, AngleSearchParameter shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null & needsShadow) {
-				shadow = new AngleSearchParameter(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new AngleSearchParameter(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new AngleSearchParameter(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -15,13 +15,13 @@ namespace Melbenex.Tam.Rlid3 {
 
       Boolean isNotShadow = shadow != null;
       this.shadow = isNotShadow ? shadow : this;
-      var component_Parameters = AxisParameters.CreateAxisParameters (this, isNotShadow ? shadow.Parameters : null, true, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Always,
+      var component_Parameters = AxisParameters.CreateAxisParameters (this, isNotShadow ? shadow.Parameters : null, true, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
         "Parameters", @"-", "Input parameters for blocks");
       AddComponent (component_Parameters);
-      var component_Commands = AxisCommands.CreateAxisCommands (this, isNotShadow ? shadow.Commands : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Always,
+      var component_Commands = AxisCommands.CreateAxisCommands (this, isNotShadow ? shadow.Commands : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
         "Commands", @"-", "Input commands for blocks");
       AddComponent (component_Commands);
-      var component_Signals = AxisSignals.CreateAxisSignals (this, isNotShadow ? shadow.Signals : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Always,
+      var component_Signals = AxisSignals.CreateAxisSignals (this, isNotShadow ? shadow.Signals : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
         "Signals", @"-", "Output signals of blocks");
       AddComponent (component_Signals);
     }

@@ -36,7 +36,7 @@ namespace Melbenex.Tam.Rlid3 {
             this.AddComponent(pathPlanner);
             // Only this child carries the host-inherited PositionControllerParameters tag,
             // although AngleTuningController below uses the same type.
-            var positionController = PositionControllerParameter.CreatePositionControllerParameter(this, needsShadow ? shadow.PositionController : null, needsShadow, this.ComponentOffset, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite), global::System.ComponentModel.EditorBrowsableState.Always, "PositionController", "-", "Position controller specific parameters", new global::Melbenex.Tam.Registers.RegisterTagAttribute("commitGroup", "PositionController"), new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.PositionControllerParameters", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.Host));
+            var positionController = PositionControllerParameter.CreatePositionControllerParameter(this, needsShadow ? shadow.PositionController : null, needsShadow, this.ComponentOffset, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite), global::System.ComponentModel.EditorBrowsableState.Always, "PositionController", "-", "Position controller specific parameters", new global::Melbenex.Tam.Registers.RegisterTagAttribute("commitGroup", "PositionController"), new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.PositionControllerParameters", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit));
             this.AddComponent(positionController);
             // Uses the same parameter type as PositionController, so the two are told apart only
             // by position, index 3 rather than 2.
@@ -58,7 +58,7 @@ namespace Melbenex.Tam.Rlid3 {
                         && needsShadow) {
                 // The shadow gets only the ReadOnly part of the access rights and the description
                 // "<Shadow>", which marks it apart from the live copy.
-                shadow = new AxisParameters(parent, null, offset, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadOnly), browsableState, name, unit, "<Shadow>", tags);
+                shadow = new AxisParameters(parent, null, offset, (access & global::Melbenex.Tam.Registers.RegisterAccess.Read), browsableState, name, unit, "<Shadow>", tags);
                 // Moving the offset here keeps the shadow and the live copy from overlapping in
                 // the register space.
                 offset = (offset + shadow.SingleSize);

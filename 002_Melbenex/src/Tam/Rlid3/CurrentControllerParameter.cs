@@ -21,38 +21,38 @@ namespace Melbenex.Tam.Rlid3 {
 			this.shadow = hasShadow ? shadow : this;
 
 			// _mappings: All register components that have a 1:1 relation to a TAM register. (Not derived or combined registers).
-			var krD = this.AddTamRegister<float>(hasShadow ? shadow.KrD : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "KrD", "V/A", @"Gain of the current PI controller channel D",
+			var krD = this.AddTamRegister<float>(hasShadow ? shadow.KrD : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "KrD", "V/A", @"Gain of the current PI controller channel D",
 				new RegisterTagAttribute("AxisParameters.CurrentControllerKrD")
 			);
-			var tnD = this.AddTamRegister<float>(hasShadow ? shadow.TnD : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "TnD", "s", @"Integrator time constant of current PI controller channel D",
+			var tnD = this.AddTamRegister<float>(hasShadow ? shadow.TnD : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "TnD", "s", @"Integrator time constant of current PI controller channel D",
 				new RegisterTagAttribute("AxisParameters.CurrentControllerTnD")
 			);
-			var currentErrorLimitD = this.AddTamRegister<float>(hasShadow ? shadow.CurrentErrorLimitD : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "CurrentErrorLimitD", "A", @"Error Limit (desiredCurrent-actualCurrent) of current PI controller channel D",
+			var currentErrorLimitD = this.AddTamRegister<float>(hasShadow ? shadow.CurrentErrorLimitD : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "CurrentErrorLimitD", "A", @"Error Limit (desiredCurrent-actualCurrent) of current PI controller channel D",
 				new RegisterTagAttribute("AxisParameters.CurrentControllerErrorLimitD")
 			);
-			var integratorOutputLimitD = this.AddTamRegister<float>(hasShadow ? shadow.IntegratorOutputLimitD : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "IntegratorOutputLimitD", "V", @"Error Limit of integrator output (anti windup) of current PI controller channel D"
+			var integratorOutputLimitD = this.AddTamRegister<float>(hasShadow ? shadow.IntegratorOutputLimitD : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "IntegratorOutputLimitD", "V", @"Error Limit of integrator output (anti windup) of current PI controller channel D"
 			);
-			var outputLimitD = this.AddTamRegister<float>(hasShadow ? shadow.OutputLimitD : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "OutputLimitD", "V", @"Limitation of the current controller output channel D"
+			var outputLimitD = this.AddTamRegister<float>(hasShadow ? shadow.OutputLimitD : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "OutputLimitD", "V", @"Limitation of the current controller output channel D"
 			);
-			var krQ = this.AddTamRegister<float>(hasShadow ? shadow.KrQ : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "KrQ", "V/A", @"Gain of the current PI controller channel Q",
+			var krQ = this.AddTamRegister<float>(hasShadow ? shadow.KrQ : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "KrQ", "V/A", @"Gain of the current PI controller channel Q",
 				new RegisterTagAttribute("AxisParameters.CurrentControllerKrQ")
 			);
-			var tnQ = this.AddTamRegister<float>(hasShadow ? shadow.TnQ : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "TnQ", "s", @"Integrator time constant of current PI controller channel Q",
+			var tnQ = this.AddTamRegister<float>(hasShadow ? shadow.TnQ : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "TnQ", "s", @"Integrator time constant of current PI controller channel Q",
 				new RegisterTagAttribute("AxisParameters.CurrentControllerTnQ")
 			);
-			var currentErrorLimitQ = this.AddTamRegister<float>(hasShadow ? shadow.CurrentErrorLimitQ : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "CurrentErrorLimitQ", "A", @"Limit (desiredCurrent-actualCurrent) of current PI controller channel Q",
+			var currentErrorLimitQ = this.AddTamRegister<float>(hasShadow ? shadow.CurrentErrorLimitQ : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "CurrentErrorLimitQ", "A", @"Limit (desiredCurrent-actualCurrent) of current PI controller channel Q",
 				new RegisterTagAttribute("AxisParameters.CurrentControllerErrorLimitQ")
 			);
-			var integratorOutputLimitQ = this.AddTamRegister<float>(hasShadow ? shadow.IntegratorOutputLimitQ : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "IntegratorOutputLimitQ", "V", @"Error Limit of integrator output (anti windup) of current PI controller channel Q"
+			var integratorOutputLimitQ = this.AddTamRegister<float>(hasShadow ? shadow.IntegratorOutputLimitQ : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "IntegratorOutputLimitQ", "V", @"Error Limit of integrator output (anti windup) of current PI controller channel Q"
 			);
-			var outputLimitQ = this.AddTamRegister<float>(hasShadow ? shadow.OutputLimitQ : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "OutputLimitQ", "V", @"Limitation of the current controller output channel Q",
+			var outputLimitQ = this.AddTamRegister<float>(hasShadow ? shadow.OutputLimitQ : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "OutputLimitQ", "V", @"Limitation of the current controller output channel Q",
 				new RegisterTagAttribute("AxisParameters.CurrentControllerOutputLimit")
 			);
 		}
 
 		internal static CurrentControllerParameter CreateCurrentControllerParameter(RegisterComposite parent, CurrentControllerParameter shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null & needsShadow) {
-				shadow = new CurrentControllerParameter(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new CurrentControllerParameter(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new CurrentControllerParameter(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -22,44 +22,44 @@ namespace Melbenex.Tam.Rlid3 {
 			this.shadow = hasShadow ? shadow : this;
 
 			// _mappings: All register components that have a 1:1 relation to a TAM register. (Not derived or combined registers).
-			var commutationPhasingMethod = this.AddTamRegister<CommutationPhasingMethod>(hasShadow ? shadow.CommutationPhasingMethod : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "CommutationPhasingMethod", "-", @"Selected commutation phasing method"
+			var commutationPhasingMethod = this.AddTamRegister<CommutationPhasingMethod>(hasShadow ? shadow.CommutationPhasingMethod : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "CommutationPhasingMethod", "-", @"Selected commutation phasing method"
 			);
-			var enablingMethod = this.AddTamRegister<EnablingMethod>(hasShadow ? shadow.EnablingMethod : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "EnablingMethod", "-", @"Selected enabling method"
+			var enablingMethod = this.AddTamRegister<EnablingMethod>(hasShadow ? shadow.EnablingMethod : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "EnablingMethod", "-", @"Selected enabling method"
 			);
-			var motorBrakeReleaseAction = this.AddTamRegister<MotorBrakeReleaseAction>(hasShadow ? shadow.MotorBrakeReleaseAction : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "MotorBrakeReleaseAction", "-", @"Action needed for the release of the motor brake during axis enabling"
+			var motorBrakeReleaseAction = this.AddTamRegister<MotorBrakeReleaseAction>(hasShadow ? shadow.MotorBrakeReleaseAction : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "MotorBrakeReleaseAction", "-", @"Action needed for the release of the motor brake during axis enabling"
 			);
-			var motorNumberOfPolePairs = this.AddTamRegister<int>(hasShadow ? shadow.MotorNumberOfPolePairs : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "MotorNumberOfPolePairs", @"1", @"Number of pole pairs of the motor"
+			var motorNumberOfPolePairs = this.AddTamRegister<int>(hasShadow ? shadow.MotorNumberOfPolePairs : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "MotorNumberOfPolePairs", @"1", @"Number of pole pairs of the motor"
 			);
-			var motorInvertDirection = this.AddTamRegister<bool>(hasShadow ? shadow.MotorInvertDirection : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "MotorInvertDirection", "-", @"Switch for motor direction inversion. Positive current/moment must increase encoder counts and commutation angle",
+			var motorInvertDirection = this.AddTamRegister<bool>(hasShadow ? shadow.MotorInvertDirection : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "MotorInvertDirection", "-", @"Switch for motor direction inversion. Positive current/moment must increase encoder counts and commutation angle",
 				new RegisterTagAttribute("Motor", "InvertDirection")
 			);
-			var encoderType = this.AddTamRegister<EncoderType>(hasShadow ? shadow.EncoderType : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "EncoderType", "-", @"Connected encoder type",
+			var encoderType = this.AddTamRegister<EncoderType>(hasShadow ? shadow.EncoderType : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "EncoderType", "-", @"Connected encoder type",
 				new RegisterTagAttribute("AxisParameters.EncoderType")
 			);
-			var encoderPitch = this.AddTamRegister<float>(hasShadow ? shadow.EncoderPitch : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "EncoderPitch", "m/inc or rad/inc", @"Pitch of the position measurement encoder",
+			var encoderPitch = this.AddTamRegister<float>(hasShadow ? shadow.EncoderPitch : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "EncoderPitch", "m/inc or rad/inc", @"Pitch of the position measurement encoder",
 				new RegisterTagAttribute("AxisParameters.EncoderPitch")
 			);
-			var encoderCountsPerRevolution = this.AddTamRegister<int>(hasShadow ? shadow.EncoderCountsPerRevolution : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "EncoderCountsPerRevolution", @"1", @"Number of encoder counts per mechanical revolution",
+			var encoderCountsPerRevolution = this.AddTamRegister<int>(hasShadow ? shadow.EncoderCountsPerRevolution : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "EncoderCountsPerRevolution", @"1", @"Number of encoder counts per mechanical revolution",
 				new RegisterTagAttribute("AxisParameters.EncoderLines")
 			);
-			var encoderInvertDirection = this.AddTamRegister<bool>(hasShadow ? shadow.EncoderInvertDirection : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "EncoderInvertDirection", "-", @"Switch for encoder direction inversion. Positive application movement must rise actual position feedback",
+			var encoderInvertDirection = this.AddTamRegister<bool>(hasShadow ? shadow.EncoderInvertDirection : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "EncoderInvertDirection", "-", @"Switch for encoder direction inversion. Positive application movement must rise actual position feedback",
 				new RegisterTagAttribute("AxisParameters.EncoderInvertDirection")
 			);
-			var nominalCurrent = this.AddTamRegister<float>(hasShadow ? shadow.NominalCurrent : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "NominalCurrent", "A", @"Nominal motor current",
+			var nominalCurrent = this.AddTamRegister<float>(hasShadow ? shadow.NominalCurrent : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "NominalCurrent", "A", @"Nominal motor current",
 				new RegisterTagAttribute("AxisParameters.EnvironmentNominalCurrent")
 			);
-			var i2TLimitTime = this.AddTamRegister<float>(hasShadow ? shadow.I2tLimitTime : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "I2tLimitTime", "s", @"Error Limit Time for the i2t supervision"
+			var i2TLimitTime = this.AddTamRegister<float>(hasShadow ? shadow.I2tLimitTime : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "I2tLimitTime", "s", @"Error Limit Time for the i2t supervision"
 			);
-			var referencePosition = this.AddTamRegister<float>(hasShadow ? shadow.ReferencePosition : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "ReferencePosition", "m or rad", @"Absolute position of reference mark to set during homing",
+			var referencePosition = this.AddTamRegister<float>(hasShadow ? shadow.ReferencePosition : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "ReferencePosition", "m or rad", @"Absolute position of reference mark to set during homing",
 				new RegisterTagAttribute("AxisParameters.Homing", "ReferencePosition")
 			);
-			var doIndexLatchHoming = this.AddTamRegister<bool>(hasShadow ? shadow.DoIndexLatchHoming : null, hasShadow, access & ~RegisterAccess.WriteOnce, EditorBrowsableState.Always, "DoIndexLatchHoming", "-", @"This switch controls the usage if index latching mechanism during homing"
+			var doIndexLatchHoming = this.AddTamRegister<bool>(hasShadow ? shadow.DoIndexLatchHoming : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "DoIndexLatchHoming", "-", @"This switch controls the usage if index latching mechanism during homing"
 			);
 		}
 
 		internal static EnvironmentParameter CreateEnvironmentParameter(RegisterComposite parent, EnvironmentParameter shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null & needsShadow) {
-				shadow = new EnvironmentParameter(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new EnvironmentParameter(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new EnvironmentParameter(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -17,16 +17,16 @@ namespace Melbenex.Tam.Rlid3 {
       this.shadow = isNotShadow ? shadow : this;
       var register_InvalidAddress = AddTamRegister (isNotShadow ? shadow.InvalidAddress : null, isNotShadow, access & RegisterAccess.None, EditorBrowsableState.Always,
         "InvalidAddress", @"1", "This register entry is reserved for invalid operations");
-      var component_Subscriptions = Subscriptions.CreateSubscriptions (this, isNotShadow ? shadow.Subscriptions : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Advanced,
+      var component_Subscriptions = Subscriptions.CreateSubscriptions (this, isNotShadow ? shadow.Subscriptions : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Advanced,
         "Subscriptions", @"-", "Subscription parameters for the drive");
       AddComponent (component_Subscriptions);
-      var component_Parameters = GeneralParameters.CreateGeneralParameters (this, isNotShadow ? shadow.Parameters : null, true, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Always,
+      var component_Parameters = GeneralParameters.CreateGeneralParameters (this, isNotShadow ? shadow.Parameters : null, true, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
         "Parameters", @"-", "General parameters for drive", new RegisterTagAttribute("commitGroup", "General"));
       AddComponent (component_Parameters);
-      var component_Commands = GeneralCommands.CreateGeneralCommands (this, isNotShadow ? shadow.Commands : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Always,
+      var component_Commands = GeneralCommands.CreateGeneralCommands (this, isNotShadow ? shadow.Commands : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
         "Commands", @"-", "General commands for the drive");
       AddComponent (component_Commands);
-      var component_Signals = GeneralSignals.CreateGeneralSignals (this, isNotShadow ? shadow.Signals : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Always,
+      var component_Signals = GeneralSignals.CreateGeneralSignals (this, isNotShadow ? shadow.Signals : null, isNotShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
         "Signals", @"-", "General signals in the drive");
       AddComponent (component_Signals);
     }

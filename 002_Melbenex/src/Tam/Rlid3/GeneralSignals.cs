@@ -5,7 +5,6 @@ namespace Melbenex.Tam.Rlid3 {
   using Melbenex.TriaLink;
   using Melbenex.Tam;
   using Melbenex.Tam.Registers;
-  using Melbenex.Utilities;
 
   [GeneratedCode("RegistersToCsharp.xsl", "24974")]
   public sealed class GeneralPurposeSignals: RegisterComposite {
@@ -169,7 +168,6 @@ namespace Melbenex.Tam.Rlid3 {
   using Melbenex.TriaLink;
   using Melbenex.Tam;
   using Melbenex.Tam.Registers;
-  using Melbenex.Utilities;
 
   [GeneratedCode("RegistersToCsharp.xsl", "24974")]
   public sealed class GeneralSignals: RegisterComposite {

@@ -43,7 +43,7 @@ namespace Melbenex.Tam.Rlid3
     /// The address of this composite.
     /// </param>
     /// <param name="access">
-    /// Combination of <see cref="RegisterAccess.Read"/> and <see cref="RegisterAccess.Committable"/>.
+    /// Combination of <see cref="RegisterAccess.Read"/> and <see cref="RegisterAccess.Persistent"/>.
     /// </param>
     /// <param name="browsableState">
     /// An editor browsable state.
@@ -193,7 +193,7 @@ namespace Melbenex.Tam.Rlid3
     /// The address of this composite.
     /// </param>
     /// <param name="access">
-    /// Combination of <see cref="RegisterAccess.Read"/> and <see cref="RegisterAccess.Committable"/>.
+    /// Combination of <see cref="RegisterAccess.Read"/> and <see cref="RegisterAccess.Persistent"/>.
     /// </param>
     /// <param name="browsableState">
     /// An editor browsable state.
@@ -246,7 +246,7 @@ namespace Melbenex.Tam.Rlid3
       : base(parent, offset, access, browsableState, name, unit, description, tags)
     { var readShadow = shadow != null;
       this.shadow = readShadow ? shadow : this;
-      var general = GeneralAxisOutput.CreateGeneralAxisOutput(this, readShadow ? shadow.General : null, readShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Committable), EditorBrowsableState.Always, "General", "-", "Axis general output signals");
+      var general = GeneralAxisOutput.CreateGeneralAxisOutput(this, readShadow ? shadow.General : null, readShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "General", "-", "Axis general output signals");
       AddComponent(general);
       var pathPlanner = PathPlannerOutput.CreatePathPlannerOutput(this, readShadow ? shadow.PathPlanner : null, readShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "PathPlanner", "-", "Path planner output signals");
       AddComponent(pathPlanner);
@@ -269,7 +269,7 @@ namespace Melbenex.Tam.Rlid3
     /// The address of this composite.
     /// </param>
     /// <param name="access">
-    /// Combination of <see cref="RegisterAccess.Read"/> and <see cref="RegisterAccess.Committable"/>.
+    /// Combination of <see cref="RegisterAccess.Read"/> and <see cref="RegisterAccess.Persistent"/>.
     /// </param>
     /// <param name="browsableState">
     /// An editor browsable state.

@@ -93,7 +93,7 @@ namespace Melbenex.Tam.Rlid3 {
         {
             get
             {
-                return TamNodeImage.PrimitiveArray;
+                return TamNodeImage.RegisterComponentArray;
             }
         }
     }
@@ -186,7 +186,7 @@ namespace Melbenex.Tam.Rlid3 {
         {
             get
             {
-                return TamNodeImage.PrimitiveArray;
+                return TamNodeImage.RegisterComponentArray;
             }
         }
     }
@@ -279,7 +279,7 @@ namespace Melbenex.Tam.Rlid3 {
         {
             get
             {
-                return TamNodeImage.PrimitiveArray;
+                return TamNodeImage.RegisterComponentArray;
             }
         }
     }
@@ -297,8 +297,8 @@ namespace Melbenex.Tam.Rlid3 {
             var containsShadow = shadow != null;
             _shadow = containsShadow ? shadow : this;
 
-            AddTamReadonlyRegister<Float40>(containsShadow ? shadow.ActualPosition : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ActualPosition", "m or rad", "Actual measured position/angle", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisSignals.ActualPosition", null, RegisterTagInheritance.Yes), new RegisterTagAttribute("AxisSignals.ActualPositionFloat", null, RegisterTagInheritance.Yes)});
-            AddTamReadonlyRegister<float>(containsShadow ? shadow.PositionError : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PositionError", "m or rad", "Actual position/angle error", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisSignals.PositionError", null, RegisterTagInheritance.Yes)});
+            AddTamReadonlyRegister<Float40>(containsShadow ? shadow.ActualPosition : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ActualPosition", "m or rad", "Actual measured position/angle", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisSignals.ActualPosition", null, RegisterTagInheritance.Inherit), new RegisterTagAttribute("AxisSignals.ActualPositionFloat", null, RegisterTagInheritance.Inherit)});
+            AddTamReadonlyRegister<float>(containsShadow ? shadow.PositionError : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PositionError", "m or rad", "Actual position/angle error", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisSignals.PositionError", null, RegisterTagInheritance.Inherit)});
             AddTamReadonlyRegister<float>(containsShadow ? shadow.PositionControlOutput : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PositionControlOutput", "A", "Position controller output");
             AddTamReadonlyRegister<float>(containsShadow ? shadow.FeedForwardOutput : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "FeedForwardOutput", "A", "Feed forward output");
             AddTamReadonlyRegister<float>(containsShadow ? shadow.ControllerOutput : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ControllerOutput", "A", "Controller output (positionControlOutput+feedForwardOutput)");
@@ -495,10 +495,10 @@ namespace Melbenex.Tam.Rlid3 {
             var containsShadow = shadow != null;
             _shadow = containsShadow ? shadow : this;
 
-            AddTamReadonlyRegister<Float40>(containsShadow ? shadow.Position : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Position", "m or rad", "Desired position", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisSignals.PathPlannerPosition", null, RegisterTagInheritance.Yes)});
+            AddTamReadonlyRegister<Float40>(containsShadow ? shadow.Position : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Position", "m or rad", "Desired position", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisSignals.PathPlannerPosition", null, RegisterTagInheritance.Inherit)});
             AddTamReadonlyRegister<float>(containsShadow ? shadow.Velocity : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Velocity", "m/s or rad/s", "Desired velocity", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisSignals.PathPlannerVelocity", null)});
             AddTamReadonlyRegister<float>(containsShadow ? shadow.Acceleration : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Acceleration", "m/s^2 or rad/s^2", "Desired acceleration", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisSignals.PathPlannerAcceleration", null)});
-            AddTamReadonlyRegister<Float40>(containsShadow ? shadow.EndPosition : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "EndPosition", "m or rad", "End position of the running move", new RegisterTagAttribute[]{new RegisterTagAttribute("InternalTags.PathPlannerEndPosition", null, RegisterTagInheritance.Yes)});
+            AddTamReadonlyRegister<Float40>(containsShadow ? shadow.EndPosition : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "EndPosition", "m or rad", "End position of the running move", new RegisterTagAttribute[]{new RegisterTagAttribute("InternalTags.PathPlannerEndPosition", null, RegisterTagInheritance.Inherit)});
             var pathValuesTimestamp = AddTamReadonlyRegister<uint>(containsShadow ? shadow.PathValuesTimestamp : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PathValuesTimestamp", "1", "Timestamp of the pathplanner path values", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisCommands.PathPlannerCouplingTimestamp", null)});
             if (pathValuesTimestamp != null) {pathValuesTimestamp.Converter = new HexRegisterValueConverter<uint>(pathValuesTimestamp);}
             AddTamReadonlyRegister<bool>(containsShadow ? shadow.Done : null, containsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Done", "-", "Indicates the end of a pathplanner move", new RegisterTagAttribute[]{new RegisterTagAttribute("AxisSignals.PathPlannerDoneSignal", null)});

@@ -43,18 +43,18 @@ namespace Melbenex.Tam.Rlid3 {
     public const Int32 CODE_SIZE = 2000;
 
     internal Register(ITamDevice device) :
-      base (device, 0, RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize, EditorBrowsableState.Always, "Register", String.Empty, "Register layout") {
+      base (device, 0, RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent, EditorBrowsableState.Always, "Register", String.Empty, "Register layout") {
 
       Boolean isShadowRequired = shadow != null;
       this.shadow = isShadowRequired ? shadow : this;
-      var localAccess = RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize;
-      var component_General = Melbenex.Tam.Rlid3.General.CreateGeneral (this, isShadowRequired ? shadow.General : null, isShadowRequired, ComponentOffset, localAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Always,
+      var localAccess = RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent;
+      var component_General = Melbenex.Tam.Rlid3.General.CreateGeneral (this, isShadowRequired ? shadow.General : null, isShadowRequired, ComponentOffset, localAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
         "General", @"-", "General registers used for the whole drive");
       AddComponent (component_General);
-      var component_Axes = AxisArray.CreateAxisArray (this, isShadowRequired ? shadow.Axes : null, isShadowRequired, ComponentOffset, 2, localAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Always,
-        "Axes", @"-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.HereditaryFlag));
+      var component_Axes = AxisArray.CreateAxisArray (this, isShadowRequired ? shadow.Axes : null, isShadowRequired, ComponentOffset, 2, localAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
+        "Axes", @"-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.Inherit));
       AddComponent (component_Axes);
-      var component_Tama = Melbenex.Tam.Rlid3.Tama.CreateTama (this, isShadowRequired ? shadow.Tama : null, isShadowRequired, ComponentOffset, localAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Initialize), EditorBrowsableState.Always,
+      var component_Tama = Melbenex.Tam.Rlid3.Tama.CreateTama (this, isShadowRequired ? shadow.Tama : null, isShadowRequired, ComponentOffset, localAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
         "Tama", @"-", "Tama area (Tama control and memory for Tama object code) ");
       AddComponent (component_Tama);
       var register_Sentinel = AddTamReadonlyRegister (isShadowRequired ? shadow.Sentinel : null, isShadowRequired, localAccess & RegisterAccess.Read, EditorBrowsableState.Never,

@@ -8,8 +8,6 @@ namespace Melbenex.Tam.Rlid3 {
 	using Melbenex.Tam.Registers;
 	using Melbenex.Tam.Registers.Configuration.Resolving;
 	using Melbenex.Tam.Registers.Configuration;
-	using Melbenex.Tam.Registers.Configuration.ReplacementConditions;
-	using Melbenex.Tam.Registers.Configuration.ReplacementRules;
 
 	
 	[EditorBrowsable(EditorBrowsableState.Never)]

@@ -27,11 +27,11 @@ namespace Melbenex.Tam.Rlid3 {
             this.shadow = needsShadow?shadow:this;
             // All registers here are masked to ReadOnly regardless of the access the caller asks
             // for. Each is paired with the same-named register of the shadow.
-            var subscriptionId = this.AddTamReadonlyRegister<int>(needsShadow?shadow.SubscriptionId:null, needsShadow, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadOnly), global::System.ComponentModel.EditorBrowsableState.Always, "SubscriptionId", "1", "Identification of the subscription", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Subscription", "Id"));
-            var registerOffsetTimestamp = this.AddTamReadonlyRegister<int>(needsShadow?shadow.RegisterOffsetTimestamp:null, needsShadow, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadOnly), global::System.ComponentModel.EditorBrowsableState.Always, "RegisterOffsetTimestamp", "bytes", "Register address word offset of the timestamp value", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Subscription", "TimestampOffset"));
+            var subscriptionId = this.AddTamReadonlyRegister<int>(needsShadow?shadow.SubscriptionId:null, needsShadow, (access & global::Melbenex.Tam.Registers.RegisterAccess.Read), global::System.ComponentModel.EditorBrowsableState.Always, "SubscriptionId", "1", "Identification of the subscription", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Subscription", "Id"));
+            var registerOffsetTimestamp = this.AddTamReadonlyRegister<int>(needsShadow?shadow.RegisterOffsetTimestamp:null, needsShadow, (access & global::Melbenex.Tam.Registers.RegisterAccess.Read), global::System.ComponentModel.EditorBrowsableState.Always, "RegisterOffsetTimestamp", "bytes", "Register address word offset of the timestamp value", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Subscription", "TimestampOffset"));
             // The array has a fixed length of 5 entries; changing it moves the offsets of
             // everything laid out after this group.
-            var registerOffsets = this.AddTamReadonlyArray<int>(needsShadow?shadow.RegisterOffsets:null, needsShadow, 5, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadOnly), global::System.ComponentModel.EditorBrowsableState.Always, "RegisterOffsets", "bytes", "Register address word offset of the subscription values 1..k", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Subscription", "Registers", global::Melbenex.Tam.Registers.RegisterTagInheritance.Host));
+            var registerOffsets = this.AddTamReadonlyArray<int>(needsShadow?shadow.RegisterOffsets:null, needsShadow, 5, (access & global::Melbenex.Tam.Registers.RegisterAccess.Read), global::System.ComponentModel.EditorBrowsableState.Always, "RegisterOffsets", "bytes", "Register address word offset of the subscription values 1..k", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Subscription", "Registers", global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit));
         }
         
         /// <summary>
@@ -41,7 +41,7 @@ namespace Melbenex.Tam.Rlid3 {
         internal static SubscriptionParameters CreateSubscriptionParameters(global::Melbenex.Tam.Registers.RegisterComposite parent, SubscriptionParameters shadow, bool needsShadow, uint offset, global::Melbenex.Tam.Registers.RegisterAccess access, global::System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params global::Melbenex.Tam.Registers.RegisterTagAttribute[] tags) {
             if ((shadow == null) 
                         && needsShadow) {
-                shadow = new SubscriptionParameters(parent, null, offset, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadOnly), browsableState, name, unit, "<Shadow>", tags);
+                shadow = new SubscriptionParameters(parent, null, offset, (access & global::Melbenex.Tam.Registers.RegisterAccess.Read), browsableState, name, unit, "<Shadow>", tags);
                 offset = (offset + shadow.SingleSize);
             }
             return new SubscriptionParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);

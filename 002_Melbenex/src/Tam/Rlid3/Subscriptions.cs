@@ -25,13 +25,13 @@ namespace Melbenex.Tam.Rlid3 {
             // Four publication slots are created. Each child is paired with the matching child of
             // the shadow. Access is masked to ReadWrite here, but the parameter groups inside
             // still limit their own registers to ReadOnly.
-            var publishers = PublicationParametersArray.CreatePublicationParametersArray(this, needsShadow ? shadow.Publishers : null, needsShadow, this.ComponentOffset, 4, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite), global::System.ComponentModel.EditorBrowsableState.Always, "Publishers", "-", "Publisher parameters", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Publication", "Root", global::Melbenex.Tam.Registers.RegisterTagInheritance.Host));
+            var publishers = PublicationParametersArray.CreatePublicationParametersArray(this, needsShadow ? shadow.Publishers : null, needsShadow, this.ComponentOffset, 4, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite), global::System.ComponentModel.EditorBrowsableState.Always, "Publishers", "-", "Publisher parameters", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Publication", "Root", global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit));
             // Publishers must be added before Subscribers because the getters read them at index 0
             // and index 1.
             this.AddComponent(publishers);
             // Four subscription slots, laid out at the component offset that follows the
             // publishers.
-            var subscribers = SubscriptionParametersArray.CreateSubscriptionParametersArray(this, needsShadow ? shadow.Subscribers : null, needsShadow, this.ComponentOffset, 4, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite), global::System.ComponentModel.EditorBrowsableState.Always, "Subscribers", "-", "Subscriber parameters", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Subscription", "Root", global::Melbenex.Tam.Registers.RegisterTagInheritance.Host));
+            var subscribers = SubscriptionParametersArray.CreateSubscriptionParametersArray(this, needsShadow ? shadow.Subscribers : null, needsShadow, this.ComponentOffset, 4, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite), global::System.ComponentModel.EditorBrowsableState.Always, "Subscribers", "-", "Subscriber parameters", new global::Melbenex.Tam.Registers.RegisterTagAttribute("InternalTags.Subscription", "Root", global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit));
             this.AddComponent(subscribers);
         }
         
@@ -43,7 +43,7 @@ namespace Melbenex.Tam.Rlid3 {
         internal static Subscriptions CreateSubscriptions(global::Melbenex.Tam.Registers.RegisterComposite parent, Subscriptions shadow, bool needsShadow, uint offset, global::Melbenex.Tam.Registers.RegisterAccess access, global::System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params global::Melbenex.Tam.Registers.RegisterTagAttribute[] tags) {
             if ((shadow == null) 
                         && needsShadow) {
-                shadow = new Subscriptions(parent, null, offset, (access & global::Melbenex.Tam.Registers.RegisterAccess.ReadOnly), browsableState, name, unit, "<Shadow>", tags);
+                shadow = new Subscriptions(parent, null, offset, (access & global::Melbenex.Tam.Registers.RegisterAccess.Read), browsableState, name, unit, "<Shadow>", tags);
                 offset = (offset + shadow.SingleSize);
             }
             return new Subscriptions(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -30,7 +30,7 @@ namespace Melbenex.Tam.Rlid3 {
 				"CodeMemory",
 				"-",
 				@"Memory for Tama binary code",
-				new RegisterTagAttribute("Tama.TamaDownloadTarget", null, RegisterTagInheritance.DoNotInherit));
+				new RegisterTagAttribute("Tama.TamaDownloadTarget", null, RegisterTagInheritance.Inherit));
 			if (codeMemory != null) {
 				codeMemory.ElementConverterFactory = (element) => new Melbenex.Tam.Registers.HexRegisterValueConverter(element);
 			}

@@ -36,7 +36,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar0 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar0 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar0),
                 unit: "depends on usage",
@@ -49,7 +49,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar1 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar1 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar1),
                 unit: "depends on usage",
@@ -62,7 +62,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar2 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar2 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar2),
                 unit: "depends on usage",
@@ -75,7 +75,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar3 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar3 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar3),
                 unit: "depends on usage",
@@ -88,7 +88,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar4 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar4 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar4),
                 unit: "depends on usage",
@@ -101,7 +101,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar5 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar5 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar5),
                 unit: "depends on usage",
@@ -114,7 +114,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar6 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar6 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar6),
                 unit: "depends on usage",
@@ -127,7 +127,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar7 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar7 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar7),
                 unit: "depends on usage",
@@ -140,7 +140,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar8 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar8 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar8),
                 unit: "depends on usage",
@@ -153,7 +153,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar9 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar9 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar9),
                 unit: "depends on usage",
@@ -166,7 +166,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar10 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar10 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar10),
                 unit: "depends on usage",
@@ -179,7 +179,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar11 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar11 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar11),
                 unit: "depends on usage",
@@ -192,7 +192,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar12 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar12 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar12),
                 unit: "depends on usage",
@@ -205,7 +205,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar13 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar13 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar13),
                 unit: "depends on usage",
@@ -218,7 +218,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar14 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar14 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar14),
                 unit: "depends on usage",
@@ -231,7 +231,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar15 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar15 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar15),
                 unit: "depends on usage",
@@ -244,7 +244,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar16 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar16 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar16),
                 unit: "depends on usage",
@@ -257,7 +257,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar17 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar17 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar17),
                 unit: "depends on usage",
@@ -270,7 +270,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar18 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar18 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar18),
                 unit: "depends on usage",
@@ -283,7 +283,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar19 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar19 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar19),
                 unit: "depends on usage",
@@ -296,7 +296,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar20 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar20 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar20),
                 unit: "depends on usage",
@@ -309,7 +309,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar21 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar21 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar21),
                 unit: "depends on usage",
@@ -322,7 +322,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar22 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar22 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar22),
                 unit: "depends on usage",
@@ -335,7 +335,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar23 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar23 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar23),
                 unit: "depends on usage",
@@ -348,7 +348,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<float> localGenPurposeVar24 = AddTamRegister(
                 isShadow ? shadow.GenPurposeVar24 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeVar24),
                 unit: "depends on usage",
@@ -361,7 +361,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<int> localGenPurposeIntVar0 = AddTamRegister(
                 isShadow ? shadow.GenPurposeIntVar0 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeIntVar0),
                 unit: "-",
@@ -378,7 +378,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<int> localGenPurposeIntVar1 = AddTamRegister(
                 isShadow ? shadow.GenPurposeIntVar1 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeIntVar1),
                 unit: "-",
@@ -395,7 +395,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<int> localGenPurposeIntVar2 = AddTamRegister(
                 isShadow ? shadow.GenPurposeIntVar2 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeIntVar2),
                 unit: "-",
@@ -412,7 +412,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<int> localGenPurposeIntVar3 = AddTamRegister(
                 isShadow ? shadow.GenPurposeIntVar3 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeIntVar3),
                 unit: "-",
@@ -429,7 +429,7 @@ namespace Melbenex.Tam.Rlid3
             Melbenex.Tam.Registers.TamRegister<int> localGenPurposeIntVar4 = AddTamRegister(
                 isShadow ? shadow.GenPurposeIntVar4 : null,
                 isShadow,
-                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteVolatile,
+                access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
                 System.ComponentModel.EditorBrowsableState.Always,
                 name: nameof(TamaVariables.GenPurposeIntVar4),
                 unit: "-",
@@ -462,7 +462,7 @@ namespace Melbenex.Tam.Rlid3
                     parent,
                     null,
                     offset,
-                    access & Melbenex.Tam.Registers.RegisterAccess.ReadOnly,
+                    access & Melbenex.Tam.Registers.RegisterAccess.Read,
                     browsableState,
                     name,
                     unit,

@@ -4,6 +4,8 @@ using Melbenex.Tam.Rlid6;
 using Melbenex.Tam.Registers;
 using Melbenex.Tam.Registers.Configuration.Resolving;
 
+[assembly: Melbenex.Tam.Registers.RegisterLayoutFactory(typeof(Melbenex.Tam.Registers.RegisterLayoutFactory))]
+
 namespace Melbenex.Tam.Registers {
 	internal class RegisterLayoutFactory : IRegisterLayoutFactory {
 		/// <summary>

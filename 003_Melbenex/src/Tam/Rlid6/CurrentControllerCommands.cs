@@ -32,7 +32,7 @@ namespace Melbenex.Tam.Rlid6 {
 	    ) {
             var isImplementing = shadow != null;
             this.shadow = isImplementing ? shadow : this;
-            var v1 = base.AddTamRegister<Boolean>(isImplementing ? shadow.CommitParameter : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v1 = base.AddTamRegister<Boolean>(isImplementing ? shadow.CommitParameter : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "CommitParameter", "-",
                 "Commit prepared parameters and calc internal parameters (commitGroup=CurrentController)"
                 , new RegisterTagAttribute("CommitSwitch", "CurrentController")
@@ -42,7 +42,7 @@ namespace Melbenex.Tam.Rlid6 {
                 isImplementing ? shadow.TestSignal : null, 
                 isImplementing, 
                 base.ComponentOffset, 
-                access & RegisterAccess.ReadAndWrite, 
+                access & RegisterAccess.ReadWrite, 
                 EditorBrowsableState.Always,
                 "TestSignal", "-",
                 "Testsignal generator commands"

@@ -3,9 +3,6 @@ using System.ComponentModel;
 
 using Melbenex.Tam.Registers;
 using Melbenex.Tam;
-using Melbenex.Arithmetics;
-using Melbenex.TriaXS;
-using Melbenex.TransientFaults;
 using Melbenex.TriaLink;
 using Melbenex.Tam.Rlid6;
 
@@ -24,21 +21,21 @@ namespace Melbenex.Tam.Rlid6 {
 			var actualCreate = shadow != null;
 			this.shadow = actualCreate ? shadow : this;
 
-			var childCommand381 = this.AddTamRegister<CurrentControllerTestSignalCommand>(actualCreate ? shadow.Command : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Command", "-", "Test signal generator command");
-			var childCommand382 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Frequency : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Frequency", "Hz", "New desired frequeny of next test signal sequence. (Modulation frequency in case of vector length modulation. Rotation frequency in case of vector rotation.)");
-			var childCommand384 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Amplitude : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Amplitude", "V", "New desired amplitude of next test signal sequence. (Modulation amplitude in case of vector length modulation. dont'care in case of vector rotation.)");
-			var childCommand385 = this.AddTamRegister<System.Single>(actualCreate ? shadow.SignalOffset : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "SignalOffset", "V", "New desired offset of next test signal sequence. (Start vector length in case of vector length modulation. Length of vector in case of vector rotation.)");
-			var childCommand386 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Angle : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Angle", "rad", "New desired angle of next test signal sequence. (Static vector angle in case of vector length modulation. don't care with other test signals.)");
-			var childCommand387 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.FrameSize : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "FrameSize", "1", "New desired frameSize of next test signal sequence. (Test signal is applied atleast 10 seconds)");
-			var childCommand389 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.WaitSize : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "WaitSize", "1", "New desired waitSize of next test signal sequence");
-			var childCommand391 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.AddTestSignalToInput : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "AddTestSignalToInput", "-", "Controls the input point for the test signal. If true, added to the input of the current controller; otherwise, added to the ouput of the current controller.", new RegisterTagAttribute("AxisCommands.CurrentControllerTestSignalAddToInput", null));
+			var childCommand381 = this.AddTamRegister<CurrentControllerTestSignalCommand>(actualCreate ? shadow.Command : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Command", "-", "Test signal generator command");
+			var childCommand382 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Frequency : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Frequency", "Hz", "New desired frequeny of next test signal sequence. (Modulation frequency in case of vector length modulation. Rotation frequency in case of vector rotation.)");
+			var childCommand384 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Amplitude : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Amplitude", "V", "New desired amplitude of next test signal sequence. (Modulation amplitude in case of vector length modulation. dont'care in case of vector rotation.)");
+			var childCommand385 = this.AddTamRegister<System.Single>(actualCreate ? shadow.SignalOffset : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "SignalOffset", "V", "New desired offset of next test signal sequence. (Start vector length in case of vector length modulation. Length of vector in case of vector rotation.)");
+			var childCommand386 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Angle : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Angle", "rad", "New desired angle of next test signal sequence. (Static vector angle in case of vector length modulation. don't care with other test signals.)");
+			var childCommand387 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.FrameSize : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "FrameSize", "1", "New desired frameSize of next test signal sequence. (Test signal is applied atleast 10 seconds)");
+			var childCommand389 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.WaitSize : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "WaitSize", "1", "New desired waitSize of next test signal sequence");
+			var childCommand391 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.AddTestSignalToInput : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "AddTestSignalToInput", "-", "Controls the input point for the test signal. If true, added to the input of the current controller; otherwise, added to the ouput of the current controller.", new RegisterTagAttribute("AxisCommands.CurrentControllerTestSignalAddToInput", null));
 		}
 
 		internal static CurrentControllerTestSignalCommands CreateCurrentControllerTestSignalCommands(RegisterComposite parent, CurrentControllerTestSignalCommands shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
 		{
 			if (shadow == null & needsShadow)
 			{
-				shadow = new CurrentControllerTestSignalCommands(parent, null, offset, access & RegisterAccess.PrivilegedRead, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new CurrentControllerTestSignalCommands(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new CurrentControllerTestSignalCommands(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -3,9 +3,6 @@ using System.ComponentModel;
 
 using Melbenex.Tam.Registers;
 using Melbenex.Tam;
-using Melbenex.Arithmetics;
-using Melbenex.TriaXS;
-using Melbenex.TransientFaults;
 using Melbenex.TriaLink;
 using Melbenex.Tam.Rlid6;
 
@@ -24,21 +21,21 @@ namespace Melbenex.Tam.Rlid6 {
 			var actualCreate = shadow != null;
 			this.shadow = actualCreate ? shadow : this;
 
-			var childCommand81 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.EncoderIndexLatchEnable : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "EncoderIndexLatchEnable", "-", "This bit controls the state of the encoder index latch function");
-			var childCommand82 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.TamRequest : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies a new axis control request to serve", new RegisterTagAttribute("InternalTags.TamRequest", "Axis"));
+			var childCommand81 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.EncoderIndexLatchEnable : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "EncoderIndexLatchEnable", "-", "This bit controls the state of the encoder index latch function");
+			var childCommand82 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.TamRequest : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies a new axis control request to serve", new RegisterTagAttribute("InternalTags.TamRequest", "Axis"));
 			if (childCommand82 != null)
 			{
 				childCommand82.Converter = new HexRegisterValueConverter(childCommand82);
 			}
-			var childCommand83 = this.AddTamRegister<AxisEvent>(actualCreate ? shadow.Event : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Event", "-", "Event for the axis state machine ", new RegisterTagAttribute("InternalTags.Event", "Axis"));
-			var childCommand84 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.EventParameter : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "EventParameter", "-", "Event parameter for the axis state machine ", new RegisterTagAttribute("InternalTags.EventParameter", "Axis"));
+			var childCommand83 = this.AddTamRegister<AxisEvent>(actualCreate ? shadow.Event : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Event", "-", "Event for the axis state machine ", new RegisterTagAttribute("InternalTags.Event", "Axis"));
+			var childCommand84 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.EventParameter : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "EventParameter", "-", "Event parameter for the axis state machine ", new RegisterTagAttribute("InternalTags.EventParameter", "Axis"));
 		}
 
 		internal static GeneralAxisCommands CreateGeneralAxisCommands(RegisterComposite parent, GeneralAxisCommands shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
 		{
 			if (shadow == null & needsShadow)
 			{
-				shadow = new GeneralAxisCommands(parent, null, offset, access & RegisterAccess.PrivilegedRead, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new GeneralAxisCommands(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new GeneralAxisCommands(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -32,29 +32,29 @@ namespace Melbenex.Tam.Rlid6 {
 	    ) {
             var isImplementing = shadow != null;
             this.shadow = isImplementing ? shadow : this;
-            var v1 = base.AddTamRegister<Int32>(isImplementing ? shadow.TamRequest : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v1 = base.AddTamRegister<Int32>(isImplementing ? shadow.TamRequest : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "TamRequest", "struct",
                 "Identifies a new axis control request to serve"
                 , new RegisterTagAttribute("InternalTags.TamRequest", "General")
             );
             if (v1 != null) 
                 v1.Converter = new HexRegisterValueConverter(v1);
-            var v2 = base.AddTamRegister<DeviceEvent>(isImplementing ? shadow.Event : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v2 = base.AddTamRegister<DeviceEvent>(isImplementing ? shadow.Event : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "Event", "-",
                 "Event for the drive state machine"
                 , new RegisterTagAttribute("InternalTags.Event", "Drive")
             );
-            var v3 = base.AddTamRegister<Int32>(isImplementing ? shadow.EventParameter : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v3 = base.AddTamRegister<Int32>(isImplementing ? shadow.EventParameter : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "EventParameter", "-",
                 "Event parameter for the drive state machine"
                 , new RegisterTagAttribute("InternalTags.EventParameter", "Drive")
             );
-            var v4 = base.AddTamRegister<TimingAnalysisLowPriorityTaskCommand>(isImplementing ? shadow.TimingSelectorLowPriorityTask : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v4 = base.AddTamRegister<TimingAnalysisLowPriorityTaskCommand>(isImplementing ? shadow.TimingSelectorLowPriorityTask : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "TimingSelectorLowPriorityTask", "-",
                 "Timing analysis selection for low priority task. Measured time is available in general internal signals"
                 , new RegisterTagAttribute[0]
             );
-            var v5 = base.AddTamRegister<TimingAnalysisHighPriorityTaskCommand>(isImplementing ? shadow.TimingSelectorHighPriorityTask : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v5 = base.AddTamRegister<TimingAnalysisHighPriorityTaskCommand>(isImplementing ? shadow.TimingSelectorHighPriorityTask : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "TimingSelectorHighPriorityTask", "-",
                 "Timing analysis selection for high priority task. Measured time is available in general internal signals"
                 , new RegisterTagAttribute[0]

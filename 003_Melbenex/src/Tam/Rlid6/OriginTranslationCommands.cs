@@ -3,9 +3,6 @@ using System.ComponentModel;
 
 using Melbenex.Tam.Registers;
 using Melbenex.Tam;
-using Melbenex.Arithmetics;
-using Melbenex.TriaXS;
-using Melbenex.TransientFaults;
 using Melbenex.TriaLink;
 using Melbenex.Tam.Rlid6;
 
@@ -24,16 +21,16 @@ namespace Melbenex.Tam.Rlid6 {
 			var actualCreate = shadow != null;
 			this.shadow = actualCreate ? shadow : this;
 
-			var childCommand1 = this.AddTamReadonlyRegister<System.Boolean>(actualCreate ? shadow.TranslatePositions : null, actualCreate, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "TranslatePositions", "-", "Translates the positions of interpolator, position controller and path planner coordinated");
-			var childCommand2 = this.AddTamReadonlyRegister<System.Boolean>(actualCreate ? shadow.TranslatePositionsInPositionController : null, actualCreate, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "TranslatePositionsInPositionController", "-", "Translates the positions of position controller");
-			var childCommand3 = this.AddTamRegister<Float40>(actualCreate ? shadow.PositionTranslation : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "PositionTranslation", "m or rad or inc", "The position translation to apply (xTranslated = xOld + positionTranslation)");
+			var childCommand1 = this.AddTamReadonlyRegister<System.Boolean>(actualCreate ? shadow.TranslatePositions : null, actualCreate, access & RegisterAccess.Read, EditorBrowsableState.Always, "TranslatePositions", "-", "Translates the positions of interpolator, position controller and path planner coordinated");
+			var childCommand2 = this.AddTamReadonlyRegister<System.Boolean>(actualCreate ? shadow.TranslatePositionsInPositionController : null, actualCreate, access & RegisterAccess.Read, EditorBrowsableState.Always, "TranslatePositionsInPositionController", "-", "Translates the positions of position controller");
+			var childCommand3 = this.AddTamRegister<Float40>(actualCreate ? shadow.PositionTranslation : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "PositionTranslation", "m or rad or inc", "The position translation to apply (xTranslated = xOld + positionTranslation)");
 		}
 
 		internal static OriginTranslationCommands CreateOriginTranslationCommands(RegisterComposite parent, OriginTranslationCommands shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
 		{
 			if (shadow == null & needsShadow)
 			{
-				shadow = new OriginTranslationCommands(parent, null, offset, access & RegisterAccess.PrivilegedRead, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new OriginTranslationCommands(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new OriginTranslationCommands(parent, shadow, offset, access, browsableState, name, unit, description, tags);

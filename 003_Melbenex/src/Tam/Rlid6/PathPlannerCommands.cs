@@ -32,52 +32,52 @@ namespace Melbenex.Tam.Rlid6 {
 	    ) {
             var isImplementing = shadow != null;
             this.shadow = isImplementing ? shadow : this;
-            var v1 = base.AddTamRegister<Boolean>(isImplementing ? shadow.CommitParameter : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v1 = base.AddTamRegister<Boolean>(isImplementing ? shadow.CommitParameter : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "CommitParameter", "-",
                 "Commit prepared parameters and calc internal parameters (commitGroup=PathPlanner)"
                 , new RegisterTagAttribute("CommitSwitch", "PathPlanner")
             );
-            var v2 = base.AddTamRegister<PathPlannerCommand>(isImplementing ? shadow.Command : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v2 = base.AddTamRegister<PathPlannerCommand>(isImplementing ? shadow.Command : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "Command", "-",
                 "Path planner command"
                 , new RegisterTagAttribute("InternalTags.PathPlannerCommand", null)
             );
-            var v3 = base.AddTamRegister<PathPlannerDirection>(isImplementing ? shadow.Direction : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v3 = base.AddTamRegister<PathPlannerDirection>(isImplementing ? shadow.Direction : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "Direction", "-",
                 "Path planner direction attribute"
                 , new RegisterTagAttribute("InternalTags.PathPlannerDirection", null)
             );
-            var v4 = base.AddTamRegister<PathPlannerExecutionOption>(isImplementing ? shadow.ExecutionOption : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v4 = base.AddTamRegister<PathPlannerExecutionOption>(isImplementing ? shadow.ExecutionOption : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "ExecutionOption", "-",
                 "Path planner execution time option "
                 , new RegisterTagAttribute[0]
             );
-            var v5 = base.AddTamRegister<Float40>(isImplementing ? shadow.Xnew : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v5 = base.AddTamRegister<Float40>(isImplementing ? shadow.Xnew : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "Xnew", "m or rad",
                 "New desired position (all motion types)"
-                , new RegisterTagAttribute("AxisCommands.PathPlannerDedicatedPosition", null, RegisterTagInheritance.WeakDefinition)
+                , new RegisterTagAttribute("AxisCommands.PathPlannerDedicatedPosition", null, RegisterTagInheritance.Inherit)
             );
-            var v6 = base.AddTamRegister<Single>(isImplementing ? shadow.Vnew : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v6 = base.AddTamRegister<Single>(isImplementing ? shadow.Vnew : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "Vnew", "m/s or rad/s",
                 "New desired velocity (all motion types)"
                 , new RegisterTagAttribute("AxisCommands.PathPlannerDedicatedVelocity", null)
             );
-            var v7 = base.AddTamRegister<Single>(isImplementing ? shadow.Anew : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v7 = base.AddTamRegister<Single>(isImplementing ? shadow.Anew : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "Anew", "m/s^2 or rad/s^2",
                 "New desired acceleration (all motion types)"
                 , new RegisterTagAttribute("AxisCommands.PathPlannerDedicatedAcceleration", null)
             );
-            var v8 = base.AddTamRegister<Float40>(isImplementing ? shadow.XnewCoupled : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v8 = base.AddTamRegister<Float40>(isImplementing ? shadow.XnewCoupled : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "XnewCoupled", "m or rad",
                 "New coupled desired position (synchron motion only)"
-                , new RegisterTagAttribute("AxisCommands.PathPlannerNewPosition", null, RegisterTagInheritance.WeakDefinition)
+                , new RegisterTagAttribute("AxisCommands.PathPlannerNewPosition", null, RegisterTagInheritance.Inherit)
             );
-            var v9 = base.AddTamRegister<Single>(isImplementing ? shadow.VnewCoupled : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v9 = base.AddTamRegister<Single>(isImplementing ? shadow.VnewCoupled : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "VnewCoupled", "m/s or rad/s",
                 "New coupled desired velocity (synchron motion only)"
                 , new RegisterTagAttribute("AxisCommands.PathPlannerNewVelocity", null)
             );
-            var v10 = base.AddTamRegister<Single>(isImplementing ? shadow.AnewCoupled : null, isImplementing, access & RegisterAccess.ReadAndWrite, EditorBrowsableState.Always,
+            var v10 = base.AddTamRegister<Single>(isImplementing ? shadow.AnewCoupled : null, isImplementing, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always,
                 "AnewCoupled", "m/s^2 or rad/s^2",
                 "New coupled desired acceleration (synchron motion only)"
                 , new RegisterTagAttribute("AxisCommands.PathPlannerNewAcceleration", null)

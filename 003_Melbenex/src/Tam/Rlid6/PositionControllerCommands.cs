@@ -3,9 +3,6 @@ using System.ComponentModel;
 
 using Melbenex.Tam.Registers;
 using Melbenex.Tam;
-using Melbenex.Arithmetics;
-using Melbenex.TriaXS;
-using Melbenex.TransientFaults;
 using Melbenex.TriaLink;
 using Melbenex.Tam.Rlid6;
 
@@ -24,15 +21,15 @@ namespace Melbenex.Tam.Rlid6 {
 			var actualCreate = shadow != null;
 			this.shadow = actualCreate ? shadow : this;
 
-			var childCommand285 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.CommitParameter : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "CommitParameter", "-", "Commit prepared parameters and calc internal parameters (commitGroup=PositionController)", new RegisterTagAttribute("CommitSwitch", "PositionController"));
-			var childCommand287 = this.AddComponent(PositionControllerTestSignalCommands.CreatePositionControllerTestSignalCommands(this, actualCreate ? shadow.TestSignal : null, actualCreate, this.ComponentOffset, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "TestSignal", "-", "Testsignal generator commands"));
+			var childCommand285 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.CommitParameter : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "CommitParameter", "-", "Commit prepared parameters and calc internal parameters (commitGroup=PositionController)", new RegisterTagAttribute("CommitSwitch", "PositionController"));
+			var childCommand287 = this.AddComponent(PositionControllerTestSignalCommands.CreatePositionControllerTestSignalCommands(this, actualCreate ? shadow.TestSignal : null, actualCreate, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "TestSignal", "-", "Testsignal generator commands"));
 		}
 
 		internal static PositionControllerCommands CreatePositionControllerCommands(RegisterComposite parent, PositionControllerCommands shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
 		{
 			if (shadow == null & needsShadow)
 			{
-				shadow = new PositionControllerCommands(parent, null, offset, access & RegisterAccess.PrivilegedRead, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new PositionControllerCommands(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new PositionControllerCommands(parent, shadow, offset, access, browsableState, name, unit, description, tags);

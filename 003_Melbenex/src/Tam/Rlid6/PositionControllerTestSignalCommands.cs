@@ -3,9 +3,6 @@ using System.ComponentModel;
 
 using Melbenex.Tam.Registers;
 using Melbenex.Tam;
-using Melbenex.Arithmetics;
-using Melbenex.TriaXS;
-using Melbenex.TransientFaults;
 using Melbenex.TriaLink;
 using Melbenex.Tam.Rlid6;
 
@@ -24,20 +21,20 @@ namespace Melbenex.Tam.Rlid6 {
 			var actualCreate = shadow != null;
 			this.shadow = actualCreate ? shadow : this;
 
-			var childCommand285 = this.AddTamRegister<PositionControllerTestSignalCommand>(actualCreate ? shadow.Command : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Command", "-", "Testsignal generator command");
-			var childCommand286 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Frequency0 : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Frequency0", "Hz", "Start frequency of the test signal");
-			var childCommand287 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Frequency1 : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Frequency1", "Hz", "End frequency of sweep of the test signal");
-			var childCommand288 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Amplitude : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Amplitude", "m or rad or A", "Amplitude of the test signal added to the position controller input or output");
-			var childCommand289 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.SineSignal : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "SineSignal", "-", "Defines if the test signal is sine [true] or rectangular puls train [false]");
-			var childCommand290 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.AddToOutput : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "AddToOutput", "-", "Defines where the test signal is to add (add to the position controller input or output)");
-			var childCommand291 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.Duration : null, actualCreate, access & RegisterAccess.WriteMask, EditorBrowsableState.Always, "Duration", "s", "Duration that the test signal is applied after enabling it");
+			var childCommand285 = this.AddTamRegister<PositionControllerTestSignalCommand>(actualCreate ? shadow.Command : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Command", "-", "Testsignal generator command");
+			var childCommand286 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Frequency0 : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Frequency0", "Hz", "Start frequency of the test signal");
+			var childCommand287 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Frequency1 : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Frequency1", "Hz", "End frequency of sweep of the test signal");
+			var childCommand288 = this.AddTamRegister<System.Single>(actualCreate ? shadow.Amplitude : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Amplitude", "m or rad or A", "Amplitude of the test signal added to the position controller input or output");
+			var childCommand289 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.SineSignal : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "SineSignal", "-", "Defines if the test signal is sine [true] or rectangular puls train [false]");
+			var childCommand290 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.AddToOutput : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "AddToOutput", "-", "Defines where the test signal is to add (add to the position controller input or output)");
+			var childCommand291 = this.AddTamRegister<System.Int32>(actualCreate ? shadow.Duration : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Duration", "s", "Duration that the test signal is applied after enabling it");
 		}
 
 		internal static PositionControllerTestSignalCommands CreatePositionControllerTestSignalCommands(RegisterComposite parent, PositionControllerTestSignalCommands shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
 		{
 			if (shadow == null & needsShadow)
 			{
-				shadow = new PositionControllerTestSignalCommands(parent, null, offset, access & RegisterAccess.PrivilegedRead, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new PositionControllerTestSignalCommands(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new PositionControllerTestSignalCommands(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -40,15 +40,15 @@ namespace Melbenex.Tam.Rlid6 {
 			new RegisterUpdateGroup("Parameter renaming.", "", new RegisterUpdate[] {
 				new RegisterReplacement("General/Parameters/EconomicModulation", typeof(global::System.Boolean), "-", "Needs less switching cycles if economic modulation is activated", "General/Parameters/EconomicModulation", 1, 1, "Forced to be enabled in all configurations", false, string.Empty, string.Empty, false)}),
 			new RegisterUpdateGroup("Motor parameters changed (axis 1).", "", new RegisterUpdate[] {
-				new RegisterAddition("Axes[0]/Parameters/Environment/MotorPeakCurrent", typeof(global::System.Single), "A", "Motor peak current", "0.0", ResolveUserInteraction.Ignore, ""),
-				new RegisterAddition("Axes[0]/Parameters/Environment/MotorNominalCurrent", typeof(global::System.Single), "A", "Motor nominal current", "0.0", ResolveUserInteraction.Ignore, ""),
-				new RegisterAddition("Axes[0]/Parameters/Environment/MotorI2tTimeConstant", typeof(global::System.Single), "s", "Motor I2T supervision time constant ", "0.0", ResolveUserInteraction.Ignore, ""),
+				new RegisterAddition("Axes[0]/Parameters/Environment/MotorPeakCurrent", typeof(global::System.Single), "A", "Motor peak current", "0.0", ResolveUserInteraction.No, ""),
+				new RegisterAddition("Axes[0]/Parameters/Environment/MotorNominalCurrent", typeof(global::System.Single), "A", "Motor nominal current", "0.0", ResolveUserInteraction.No, ""),
+				new RegisterAddition("Axes[0]/Parameters/Environment/MotorI2tTimeConstant", typeof(global::System.Single), "s", "Motor I2T supervision time constant ", "0.0", ResolveUserInteraction.No, ""),
 				new RegisterDeletion("Axes[0]/Parameters/Environment/NominalCurrent", "Removed it."),
 				new RegisterDeletion("Axes[0]/Parameters/Environment/I2tLimitTime", "Removed it.")}),
 			new RegisterUpdateGroup("Motor parameters changed (axis 2).", "", new RegisterUpdate[] {
-				new RegisterAddition("Axes[1]/Parameters/Environment/MotorPeakCurrent", typeof(global::System.Single), "A", "Motor peak current", "0.0", ResolveUserInteraction.Ignore, ""),
-				new RegisterAddition("Axes[1]/Parameters/Environment/MotorNominalCurrent", typeof(global::System.Single), "A", "Motor nominal current", "0.0", ResolveUserInteraction.Ignore, ""),
-				new RegisterAddition("Axes[1]/Parameters/Environment/MotorI2tTimeConstant", typeof(global::System.Single), "s", "Motor I2T supervision time constant ", "0.0", ResolveUserInteraction.Ignore, ""),
+				new RegisterAddition("Axes[1]/Parameters/Environment/MotorPeakCurrent", typeof(global::System.Single), "A", "Motor peak current", "0.0", ResolveUserInteraction.No, ""),
+				new RegisterAddition("Axes[1]/Parameters/Environment/MotorNominalCurrent", typeof(global::System.Single), "A", "Motor nominal current", "0.0", ResolveUserInteraction.No, ""),
+				new RegisterAddition("Axes[1]/Parameters/Environment/MotorI2tTimeConstant", typeof(global::System.Single), "s", "Motor I2T supervision time constant ", "0.0", ResolveUserInteraction.No, ""),
 				new RegisterDeletion("Axes[1]/Parameters/Environment/NominalCurrent", "Removed it."),
 				new RegisterDeletion("Axes[1]/Parameters/Environment/I2tLimitTime", "Removed it.")}),
 			new RegisterUpdateGroup("Use default position controller parameters for angle tuning.", "", new RegisterUpdate[] {

@@ -105,7 +105,7 @@ namespace Melbenex.Tam.Rlid6
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.Combination; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 }
@@ -169,7 +169,7 @@ namespace Melbenex.Tam.Rlid6
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.Combination; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 }
@@ -233,7 +233,7 @@ namespace Melbenex.Tam.Rlid6
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.Combination; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 }
@@ -297,7 +297,7 @@ namespace Melbenex.Tam.Rlid6
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.Combination; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 }
@@ -371,8 +371,8 @@ namespace Melbenex.Tam.Rlid6
 		{
 			bool needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
-			var tamRegister = this.AddTamRegister<Float40>(needsShadow ? shadow.F40Translation : null, needsShadow, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "F40Translation", "-", "Position/angle float40 translation usage");
-			RCTtModuloTranslation component = RCTtModuloTranslation.CreateRCTtModuloTranslation(this, needsShadow ? shadow.ModuloTranslation : null, needsShadow, this.ComponentOffset, access & RegisterAccess.ReadWriteCommit, EditorBrowsableState.Always, "ModuloTranslation", "-", "Modulo translation usage");
+			var tamRegister = this.AddTamRegister<Float40>(needsShadow ? shadow.F40Translation : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "F40Translation", "-", "Position/angle float40 translation usage");
+			RCTtModuloTranslation component = RCTtModuloTranslation.CreateRCTtModuloTranslation(this, needsShadow ? shadow.ModuloTranslation : null, needsShadow, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "ModuloTranslation", "-", "Modulo translation usage");
 			this.AddComponent(component);
 		}
 		internal static RCTtPositionTranslation CreateRCTtPositionTranslation(RegisterComposite parent, RCTtPositionTranslation shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)

@@ -67,11 +67,11 @@ namespace Melbenex.Tam.Configuration {
 				// The when guards send radio, controller or drive stations without a device child
 				// to the default case, which builds from the station configuration itself.
 				switch (HardwareIdentification.GetStationType(configuration.ProductName)) {
-					case Melbenex.TriaLink.StationType.Radio when deviceConfiguration != null:
+					case Melbenex.TriaLink.StationType.Device when deviceConfiguration != null:
 						station = SimulatedTriaLinkDeviceStation.Create(deviceConfiguration);
 						break;
 
-					case Melbenex.TriaLink.StationType.Controller when deviceConfiguration != null:
+					case Melbenex.TriaLink.StationType.DriveOnLocalNode1 when deviceConfiguration != null:
 					case Melbenex.TriaLink.StationType.Drive when deviceConfiguration != null:
 						station = SimulatedTriaLinkDriveStation.Create(deviceConfiguration);
 						break;
@@ -118,7 +118,7 @@ namespace Melbenex.Tam.Configuration {
 				return null;
 			}
 			var links = configurations.Select(c => CreateSimulatedTriaLink(c, simulatedTriaLinkFactory)).ToArray();
-			return SimulatedTriaLinkAdapter.Create(TriaLinkRole.AdapterExport, links);
+			return SimulatedTriaLinkAdapter.Create(TriaLinkRole.Master, links);
 		}
 
 		#endregion
@@ -131,7 +131,7 @@ namespace Melbenex.Tam.Configuration {
 		/// <returns>A sequence of addressed simulated adapters.</returns>
 		public static IEnumerable<IGrouping<Uri, ITriaLinkAdapter>> FromConfiguration(
 			TamTopologyConfiguration configuration,
-			ISimulatedTriaLinkFactory simulatedFactory
+			ISimulatedTriaLinkFactory simulatedFactory = null
 			) {
 			if (configuration == null)
 				throw new ArgumentNullException("configuration");

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using JetBrains.Annotations;
 namespace Melbenex.Tam.Registers {
 	internal class CommitGroup {
 		[NotNull]

@@ -37,7 +37,7 @@ namespace Melbenex.Tam.Registers {
 		/// <param name="key">The key to search for.</param>
 		/// <param name="value">The value to search for.</param>
 		/// <returns>The offset or zero if not found.</returns>
-		public static uint Find(IRegisterComponent root, string key, string value) {
+		public static uint Find(this IRegisterComponent root, string key, string value) {
 			return Find(root, key, value, false);
 		}
 
@@ -47,7 +47,7 @@ namespace Melbenex.Tam.Registers {
 		/// <param name="root">The root of the composite that contains said register.</param>
 		/// <param name="key">The key to search for.</param>
 		/// <returns>The offset or zero if not found.</returns>
-		public static uint Find(IRegisterComponent root, string key) {
+		public static uint Find(this IRegisterComponent root, string key) {
 			return Find(root, key, null, false);
 		}
 
@@ -74,7 +74,7 @@ namespace Melbenex.Tam.Registers {
 		/// <param name="offset">A register offset.</param>
 		/// <param name="count">The number of registers to skip.</param>
 		/// <returns>A new offset.</returns>
-		public static uint Increment(uint offset, int count) {
+		public static uint Increment(this uint offset, int count) {
 			// ESI addresses step by one per register, other addresses by four bytes; a negative
 			// count wraps through the uint cast and the sum wraps with it.
 			var increment = (uint)count;

@@ -44,7 +44,7 @@ namespace Melbenex.TriaLink.IPTunnel {
 		readonly IDictionary<IPTunnelConnection, IDisposable> _serverStreams = new Dictionary<IPTunnelConnection, IDisposable>();
 
 		public IPTunnelRedirector(ITxFifo txAsynchronousFifo, byte stationAddress, string redirectHost) {
-			_ipTunneling = new IPTunneling(txAsynchronousFifo, stationAddress, Port.Four, Timeout);
+			_ipTunneling = new IPTunneling(txAsynchronousFifo, stationAddress, Port.None, Timeout);
 			_ipTunneling.Connect += OnIPTunnelConnect;
 			_redirectHost = redirectHost;
 		}

@@ -38,9 +38,9 @@ namespace Melbenex.Tam.Rlid4 {
 			new RegisterUpdateGroup(
 				"Motor parameters changed (axis 1).",
 				"rlid4#Rlid3To4Resolver._Motor_parameters_changed__axis_1_._",
-				new RegisterAddition("Axes[0]/Parameters/Environment/MotorPeakCurrent", typeof(float), "A", "Motor peak current", "0.0", ResolveUserInteraction.None, ""),
-				new RegisterAddition("Axes[0]/Parameters/Environment/MotorNominalCurrent", typeof(float), "A", "Motor nominal current", "0.0", ResolveUserInteraction.None, ""),
-				new RegisterAddition("Axes[0]/Parameters/Environment/MotorI2tTimeConstant", typeof(float), "s", "Motor I2T supervision time constant ", "0.0", ResolveUserInteraction.None, ""),
+				new RegisterAddition("Axes[0]/Parameters/Environment/MotorPeakCurrent", typeof(float), "A", "Motor peak current", "0.0", ResolveUserInteraction.No, ""),
+				new RegisterAddition("Axes[0]/Parameters/Environment/MotorNominalCurrent", typeof(float), "A", "Motor nominal current", "0.0", ResolveUserInteraction.No, ""),
+				new RegisterAddition("Axes[0]/Parameters/Environment/MotorI2tTimeConstant", typeof(float), "s", "Motor I2T supervision time constant ", "0.0", ResolveUserInteraction.No, ""),
 				new RegisterDeletion("Axes[0]/Parameters/Environment/NominalCurrent", "Removed it."),
 				new RegisterDeletion("Axes[0]/Parameters/Environment/I2tLimitTime", "Removed it.")
 			),

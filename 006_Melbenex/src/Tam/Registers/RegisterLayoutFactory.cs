@@ -1,3 +1,5 @@
+[assembly: Melbenex.Tam.Registers.RegisterLayoutFactory(typeof(Melbenex.Tam.Registers.RegisterLayoutFactory))]
+
 namespace Melbenex.Tam.Registers {
 	using Esi;
 	using System.Runtime.CompilerServices;

@@ -13,7 +13,6 @@ namespace Melbenex.Tam.Rlid18 {
 	
 	using Melbenex.Tam.Registers;
 	using Melbenex.TriaLink;
-	using Melbenex.TriaLink.Registers;
 	
 
 	

@@ -12,22 +12,22 @@ namespace Melbenex.Tam.Rlid18 {
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
 			var shadowCpuTemperature = needsShadow ? shadow.CpuTemperature : default(ITamReadonlyRegister<float>);
-			var cpuTemperature = this.AddTamReadonlyRegister<float>(shadowCpuTemperature, needsShadow, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "CpuTemperature", "°C", "Temperature of the main CPU");
+			var cpuTemperature = this.AddTamReadonlyRegister<float>(shadowCpuTemperature, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CpuTemperature", "°C", "Temperature of the main CPU");
 			var shadowMergedStates = needsShadow ? shadow.MergedStates : default(ITamReadonlyRegister<int>);
-			var mergedStates = this.AddTamReadonlyRegister<int>(shadowMergedStates, needsShadow, access & RegisterAccess.Readonly, EditorBrowsableState.Advanced, "MergedStates", "struct", "The merged drive and axes states and the transition bit set",
+			var mergedStates = this.AddTamReadonlyRegister<int>(shadowMergedStates, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Advanced, "MergedStates", "struct", "The merged drive and axes states and the transition bit set",
 										new RegisterTagAttribute("GeneralSignals.States"),
 										new RegisterTagAttribute("GeneralSignals.StateTransition")
 									);
 			if (mergedStates is not null)
 				mergedStates.Converter = new HexRegisterValueConverter(mergedStates);
 			var shadowMergedErrors = needsShadow ? shadow.MergedErrors : default(ITamReadonlyRegister<int>);
-			var mergedErrors = this.AddTamReadonlyRegister<int>(shadowMergedErrors, needsShadow, access & RegisterAccess.Readonly, EditorBrowsableState.Advanced, "MergedErrors", "struct", "The merged drive and axes error identification",
+			var mergedErrors = this.AddTamReadonlyRegister<int>(shadowMergedErrors, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Advanced, "MergedErrors", "struct", "The merged drive and axes error identification",
 										new RegisterTagAttribute("GeneralSignals.Errors")
 									);
 			if (mergedErrors is not null)
 				mergedErrors.Converter = new HexRegisterValueConverter(mergedErrors);
 			var shadowTamRequest = needsShadow ? shadow.TamRequest : default(ITamReadonlyRegister<int>);
-			var tamRequest = this.AddTamReadonlyRegister<int>(shadowTamRequest, needsShadow, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies the last executed drive control request",
+			var tamRequest = this.AddTamReadonlyRegister<int>(shadowTamRequest, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies the last executed drive control request",
 										new RegisterTagAttribute("GeneralSignals.DeviceRequest")
 									);
 			if (tamRequest is not null)
@@ -35,55 +35,55 @@ namespace Melbenex.Tam.Rlid18 {
 			var shadowTestSignalNotUsed = needsShadow ? shadow.TestSignalNotUsed : default(ITamRegister<int>);
 			var testSignalNotUsed = this.AddTamRegister<int>(shadowTestSignalNotUsed, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Advanced, "TestSignalNotUsed", "-", "Test signal not used");
 			var shadowPersistent = needsShadow ? shadow.Persistent : default(ITamReadonlyRegister<bool>);
-			var persistent = this.AddTamReadonlyRegister<bool>(shadowPersistent, needsShadow, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "Persistent", "1", "The drive did startup from persistent parameters");
+			var persistent = this.AddTamReadonlyRegister<bool>(shadowPersistent, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Persistent", "1", "The drive did startup from persistent parameters");
 			var shadowParameterChecksum = needsShadow ? shadow.ParameterChecksum : default(TamReadonlyArray<int>);
-			var parameterChecksum = this.AddTamReadonlyArray<int>(shadowParameterChecksum, needsShadow, 4, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "ParameterChecksum", "1", "The checksum over all persistent parameters. Calculated during startup");
+			var parameterChecksum = this.AddTamReadonlyArray<int>(shadowParameterChecksum, needsShadow, 4, access & RegisterAccess.Read, EditorBrowsableState.Always, "ParameterChecksum", "1", "The checksum over all persistent parameters. Calculated during startup");
 			var shadowCycleTimeFast = needsShadow ? shadow.CycleTimeFast : default(ITamReadonlyRegister<float>);
-			var cycleTimeFast = this.AddTamReadonlyRegister<float>(shadowCycleTimeFast, needsShadow, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "CycleTimeFast", "s", "Cycle time of current controller",
+			var cycleTimeFast = this.AddTamReadonlyRegister<float>(shadowCycleTimeFast, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CycleTimeFast", "s", "Cycle time of current controller",
 										new RegisterTagAttribute("GeneralParameters.CycleTime", "CurrentController")
 									);
 			var shadowCycleTimeFast2 = needsShadow ? shadow.CycleTimeFast2 : default(ITamReadonlyRegister<float>);
-			var cycleTimeFast2 = this.AddTamReadonlyRegister<float>(shadowCycleTimeFast2, needsShadow, access & RegisterAccess.Readonly, EditorBrowsableState.Advanced, "CycleTimeFast2", "s", "Cycle time of position controller",
+			var cycleTimeFast2 = this.AddTamReadonlyRegister<float>(shadowCycleTimeFast2, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Advanced, "CycleTimeFast2", "s", "Cycle time of position controller",
 										new RegisterTagAttribute("GeneralParameters.CycleTime", "PositionController")
 									);
 			var shadowCycleTimeSlow = needsShadow ? shadow.CycleTimeSlow : default(ITamReadonlyRegister<float>);
-			var cycleTimeSlow = this.AddTamReadonlyRegister<float>(shadowCycleTimeSlow, needsShadow, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "CycleTimeSlow", "s", "Cycle time of path planner",
+			var cycleTimeSlow = this.AddTamReadonlyRegister<float>(shadowCycleTimeSlow, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CycleTimeSlow", "s", "Cycle time of path planner",
 										new RegisterTagAttribute("GeneralParameters.CycleTime", "PathPlanner")
 									);
 			var shadowPad = needsShadow ? shadow.Pad : default(ITamRegister<int>);
 			var pad = this.AddTamRegister<int>(shadowPad, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Pad", "-", "Make the enclosing struct divisable by 8");
 			var shadowFirmwareCpu = needsShadow ? shadow.FirmwareCpu : default(GeneralSignalsInternalFirmware);
-			var firmwareCpu = GeneralSignalsInternalFirmware.CreateGeneralSignalsInternalFirmware(this, shadowFirmwareCpu, needsShadow, this.ComponentOffset, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "FirmwareCpu", "-", "firmware details");
+			var firmwareCpu = GeneralSignalsInternalFirmware.CreateGeneralSignalsInternalFirmware(this, shadowFirmwareCpu, needsShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "FirmwareCpu", "-", "firmware details");
 			this.AddComponent(firmwareCpu);
 			var shadowMonitorRow2 = needsShadow ? shadow.MonitorRow2 : default(GeneralInternalSignalsMonitorsFloat);
-			var monitorRow2 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, shadowMonitorRow2, needsShadow, this.ComponentOffset, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "MonitorRow2", "-", "Monitor cyclic abo values");
+			var monitorRow2 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, shadowMonitorRow2, needsShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow2", "-", "Monitor cyclic abo values");
 			this.AddComponent(monitorRow2);
 			var shadowMonitorRow3 = needsShadow ? shadow.MonitorRow3 : default(GeneralInternalSignalsMonitorsFloat);
-			var monitorRow3 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, shadowMonitorRow3, needsShadow, this.ComponentOffset, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "MonitorRow3", "-", "Monitor cyclic abo values");
+			var monitorRow3 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, shadowMonitorRow3, needsShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow3", "-", "Monitor cyclic abo values");
 			this.AddComponent(monitorRow3);
 			var shadowMonitorRow4 = needsShadow ? shadow.MonitorRow4 : default(GeneralInternalSignalsMonitorsFloat);
-			var monitorRow4 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, shadowMonitorRow4, needsShadow, this.ComponentOffset, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "MonitorRow4", "-", "Monitor cyclic abo values");
+			var monitorRow4 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, shadowMonitorRow4, needsShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow4", "-", "Monitor cyclic abo values");
 			this.AddComponent(monitorRow4);
 			var shadowMonitorRow5 = needsShadow ? shadow.MonitorRow5 : default(GeneralInternalSignalsMonitorsFloat);
-			var monitorRow5 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, shadowMonitorRow5, needsShadow, this.ComponentOffset, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "MonitorRow5", "-", "Monitor cyclic abo values");
+			var monitorRow5 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, shadowMonitorRow5, needsShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow5", "-", "Monitor cyclic abo values");
 			this.AddComponent(monitorRow5);
 			var shadowMonitorRow6 = needsShadow ? shadow.MonitorRow6 : default(GeneralInternalSignalsMonitorsInt);
-			var monitorRow6 = GeneralInternalSignalsMonitorsInt.CreateGeneralInternalSignalsMonitorsInt(this, shadowMonitorRow6, needsShadow, this.ComponentOffset, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "MonitorRow6", "-", "Monitor cyclic abo values");
+			var monitorRow6 = GeneralInternalSignalsMonitorsInt.CreateGeneralInternalSignalsMonitorsInt(this, shadowMonitorRow6, needsShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow6", "-", "Monitor cyclic abo values");
 			this.AddComponent(monitorRow6);
 			var shadowMonitorErrors = needsShadow ? shadow.MonitorErrors : default(GeneralInternalSignalsMonitorsInt);
-			var monitorErrors = GeneralInternalSignalsMonitorsInt.CreateGeneralInternalSignalsMonitorsInt(this, shadowMonitorErrors, needsShadow, this.ComponentOffset, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "MonitorErrors", "-", "Monitor cyclic abo values");
+			var monitorErrors = GeneralInternalSignalsMonitorsInt.CreateGeneralInternalSignalsMonitorsInt(this, shadowMonitorErrors, needsShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorErrors", "-", "Monitor cyclic abo values");
 			this.AddComponent(monitorErrors);
 			var shadowGeneralSignalsFast = needsShadow ? shadow.GeneralSignalsFast : default(GeneralPurposeSignals);
-			var generalSignalsFast = GeneralPurposeSignals.CreateGeneralPurposeSignals(this, shadowGeneralSignalsFast, needsShadow, this.ComponentOffset, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "GeneralSignalsFast", "-", "General purpose test signals to scope at 100kHz");
+			var generalSignalsFast = GeneralPurposeSignals.CreateGeneralPurposeSignals(this, shadowGeneralSignalsFast, needsShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "GeneralSignalsFast", "-", "General purpose test signals to scope at 100kHz");
 			this.AddComponent(generalSignalsFast);
 			var shadowGeneralSignalsSlow = needsShadow ? shadow.GeneralSignalsSlow : default(GeneralPurposeSignals);
-			var generalSignalsSlow = GeneralPurposeSignals.CreateGeneralPurposeSignals(this, shadowGeneralSignalsSlow, needsShadow, this.ComponentOffset, access & RegisterAccess.Readonly, EditorBrowsableState.Always, "GeneralSignalsSlow", "-", "General purpose test signals to scope at 10kHz");
+			var generalSignalsSlow = GeneralPurposeSignals.CreateGeneralPurposeSignals(this, shadowGeneralSignalsSlow, needsShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "GeneralSignalsSlow", "-", "General purpose test signals to scope at 10kHz");
 			this.AddComponent(generalSignalsSlow);
 		}
 		
 		internal static GeneralInternalSignals CreateGeneralInternalSignals(RegisterComposite parent, GeneralInternalSignals shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)  {
 			if (shadow is null && needsShadow) {
-				shadow = new GeneralInternalSignals(parent, default(GeneralInternalSignals), offset, access & RegisterAccess.Readonly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new GeneralInternalSignals(parent, default(GeneralInternalSignals), offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new GeneralInternalSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -62,7 +62,7 @@ namespace Melbenex.Tam.Rlid18
         /// </summary>
         /// <param name="device">Device serving this instance.</param>
         internal Register(ITamDevice device, IEsiProvider esiProvider)
-            : base(device, 0x0, RegisterAccess.All, EditorBrowsableState.Always, "Register", "", "Register layout", new RegisterTagAttribute[0])
+            : base(device, 0x0, RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Register", "", "Register layout", new RegisterTagAttribute[0])
         {
             lock (typeof(Register))
                 if (_esiMap == null)
@@ -70,19 +70,19 @@ namespace Melbenex.Tam.Rlid18
             
             var needsShadow = shadow != null;
             shadow = needsShadow ? shadow : this;
-            var access = RegisterAccess.All;
+            var access = RegisterAccess.ReadWrite;
             
-            var general = Rlid18.General.CreateGeneral(this, needsShadow ? shadow.General : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "General", "-", "General registers used for the whole drive", new RegisterTagAttribute[0]);
+            var general = Rlid18.General.CreateGeneral(this, needsShadow ? shadow.General : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "General", "-", "General registers used for the whole drive", new RegisterTagAttribute[0]);
             AddComponent(general);
-            var encoders = Rlid18.Encoders.CreateEncoders(this, needsShadow ? shadow.Encoders : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Encoders", "-", "All Encoders", new RegisterTagAttribute[0]);
+            var encoders = Rlid18.Encoders.CreateEncoders(this, needsShadow ? shadow.Encoders : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Encoders", "-", "All Encoders", new RegisterTagAttribute[0]);
             AddComponent(encoders);
-            var analogInputs = Rlid18.AnalogInputs.CreateAnalogInputs(this, needsShadow ? shadow.AnalogInputs : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AnalogInputs", "-", "Option Module Analog Input Voltage [V]", new RegisterTagAttribute[0]);
+            var analogInputs = Rlid18.AnalogInputs.CreateAnalogInputs(this, needsShadow ? shadow.AnalogInputs : null, needsShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "AnalogInputs", "-", "Option Module Analog Input Voltage [V]", new RegisterTagAttribute[0]);
             AddComponent(analogInputs);
-            var analogInputsHS = Rlid18.AnalogInputsHS.CreateAnalogInputsHS(this, needsShadow ? shadow.AnalogInputsHS : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AnalogInputsHS", "-", "Option Module 5MHz Analog Input Signal [V]", new RegisterTagAttribute[0]);
+            var analogInputsHS = Rlid18.AnalogInputsHS.CreateAnalogInputsHS(this, needsShadow ? shadow.AnalogInputsHS : null, needsShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "AnalogInputsHS", "-", "Option Module 5MHz Analog Input Signal [V]", new RegisterTagAttribute[0]);
             AddComponent(analogInputsHS);
-            var digital = DigitalConnectors.CreateDigitalConnectors(this, needsShadow ? shadow.Digital : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Digital", "-", "Digital Input Output Connectors", new RegisterTagAttribute[0]);
+            var digital = DigitalConnectors.CreateDigitalConnectors(this, needsShadow ? shadow.Digital : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Digital", "-", "Digital Input Output Connectors", new RegisterTagAttribute[0]);
             AddComponent(digital);
-            var application = Rlid18.Application.CreateApplication(this, needsShadow ? shadow.Application : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Application", "-", "Application Specific ", new RegisterTagAttribute[0]);
+            var application = Rlid18.Application.CreateApplication(this, needsShadow ? shadow.Application : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Application", "-", "Application Specific ", new RegisterTagAttribute[0]);
             AddComponent(application);
         }
 

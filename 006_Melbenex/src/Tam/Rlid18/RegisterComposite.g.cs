@@ -20,13 +20,13 @@ namespace Melbenex.Tam.Rlid18
         {
             var needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            var childEnc1 = Encoder.CreateEncoder(this, needsShadow ? shadow.Enc1 : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Enc1", "-", "Analog Encoder 1", new RegisterTagAttribute[0]);
+            var childEnc1 = Encoder.CreateEncoder(this, needsShadow ? shadow.Enc1 : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Enc1", "-", "Analog Encoder 1", new RegisterTagAttribute[0]);
             AddComponent(childEnc1);
-            var childEnc2 = Encoder.CreateEncoder(this, needsShadow ? shadow.Enc2 : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Enc2", "-", "Analog Encoder 2", new RegisterTagAttribute[0]);
+            var childEnc2 = Encoder.CreateEncoder(this, needsShadow ? shadow.Enc2 : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Enc2", "-", "Analog Encoder 2", new RegisterTagAttribute[0]);
             AddComponent(childEnc2);
-            var childEnc3 = Encoder.CreateEncoder(this, needsShadow ? shadow.Enc3 : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Enc3", "-", "Analog Encoder 3", new RegisterTagAttribute[0]);
+            var childEnc3 = Encoder.CreateEncoder(this, needsShadow ? shadow.Enc3 : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Enc3", "-", "Analog Encoder 3", new RegisterTagAttribute[0]);
             AddComponent(childEnc3);
-            var childEnc4 = Encoder.CreateEncoder(this, needsShadow ? shadow.Enc4 : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Enc4", "-", "Analog Encoder 4", new RegisterTagAttribute[0]);
+            var childEnc4 = Encoder.CreateEncoder(this, needsShadow ? shadow.Enc4 : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Enc4", "-", "Analog Encoder 4", new RegisterTagAttribute[0]);
             AddComponent(childEnc4);
         }
         
@@ -34,7 +34,7 @@ namespace Melbenex.Tam.Rlid18
         {
             if (needsShadow && shadow == null)
             {
-                shadow = new Encoders(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new Encoders(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new Encoders(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -119,15 +119,15 @@ namespace Melbenex.Tam.Rlid18
         {
             var needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            var childAI1 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI1 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AI1", "V", "Analog Inputs 80kHz Channel 1 [V]", new RegisterTagAttribute[0]);
-            var childAI2 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI2 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AI2", "V", "Analog Inputs 80kHz Channel 2 [V]", new RegisterTagAttribute[0]);
-            var childAI3 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI3 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AI3", "V", "Analog Inputs 80kHz Channel 3 [V]", new RegisterTagAttribute[0]);
-            var childAI4 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI4 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AI4", "V", "Analog Inputs 80kHz Channel 4 [V]", new RegisterTagAttribute[0]);
-            var childAI5 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI5 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AI5", "V", "Analog Inputs 80kHz Channel 5 [V]", new RegisterTagAttribute[0]);
-            var childAI6 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI6 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AI6", "V", "Analog Inputs 80kHz Channel 6 [V]", new RegisterTagAttribute[0]);
-            var childAI7 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI7 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AI7", "V", "Analog Inputs 80kHz Channel 7 [V]", new RegisterTagAttribute[0]);
-            var childAI8 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI8 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AI8", "V", "Analog Inputs 80kHz Channel 8 [V]", new RegisterTagAttribute[0]);
-            var childRaw = AddTamReadonlyArray<int>(needsShadow ? shadow.Raw : null, needsShadow, 8, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Raw", "hex", "Analog Input slow Channels raw data of the 8 channels. Upper int16_t newest data. Lower int16_t data is 5us delayed. ", new RegisterTagAttribute[0]);
+            var childAI1 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AI1", "V", "Analog Inputs 80kHz Channel 1 [V]", new RegisterTagAttribute[0]);
+            var childAI2 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI2 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AI2", "V", "Analog Inputs 80kHz Channel 2 [V]", new RegisterTagAttribute[0]);
+            var childAI3 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI3 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AI3", "V", "Analog Inputs 80kHz Channel 3 [V]", new RegisterTagAttribute[0]);
+            var childAI4 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI4 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AI4", "V", "Analog Inputs 80kHz Channel 4 [V]", new RegisterTagAttribute[0]);
+            var childAI5 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI5 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AI5", "V", "Analog Inputs 80kHz Channel 5 [V]", new RegisterTagAttribute[0]);
+            var childAI6 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI6 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AI6", "V", "Analog Inputs 80kHz Channel 6 [V]", new RegisterTagAttribute[0]);
+            var childAI7 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI7 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AI7", "V", "Analog Inputs 80kHz Channel 7 [V]", new RegisterTagAttribute[0]);
+            var childAI8 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AI8 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AI8", "V", "Analog Inputs 80kHz Channel 8 [V]", new RegisterTagAttribute[0]);
+            var childRaw = AddTamReadonlyArray<int>(needsShadow ? shadow.Raw : null, needsShadow, 8, access & RegisterAccess.Read, EditorBrowsableState.Always, "Raw", "hex", "Analog Input slow Channels raw data of the 8 channels. Upper int16_t newest data. Lower int16_t data is 5us delayed. ", new RegisterTagAttribute[0]);
             if (childRaw != null)
             {
                 childRaw.ElementConverterFactory = element => new HexRegisterValueConverter(element);
@@ -138,7 +138,7 @@ namespace Melbenex.Tam.Rlid18
         {
             if (needsShadow && shadow == null)
             {
-                shadow = new AnalogInputs(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new AnalogInputs(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new AnalogInputs(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -283,14 +283,14 @@ namespace Melbenex.Tam.Rlid18
         {
             var needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            var childAIHS1 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AIHS1 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AIHS1", "V", "Analog Input 5MHz channel 1 [V]", new RegisterTagAttribute[0]);
-            var childAIHS2 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AIHS2 : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "AIHS2", "V", "Analog Input 5MHz channel 2 [V]", new RegisterTagAttribute[0]);
-            var childRawHS1 = AddTamReadonlyArray<int>(needsShadow ? shadow.RawHS1 : null, needsShadow, 8, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "RawHS1", "hex", "Analog Input 5MHz Channel HS1 raw data. 16 samples of int16_t each. Newest sample is in higher 16 bits of index7", new RegisterTagAttribute[0]);
+            var childAIHS1 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AIHS1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AIHS1", "V", "Analog Input 5MHz channel 1 [V]", new RegisterTagAttribute[0]);
+            var childAIHS2 = AddTamReadonlyRegister<float>(needsShadow ? shadow.AIHS2 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AIHS2", "V", "Analog Input 5MHz channel 2 [V]", new RegisterTagAttribute[0]);
+            var childRawHS1 = AddTamReadonlyArray<int>(needsShadow ? shadow.RawHS1 : null, needsShadow, 8, access & RegisterAccess.Read, EditorBrowsableState.Always, "RawHS1", "hex", "Analog Input 5MHz Channel HS1 raw data. 16 samples of int16_t each. Newest sample is in higher 16 bits of index7", new RegisterTagAttribute[0]);
             if (childRawHS1 != null)
             {
                 childRawHS1.ElementConverterFactory = element => new HexRegisterValueConverter(element);
             }
-            var childRawHS2 = AddTamReadonlyArray<int>(needsShadow ? shadow.RawHS2 : null, needsShadow, 8, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "RawHS2", "hex", "Analog Input 5MHz Channel HS2 raw data. 16 samples of int16_t each. Newest sample is in higher 16 bits of index7.", new RegisterTagAttribute[0]);
+            var childRawHS2 = AddTamReadonlyArray<int>(needsShadow ? shadow.RawHS2 : null, needsShadow, 8, access & RegisterAccess.Read, EditorBrowsableState.Always, "RawHS2", "hex", "Analog Input 5MHz Channel HS2 raw data. 16 samples of int16_t each. Newest sample is in higher 16 bits of index7.", new RegisterTagAttribute[0]);
             if (childRawHS2 != null)
             {
                 childRawHS2.ElementConverterFactory = element => new HexRegisterValueConverter(element);
@@ -301,7 +301,7 @@ namespace Melbenex.Tam.Rlid18
         {
             if (needsShadow && shadow == null)
             {
-                shadow = new AnalogInputsHS(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new AnalogInputsHS(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new AnalogInputsHS(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -4,10 +4,7 @@ namespace Melbenex.Tam.Rlid18
 	using System.ComponentModel;
 	using System.Diagnostics;
 	using Melbenex.Tam.Registers;
-	using Melbenex.Tam.Rlid;
 	using Rlid18 = Melbenex.Tam.Rlid18;
-	using Rlid13 = Melbenex.Tam.Rlid13;
-	using C = Melbenex.Tam.Constants;
 
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("RegistersToCsharp.xsl", "37655")]
 	public sealed class EncoderParameters : RegisterComposite {
@@ -175,7 +172,7 @@ namespace Melbenex.Tam.Rlid18
 			pRegisterTimestamp.Converter = new HexRegisterValueConverter(pRegisterTimestamp);
 			
 			var pRegister = // InvariantMethodBodyWriter
-				AddTamReadonlyArray((isShadow ? shadow.PRegister : null), isShadow, 5, access & RegisterAccess.Read, EditorBrowsableState.Always, "PRegister", "bytes", "Register address word offset of the subscription values 1..k", new RegisterTagAttribute("InternalTags.Subscription", "Registers", RegisterTagInheritance.Down));
+				AddTamReadonlyArray((isShadow ? shadow.PRegister : null), isShadow, 5, access & RegisterAccess.Read, EditorBrowsableState.Always, "PRegister", "bytes", "Register address word offset of the subscription values 1..k", new RegisterTagAttribute("InternalTags.Subscription", "Registers", RegisterTagInheritance.Inherit));
 			
 		}
 		

@@ -56,7 +56,7 @@ namespace Melbenex.Tam.Rlid18
 
 
 		[Browsable(false)]
-		public override TamNodeImage PredefinedImage { get { return TamNodeImage.Heap; } }
+		public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
 	}
 
 	[GeneratedCode("RegistersToCsharp.xsl", "37655")]
@@ -107,7 +107,7 @@ namespace Melbenex.Tam.Rlid18
 
 
 		[Browsable(false)]
-		public override TamNodeImage PredefinedImage { get { return TamNodeImage.Heap; } }
+		public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
 	}
 
 	[GeneratedCode("RegistersToCsharp.xsl", "37655")]
@@ -158,7 +158,7 @@ namespace Melbenex.Tam.Rlid18
 
 
 		[Browsable(false)]
-		public override TamNodeImage PredefinedImage { get { return TamNodeImage.Heap; } }
+		public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
 	}
 
 	[GeneratedCode("RegistersToCsharp.xsl", "37655")]
@@ -209,7 +209,7 @@ namespace Melbenex.Tam.Rlid18
 
 
 		[Browsable(false)]
-		public override TamNodeImage PredefinedImage { get { return TamNodeImage.Heap; } }
+		public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
 	}
 
 	[GeneratedCode("RegistersToCsharp.xsl", "37655")]

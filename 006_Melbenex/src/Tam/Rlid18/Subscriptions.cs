@@ -13,8 +13,8 @@ namespace Melbenex.Tam.Rlid18 {
 		{
 			var hasShadow = shadow != null;
 			this.shadow = hasShadow ? shadow : this;
-			AddComponent(PublicationParametersArray.CreatePublicationParametersArray(this, hasShadow ? shadow.Publishers : null, hasShadow, ComponentOffset, 16, access & (RegisterAccess)7, EditorBrowsableState.Always, "Publishers", "-", "Publisher parameters", new RegisterTagAttribute("InternalTags.Publication", "Root", RegisterTagInheritance.IndexedComponents)));
-			AddComponent(SubscriptionParametersArray.CreateSubscriptionParametersArray(this, hasShadow ? shadow.Subscribers : null, hasShadow, ComponentOffset, 16, access & (RegisterAccess)7, EditorBrowsableState.Always, "Subscribers", "-", "Subscriber parameters", new RegisterTagAttribute("InternalTags.Subscription", "Root", RegisterTagInheritance.IndexedComponents)));
+			AddComponent(PublicationParametersArray.CreatePublicationParametersArray(this, hasShadow ? shadow.Publishers : null, hasShadow, ComponentOffset, 16, access & (RegisterAccess)7, EditorBrowsableState.Always, "Publishers", "-", "Publisher parameters", new RegisterTagAttribute("InternalTags.Publication", "Root", RegisterTagInheritance.Inherit)));
+			AddComponent(SubscriptionParametersArray.CreateSubscriptionParametersArray(this, hasShadow ? shadow.Subscribers : null, hasShadow, ComponentOffset, 16, access & (RegisterAccess)7, EditorBrowsableState.Always, "Subscribers", "-", "Subscriber parameters", new RegisterTagAttribute("InternalTags.Subscription", "Root", RegisterTagInheritance.Inherit)));
 		}
 
 		internal static Subscriptions CreateSubscriptions(RegisterComposite parent, Subscriptions shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)

@@ -11,6 +11,23 @@ namespace Melbenex.Tam.Modules {
     public abstract class TamModule : ModuleComponent, ITamModule {
 
         /// <summary>
+        /// Initializes a module assigned to a device, which exposes it through its <c>Module</c> property.
+        /// </summary>
+        /// <param name="parent">The device (or other container) hosting the module.</param>
+        /// <param name="name">The name of the module.</param>
+        /// <param name="description">The description of the module.</param>
+        protected TamModule(IModuleComponentParent parent, string name, string description)
+            : this(parent, nameof(TamDevice.Module), name, description) {
+        }
+
+        /// <summary>
+        /// Initializes a module that <paramref name="parent"/> exposes through its property <paramref name="parentPropertyName"/>.
+        /// </summary>
+        protected TamModule(IModuleComponentParent parent, string parentPropertyName, string name, string description)
+            : base(parent, parentPropertyName, name, description) {
+        }
+
+        /// <summary>
         /// Creates, initializes, returns or renews the module's information.
         /// </summary>
         [Browsable(false)]
@@ -20,13 +37,13 @@ namespace Melbenex.Tam.Modules {
         /// Returns a predefined image for this TAM node.
         /// </summary>
         [Browsable(false)]
-        public override TamNodeImage PredefinedImage => TamNodeImage.SquareYellow;
+        public override TamNodeImage PredefinedImage => TamNodeImage.TamModule;
 
         /// <summary>
         /// Creates a matched configuration representing this module. Not intended to be called by clients.
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "0", Justification = "False Positive")]
-        public sealed override object CreateConfiguration(TamSerializer serializer) => new TamModuleConfiguration(Device.Configuration, this, serializer);
+        public sealed override object CreateConfiguration(TamSerializer serializer) => new TamModuleConfiguration(null, this, serializer);
     }
 }

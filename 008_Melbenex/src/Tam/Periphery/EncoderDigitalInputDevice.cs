@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 
-using Melbenex.Exceptions;
 using Melbenex.Tam.Registers;
 using Melbenex.TriaLink;
 

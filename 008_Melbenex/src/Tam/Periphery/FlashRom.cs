@@ -18,7 +18,7 @@ namespace Melbenex.Tam.Periphery {
 			}
 
 			var flashRomId = LoadDeviceId(device);
-			switch (flashRomId.ToUint32() & 0x00ffff00) {
+			switch (flashRomId.AsUInt32 & 0x00ffff00) {
 			case 0x00202000:
 				return new StM25P32FlashRom(device);
 			case 0x00ba1600:
@@ -174,7 +174,7 @@ namespace Melbenex.Tam.Periphery {
 				done += width;
 				left -= width;
 				address += (uint)width;
-				hook(done);
+				hook?.Invoke(done, data.Length);
 				if (HasEraseOrProgramError) {
 					throw new InvalidOperationException(Resources.ProgramFailure);
 				}

@@ -75,6 +75,11 @@ namespace Melbenex.TriaLink.Adapter
 		Untouched = 3,
 		[Browsable(false)]
 		Unspecified = 4,
+		/// <summary>
+		/// Not the master of the ring: the role an unspecified adapter takes when another station is master.
+		/// </summary>
+		[Browsable(false)]
+		Slave = 5,
 	}
 
 	/// <summary>Lists the sources a timestamp may be taken from.</summary>
@@ -82,6 +87,8 @@ namespace Melbenex.TriaLink.Adapter
 	{
 		LocalBus = 0,
 		Device = 1,
+		/// <summary>Same as <see cref="LocalBus"/>: the adapter provides the time.</summary>
+		Adapter = LocalBus,
 	}
 
 	/// <summary>Lists the ordering guarantees of received packets.</summary>

@@ -71,7 +71,7 @@ namespace Melbenex.TriaLink.Adapter {
                 catch (TriaLinkException) {
                     return false;
                 }
-                var result = base.IsClosed && base.IsClosed && pingSession.Phase >= SessionPhase.Done;
+                var result = base.IsClosed && base.IsClosed && pingSession.Phase >= SessionPhase.Responded;
                 // The ping session is deactivated after its phase is read, so the result is
                 // captured first.
                 pingSession.Deactivate();

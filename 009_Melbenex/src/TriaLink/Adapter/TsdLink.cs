@@ -41,7 +41,7 @@ namespace Melbenex.TriaLink.Adapter {
         public ITriaLinkAdapter Adapter { get; }
 
         /// <summary>The <see cref="Melbenex.TriaLink.Adapter.DataLinkLayers"/> of the adapter.</summary>
-        public DataLinkLayers DataLinkLayer => DataLinkLayers.Usb;
+        public virtual DataLinkLayers DataLinkLayer => DataLinkLayers.DeviceUsb;
 
         /// <summary><see cref="ITriaLink.IsochronousBasePeriod"/>.</summary>
         public uint IsochronousBasePeriod => ISOCHRONOUS_BASE_PERIOD;
@@ -82,7 +82,7 @@ namespace Melbenex.TriaLink.Adapter {
         /// </summary>
         public int DefaultTimeout => 100;
 
-        public TimestampSource TimestampSourcePriority => TimestampSource.SpLink;
+        public TimestampSource TimestampSourcePriority => TimestampSource.Device;
 
         public bool LocalBusAccessIsCpuBound => true;
 

@@ -52,10 +52,10 @@ namespace Melbenex.Kithara.IoPort.Pci {
 			rawBaseAddressRegister = rawAddressRegister;
 			// The space bit is decoded before the type check so that an I/O BAR is rejected with
 			// its own message rather than as a wrong width.
-			space = (BaseAddressSpace)(rawAddressRegister & PciBaseAddress.SPACE_MASK);
+			space = (BaseAddressSpace)(rawAddressRegister & PciBaseAddress.ADDRESS_SPACE_MASK);
 			// According to PCI specifications 2.2, section 6.2.5.1 BAR
 			// can be either in memory space or I/O space, but not in both.
-			if (Space == BaseAddressSpace.Memory) {
+			if (Space == BaseAddressSpace.MemorySpace) {
 				BaseAddressWidth
 					type = (BaseAddressWidth)(rawAddressRegister & MEMORY_BASE_ADDRESS_TYPE_MASK);
 				if (type == BaseAddressWidth.Type32Bit) {
@@ -143,9 +143,9 @@ namespace Melbenex.Kithara.IoPort.Pci {
 			isSizeValid = false;
 			// Get memory space indicator.
 			BaseAddressSpace
-				space = (BaseAddressSpace)(rawSizeRegister & PciBaseAddress.SPACE_MASK);
+				space = (BaseAddressSpace)(rawSizeRegister & PciBaseAddress.ADDRESS_SPACE_MASK);
 			// Carry on, if address is in memory space.
-			if (space == BaseAddressSpace.Memory) {
+			if (space == BaseAddressSpace.MemorySpace) {
 				// According to 6.2.5 in PCI specifications 2.2 base
 				// address size can be found as follows: write all bits
 				// set in configuration space register, then read size value

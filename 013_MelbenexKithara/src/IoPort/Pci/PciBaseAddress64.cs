@@ -42,12 +42,12 @@ namespace Melbenex.Kithara.IoPort.Pci {
 			rawBaseAddressRegister = rawAddressRegister;
 			// The space bit is tested before the type bits so that an I/O BAR gets the I/O message
 			// rather than a width mismatch.
-			space = (BaseAddressSpace)(rawAddressRegister & PciBaseAddress.SPACE_MASK);
+			space = (BaseAddressSpace)(rawAddressRegister & PciBaseAddress.ADDRESS_SPACE_MASK);
 			// According to PCI specifications 2.2, section 6.2.5.1 BAR
 			// can be either in memory space or I/O space, but not in both.
-			if (Space == BaseAddressSpace.Memory) {
+			if (Space == BaseAddressSpace.MemorySpace) {
 				BaseAddressWidth
-					type = (BaseAddressWidth)(rawAddressRegister & PciBaseAddress.MEMORY_BASE_ADDRESS_TYPE_MASK);
+					type = (BaseAddressWidth)(rawAddressRegister & PciBaseAddress32.MEMORY_BASE_ADDRESS_TYPE_MASK);
 				if (type == BaseAddressWidth.Type64Bit) {
 					isPrefetchable = ((rawAddressRegister & PREFETCHABLE_MASK) == PREFETCHABLE_MASK);
 					// Only bits 3..0 are dropped, so the upper 32 bits of the address are kept
@@ -131,9 +131,9 @@ namespace Melbenex.Kithara.IoPort.Pci {
 			isSizeValid = false;
 			// Get memory space indicator.
 			BaseAddressSpace
-				space = (BaseAddressSpace)(rawSizeRegister & PciBaseAddress.SPACE_MASK);
+				space = (BaseAddressSpace)(rawSizeRegister & PciBaseAddress.ADDRESS_SPACE_MASK);
 			// Carry on, if address is in memory space.
-			if (space == BaseAddressSpace.Memory) {
+			if (space == BaseAddressSpace.MemorySpace) {
 				// According to 6.2.5 in PCI specifications 2.2 base
 				// address size can be found as follows: write all bits
 				// set in configuration space register, then read size value
@@ -141,7 +141,7 @@ namespace Melbenex.Kithara.IoPort.Pci {
 				// of address space will remain unchanged, while all the
 				// higher bits (upper part of base address) will be set.
 				BaseAddressWidth
-					type = (BaseAddressWidth)(rawSizeRegister & PciBaseAddress.MEMORY_BASE_ADDRESS_TYPE_MASK);
+					type = (BaseAddressWidth)(rawSizeRegister & PciBaseAddress32.MEMORY_BASE_ADDRESS_TYPE_MASK);
 				if (type == BaseAddressWidth.Type64Bit) {
 					// All we need to do to compute size is to inverse all bits,
 					// mask off 4 lowest bits, and increment with one, because

@@ -350,8 +350,8 @@ namespace Melbenex.Kithara.IoPort.Pci {
 			}
 			// Since we are not allowed to modify configuration regsters while device is
 			// servicing requests by bus, we want to disable memory space and I/O space decodeders.
-			Command = (PciDeviceData.Commands)((ushort)Command & Inverse((ushort)(PciDeviceData.Commands.IO_SPACE
-															| PciDeviceData.Commands.MEMORY_SPACE)));
+			Command = (PciDeviceData.Commands)((ushort)Command & Inverse((ushort)(PciDeviceData.Commands.ENABLE_IO_SPACE
+															| PciDeviceData.Commands.ENABLE_MEMORY_SPACE)));
 			// Write configuration space to the device.
 			WriteConfigurationSpace();
 			// The BAR values are prepared to be written as all-ones for the sizing probe, as the

@@ -12,7 +12,6 @@ using NationalInstruments.UI;
 using Melbenex.Acquisitions;
 using Melbenex.Bode;
 using Melbenex.Bode.Configuration;
-using Melbenex.Common;
 using Melbenex.Diagnostics;
 using Melbenex.Tam.Acquisitions;
 using Melbenex.Tam.Registers;

@@ -7,7 +7,6 @@ using Melbenex.Firmware;
 using Melbenex.Tam;
 using Melbenex.Tam.Registers;
 using Melbenex.Tam.Subscriptions;
-using Melbenex.MirerelLink;
 
 namespace Melbenex.Tam.Modules {
   /// <summary>

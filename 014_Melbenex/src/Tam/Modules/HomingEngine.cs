@@ -1,4 +1,3 @@
-using Melbenex.Custom.Modules;
 
 namespace Melbenex.Tam.Modules {
 

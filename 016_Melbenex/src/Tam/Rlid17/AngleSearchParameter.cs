@@ -23,17 +23,17 @@ namespace Melbenex.Tam.Rlid17 {
 		{		
 			var hasShadow = shadow != null;
 			this.shadow = hasShadow ? shadow : this;
-Melbenex.Tam.Registers.TamRegister<float> startTime = AddTamRegister<float>(hasShadow ? shadow.StartTime : null, hasShadow, access & (RegisterAccess.Volatile | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "StartTime", "s", "Start time for the modulation ramps");
-Melbenex.Tam.Registers.TamRegister<float> rampRiseTime = AddTamRegister<float>(hasShadow ? shadow.RampRiseTime : null, hasShadow, access & (RegisterAccess.Volatile | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "RampRiseTime", "s", "First ramp time for angle search current");
-Melbenex.Tam.Registers.TamRegister<float> rampConstTime = AddTamRegister<float>(hasShadow ? shadow.RampConstTime : null, hasShadow, access & (RegisterAccess.Volatile | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "RampConstTime", "s", "Constant phase time for angle search current");
-Melbenex.Tam.Registers.TamRegister<float> currentAmplitude = AddTamRegister<float>(hasShadow ? shadow.CurrentAmplitude : null, hasShadow, access & (RegisterAccess.Volatile | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "CurrentAmplitude", "A", "Current amplitude applied during angle search");
-Melbenex.Tam.Registers.TamRegister<float> sineAmplitude = AddTamRegister<float>(hasShadow ? shadow.SineAmplitude : null, hasShadow, access & (RegisterAccess.Volatile | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "SineAmplitude", "rad", "Sine amplitude for angle search versor modulation (electrical)");
-Melbenex.Tam.Registers.TamRegister<float> sineFrequency = AddTamRegister<float>(hasShadow ? shadow.SineFrequency : null, hasShadow, access & (RegisterAccess.Volatile | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "SineFrequency", "Hz", "Sine frequency for angle search versor modulation");
+Melbenex.Tam.Registers.TamRegister<float> startTime = AddTamRegister<float>(hasShadow ? shadow.StartTime : null, hasShadow, access & (RegisterAccess.Persistent | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "StartTime", "s", "Start time for the modulation ramps");
+Melbenex.Tam.Registers.TamRegister<float> rampRiseTime = AddTamRegister<float>(hasShadow ? shadow.RampRiseTime : null, hasShadow, access & (RegisterAccess.Persistent | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "RampRiseTime", "s", "First ramp time for angle search current");
+Melbenex.Tam.Registers.TamRegister<float> rampConstTime = AddTamRegister<float>(hasShadow ? shadow.RampConstTime : null, hasShadow, access & (RegisterAccess.Persistent | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "RampConstTime", "s", "Constant phase time for angle search current");
+Melbenex.Tam.Registers.TamRegister<float> currentAmplitude = AddTamRegister<float>(hasShadow ? shadow.CurrentAmplitude : null, hasShadow, access & (RegisterAccess.Persistent | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "CurrentAmplitude", "A", "Current amplitude applied during angle search");
+Melbenex.Tam.Registers.TamRegister<float> sineAmplitude = AddTamRegister<float>(hasShadow ? shadow.SineAmplitude : null, hasShadow, access & (RegisterAccess.Persistent | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "SineAmplitude", "rad", "Sine amplitude for angle search versor modulation (electrical)");
+Melbenex.Tam.Registers.TamRegister<float> sineFrequency = AddTamRegister<float>(hasShadow ? shadow.SineFrequency : null, hasShadow, access & (RegisterAccess.Persistent | RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "SineFrequency", "Hz", "Sine frequency for angle search versor modulation");
 		}
 
 		internal static AngleSearchParameter CreateAngleSearchParameter(RegisterComposite parent, AngleSearchParameter shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null & needsShadow) {
-				shadow = new AngleSearchParameter(parent, null, offset, (access & RegisterAccess.Volatile), browsableState, name, unit, "<Shadow>", tags);
+				shadow = new AngleSearchParameter(parent, null, offset, (access & RegisterAccess.Read), browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new AngleSearchParameter(parent, shadow, offset, access, browsableState, name, unit, description, tags);

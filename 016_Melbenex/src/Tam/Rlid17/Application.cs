@@ -9,11 +9,11 @@ namespace Melbenex.Tam.Rlid17 {
 		Application(RegisterComposite parent, Application shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)  : base(parent, offset, access, browsableState, name, unit, description, tags){
 			var fromShadow = shadow != null;
 			this.shadow = fromShadow ? shadow : this;
-			var tamaControl = Tama.CreateTama(this, fromShadow ? shadow.TamaControl : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "TamaControl", "-", "Application tama code states");
+			var tamaControl = Tama.CreateTama(this, fromShadow ? shadow.TamaControl : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "TamaControl", "-", "Application tama code states");
 			AddComponent(tamaControl);
-			var parameters = ApplicationParameters.CreateApplicationParameters(this, fromShadow ? shadow.Parameters : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Parameters", "-", "Application specific parameters");
+			var parameters = ApplicationParameters.CreateApplicationParameters(this, fromShadow ? shadow.Parameters : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Parameters", "-", "Application specific parameters");
 			AddComponent(parameters);
-			var variables = ApplicationVariables.CreateApplicationVariables(this, fromShadow ? shadow.Variables : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Variables", "-", "Application specific variables");
+			var variables = ApplicationVariables.CreateApplicationVariables(this, fromShadow ? shadow.Variables : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Variables", "-", "Application specific variables");
 			AddComponent(variables);
 		}
 

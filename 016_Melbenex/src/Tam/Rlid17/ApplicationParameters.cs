@@ -9,9 +9,9 @@ namespace Melbenex.Tam.Rlid17 {
 		ApplicationParameters(RegisterComposite parent, ApplicationParameters shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)  : base(parent, offset, access, browsableState, name, unit, description, tags){
 			var fromShadow = shadow != null;
 			this.shadow = fromShadow ? shadow : this;
-			var doubles = AddTamArray<double>(fromShadow ? shadow.Doubles : null, fromShadow, 8, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Doubles", "-", "Application specific double precision floating point parameters");
-			var floats = AddTamArray<float>(fromShadow ? shadow.Floats : null, fromShadow, 256, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Floats", "-", "Application specific single precision floating point parameters");
-			var integers = AddTamArray<int>(fromShadow ? shadow.Integers : null, fromShadow, 16, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Integers", "-", "Application specific integer parameters");
+			var doubles = AddTamArray<double>(fromShadow ? shadow.Doubles : null, fromShadow, 8, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Doubles", "-", "Application specific double precision floating point parameters");
+			var floats = AddTamArray<float>(fromShadow ? shadow.Floats : null, fromShadow, 256, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Floats", "-", "Application specific single precision floating point parameters");
+			var integers = AddTamArray<int>(fromShadow ? shadow.Integers : null, fromShadow, 16, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Integers", "-", "Application specific integer parameters");
 			if (integers != null) {
 				integers.ElementConverterFactory = (element) => new UniversalRegisterValueConverter(element);
 			}

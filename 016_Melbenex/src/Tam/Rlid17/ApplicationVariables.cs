@@ -9,9 +9,9 @@ namespace Melbenex.Tam.Rlid17 {
 		ApplicationVariables(RegisterComposite parent, ApplicationVariables shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)  : base(parent, offset, access, browsableState, name, unit, description, tags){
 			var fromShadow = shadow != null;
 			this.shadow = fromShadow ? shadow : this;
-			var doubles = AddTamArray<double>(fromShadow ? shadow.Doubles : null, fromShadow, 8, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "Doubles", "-", "Application specific double precision floating point variables", new RegisterTagAttribute("Tama.TamaDoubleVariable", null, RegisterTagInheritance.Readonly));
-			var floats = AddTamArray<float>(fromShadow ? shadow.Floats : null, fromShadow, 32, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "Floats", "-", "Application specific single precision floating point variables", new RegisterTagAttribute("Tama.TamaVariable", null, RegisterTagInheritance.Readonly));
-			var integers = AddTamArray<int>(fromShadow ? shadow.Integers : null, fromShadow, 8, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "Integers", "-", "Application specific integer variables", new RegisterTagAttribute("Tama.TamaIntVariable", null, RegisterTagInheritance.Readonly));
+			var doubles = AddTamArray<double>(fromShadow ? shadow.Doubles : null, fromShadow, 8, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "Doubles", "-", "Application specific double precision floating point variables", new RegisterTagAttribute("Tama.TamaDoubleVariable", null, RegisterTagInheritance.Inherit));
+			var floats = AddTamArray<float>(fromShadow ? shadow.Floats : null, fromShadow, 32, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "Floats", "-", "Application specific single precision floating point variables", new RegisterTagAttribute("Tama.TamaVariable", null, RegisterTagInheritance.Inherit));
+			var integers = AddTamArray<int>(fromShadow ? shadow.Integers : null, fromShadow, 8, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "Integers", "-", "Application specific integer variables", new RegisterTagAttribute("Tama.TamaIntVariable", null, RegisterTagInheritance.Inherit));
 			if (integers != null) {
 				integers.ElementConverterFactory = (element) => new UniversalRegisterValueConverter(element);
 			}

@@ -9,13 +9,13 @@ namespace Melbenex.Tam.Rlid17 {
 		Axis(RegisterComposite parent, Axis shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)  : base(parent, offset, access, browsableState, name, unit, description, tags){
 			var fromShadow = shadow != null;
 			this.shadow = fromShadow ? shadow : this;
-			var parameters = AxisParameters.CreateAxisParameters(this, fromShadow ? shadow.Parameters : null, true, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Parameters", "-", "Input parameters for blocks");
+			var parameters = AxisParameters.CreateAxisParameters(this, fromShadow ? shadow.Parameters : null, true, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Parameters", "-", "Input parameters for blocks");
 			AddComponent(parameters);
-			var commands = AxisCommands.CreateAxisCommands(this, fromShadow ? shadow.Commands : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Commands", "-", "Input commands for blocks");
+			var commands = AxisCommands.CreateAxisCommands(this, fromShadow ? shadow.Commands : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Commands", "-", "Input commands for blocks");
 			AddComponent(commands);
-			var signals = AxisSignals.CreateAxisSignals(this, fromShadow ? shadow.Signals : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Signals", "-", "Output signals of blocks");
+			var signals = AxisSignals.CreateAxisSignals(this, fromShadow ? shadow.Signals : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Signals", "-", "Output signals of blocks");
 			AddComponent(signals);
-			var calibration = AxisCalibration.CreateAxisCalibration(this, fromShadow ? shadow.Calibration : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Calibration", "-", "Calibration data");
+			var calibration = AxisCalibration.CreateAxisCalibration(this, fromShadow ? shadow.Calibration : null, fromShadow, ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Calibration", "-", "Calibration data");
 			AddComponent(calibration);
 		}
 

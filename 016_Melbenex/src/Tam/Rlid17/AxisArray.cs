@@ -26,7 +26,7 @@ namespace Melbenex.Tam.Rlid17 {
 
 		internal static AxisArray CreateAxisArray(RegisterComposite parent, AxisArray shadow, bool needsShadow, uint offset, int length, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new AxisArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new AxisArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new AxisArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -78,6 +78,6 @@ namespace Melbenex.Tam.Rlid17 {
 		/// </summary>
 		/// <value>The predefined image.</value>
 		[Browsable(false)]
-		public override TamNodeImage PredefinedImage => TamNodeImage.Array;
+		public override TamNodeImage PredefinedImage => TamNodeImage.RegisterComponentArray;
 	}
 }

@@ -19,27 +19,27 @@ namespace Melbenex.Tam.Rlid17 {
 			/// <summary>
 			/// Selected filter type
 			/// </summary>
-			var @__filterType = base.AddTamRegister<FilterType>(needsShadow ? shadow.FilterType : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "FilterType", "-", @"Selected filter type", new RegisterTagAttribute("AxisParameters.BiquadFilterType", (string)null, RegisterTagInheritance.OnProperties));
+			var @__filterType = base.AddTamRegister<FilterType>(needsShadow ? shadow.FilterType : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "FilterType", "-", @"Selected filter type", new RegisterTagAttribute("AxisParameters.BiquadFilterType", (string)null, RegisterTagInheritance.Inherit));
 
 			/// <summary>
 			/// Edge frequency denominator
 			/// </summary>
-			var @__edgeFrequency1 = base.AddTamRegister<float>(needsShadow ? shadow.EdgeFrequency1 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "EdgeFrequency1", "Hz", @"Edge frequency denominator", new RegisterTagAttribute("AxisParameters.BiquadFilterFrequencyDenominator", (string)null, RegisterTagInheritance.OnProperties));
+			var @__edgeFrequency1 = base.AddTamRegister<float>(needsShadow ? shadow.EdgeFrequency1 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "EdgeFrequency1", "Hz", @"Edge frequency denominator", new RegisterTagAttribute("AxisParameters.BiquadFilterFrequencyDenominator", (string)null, RegisterTagInheritance.Inherit));
 
 			/// <summary>
 			/// Damping factor denominator
 			/// </summary>
-			var @__dampingFactor1 = base.AddTamRegister<float>(needsShadow ? shadow.DampingFactor1 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "DampingFactor1", "1", @"Damping factor denominator", new RegisterTagAttribute("AxisParameters.BiquadFilterDampingDenominator", (string)null, RegisterTagInheritance.OnProperties));
+			var @__dampingFactor1 = base.AddTamRegister<float>(needsShadow ? shadow.DampingFactor1 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "DampingFactor1", "1", @"Damping factor denominator", new RegisterTagAttribute("AxisParameters.BiquadFilterDampingDenominator", (string)null, RegisterTagInheritance.Inherit));
 
 			/// <summary>
 			/// Edge frequency numerator
 			/// </summary>
-			var @__edgeFrequency2 = base.AddTamRegister<float>(needsShadow ? shadow.EdgeFrequency2 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "EdgeFrequency2", "Hz", @"Edge frequency numerator", new RegisterTagAttribute("AxisParameters.BiquadFilterFrequencyNumerator", (string)null, RegisterTagInheritance.OnProperties));
+			var @__edgeFrequency2 = base.AddTamRegister<float>(needsShadow ? shadow.EdgeFrequency2 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "EdgeFrequency2", "Hz", @"Edge frequency numerator", new RegisterTagAttribute("AxisParameters.BiquadFilterFrequencyNumerator", (string)null, RegisterTagInheritance.Inherit));
 
 			/// <summary>
 			/// Damping factor numerator
 			/// </summary>
-			var @__dampingFactor2 = base.AddTamRegister<float>(needsShadow ? shadow.DampingFactor2 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "DampingFactor2", "1", @"Damping factor numerator", new RegisterTagAttribute("AxisParameters.BiquadFilterDampingNumerator", (string)null, RegisterTagInheritance.OnProperties));
+			var @__dampingFactor2 = base.AddTamRegister<float>(needsShadow ? shadow.DampingFactor2 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "DampingFactor2", "1", @"Damping factor numerator", new RegisterTagAttribute("AxisParameters.BiquadFilterDampingNumerator", (string)null, RegisterTagInheritance.Inherit));
 
 			/// <summary>
 			/// Make the enclosing struct divisable by 8

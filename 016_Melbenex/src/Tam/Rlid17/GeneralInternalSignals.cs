@@ -22,22 +22,22 @@ namespace Melbenex.Tam.Rlid17 {
             bool isShadow = shadow != null;
             this.shadow = isShadow ? shadow : this;        
             TamReadonlyRegister<float> reg1 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<float>)(isShadow ? shadow.CpuTemperature : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "CpuTemperature", "°C", "Temperature of the main CPU");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CpuTemperature", "°C", "Temperature of the main CPU");
             
             TamReadonlyRegister<int> reg3 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.MergedStates : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "MergedStates", "struct", "The merged drive and axes states and the transition bit set", 
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "MergedStates", "struct", "The merged drive and axes states and the transition bit set", 
                         new RegisterTagAttribute("GeneralSignals.States"), new RegisterTagAttribute("GeneralSignals.StateTransition"));
             if ((reg3 != null)) {
                 reg3.Converter = new HexRegisterValueConverter(reg3);
             }
             TamReadonlyRegister<int> reg6 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.MergedErrors : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "MergedErrors", "struct", "The merged drive and axes error identification", 
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "MergedErrors", "struct", "The merged drive and axes error identification", 
                         new RegisterTagAttribute("GeneralSignals.Errors"));
             if ((reg6 != null)) {
                 reg6.Converter = new HexRegisterValueConverter(reg6);
             }
             TamReadonlyRegister<int> reg7 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.TamRequest : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies the last executed drive control request", 
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies the last executed drive control request", 
                         new RegisterTagAttribute("GeneralSignals.DeviceRequest"));
             if ((reg7 != null)) {
                 reg7.Converter = new HexRegisterValueConverter(reg7);
@@ -45,41 +45,41 @@ namespace Melbenex.Tam.Rlid17 {
             TamRegister<int> reg8 = this.AddTamRegister(((ITamRegister<int>)(isShadow ? shadow.Pad : null))
                         , isShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Pad", "-", "Make the enclosing struct divisable by 8");
             TamReadonlyRegister<bool> reg09 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<bool>)(isShadow ? shadow.WasPersistent : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "WasPersistent", "1", "The drive did startup from persistent parameters");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "WasPersistent", "1", "The drive did startup from persistent parameters");
             
-            TamReadonlyArray<int> reg10 = this.AddTamReadonlyArray(((ITamReadonlyArray<int>)(isShadow ? shadow.ParameterChecksum : null))
-                        , isShadow, ((ushort)(4)), access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "ParameterChecksum", "1", "The checksum over all persistent parameters. Calculated during startup");
+            TamReadonlyArray<int> reg10 = this.AddTamReadonlyArray(((TamReadonlyArray<int>)(isShadow ? shadow.ParameterChecksum : null))
+                        , isShadow, ((ushort)(4)), access & RegisterAccess.Read, EditorBrowsableState.Always, "ParameterChecksum", "1", "The checksum over all persistent parameters. Calculated during startup");
             
             GeneralInternalSignalsMonitorsFloat reg11 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, (isShadow ? shadow.MonitorRow2 : null)
-                        , isShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "MonitorRow2", "-", "Monitor cyclic abo values");
+                        , isShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow2", "-", "Monitor cyclic abo values");
             this.AddComponent(reg11);
             GeneralInternalSignalsMonitorsFloat reg12 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, (isShadow ? shadow.MonitorRow3 : null)
-                        , isShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "MonitorRow3", "-", "Monitor cyclic abo values");
+                        , isShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow3", "-", "Monitor cyclic abo values");
             this.AddComponent(reg12);
             GeneralInternalSignalsMonitorsFloat reg13 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, (isShadow ? shadow.MonitorRow4 : null)
-                        , isShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "MonitorRow4", "-", "Monitor cyclic abo values");
+                        , isShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow4", "-", "Monitor cyclic abo values");
             this.AddComponent(reg13);
             GeneralInternalSignalsMonitorsFloat reg14 = GeneralInternalSignalsMonitorsFloat.CreateGeneralInternalSignalsMonitorsFloat(this, (isShadow ? shadow.MonitorRow5 : null)
-                        , isShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "MonitorRow5", "-", "Monitor cyclic abo values");
+                        , isShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow5", "-", "Monitor cyclic abo values");
             this.AddComponent(reg14);
             GeneralInternalSignalsMonitorsInt reg15 = GeneralInternalSignalsMonitorsInt.CreateGeneralInternalSignalsMonitorsInt(this, (isShadow ? shadow.MonitorRow6 : null)
-                        , isShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "MonitorRow6", "-", "Monitor cyclic abo values");
+                        , isShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorRow6", "-", "Monitor cyclic abo values");
             this.AddComponent(reg15);
             GeneralInternalSignalsMonitorsInt reg16 = GeneralInternalSignalsMonitorsInt.CreateGeneralInternalSignalsMonitorsInt(this, (isShadow ? shadow.MonitorErrors : null)
-                        , isShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "MonitorErrors", "-", "Monitor cyclic abo values");
+                        , isShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "MonitorErrors", "-", "Monitor cyclic abo values");
             this.AddComponent(reg16);
             GeneralPurposeSignals reg17 = GeneralPurposeSignals.CreateGeneralPurposeSignals(this, (isShadow ? shadow.GeneralSignalsFast : null)
-                        , isShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "GeneralSignalsFast", "-", "General purpose test signals to scope at 100kHz");
+                        , isShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "GeneralSignalsFast", "-", "General purpose test signals to scope at 100kHz");
             this.AddComponent(reg17);
             GeneralPurposeSignals reg18 = GeneralPurposeSignals.CreateGeneralPurposeSignals(this, (isShadow ? shadow.GeneralSignalsSlow : null)
-                        , isShadow, ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "GeneralSignalsSlow", "-", "General purpose test signals to scope at 10kHz");
+                        , isShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "GeneralSignalsSlow", "-", "General purpose test signals to scope at 10kHz");
             this.AddComponent(reg18);
         }
         internal static GeneralInternalSignals CreateGeneralInternalSignals(RegisterComposite parent, GeneralInternalSignals shadow
                     , bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (((shadow == null) 
                         && needsShadow)) {
-                shadow = new GeneralInternalSignals(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new GeneralInternalSignals(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset = (offset + shadow.SingleSize);
             }
             return new GeneralInternalSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -22,42 +22,42 @@ namespace Melbenex.Tam.Rlid17 {
             bool isShadow = shadow != null;
             this.shadow = isShadow ? shadow : this;        
             TamReadonlyRegister<int> reg13 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.TcMonitor : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TcMonitor", "1", "internal");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TcMonitor", "1", "internal");
             if ((reg13 != null)) {
                 reg13.Converter = new HexRegisterValueConverter(reg13);
             }
             TamReadonlyRegister<int> reg14 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.BridgeMonitor : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "BridgeMonitor", "1", "internal");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "BridgeMonitor", "1", "internal");
             if ((reg14 != null)) {
                 reg14.Converter = new HexRegisterValueConverter(reg14);
             }
             TamReadonlyRegister<int> reg15 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.DigIoMonitor : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DigIoMonitor", "1", "internal");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DigIoMonitor", "1", "internal");
             if ((reg15 != null)) {
                 reg15.Converter = new HexRegisterValueConverter(reg15);
             }
             TamReadonlyRegister<int> reg16 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.SafetyMonitorA : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "SafetyMonitorA", "1", "internal");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SafetyMonitorA", "1", "internal");
             if ((reg16 != null)) {
                 reg16.Converter = new HexRegisterValueConverter(reg16);
             }
             TamReadonlyRegister<int> reg17 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.SafetyMonitorB : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "SafetyMonitorB", "1", "internal");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SafetyMonitorB", "1", "internal");
             if ((reg17 != null)) {
                 reg17.Converter = new HexRegisterValueConverter(reg17);
             }
             TamReadonlyRegister<int> reg18 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.OptionModuleA : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "OptionModuleA", "1", "internal");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "OptionModuleA", "1", "internal");
             if ((reg18 != null)) {
                 reg18.Converter = new HexRegisterValueConverter(reg18);
             }
             TamReadonlyRegister<int> reg19 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.OptionModuleB : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "OptionModuleB", "1", "internal");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "OptionModuleB", "1", "internal");
             if ((reg19 != null)) {
                 reg19.Converter = new HexRegisterValueConverter(reg19);
             }
             TamReadonlyRegister<int> reg20 = this.AddTamReadonlyRegister(((ITamReadonlyRegister<int>)(isShadow ? shadow.NotUsed : null))
-                        , isShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "NotUsed", "1", "internal");
+                        , isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "NotUsed", "1", "internal");
             if ((reg20 != null)) {
                 reg20.Converter = new HexRegisterValueConverter(reg20);
             }
@@ -66,7 +66,7 @@ namespace Melbenex.Tam.Rlid17 {
                     , GeneralInternalSignalsMonitorsInt shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (((shadow == null) 
                         && needsShadow)) {
-                shadow = new GeneralInternalSignalsMonitorsInt(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new GeneralInternalSignalsMonitorsInt(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset = (offset + shadow.SingleSize);
             }
             return new GeneralInternalSignalsMonitorsInt(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -18,19 +18,19 @@ namespace Melbenex.Tam.Rlid17 {
 			var hasShadow = shadow != null;
 			this.shadow = hasShadow ? shadow : this;
 
-			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal0 : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TestSignal0", "depends on test signal", "Test signal 0");
-			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal1 : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TestSignal1", "depends on test signal", "Test signal 1");
-			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal2 : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TestSignal2", "depends on test signal", "Test signal 2");
-			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal3 : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TestSignal3", "depends on test signal", "Test signal 3");
-			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal4 : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TestSignal4", "depends on test signal", "Test signal 4");
-			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal5 : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TestSignal5", "depends on test signal", "Test signal 5");
-			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal6 : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TestSignal6", "depends on test signal", "Test signal 6");
-			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal7 : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TestSignal7", "depends on test signal", "Test signal 7");
+			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal0 : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignal0", "depends on test signal", "Test signal 0");
+			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal1 : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignal1", "depends on test signal", "Test signal 1");
+			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal2 : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignal2", "depends on test signal", "Test signal 2");
+			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal3 : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignal3", "depends on test signal", "Test signal 3");
+			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal4 : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignal4", "depends on test signal", "Test signal 4");
+			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal5 : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignal5", "depends on test signal", "Test signal 5");
+			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal6 : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignal6", "depends on test signal", "Test signal 6");
+			AddTamReadonlyRegister(hasShadow ? shadow.TestSignal7 : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TestSignal7", "depends on test signal", "Test signal 7");
 		}
 
 		internal static GeneralPurposeSignals CreateGeneralPurposeSignals(RegisterComposite parent, GeneralPurposeSignals shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new GeneralPurposeSignals(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new GeneralPurposeSignals(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new GeneralPurposeSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -17,7 +17,7 @@ namespace Melbenex.Tam.Rlid17 {
 			: base(parent, offset, access, browsableState, name, unit, description, tags) {
 			Boolean needsShadow = !(shadow == null);
 			this.shadow = (needsShadow) ? shadow : this;
-			var registerTamRequest = AddTamRegister<Int32>((needsShadow) ? shadow.TamRequest : null, needsShadow, access & RegisterAccess.AllAccesses, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies a new axis control request to serve", new RegisterTagAttribute("InternalTags.TamRequest", "General"));
+			var registerTamRequest = AddTamRegister<Int32>((needsShadow) ? shadow.TamRequest : null, needsShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies a new axis control request to serve", new RegisterTagAttribute("InternalTags.TamRequest", "General"));
 			if (registerTamRequest != null) {
 				registerTamRequest.Converter = new HexRegisterValueConverter(registerTamRequest);
 			}

@@ -17,13 +17,13 @@ namespace Melbenex.Tam.Rlid17 {
 			Boolean needsShadow = !(shadow == null);
 			this.shadow = (needsShadow) ? shadow : this;
 			var registerInvalidAddress = AddTamRegister<double>((needsShadow) ? shadow.InvalidAddress : null, needsShadow, access & (RegisterAccess.None), EditorBrowsableState.Always, "InvalidAddress", "1", "This register entry is reserved for invalid operations");
-			var instanceSubscriptions = Subscriptions.CreateSubscriptions(this, (needsShadow) ? shadow.Subscriptions : null, needsShadow, this.ComponentOffset, access & RegisterAccess.AllAccesses, EditorBrowsableState.Always, "Subscriptions", "-", "Subscription parameters for the drive");
+			var instanceSubscriptions = Subscriptions.CreateSubscriptions(this, (needsShadow) ? shadow.Subscriptions : null, needsShadow, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Subscriptions", "-", "Subscription parameters for the drive");
 			AddComponent(instanceSubscriptions);
-			var instanceParameters = GeneralParameters.CreateGeneralParameters(this, (needsShadow) ? shadow.Parameters : null, true, this.ComponentOffset, access & RegisterAccess.AllAccesses, EditorBrowsableState.Always, "Parameters", "-", "General parameters for drive", new RegisterTagAttribute("commitGroup", "General"));
+			var instanceParameters = GeneralParameters.CreateGeneralParameters(this, (needsShadow) ? shadow.Parameters : null, true, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Parameters", "-", "General parameters for drive", new RegisterTagAttribute("commitGroup", "General"));
 			AddComponent(instanceParameters);
-			var instanceCommands = GeneralCommands.CreateGeneralCommands(this, (needsShadow) ? shadow.Commands : null, needsShadow, this.ComponentOffset, access & RegisterAccess.AllAccesses, EditorBrowsableState.Always, "Commands", "-", "General commands for the drive");
+			var instanceCommands = GeneralCommands.CreateGeneralCommands(this, (needsShadow) ? shadow.Commands : null, needsShadow, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Commands", "-", "General commands for the drive");
 			AddComponent(instanceCommands);
-			var instanceSignals = GeneralSignals.CreateGeneralSignals(this, (needsShadow) ? shadow.Signals : null, needsShadow, this.ComponentOffset, access & RegisterAccess.AllAccesses, EditorBrowsableState.Always, "Signals", "-", "General signals in the drive");
+			var instanceSignals = GeneralSignals.CreateGeneralSignals(this, (needsShadow) ? shadow.Signals : null, needsShadow, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Signals", "-", "General signals in the drive");
 			AddComponent(instanceSignals);
 		}
 		internal static General CreateGeneral(RegisterComposite parent, General shadow, Boolean needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {

@@ -27,7 +27,7 @@ namespace Melbenex.Tam.Rlid17 {
 			AddComponent(instanceOriginTranslation);
 			var instanceCurrentController = CurrentControllerCommands.CreateCurrentControllerCommands(this, (needsShadow) ? shadow.CurrentController : null, needsShadow, this.ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "CurrentController", "-", "Current controller commands");
 			AddComponent(instanceCurrentController);
-			var instanceTestGenerator = TestGeneratorCommands.CreateTestGeneratorCommands(this, (needsShadow) ? shadow.TestGenerator : null, needsShadow, this.ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "TestGenerator", "-", "Test signal commands", new RegisterTagAttribute("AxisCommands.TestSignalGenerator", tagInheritance: RegisterTagInheritance.First));
+			var instanceTestGenerator = TestGeneratorCommands.CreateTestGeneratorCommands(this, (needsShadow) ? shadow.TestGenerator : null, needsShadow, this.ComponentOffset, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Always, "TestGenerator", "-", "Test signal commands", new RegisterTagAttribute("AxisCommands.TestSignalGenerator", inheritance: RegisterTagInheritance.Inherit));
 			AddComponent(instanceTestGenerator);
 		}
 		internal static AxisCommands CreateAxisCommands(RegisterComposite parent, AxisCommands shadow, Boolean needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {

@@ -15,20 +15,20 @@ namespace Melbenex.Tam.Rlid17 {
 			: base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
-			{var u = AddTamRegister<LocalbusDeviceType>(shadow?.Device, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "Device", "", "Peripheral device");
-			}{var u = AddTamRegister<int>(shadow?.Address, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "Address", "-", "32-bit word address within the peripheral device register space");
+			{var u = AddTamRegister<LocalbusDeviceType>(shadow?.Device, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Device", "", "Peripheral device");
+			}{var u = AddTamRegister<int>(shadow?.Address, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Address", "-", "32-bit word address within the peripheral device register space");
 				if (u != null) u.Converter = new HexRegisterValueConverter(u);
-}{var u = AddTamRegister<int>(shadow?.Data, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "Data", "-", "Content of the register");
+}{var u = AddTamRegister<int>(shadow?.Data, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Data", "-", "Content of the register");
 				if (u != null) u.Converter = new UniversalRegisterValueConverter(u);
-}{var u = AddTamRegister<UniversalRegisterType>(shadow?.FormatType, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Never, "FormatType", "-", "Specifies how to interpret Data");
-			}{var u = AddTamArray<int>(shadow?.Comment, needsShadow, 4, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "Comment", "-", "The description of the peripheral register, when supplied by the user");
+}{var u = AddTamRegister<UniversalRegisterType>(shadow?.FormatType, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Never, "FormatType", "-", "Specifies how to interpret Data");
+			}{var u = AddTamArray<int>(shadow?.Comment, needsShadow, 4, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Comment", "-", "The description of the peripheral register, when supplied by the user");
 				if (u != null) u.Converter = new StringRegisterValueConverter(u);
 				if (u != null) u.ElementConverterFactory = element => new HexRegisterValueConverter(element);
 }}
 
 		internal static LocalbusAccess CreateLocalbusAccess(RegisterComposite parent, LocalbusAccess shadow, Boolean needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new LocalbusAccess(parent, null, offset, access & RegisterAccess.Volatile, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new LocalbusAccess(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new LocalbusAccess(parent, shadow, offset, access, browsableState, name, unit, description, tags);

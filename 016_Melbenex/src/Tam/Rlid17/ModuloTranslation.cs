@@ -18,13 +18,13 @@ namespace Melbenex.Tam.Rlid17 {
 			var hasShadow = shadow != null;
 			this.shadow = hasShadow ? shadow : this;
 
-			AddTamReadonlyRegister(hasShadow ? shadow.Counts : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Counts", "inc", "Position translation increments 31bit");
-			AddTamReadonlyRegister(hasShadow ? shadow.Ident : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Ident", "-", "identifies if type of the translation data");
+			AddTamReadonlyRegister(hasShadow ? shadow.Counts : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Counts", "inc", "Position translation increments 31bit");
+			AddTamReadonlyRegister(hasShadow ? shadow.Ident : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Ident", "-", "identifies if type of the translation data");
 		}
 
 		internal static ModuloTranslation CreateModuloTranslation(RegisterComposite parent, ModuloTranslation shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new ModuloTranslation(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new ModuloTranslation(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new ModuloTranslation(parent, shadow, offset, access, browsableState, name, unit, description, tags);

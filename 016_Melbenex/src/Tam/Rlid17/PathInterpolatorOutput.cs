@@ -11,16 +11,16 @@ namespace Melbenex.Tam.Rlid17 {
                 base(parent, offset, access, browsableState, name, unit, description, tags) {
             var needsShadow = shadow != null;
             this.shadow = (needsShadow) ? shadow : this;
-            var position = AddTamReadonlyRegister<System.Double>((needsShadow) ? shadow.Position : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Position", "m or rad", "Desired position", new RegisterTagAttribute("AxisSignals.InterpolatorPosition"));
-            var positionFloat = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.PositionFloat : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "PositionFloat", "m or rad", "Desired position");
-            var velocity = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.Velocity : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Velocity", "m/s or rad/s", "Interpolated desired velocity", new RegisterTagAttribute("AxisSignals.InterpolatorVelocity"));
-            var acceleration = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.Acceleration : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Acceleration", "m/s^2 or rad/s^2", "Interpolated desired acceleration", new RegisterTagAttribute("AxisSignals.InterpolatorAcceleration"));
+            var position = AddTamReadonlyRegister<System.Double>((needsShadow) ? shadow.Position : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Position", "m or rad", "Desired position", new RegisterTagAttribute("AxisSignals.InterpolatorPosition"));
+            var positionFloat = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.PositionFloat : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PositionFloat", "m or rad", "Desired position");
+            var velocity = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.Velocity : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Velocity", "m/s or rad/s", "Interpolated desired velocity", new RegisterTagAttribute("AxisSignals.InterpolatorVelocity"));
+            var acceleration = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.Acceleration : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Acceleration", "m/s^2 or rad/s^2", "Interpolated desired acceleration", new RegisterTagAttribute("AxisSignals.InterpolatorAcceleration"));
             var pad = AddTamRegister<System.Int32>((needsShadow) ? shadow.Pad : null, needsShadow, access & default(RegisterAccess), EditorBrowsableState.Always, "Pad", "-", "Make the enclosing struct divisable by 8");
         }
         internal static PathInterpolatorOutput CreatePathInterpolatorOutput(RegisterComposite parent, PathInterpolatorOutput shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, 
                 string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (shadow == null && needsShadow) {
-                shadow = new PathInterpolatorOutput(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new PathInterpolatorOutput(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new PathInterpolatorOutput(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -11,22 +11,22 @@ namespace Melbenex.Tam.Rlid17 {
                 base(parent, offset, access, browsableState, name, unit, description, tags) {
             var needsShadow = shadow != null;
             this.shadow = (needsShadow) ? shadow : this;
-            var position = AddTamReadonlyRegister<System.Double>((needsShadow) ? shadow.Position : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Position", "m or rad", "Desired position", new RegisterTagAttribute("AxisSignals.PathPlannerPosition", null, RegisterTagInheritance.Inherited));
-            var positionFloat = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.PositionFloat : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "PositionFloat", "m or rad", "Desired position");
-            var velocity = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.Velocity : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Velocity", "m/s or rad/s", "Desired velocity", new RegisterTagAttribute("AxisSignals.PathPlannerVelocity"));
-            var acceleration = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.Acceleration : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Acceleration", "m/s^2 or rad/s^2", "Desired acceleration", new RegisterTagAttribute("AxisSignals.PathPlannerAcceleration"));
-            var endPositionFloat = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.EndPositionFloat : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "EndPositionFloat", "m or rad", "End position of the running move");
-            var endPosition = AddTamReadonlyRegister<System.Double>((needsShadow) ? shadow.EndPosition : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "EndPosition", "m or rad", "End position of the running move", new RegisterTagAttribute("InternalTags.PathPlannerEndPosition", null, RegisterTagInheritance.Inherited));
-            var pathValuesTimestamp = AddTamReadonlyRegister<System.UInt32>((needsShadow) ? shadow.PathValuesTimestamp : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "PathValuesTimestamp", "1", "Timestamp of the pathplanner path values", new RegisterTagAttribute("AxisCommands.PathPlannerCouplingTimestamp"));
+            var position = AddTamReadonlyRegister<System.Double>((needsShadow) ? shadow.Position : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Position", "m or rad", "Desired position", new RegisterTagAttribute("AxisSignals.PathPlannerPosition", null, RegisterTagInheritance.Inherit));
+            var positionFloat = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.PositionFloat : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PositionFloat", "m or rad", "Desired position");
+            var velocity = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.Velocity : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Velocity", "m/s or rad/s", "Desired velocity", new RegisterTagAttribute("AxisSignals.PathPlannerVelocity"));
+            var acceleration = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.Acceleration : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Acceleration", "m/s^2 or rad/s^2", "Desired acceleration", new RegisterTagAttribute("AxisSignals.PathPlannerAcceleration"));
+            var endPositionFloat = AddTamReadonlyRegister<System.Single>((needsShadow) ? shadow.EndPositionFloat : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "EndPositionFloat", "m or rad", "End position of the running move");
+            var endPosition = AddTamReadonlyRegister<System.Double>((needsShadow) ? shadow.EndPosition : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "EndPosition", "m or rad", "End position of the running move", new RegisterTagAttribute("InternalTags.PathPlannerEndPosition", null, RegisterTagInheritance.Inherit));
+            var pathValuesTimestamp = AddTamReadonlyRegister<System.UInt32>((needsShadow) ? shadow.PathValuesTimestamp : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PathValuesTimestamp", "1", "Timestamp of the pathplanner path values", new RegisterTagAttribute("AxisCommands.PathPlannerCouplingTimestamp"));
             if (pathValuesTimestamp != null) {
                 pathValuesTimestamp.Converter = new HexRegisterValueConverter<System.UInt32>(pathValuesTimestamp);
             }
-            var done = AddTamReadonlyRegister<System.Boolean>((needsShadow) ? shadow.Done : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Done", "-", "Indicates the end of a pathplanner move", new RegisterTagAttribute("AxisSignals.PathPlannerDoneSignal"));
+            var done = AddTamReadonlyRegister<System.Boolean>((needsShadow) ? shadow.Done : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Done", "-", "Indicates the end of a pathplanner move", new RegisterTagAttribute("AxisSignals.PathPlannerDoneSignal"));
         }
         internal static PathPlannerOutput CreatePathPlannerOutput(RegisterComposite parent, PathPlannerOutput shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, 
                 string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (shadow == null && needsShadow) {
-                shadow = new PathPlannerOutput(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new PathPlannerOutput(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new PathPlannerOutput(parent, shadow, offset, access, browsableState, name, unit, description, tags);

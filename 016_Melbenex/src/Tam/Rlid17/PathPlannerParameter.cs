@@ -15,20 +15,20 @@ namespace Melbenex.Tam.Rlid17 {
 			: base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
-			{var u = AddTamRegister<Double>(shadow?.ModuloPositionMinimum, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "ModuloPositionMinimum", "m or rad", "Minimal position used for modulo position", new RegisterTagAttribute("AxisParameters.PathPlannerModuloPositionMinimum"));
-			}{var u = AddTamRegister<Double>(shadow?.ModuloPositionMaximum, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "ModuloPositionMaximum", "m or rad", "Maximal position used for modulo position", new RegisterTagAttribute("AxisParameters.PathPlannerModuloPositionMaximum"));
-			}{var u = AddTamRegister<Single>(shadow?.VelocityMaximum, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "VelocityMaximum", "m/s or rad/s", "Maximal velocity (unsigned)", new RegisterTagAttribute("AxisParameters.PathPlannerVelocityMaximum"));
-			}{var u = AddTamRegister<Single>(shadow?.AccelerationMaximum, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "AccelerationMaximum", "m/s^2 or rad/s^2", "Maximal acceleration (unsigned) ", new RegisterTagAttribute("AxisParameters.PathPlannerAccelerationMaximum"));
-			}{var u = AddTamRegister<Single>(shadow?.DecelerationMaximum, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "DecelerationMaximum", "m/s^2 or rad/s^2", "Maximal decceleration (unsigned)", new RegisterTagAttribute("AxisParameters.PathPlannerDecelerationMaximum"));
-			}{var u = AddTamRegister<Single>(shadow?.EmergencyDeceleration, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "EmergencyDeceleration", "m/s^2 or rad/s^2", "Maximal emergency deceleration (unsigned)", new RegisterTagAttribute("AxisParameters.PathPlannerEmergencyDeceleration"));
-			}{var u = AddTamRegister<Single>(shadow?.JerkMaximum, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "JerkMaximum", "m/s^3 or rad/s^3", "Maximal jerk (unsigned)", new RegisterTagAttribute("AxisParameters.PathPlannerJerkMaximum"));
-			}{var u = AddTamRegister<Single>(shadow?.DynamicReductionFactor, needsShadow, access & RegisterAccess.ShadowMask, EditorBrowsableState.Always, "DynamicReductionFactor", "1", "Dynamic reduction factor", new RegisterTagAttribute("AxisParameters.PathPlannerDynamicReductionFactor"));
+			{var u = AddTamRegister<Double>(shadow?.ModuloPositionMinimum, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "ModuloPositionMinimum", "m or rad", "Minimal position used for modulo position", new RegisterTagAttribute("AxisParameters.PathPlannerModuloPositionMinimum"));
+			}{var u = AddTamRegister<Double>(shadow?.ModuloPositionMaximum, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "ModuloPositionMaximum", "m or rad", "Maximal position used for modulo position", new RegisterTagAttribute("AxisParameters.PathPlannerModuloPositionMaximum"));
+			}{var u = AddTamRegister<Single>(shadow?.VelocityMaximum, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "VelocityMaximum", "m/s or rad/s", "Maximal velocity (unsigned)", new RegisterTagAttribute("AxisParameters.PathPlannerVelocityMaximum"));
+			}{var u = AddTamRegister<Single>(shadow?.AccelerationMaximum, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "AccelerationMaximum", "m/s^2 or rad/s^2", "Maximal acceleration (unsigned) ", new RegisterTagAttribute("AxisParameters.PathPlannerAccelerationMaximum"));
+			}{var u = AddTamRegister<Single>(shadow?.DecelerationMaximum, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "DecelerationMaximum", "m/s^2 or rad/s^2", "Maximal decceleration (unsigned)", new RegisterTagAttribute("AxisParameters.PathPlannerDecelerationMaximum"));
+			}{var u = AddTamRegister<Single>(shadow?.EmergencyDeceleration, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "EmergencyDeceleration", "m/s^2 or rad/s^2", "Maximal emergency deceleration (unsigned)", new RegisterTagAttribute("AxisParameters.PathPlannerEmergencyDeceleration"));
+			}{var u = AddTamRegister<Single>(shadow?.JerkMaximum, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "JerkMaximum", "m/s^3 or rad/s^3", "Maximal jerk (unsigned)", new RegisterTagAttribute("AxisParameters.PathPlannerJerkMaximum"));
+			}{var u = AddTamRegister<Single>(shadow?.DynamicReductionFactor, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "DynamicReductionFactor", "1", "Dynamic reduction factor", new RegisterTagAttribute("AxisParameters.PathPlannerDynamicReductionFactor"));
 			}
 		}
 
 		internal static PathPlannerParameter CreatePathPlannerParameter(RegisterComposite parent, PathPlannerParameter shadow, Boolean needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new PathPlannerParameter(parent, null, offset, access & RegisterAccess.Volatile, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new PathPlannerParameter(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new PathPlannerParameter(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -20,57 +20,57 @@ namespace Melbenex.Tam.Rlid17 {
 			/// <summary>
 			/// Gain of position PID controller
 			/// </summary>
-			var @__kr = base.AddTamRegister<float>(needsShadow ? shadow.Kr : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "Kr", "A/m or A/rad", @"Gain of position PID controller", new RegisterTagAttribute("AxisParameters.PositionControllerKr", (string)null));
+			var @__kr = base.AddTamRegister<float>(needsShadow ? shadow.Kr : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Kr", "A/m or A/rad", @"Gain of position PID controller", new RegisterTagAttribute("AxisParameters.PositionControllerKr", (string)null));
 
 			/// <summary>
 			/// Integrator time constant of position PID controller
 			/// </summary>
-			var @__tn = base.AddTamRegister<float>(needsShadow ? shadow.Tn : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "Tn", "s", @"Integrator time constant of position PID controller", new RegisterTagAttribute("AxisParameters.PositionControllerTn", (string)null));
+			var @__tn = base.AddTamRegister<float>(needsShadow ? shadow.Tn : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Tn", "s", @"Integrator time constant of position PID controller", new RegisterTagAttribute("AxisParameters.PositionControllerTn", (string)null));
 
 			/// <summary>
 			/// Differentiator time constant (lead) of position PID controller
 			/// </summary>
-			var @__tv = base.AddTamRegister<float>(needsShadow ? shadow.Tv : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "Tv", "s", @"Differentiator time constant (lead) of position PID controller");
+			var @__tv = base.AddTamRegister<float>(needsShadow ? shadow.Tv : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Tv", "s", @"Differentiator time constant (lead) of position PID controller");
 
 			/// <summary>
 			/// Differentiator filter time constant (lag) of position PID controller
 			/// </summary>
-			var @__t1 = base.AddTamRegister<float>(needsShadow ? shadow.T1 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "T1", "s", @"Differentiator filter time constant (lag) of position PID controller");
+			var @__t1 = base.AddTamRegister<float>(needsShadow ? shadow.T1 : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "T1", "s", @"Differentiator filter time constant (lag) of position PID controller");
 
 			/// <summary>
 			/// Error Limit (desiredPosition-actualPosition) of position PID controller
 			/// </summary>
-			var @__positionErrorLimit = base.AddTamRegister<float>(needsShadow ? shadow.PositionErrorLimit : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "PositionErrorLimit", "m or rad", @"Error Limit (desiredPosition-actualPosition) of position PID controller", new RegisterTagAttribute("AxisParameters.PositionControllerErrorLimit", (string)null));
+			var @__positionErrorLimit = base.AddTamRegister<float>(needsShadow ? shadow.PositionErrorLimit : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "PositionErrorLimit", "m or rad", @"Error Limit (desiredPosition-actualPosition) of position PID controller", new RegisterTagAttribute("AxisParameters.PositionControllerErrorLimit", (string)null));
 
 			/// <summary>
 			/// Limitation of integrator output (anti windup) of position PID controller
 			/// </summary>
-			var @__integratorOutputLimit = base.AddTamRegister<float>(needsShadow ? shadow.IntegratorOutputLimit : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "IntegratorOutputLimit", "A", @"Limitation of integrator output (anti windup) of position PID controller");
+			var @__integratorOutputLimit = base.AddTamRegister<float>(needsShadow ? shadow.IntegratorOutputLimit : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "IntegratorOutputLimit", "A", @"Limitation of integrator output (anti windup) of position PID controller");
 
 			/// <summary>
 			/// Feed-forward-factor position
 			/// </summary>
-			var @__ffx = base.AddTamRegister<float>(needsShadow ? shadow.Ffx : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "Ffx", "A/m or A/rad", @"Feed-forward-factor position");
+			var @__ffx = base.AddTamRegister<float>(needsShadow ? shadow.Ffx : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Ffx", "A/m or A/rad", @"Feed-forward-factor position");
 
 			/// <summary>
 			/// Feed-forward-factor velocity
 			/// </summary>
-			var @__ffv = base.AddTamRegister<float>(needsShadow ? shadow.Ffv : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "Ffv", "A*s/m or A*s/rad", @"Feed-forward-factor velocity");
+			var @__ffv = base.AddTamRegister<float>(needsShadow ? shadow.Ffv : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Ffv", "A*s/m or A*s/rad", @"Feed-forward-factor velocity");
 
 			/// <summary>
 			/// Feed-forward-factor acceleration
 			/// </summary>
-			var @__ffa = base.AddTamRegister<float>(needsShadow ? shadow.Ffa : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "Ffa", "A*s^2/m or A*s^2/rad", @"Feed-forward-factor acceleration");
+			var @__ffa = base.AddTamRegister<float>(needsShadow ? shadow.Ffa : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Ffa", "A*s^2/m or A*s^2/rad", @"Feed-forward-factor acceleration");
 
 			/// <summary>
 			/// Feed-forward-offset on position
 			/// </summary>
-			var @__ffxOffset = base.AddTamRegister<float>(needsShadow ? shadow.FfxOffset : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "FfxOffset", "m or rad", @"Feed-forward-offset on position");
+			var @__ffxOffset = base.AddTamRegister<float>(needsShadow ? shadow.FfxOffset : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "FfxOffset", "m or rad", @"Feed-forward-offset on position");
 
 			/// <summary>
 			/// Limitation of the position controller output
 			/// </summary>
-			var @__outputLimit = base.AddTamRegister<float>(needsShadow ? shadow.OutputLimit : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "OutputLimit", "A", @"Limitation of the position controller output", new RegisterTagAttribute("AxisParameters.PositionControllerOutputLimit", (string)null));
+			var @__outputLimit = base.AddTamRegister<float>(needsShadow ? shadow.OutputLimit : null, needsShadow, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "OutputLimit", "A", @"Limitation of the position controller output", new RegisterTagAttribute("AxisParameters.PositionControllerOutputLimit", (string)null));
 
 			/// <summary>
 			/// Make the enclosing struct divisable by 8
@@ -80,7 +80,7 @@ namespace Melbenex.Tam.Rlid17 {
 			/// <summary>
 			/// Array of biquad filters in the position controller path
 			/// </summary>
-			var @__filters = BiquadFilterArray.CreateBiquadFilterArray(this, needsShadow ? shadow.Filters : null, needsShadow, ComponentOffset, 5, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.NonVolatile), EditorBrowsableState.Always, "Filters", "-", @"Array of biquad filters in the position controller path", new RegisterTagAttribute("AxisParameters.BiquadFilter", (string)null, RegisterTagInheritance.OnProperties));
+			var @__filters = BiquadFilterArray.CreateBiquadFilterArray(this, needsShadow ? shadow.Filters : null, needsShadow, ComponentOffset, 5, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Filters", "-", @"Array of biquad filters in the position controller path", new RegisterTagAttribute("AxisParameters.BiquadFilter", (string)null, RegisterTagInheritance.Inherit));
 			this.AddComponent(@__filters);
 		}
 		

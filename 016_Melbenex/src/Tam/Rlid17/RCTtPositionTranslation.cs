@@ -18,14 +18,14 @@ namespace Melbenex.Tam.Rlid17 {
 			var hasShadow = shadow != null;
 			this.shadow = hasShadow ? shadow : this;
 
-			AddTamRegister(hasShadow ? shadow.F40Translation : null, hasShadow, access & RegisterAccess.ReadOnlyWriteAlways, EditorBrowsableState.Always, "F40Translation", "-", "Position double translation usage");
-			var item = Melbenex.Tam.Rlid17.ModuloTranslation.CreateModuloTranslation(this, hasShadow ? shadow.ModuloTranslation : null, hasShadow, ComponentOffset, access & RegisterAccess.ReadOnlyWriteAlways, EditorBrowsableState.Always, "ModuloTranslation", "-", "Modulo translation usage");
+			AddTamRegister(hasShadow ? shadow.F40Translation : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "F40Translation", "-", "Position double translation usage");
+			var item = Melbenex.Tam.Rlid17.ModuloTranslation.CreateModuloTranslation(this, hasShadow ? shadow.ModuloTranslation : null, hasShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "ModuloTranslation", "-", "Modulo translation usage");
 			AddComponent(item);
 		}
 
 		internal static RCTtPositionTranslation CreateRCTtPositionTranslation(RegisterComposite parent, RCTtPositionTranslation shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new RCTtPositionTranslation(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new RCTtPositionTranslation(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new RCTtPositionTranslation(parent, shadow, offset, access, browsableState, name, unit, description, tags);

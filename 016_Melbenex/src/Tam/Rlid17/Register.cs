@@ -7,15 +7,15 @@ namespace Melbenex.Tam.Rlid17 {
 	[RegisterLayout(17, 46860)]
 	public sealed class Register: RegisterComposite {
 		Register shadow;
-		internal Register(ITamDevice device)  : base(device, 0, RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit, EditorBrowsableState.Always, "Register", string.Empty, "Register layout"){
+		internal Register(ITamDevice device)  : base(device, 0, RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent, EditorBrowsableState.Always, "Register", string.Empty, "Register layout"){
 			var fromShadow = shadow != null;
 			shadow = fromShadow ? shadow : this;
-			var rapidLinkAccess = RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit;
-			var general = Melbenex.Tam.Rlid17.General.CreateGeneral(this, fromShadow ? shadow.General : null, fromShadow, ComponentOffset, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "General", "-", "General registers used for the whole drive");
+			var rapidLinkAccess = RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent;
+			var general = Melbenex.Tam.Rlid17.General.CreateGeneral(this, fromShadow ? shadow.General : null, fromShadow, ComponentOffset, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "General", "-", "General registers used for the whole drive");
 			AddComponent(general);
-			var axes = AxisArray.CreateAxisArray(this, fromShadow ? shadow.Axes : null, fromShadow, ComponentOffset, (int)MaximumNumberOfAxesOnThisDriveType, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Axes", "-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.All));
+			var axes = AxisArray.CreateAxisArray(this, fromShadow ? shadow.Axes : null, fromShadow, ComponentOffset, (int)MaximumNumberOfAxesOnThisDriveType, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Axes", "-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.Inherit));
 			AddComponent(axes);
-			var application = Melbenex.Tam.Rlid17.Application.CreateApplication(this, fromShadow ? shadow.Application : null, fromShadow, ComponentOffset, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), EditorBrowsableState.Always, "Application", "-", "Application Specific ");
+			var application = Melbenex.Tam.Rlid17.Application.CreateApplication(this, fromShadow ? shadow.Application : null, fromShadow, ComponentOffset, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Application", "-", "Application Specific ");
 			AddComponent(application);
 			var sentinel = AddTamReadonlyRegister<int>(fromShadow ? shadow.Sentinel : null, fromShadow, rapidLinkAccess & RegisterAccess.Read, EditorBrowsableState.Never, "Sentinel", "-", "Used for fool-proof register-layout check. Always contains the value 0x4c617374 (\"Last\")", new RegisterTagAttribute("__sentinel"));
 			if (sentinel != null) {

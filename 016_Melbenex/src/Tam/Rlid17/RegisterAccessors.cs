@@ -404,7 +404,7 @@ namespace Melbenex.Tam.Rlid17 {
             this.shadow = needsShadow ? shadow : this;
 
             // General
-            GeneralAxisOutput activeGeneral = GeneralAxisOutput.CreateGeneralAxisOutput(this, needsShadow ? shadow.General : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "General", "-", "Axis general output signals");
+            GeneralAxisOutput activeGeneral = GeneralAxisOutput.CreateGeneralAxisOutput(this, needsShadow ? shadow.General : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "General", "-", "Axis general output signals");
             this.AddComponent(activeGeneral);
             // PathPlanner
             PathPlannerOutput activePathPlanner = PathPlannerOutput.CreatePathPlannerOutput(this, needsShadow ? shadow.PathPlanner : null, needsShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "PathPlanner", "-", "Path planner output signals");
@@ -422,7 +422,7 @@ namespace Melbenex.Tam.Rlid17 {
             CurrentControllerOutput activeCurrentController = CurrentControllerOutput.CreateCurrentControllerOutput(this, needsShadow ? shadow.CurrentController : null, needsShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "CurrentController", "-", "Current controller output signals");
             this.AddComponent(activeCurrentController);
             // TestGenerator
-            TestGeneratorOutput activeTestGenerator = TestGeneratorOutput.CreateTestGeneratorOutput(this, needsShadow ? shadow.TestGenerator : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "TestGenerator", "-", "Test signal generator signals");
+            TestGeneratorOutput activeTestGenerator = TestGeneratorOutput.CreateTestGeneratorOutput(this, needsShadow ? shadow.TestGenerator : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "TestGenerator", "-", "Test signal generator signals");
             this.AddComponent(activeTestGenerator);
             // OptionModuleAnalogInput
             TamReadonlyArray<Single> activeOptionModuleAnalogInput = this.AddTamReadonlyArray(needsShadow ? shadow.OptionModuleAnalogInput : null, needsShadow, 4, access & RegisterAccess.Read, EditorBrowsableState.Always, "OptionModuleAnalogInput", "-", "Option module analog input voltage [V]");

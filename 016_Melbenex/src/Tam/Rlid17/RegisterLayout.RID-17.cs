@@ -14,37 +14,37 @@ namespace Melbenex.Tam.Rlid17 {
             : base(parent, offset, access, browsableState, name, unit, description, tags) {
             var needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            var driveState = base.AddTamReadonlyRegister<DeviceState>(needsShadow ? shadow.DriveState : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DriveState", "-", "The drive state", new RegisterTagAttribute("GeneralSignals.DeviceState", null));
-            var driveError = base.AddTamReadonlyRegister<DeviceErrorIdentification>(needsShadow ? shadow.DriveError : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DriveError", "-", "The drive error state", new RegisterTagAttribute("GeneralSignals.DeviceError", null));
-            var actualBridgeVoltage = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.ActualBridgeVoltage : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "ActualBridgeVoltage", "V", "Actual bridge voltage");
-            var triaLinkTimestamp = base.AddTamReadonlyRegister<UInt32>(needsShadow ? shadow.TriaLinkTimestamp : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TriaLinkTimestamp", "10us", "Timestamp which is used for cyclical Tria-Link messages. It is incremented each 10us", new RegisterTagAttribute("Timestamp", null));
+            var driveState = base.AddTamReadonlyRegister<DeviceState>(needsShadow ? shadow.DriveState : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DriveState", "-", "The drive state", new RegisterTagAttribute("GeneralSignals.DeviceState", null));
+            var driveError = base.AddTamReadonlyRegister<DeviceErrorIdentification>(needsShadow ? shadow.DriveError : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DriveError", "-", "The drive error state", new RegisterTagAttribute("GeneralSignals.DeviceError", null));
+            var actualBridgeVoltage = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.ActualBridgeVoltage : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ActualBridgeVoltage", "V", "Actual bridge voltage");
+            var triaLinkTimestamp = base.AddTamReadonlyRegister<UInt32>(needsShadow ? shadow.TriaLinkTimestamp : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TriaLinkTimestamp", "10us", "Timestamp which is used for cyclical Tria-Link messages. It is incremented each 10us", new RegisterTagAttribute("Timestamp", null));
             if (triaLinkTimestamp != null)
                 ((RegisterComponent)triaLinkTimestamp).Converter = new HexRegisterValueConverter<UInt32>(triaLinkTimestamp);
-            var commandTimestamp = base.AddTamReadonlyRegister<UInt32>(needsShadow ? shadow.CommandTimestamp : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "CommandTimestamp", "10us", "Timestamp when the last axis command was copied", new RegisterTagAttribute("InternalTags.CommandTime", "General"));
+            var commandTimestamp = base.AddTamReadonlyRegister<UInt32>(needsShadow ? shadow.CommandTimestamp : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CommandTimestamp", "10us", "Timestamp when the last axis command was copied", new RegisterTagAttribute("InternalTags.CommandTime", "General"));
             if (commandTimestamp != null)
                 ((RegisterComponent)commandTimestamp).Converter = new HexRegisterValueConverter<UInt32>(commandTimestamp);
-            var supervision = base.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.Supervision : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Supervision", "-", "Over current and limit supervision input bits");
+            var supervision = base.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.Supervision : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Supervision", "-", "Over current and limit supervision input bits");
             if (supervision != null)
                 ((RegisterComponent)supervision).Converter = new HexRegisterValueConverter(supervision);
-            var duration100kHz = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration100kHz : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Duration100kHz", "1=cycle", "Duration of controller task");
-            var duration100kHzMin = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration100kHzMin : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Duration100kHzMin", "1=cycle", "Duration of controller task, minimum since last commit");
-            var duration100kHzMax = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration100kHzMax : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Duration100kHzMax", "1=cycle", "Duration of controller task, maximum since last commit");
-            var duration10kHz = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration10kHz : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Duration10kHz", "1=cycle", "Duration of 10kHz task");
-            var duration10kHzMin = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration10kHzMin : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Duration10kHzMin", "1=cycle", "Duration of 10kHz task, minimum since last commit. Depends on setting in timingSelectorLowPriorityTask");
-            var duration10kHzMax = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration10kHzMax : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Duration10kHzMax", "1=cycle", "Duration of 10kHz task, maximum since last commit. Depends on setting in timingSelectorLowPriorityTask");
-            var durationAsy = base.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.DurationAsy : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DurationAsy", "1", "duration of last asy call in Tria-Link ticks");
-            var localbusState = base.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.LocalbusState : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "LocalbusState", "-", "State of the localbus interface");
+            var duration100kHz = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration100kHz : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Duration100kHz", "1=cycle", "Duration of controller task");
+            var duration100kHzMin = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration100kHzMin : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Duration100kHzMin", "1=cycle", "Duration of controller task, minimum since last commit");
+            var duration100kHzMax = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration100kHzMax : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Duration100kHzMax", "1=cycle", "Duration of controller task, maximum since last commit");
+            var duration10kHz = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration10kHz : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Duration10kHz", "1=cycle", "Duration of 10kHz task");
+            var duration10kHzMin = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration10kHzMin : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Duration10kHzMin", "1=cycle", "Duration of 10kHz task, minimum since last commit. Depends on setting in timingSelectorLowPriorityTask");
+            var duration10kHzMax = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.Duration10kHzMax : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Duration10kHzMax", "1=cycle", "Duration of 10kHz task, maximum since last commit. Depends on setting in timingSelectorLowPriorityTask");
+            var durationAsy = base.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.DurationAsy : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DurationAsy", "1", "duration of last asy call in Tria-Link ticks");
+            var localbusState = base.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.LocalbusState : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "LocalbusState", "-", "State of the localbus interface");
             if (localbusState != null)
                 ((RegisterComponent)localbusState).Converter = new HexRegisterValueConverter(localbusState);
-            var ledSystem = base.AddTamReadonlyRegister<LedColor>(needsShadow ? shadow.LedSystem : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "LedSystem", "-", "Control for LED Power, Green=1, Red=2 ");
+            var ledSystem = base.AddTamReadonlyRegister<LedColor>(needsShadow ? shadow.LedSystem : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "LedSystem", "-", "Control for LED Power, Green=1, Red=2 ");
             var cycleCounter = base.AddTamRegister<Int32>(needsShadow ? shadow.CycleCounter : null, needsShadow, access & 0, EditorBrowsableState.Always, "CycleCounter", "-", "counts 10kHz ticks and resets after 4s for led control");
-            var internals = GeneralInternalSignals.CreateGeneralInternalSignals(this, needsShadow ? shadow.Internals : null, needsShadow, base.ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Internals", "-", "General internal signals");
+            var internals = GeneralInternalSignals.CreateGeneralInternalSignals(this, needsShadow ? shadow.Internals : null, needsShadow, base.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "Internals", "-", "General internal signals");
             base.AddComponent(internals);
         }
 
         internal static GeneralSignals CreateGeneralSignals(RegisterComposite parent, GeneralSignals shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (shadow == null & needsShadow) {
-                shadow = new GeneralSignals(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new GeneralSignals(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new GeneralSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -202,15 +202,15 @@ namespace Melbenex.Tam.Rlid17 {
             : base(parent, offset, access, browsableState, name, unit, description, tags) {
             var needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            var u = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.U : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "U", "-", "Motor phase a");
-            var v = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.V : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "V", "-", "Motor phase b");
-            var w = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.W : null, needsShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "W", "-", "Motor phase c");
+            var u = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.U : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "U", "-", "Motor phase a");
+            var v = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.V : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "V", "-", "Motor phase b");
+            var w = base.AddTamReadonlyRegister<Single>(needsShadow ? shadow.W : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "W", "-", "Motor phase c");
             var pad = base.AddTamRegister<Int32>(needsShadow ? shadow.Pad : null, needsShadow, access & 0, EditorBrowsableState.Always, "Pad", "-", "Make the enclosing struct divisable by 8");
         }
 
         internal static PhaseMembers CreatePhaseMembers(RegisterComposite parent, PhaseMembers shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (shadow == null & needsShadow) {
-                shadow = new PhaseMembers(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new PhaseMembers(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new PhaseMembers(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -36,7 +36,7 @@ namespace Melbenex.Tam.Rlid17 {
 			
 			if (hasShadow) {
 				this.AddTamRegister(shadow.MotorBaseConfiguration,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorBaseConfiguration",
 					"-",
@@ -44,7 +44,7 @@ namespace Melbenex.Tam.Rlid17 {
 					new RegisterTagAttribute[0]);
 			} else {
 				this.AddTamRegister<global::Melbenex.Tam.Rlid17.MotorBaseConfiguration>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorBaseConfiguration",
 					"-",
@@ -53,7 +53,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.CommutationPhasingMethod,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"CommutationPhasingMethod",
 					"-",
@@ -61,7 +61,7 @@ namespace Melbenex.Tam.Rlid17 {
 					new RegisterTagAttribute[0]);
 			} else {
 				this.AddTamRegister<global::Melbenex.Tam.Registers.CommutationPhasingMethod>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"CommutationPhasingMethod",
 					"-",
@@ -70,7 +70,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.EnablingMethod,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EnablingMethod",
 					"-",
@@ -78,7 +78,7 @@ namespace Melbenex.Tam.Rlid17 {
 					new RegisterTagAttribute[0]);
 			} else {
 				this.AddTamRegister<global::Melbenex.Tam.Registers.EnablingMethod>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EnablingMethod",
 					"-",
@@ -87,7 +87,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.MotorBrakeReleaseAction,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorBrakeReleaseAction",
 					"-",
@@ -95,7 +95,7 @@ namespace Melbenex.Tam.Rlid17 {
 					new RegisterTagAttribute[0]);
 			} else {
 				this.AddTamRegister<global::Melbenex.Tam.Registers.MotorBrakeReleaseAction>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorBrakeReleaseAction",
 					"-",
@@ -104,7 +104,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.MotorNumberOfPolePairs,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorNumberOfPolePairs",
 					"1",
@@ -112,7 +112,7 @@ namespace Melbenex.Tam.Rlid17 {
 					new RegisterTagAttribute[0]);
 			} else {
 				this.AddTamRegister<System.Int32>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorNumberOfPolePairs",
 					"1",
@@ -121,7 +121,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.MotorInvertDirection,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorInvertDirection",
 					"-",
@@ -130,7 +130,7 @@ namespace Melbenex.Tam.Rlid17 {
 						new RegisterTagAttribute("Motor", "InvertDirection")});
 			} else {
 				this.AddTamRegister<System.Boolean>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorInvertDirection",
 					"-",
@@ -140,7 +140,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.EncoderType,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EncoderType",
 					"-",
@@ -149,7 +149,7 @@ namespace Melbenex.Tam.Rlid17 {
 						new RegisterTagAttribute("AxisParameters.EncoderType", null)});
 			} else {
 				this.AddTamRegister<global::Melbenex.Tam.Rlid17.EncoderType>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EncoderType",
 					"-",
@@ -159,7 +159,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.EncoderCountsPerRevolution,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EncoderCountsPerRevolution",
 					"1",
@@ -168,7 +168,7 @@ namespace Melbenex.Tam.Rlid17 {
 						new RegisterTagAttribute("AxisParameters.EncoderLines", null)});
 			} else {
 				this.AddTamRegister<System.Int32>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EncoderCountsPerRevolution",
 					"1",
@@ -178,7 +178,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.EncoderPitch,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EncoderPitch",
 					"m/inc or rad/inc",
@@ -187,7 +187,7 @@ namespace Melbenex.Tam.Rlid17 {
 						new RegisterTagAttribute("AxisParameters.EncoderPitch", null)});
 			} else {
 				this.AddTamRegister<System.Double>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EncoderPitch",
 					"m/inc or rad/inc",
@@ -197,7 +197,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.EncoderInvertDirection,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EncoderInvertDirection",
 					"-",
@@ -206,7 +206,7 @@ namespace Melbenex.Tam.Rlid17 {
 						new RegisterTagAttribute("AxisParameters.EncoderInvertDirection", null)});
 			} else {
 				this.AddTamRegister<System.Boolean>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EncoderInvertDirection",
 					"-",
@@ -216,7 +216,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.MotorPeakCurrent,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorPeakCurrent",
 					"A",
@@ -225,7 +225,7 @@ namespace Melbenex.Tam.Rlid17 {
 						new RegisterTagAttribute("AxisParameters.EnvironmentMotorPeakCurrent", null)});
 			} else {
 				this.AddTamRegister<System.Single>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorPeakCurrent",
 					"A",
@@ -235,7 +235,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.MotorNominalCurrent,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorNominalCurrent",
 					"A",
@@ -244,7 +244,7 @@ namespace Melbenex.Tam.Rlid17 {
 						new RegisterTagAttribute("AxisParameters.EnvironmentNominalCurrent", null)});
 			} else {
 				this.AddTamRegister<System.Single>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorNominalCurrent",
 					"A",
@@ -254,7 +254,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.MotorI2tTimeConstant,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorI2tTimeConstant",
 					"s",
@@ -262,7 +262,7 @@ namespace Melbenex.Tam.Rlid17 {
 					new RegisterTagAttribute[0]);
 			} else {
 				this.AddTamRegister<System.Single>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"MotorI2tTimeConstant",
 					"s",
@@ -271,7 +271,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.ReferencePosition,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"ReferencePosition",
 					"m or rad",
@@ -280,7 +280,7 @@ namespace Melbenex.Tam.Rlid17 {
 						new RegisterTagAttribute("AxisParameters.Homing", "ReferencePosition")});
 			} else {
 				this.AddTamRegister<System.Double>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"ReferencePosition",
 					"m or rad",
@@ -307,7 +307,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.ModulationMethod,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"ModulationMethod",
 					"-",
@@ -315,7 +315,7 @@ namespace Melbenex.Tam.Rlid17 {
 					new RegisterTagAttribute[0]);
 			} else {
 				this.AddTamRegister<global::Melbenex.Tam.Registers.VectorModulationType>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"ModulationMethod",
 					"-",
@@ -324,7 +324,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.EconomicModulation,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EconomicModulation",
 					"-",
@@ -332,7 +332,7 @@ namespace Melbenex.Tam.Rlid17 {
 					new RegisterTagAttribute[0]);
 			} else {
 				this.AddTamRegister<System.Boolean>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"EconomicModulation",
 					"-",
@@ -359,7 +359,7 @@ namespace Melbenex.Tam.Rlid17 {
 			{
 				var arrayRegister = this.AddTamArray(
 					hasShadow? shadow.AxisName: null,
-					hasShadow, 4, access & RegisterAccess.WriteRead,
+					hasShadow, 4, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"AxisName",
 					"-",
@@ -458,7 +458,7 @@ namespace Melbenex.Tam.Rlid17 {
 			}
 			if (hasShadow) {
 				this.AddTamRegister(shadow.DoIndexLatchHoming,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"DoIndexLatchHoming",
 					"-",
@@ -466,7 +466,7 @@ namespace Melbenex.Tam.Rlid17 {
 					new RegisterTagAttribute[0]);
 			} else {
 				this.AddTamRegister<System.Boolean>(null,
-					hasShadow, access & RegisterAccess.WriteRead,
+					hasShadow, access & RegisterAccess.ReadWrite,
 					EditorBrowsableState.Always,
 					"DoIndexLatchHoming",
 					"-",

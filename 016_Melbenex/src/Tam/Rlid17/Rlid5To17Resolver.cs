@@ -1,4 +1,7 @@
 #pragma warning disable 0618, 1591, 0169
+
+[assembly: Melbenex.Tam.Registers.RegisterLayoutFactory(typeof(Melbenex.Tam.Registers.RegisterLayoutFactory))]
+
 namespace Melbenex.Tam.Rlid17
 {
     using System;
@@ -78,6 +81,7 @@ namespace Melbenex.Tam.Registers
     using System.Collections.Generic;
     using System.Diagnostics;
     using System.Linq;
+    using Melbenex.Configuration;
     using Melbenex.Configuration.Resolving;
     using Melbenex.Tam;
     using Melbenex.Tam.Configuration;
@@ -127,20 +131,20 @@ namespace Melbenex.Tam.Registers
                 stationConfiguration.MotorBaseConfiguration = "Unknown";
                 Rlid17.MotorBaseConfiguration axisConfiguredMotor;
                 switch (configuredMotor) {
-                    case Melbenex.TriaLink.MotorBaseConfiguration.DCMotor:
-                    case Melbenex.TriaLink.MotorBaseConfiguration.DCMotorChopper:
+                    case Melbenex.TriaLink.MotorBaseConfiguration.OneBrushDCMotor:
+                    case Melbenex.TriaLink.MotorBaseConfiguration.TwoBrushDCMotors:
                         axisConfiguredMotor = Rlid17.MotorBaseConfiguration.DCMotor;
                         break;
-                    case Melbenex.TriaLink.MotorBaseConfiguration.FieldOrientedControl:
+                    case Melbenex.TriaLink.MotorBaseConfiguration.OneSynchronousACMotor:
                         axisConfiguredMotor = Rlid17.MotorBaseConfiguration.SynchronousACMotor;
                         break;
-                    case Melbenex.TriaLink.MotorBaseConfiguration.FieldOrientedControlLinear:
+                    case Melbenex.TriaLink.MotorBaseConfiguration.OneSynchronousTwoPhaseACMotor:
                         axisConfiguredMotor = Rlid17.MotorBaseConfiguration.SynchronousTwoPhaseACMotor;
                         break;
-                    case Melbenex.TriaLink.MotorBaseConfiguration.PassiveCommutation:
+                    case Melbenex.TriaLink.MotorBaseConfiguration.OneAsynchronousACMotor:
                         axisConfiguredMotor = Rlid17.MotorBaseConfiguration.AsynchronousACMotor;
                         break;
-                    case Melbenex.TriaLink.MotorBaseConfiguration.PassiveCommutationLinear:
+                    case Melbenex.TriaLink.MotorBaseConfiguration.OneAsynchronousTwoPhaseACMotor:
                         axisConfiguredMotor = Rlid17.MotorBaseConfiguration.AsynchronousTwoPhaseACMotor;
                         break;
                     default:

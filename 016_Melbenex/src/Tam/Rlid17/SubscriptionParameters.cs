@@ -24,17 +24,17 @@ namespace Melbenex.Tam.Rlid17 {
 		{		
 			var hasShadow = shadow != null;
 			this.shadow = hasShadow ? shadow : this;
-Melbenex.Tam.Registers.TamReadonlyRegister<int> subscriptionId = AddTamReadonlyRegister<int>(hasShadow ? shadow.SubscriptionId : null, hasShadow, access & RegisterAccess.Volatile, EditorBrowsableState.Always, "SubscriptionId", "1", "Identification of the subscription", new RegisterTagAttribute("InternalTags.Subscription", "Id"));
-Melbenex.Tam.Registers.TamReadonlyRegister<int> subscriptionOwner = AddTamReadonlyRegister<int>(hasShadow ? shadow.SubscriptionOwner : null, hasShadow, access & RegisterAccess.Volatile, EditorBrowsableState.Always, "SubscriptionOwner", "1", "Address of the subscription owner", new RegisterTagAttribute("InternalTags.Subscription", "Owner"));
-Melbenex.Tam.Registers.TamReadonlyRegister<int> pRegisterTimestamp = AddTamReadonlyRegister<int>(hasShadow ? shadow.PRegisterTimestamp : null, hasShadow, access & RegisterAccess.Volatile, EditorBrowsableState.Always, "PRegisterTimestamp", "bytes", "Register address word offset of the timestamp value", new RegisterTagAttribute("InternalTags.Subscription", "TimestampOffset"));
+Melbenex.Tam.Registers.TamReadonlyRegister<int> subscriptionId = AddTamReadonlyRegister<int>(hasShadow ? shadow.SubscriptionId : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SubscriptionId", "1", "Identification of the subscription", new RegisterTagAttribute("InternalTags.Subscription", "Id"));
+Melbenex.Tam.Registers.TamReadonlyRegister<int> subscriptionOwner = AddTamReadonlyRegister<int>(hasShadow ? shadow.SubscriptionOwner : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SubscriptionOwner", "1", "Address of the subscription owner", new RegisterTagAttribute("InternalTags.Subscription", "Owner"));
+Melbenex.Tam.Registers.TamReadonlyRegister<int> pRegisterTimestamp = AddTamReadonlyRegister<int>(hasShadow ? shadow.PRegisterTimestamp : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PRegisterTimestamp", "bytes", "Register address word offset of the timestamp value", new RegisterTagAttribute("InternalTags.Subscription", "TimestampOffset"));
 if (pRegisterTimestamp != null) { pRegisterTimestamp.Converter = new HexRegisterValueConverter(pRegisterTimestamp); }
-Melbenex.Tam.Registers.TamReadonlyArray<int> pRegister = AddTamReadonlyArray<int>(hasShadow ? shadow.PRegister : null, hasShadow, 5, access & RegisterAccess.Volatile, EditorBrowsableState.Always, "PRegister", "bytes", "Register address word offset of the subscription values 1..k", new RegisterTagAttribute("InternalTags.Subscription", "Registers", RegisterTagInheritance.Inheritable));
+Melbenex.Tam.Registers.TamReadonlyArray<int> pRegister = AddTamReadonlyArray<int>(hasShadow ? shadow.PRegister : null, hasShadow, 5, access & RegisterAccess.Read, EditorBrowsableState.Always, "PRegister", "bytes", "Register address word offset of the subscription values 1..k", new RegisterTagAttribute("InternalTags.Subscription", "Registers", RegisterTagInheritance.Inherit));
 if (pRegister != null) { pRegister.ElementConverterFactory = element => new HexRegisterValueConverter(element); }
 		}
 
 		internal static SubscriptionParameters CreateSubscriptionParameters(RegisterComposite parent, SubscriptionParameters shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null & needsShadow) {
-				shadow = new SubscriptionParameters(parent, null, offset, (access & RegisterAccess.Volatile), browsableState, name, unit, "<Shadow>", tags);
+				shadow = new SubscriptionParameters(parent, null, offset, (access & RegisterAccess.Read), browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new SubscriptionParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -1,9 +1,6 @@
 namespace Melbenex.Tam.Rlid17 {
     using System.CodeDom.Compiler;
     using System.ComponentModel;
-    using ITreeItem = Melbenex.Tam.ITreeItem;
-    using TreeItemCompiler = Melbenex.Tam.TreeItemCompiler;
-    using PropertyAttribute = Melbenex.Tam.PropertyAttribute;
     using Melbenex.Tam;
     using Melbenex.TriaLink;
     using Melbenex.Tam.Registers;
@@ -54,7 +51,7 @@ namespace Melbenex.Tam.Rlid17 {
 
         internal static Subscriptions CreateSubscriptions(Melbenex.Tam.Registers.RegisterComposite parent, Subscriptions shadow, bool needsShadow, uint offset, Melbenex.Tam.Registers.RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params Melbenex.Tam.Registers.RegisterTagAttribute[] tags) {
             if ((shadow == null) && needsShadow) {
-                shadow = new Subscriptions(parent, null, offset, (access & Melbenex.Tam.Registers.RegisterAccess.ReadOnly), browsableState, name, unit, @"<Shadow>", tags);
+                shadow = new Subscriptions(parent, null, offset, (access & Melbenex.Tam.Registers.RegisterAccess.Read), browsableState, name, unit, @"<Shadow>", tags);
                 offset = (offset + shadow.SingleSize);
             }
             return new Subscriptions(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -17,7 +17,7 @@ namespace Melbenex.Tam.Rlid17 {
 				base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
-			var @__codeMemory = base.AddTamArray<int>(needsShadow ? shadow.CodeMemory : null, needsShadow, 10000, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Advanced, "CodeMemory", "-", @"Memory for Tama binary code", new RegisterTagAttribute("Tama.TamaDownloadTarget", (string)null, RegisterTagInheritance.OnProperties));
+			var @__codeMemory = base.AddTamArray<int>(needsShadow ? shadow.CodeMemory : null, needsShadow, 10000, access & (RegisterAccess.Read | RegisterAccess.Write), EditorBrowsableState.Advanced, "CodeMemory", "-", @"Memory for Tama binary code", new RegisterTagAttribute("Tama.TamaDownloadTarget", (string)null, RegisterTagInheritance.Inherit));
 			if (@__codeMemory != null) {
 				@__codeMemory.ElementConverterFactory = element => (new HexRegisterValueConverter(element));
 			}

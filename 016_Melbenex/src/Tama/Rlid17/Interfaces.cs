@@ -11,36 +11,28 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface GeneralInternalSignalsMonitorsInt {
 
 		/// <summary>Actual temperature controller temperature № C.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		int TcMonitor { get; }
+		int TcMonitor { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>Actual bridge temperature № C.</summary>
-		[TamaRegisterLoad(Offset = 4)]
-		int BridgeMonitor { get; }
+		int BridgeMonitor { [TamaRegisterLoad(Offset = 4)] get; }
 
 		/// <summary>Actual digital IO temperature № C.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		int DigIoMonitor { get; }
+		int DigIoMonitor { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>Actual safety monitor module A temperature № C.</summary>
-		[TamaRegisterLoad(Offset = 12)]
-		int SafetyMonitorA { get; }
+		int SafetyMonitorA { [TamaRegisterLoad(Offset = 12)] get; }
 
 		/// <summary>Actual safety monitor module B temperature № C.</summary>
-		[TamaRegisterLoad(Offset = 16)]
-		int SafetyMonitorB { get; }
+		int SafetyMonitorB { [TamaRegisterLoad(Offset = 16)] get; }
 
 		/// <summary>Actual option module A temperature № C.</summary>
-		[TamaRegisterLoad(Offset = 20)]
-		int OptionModuleA { get; }
+		int OptionModuleA { [TamaRegisterLoad(Offset = 20)] get; }
 
 		/// <summary>Actual option module B temperature № C.</summary>
-		[TamaRegisterLoad(Offset = 24)]
-		int OptionModuleB { get; }
+		int OptionModuleB { [TamaRegisterLoad(Offset = 24)] get; }
 
 		/// <summary>Not used, for future use.</summary>
-		[TamaRegisterLoad(Offset = 28)]
-		int NotUsed { get; }
+		int NotUsed { [TamaRegisterLoad(Offset = 28)] get; }
 
 	} // GeneralInternalSignalsMonitorsInt
 
@@ -49,105 +41,80 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface GeneralParameters {
 
 		/// <summary>The actual adjustment value of bridge voltage maximum.</summary>
-		[TamaRegisterLoad(Offset = 0)][TamaRegisterStore(Offset = 0)]
-		float PowerBridgeVoltageUpperLimit { get; set; }
+		float PowerBridgeVoltageUpperLimit { [TamaRegisterLoad(Offset = 0)] get; [TamaRegisterStore(Offset = 0)] set; }
 
 		/// <summary>The actual adjustment value of bridge voltage minimum.</summary>
-		[TamaRegisterLoad(Offset = 4)][TamaRegisterStore(Offset = 4)]
-		float PowerBridgeVoltageLowerLimit { get; set; }
+		float PowerBridgeVoltageLowerLimit { [TamaRegisterLoad(Offset = 4)] get; [TamaRegisterStore(Offset = 4)] set; }
 
 		/// <summary>The startup mode dependent of Tama used.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		bool StartupAsynchronousTama { get; }
+		bool StartupAsynchronousTama { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>The startup mode dependent of Tama used.</summary>
-		[TamaRegisterLoad(Offset = 12)]
-		bool StartupIsochronousTama { get; }
+		bool StartupIsochronousTama { [TamaRegisterLoad(Offset = 12)] get; }
 
 		/// <summary>The startup mode works independent of existing bus.</summary>
-		[TamaRegisterLoad(Offset = 16)]
-		bool StartupNoLink { get; }
+		bool StartupNoLink { [TamaRegisterLoad(Offset = 16)] get; }
 
 		/// <summary>The address based on dip-switches if one.</summary>
-		[TamaRegisterLoad(Offset = 20)]
-		bool StartupManualAddress { get; }
+		bool StartupManualAddress { [TamaRegisterLoad(Offset = 20)] get; }
 
 		/// <summary>The address based on programmed stand-alone address.</summary>
-		[TamaRegisterLoad(Offset = 24)]
-		uint StartupAddress { get; }
+		uint StartupAddress { [TamaRegisterLoad(Offset = 24)] get; }
 
 		/// <summary>The adjusted startup group addresses.</summary>
-		[TamaRegisterComposite(Offset = 28, ShadowOffset = 28, Length = 3)]
-		ITamaReadOnlyArray<int> StartupGroupAddresses { get; }
+		ITamaReadOnlyArray<int> StartupGroupAddresses { [TamaRegisterComposite(Offset = 28, ShadowOffset = 28, Length = 3)] get; }
 
 		/// <summary>The drive name.</summary>
-		[TamaRegisterComposite(Offset = 40, ShadowOffset = 40, Length = 4)]
-		ITamaReadOnlyArray<int> DriveName { get; }
+		ITamaReadOnlyArray<int> DriveName { [TamaRegisterComposite(Offset = 40, ShadowOffset = 40, Length = 4)] get; }
 
 		/// <summary>Localbus device setting 0.</summary>
-		[TamaRegisterComposite(Offset = 56, ShadowOffset = 56)]
-		LocalbusAccess Localbus_0 { get; }
+		LocalbusAccess Localbus_0 { [TamaRegisterComposite(Offset = 56, ShadowOffset = 56)] get; }
 
 		/// <summary>Localbus device setting 1.</summary>
-		[TamaRegisterComposite(Offset = 88, ShadowOffset = 88)]
-		LocalbusAccess Localbus_1 { get; }
+		LocalbusAccess Localbus_1 { [TamaRegisterComposite(Offset = 88, ShadowOffset = 88)] get; }
 
 		/// <summary>Localbus device setting 2.</summary>
-		[TamaRegisterComposite(Offset = 120, ShadowOffset = 120)]
-		LocalbusAccess Localbus_2 { get; }
+		LocalbusAccess Localbus_2 { [TamaRegisterComposite(Offset = 120, ShadowOffset = 120)] get; }
 
 		/// <summary>Localbus device setting 3.</summary>
-		[TamaRegisterComposite(Offset = 152, ShadowOffset = 152)]
-		LocalbusAccess Localbus_3 { get; }
+		LocalbusAccess Localbus_3 { [TamaRegisterComposite(Offset = 152, ShadowOffset = 152)] get; }
 
 		/// <summary>Localbus device setting 4.</summary>
-		[TamaRegisterComposite(Offset = 184, ShadowOffset = 184)]
-		LocalbusAccess Localbus_4 { get; }
+		LocalbusAccess Localbus_4 { [TamaRegisterComposite(Offset = 184, ShadowOffset = 184)] get; }
 
 		/// <summary>Localbus device setting 5.</summary>
-		[TamaRegisterComposite(Offset = 216, ShadowOffset = 216)]
-		LocalbusAccess Localbus_5 { get; }
+		LocalbusAccess Localbus_5 { [TamaRegisterComposite(Offset = 216, ShadowOffset = 216)] get; }
 
 		/// <summary>Localbus device setting 6.</summary>
-		[TamaRegisterComposite(Offset = 248, ShadowOffset = 248)]
-		LocalbusAccess Localbus_6 { get; }
+		LocalbusAccess Localbus_6 { [TamaRegisterComposite(Offset = 248, ShadowOffset = 248)] get; }
 
 		/// <summary>Localbus device setting 7.</summary>
-		[TamaRegisterComposite(Offset = 280, ShadowOffset = 280)]
-		LocalbusAccess Localbus_7 { get; }
+		LocalbusAccess Localbus_7 { [TamaRegisterComposite(Offset = 280, ShadowOffset = 280)] get; }
 
 		/// <summary>Controller options setting.</summary>
-		[TamaRegisterLoad(Offset = 312)][TamaRegisterStore(Offset = 312)]
-		int Options { get; set; }
+		int Options { [TamaRegisterLoad(Offset = 312)] get; [TamaRegisterStore(Offset = 312)] set; }
 
 		/// <summary>The internal power bridge voltage guaranteed maximum.</summary>
-		[TamaRegisterLoad(Offset = 316)]
-		float PowerBridgeVoltageHardwareLimit { get; }
+		float PowerBridgeVoltageHardwareLimit { [TamaRegisterLoad(Offset = 316)] get; }
 
 		/// <summary>The current controller cycle time.</summary>
-		[TamaRegisterLoad(Offset = 320)]
-		float CycleTimeCurrentController { get; }
+		float CycleTimeCurrentController { [TamaRegisterLoad(Offset = 320)] get; }
 
 		/// <summary>The position controller cycle time.</summary>
-		[TamaRegisterLoad(Offset = 324)]
-		float CycleTimePositionController { get; }
+		float CycleTimePositionController { [TamaRegisterLoad(Offset = 324)] get; }
 
 		/// <summary>The path planner cycle time.</summary>
-		[TamaRegisterLoad(Offset = 328)]
-		float CycleTimePathPlanner { get; }
+		float CycleTimePathPlanner { [TamaRegisterLoad(Offset = 328)] get; }
 
 		/// <summary>The internal normalized current measurement resolution.</summary>
-		[TamaRegisterLoad(Offset = 332)]
-		float CurrentMeasurementResolution { get; }
+		float CurrentMeasurementResolution { [TamaRegisterLoad(Offset = 332)] get; }
 
 		/// <summary>Pwm timer counts equal 1us.</summary>
-		[TamaRegisterLoad(Offset = 336)]
-		int PwmTimeResolution { get; }
+		int PwmTimeResolution { [TamaRegisterLoad(Offset = 336)] get; }
 
 		/// <summary>Data format padding.  Don't use this member.</summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[TamaRegisterLoad(Offset = 340)]
-		int Pad { get; }
+		int Pad { [TamaRegisterLoad(Offset = 340)] get; }
 
 	} // GeneralParameters
 
@@ -156,36 +123,28 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface GeneralPurposeSignals {
 
 		/// <summary>Render the actual test signal 0.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		float TestSignal0 { get; }
+		float TestSignal0 { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>Render the actual test signal 1.</summary>
-		[TamaRegisterLoad(Offset = 4)]
-		float TestSignal1 { get; }
+		float TestSignal1 { [TamaRegisterLoad(Offset = 4)] get; }
 
 		/// <summary>Render the actual test signal 2.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		float TestSignal2 { get; }
+		float TestSignal2 { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>Render the actual test signal 3.</summary>
-		[TamaRegisterLoad(Offset = 12)]
-		float TestSignal3 { get; }
+		float TestSignal3 { [TamaRegisterLoad(Offset = 12)] get; }
 
 		/// <summary>Render the actual test signal 4.</summary>
-		[TamaRegisterLoad(Offset = 16)]
-		float TestSignal4 { get; }
+		float TestSignal4 { [TamaRegisterLoad(Offset = 16)] get; }
 
 		/// <summary>Render the actual test signal 5.</summary>
-		[TamaRegisterLoad(Offset = 20)]
-		float TestSignal5 { get; }
+		float TestSignal5 { [TamaRegisterLoad(Offset = 20)] get; }
 
 		/// <summary>Render the actual test signal 6.</summary>
-		[TamaRegisterLoad(Offset = 24)]
-		int TestSignal6 { get; }
+		int TestSignal6 { [TamaRegisterLoad(Offset = 24)] get; }
 
 		/// <summary>Render the actual test signal 7.</summary>
-		[TamaRegisterLoad(Offset = 28)]
-		int TestSignal7 { get; }
+		int TestSignal7 { [TamaRegisterLoad(Offset = 28)] get; }
 
 	} // GeneralPurposeSignals
 
@@ -194,73 +153,56 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface GeneralSignals {
 
 		/// <summary>The actual state.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		DeviceState DriveState { get; }
+		DeviceState DriveState { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>The actual error status.</summary>
-		[TamaRegisterLoad(Offset = 4)]
-		DeviceErrorIdentification DriveError { get; }
+		DeviceErrorIdentification DriveError { [TamaRegisterLoad(Offset = 4)] get; }
 
 		/// <summary>The bridge voltage actual value.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		float ActualBridgeVoltage { get; }
+		float ActualBridgeVoltage { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>The actual TriaLink Timestamp.</summary>
-		[TamaRegisterLoad(Offset = 12)]
-		uint TriaLinkTimestamp { get; }
+		uint TriaLinkTimestamp { [TamaRegisterLoad(Offset = 12)] get; }
 
 		/// <summary>The actual Tama05 trigger command timestamp.</summary>
-		[TamaRegisterLoad(Offset = 16)]
-		uint CommandTimestamp { get; }
+		uint CommandTimestamp { [TamaRegisterLoad(Offset = 16)] get; }
 
 		/// <summary>The settings of supervision level.</summary>
-		[TamaRegisterLoad(Offset = 20)]
-		int Supervision { get; }
+		int Supervision { [TamaRegisterLoad(Offset = 20)] get; }
 
 		/// <summary>The relative time of the cycle compared to max.</summary>
-		[TamaRegisterLoad(Offset = 24)]
-		float Duration100kHz { get; }
+		float Duration100kHz { [TamaRegisterLoad(Offset = 24)] get; }
 
 		/// <summary>The minimum relative time of the cycle.</summary>
-		[TamaRegisterLoad(Offset = 28)]
-		float Duration100kHzMin { get; }
+		float Duration100kHzMin { [TamaRegisterLoad(Offset = 28)] get; }
 
 		/// <summary>The maximum relative time of the cycle.</summary>
-		[TamaRegisterLoad(Offset = 32)]
-		float Duration100kHzMax { get; }
+		float Duration100kHzMax { [TamaRegisterLoad(Offset = 32)] get; }
 
 		/// <summary>The relative time of the cycle compared to max.</summary>
-		[TamaRegisterLoad(Offset = 36)]
-		float Duration10kHz { get; }
+		float Duration10kHz { [TamaRegisterLoad(Offset = 36)] get; }
 
 		/// <summary>The minimum relative time of the cycle.</summary>
-		[TamaRegisterLoad(Offset = 40)]
-		float Duration10kHzMin { get; }
+		float Duration10kHzMin { [TamaRegisterLoad(Offset = 40)] get; }
 
 		/// <summary>The maximum relative time of the cycle.</summary>
-		[TamaRegisterLoad(Offset = 44)]
-		float Duration10kHzMax { get; }
+		float Duration10kHzMax { [TamaRegisterLoad(Offset = 44)] get; }
 
 		/// <summary>The average exceeds time for asynchronous cycle.</summary>
-		[TamaRegisterLoad(Offset = 48)]
-		int DurationAsy { get; }
+		int DurationAsy { [TamaRegisterLoad(Offset = 48)] get; }
 
 		/// <summary>The actual state of localbus setting execution.</summary>
-		[TamaRegisterLoad(Offset = 52)]
-		int LocalbusState { get; }
+		int LocalbusState { [TamaRegisterLoad(Offset = 52)] get; }
 
 		/// <summary>The LED render state of Tam module.</summary>
-		[TamaRegisterLoad(Offset = 56)]
-		LedColor LedSystem { get; }
+		LedColor LedSystem { [TamaRegisterLoad(Offset = 56)] get; }
 
 		/// <summary>Counts controller cycles (monitoring).</summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[TamaRegisterLoad(Offset = 60)]
-		int CycleCounter { get; }
+		int CycleCounter { [TamaRegisterLoad(Offset = 60)] get; }
 
 		/// <summary>The internal temperatures of the device.</summary>
-		[TamaRegisterComposite(Offset = 64, ShadowOffset = 64)]
-		GeneralInternalSignals Internals { get; }
+		GeneralInternalSignals Internals { [TamaRegisterComposite(Offset = 64, ShadowOffset = 64)] get; }
 
 	} // GeneralSignals
 
@@ -287,24 +229,19 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface LocalbusAccess {
 
 		/// <summary>Code related to device class.</summary>
-		[TamaRegisterLoad(Offset = 0)][TamaRegisterStore(Offset = 0)]
-		LocalbusDeviceType Device { get; set; }
+		LocalbusDeviceType Device { [TamaRegisterLoad(Offset = 0)] get; [TamaRegisterStore(Offset = 0)] set; }
 
 		/// <summary>The address for code operating on device.</summary>
-		[TamaRegisterLoad(Offset = 4)][TamaRegisterStore(Offset = 4)]
-		int Address { get; set; }
+		int Address { [TamaRegisterLoad(Offset = 4)] get; [TamaRegisterStore(Offset = 4)] set; }
 
 		/// <summary>The data to be written or read from localbus.</summary>
-		[TamaRegisterLoad(Offset = 8)][TamaRegisterStore(Offset = 8)]
-		int Data { get; set; }
+		int Data { [TamaRegisterLoad(Offset = 8)] get; [TamaRegisterStore(Offset = 8)] set; }
 
 		/// <summary>Adjusted render type.</summary>
-		[TamaRegisterLoad(Offset = 12)][TamaRegisterStore(Offset = 12)]
-		UniversalRegisterType FormatType { get; set; }
+		UniversalRegisterType FormatType { [TamaRegisterLoad(Offset = 12)] get; [TamaRegisterStore(Offset = 12)] set; }
 
 		/// <summary>ASCII commentary.</summary>
-		[TamaRegisterComposite(Offset = 16, ShadowOffset = 16, Length = 4)]
-		ITamaArray<int> Comment { get; }
+		ITamaArray<int> Comment { [TamaRegisterComposite(Offset = 16, ShadowOffset = 16, Length = 4)] get; }
 
 	} // LocalbusAccess
 
@@ -376,12 +313,10 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface ModuloTranslation {
 
 		/// <summary>Absolute number of position counts per modulo.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		int Counts { get; }
+		int Counts { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>Modulo translation identification.</summary>
-		[TamaRegisterLoad(Offset = 4)]
-		int Ident { get; }
+		int Ident { [TamaRegisterLoad(Offset = 4)] get; }
 
 	} // ModuloTranslation
 
@@ -432,16 +367,13 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface OriginTranslationCommands {
 
 		/// <summary>The position translation value.</summary>
-		[TamaRegisterLoad(Offset = 0)][TamaRegisterStore(Offset = 0)]
-		double PositionTranslation { get; set; }
+		double PositionTranslation { [TamaRegisterLoad(Offset = 0)] get; [TamaRegisterStore(Offset = 0)] set; }
 
 		/// <summary>Translate the positions.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		bool TranslatePositions { get; }
+		bool TranslatePositions { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>Translate the positions in the position controller.</summary>
-		[TamaRegisterLoad(Offset = 12)]
-		bool TranslatePositionsInPositionController { get; }
+		bool TranslatePositionsInPositionController { [TamaRegisterLoad(Offset = 12)] get; }
 
 	} // OriginTranslationCommands
 
@@ -450,25 +382,20 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface PathInterpolatorOutput {
 
 		/// <summary>Device position float value.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		double Position { get; }
+		double Position { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>Device position float value.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		float PositionFloat { get; }
+		float PositionFloat { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>Device velocity actual value.</summary>
-		[TamaRegisterLoad(Offset = 12)]
-		float Velocity { get; }
+		float Velocity { [TamaRegisterLoad(Offset = 12)] get; }
 
 		/// <summary>Device acceleration actual value.</summary>
-		[TamaRegisterLoad(Offset = 16)]
-		float Acceleration { get; }
+		float Acceleration { [TamaRegisterLoad(Offset = 16)] get; }
 
 		/// <summary>Data format padding.  Don't use this member.</summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[TamaRegisterLoad(Offset = 20)]
-		int Pad { get; }
+		int Pad { [TamaRegisterLoad(Offset = 20)] get; }
 
 	} // PathInterpolatorOutput
 
@@ -477,44 +404,34 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface PathPlannerCommands {
 
 		/// <summary>Adjust the new profile parameter but inactive up to commit.</summary>
-		[TamaRegisterLoad(Offset = 0)][TamaRegisterStore(Offset = 0)]
-		bool CommitParameter { get; set; }
+		bool CommitParameter { [TamaRegisterLoad(Offset = 0)] get; [TamaRegisterStore(Offset = 0)] set; }
 
 		/// <summary>Set state machine to a predefined state.</summary>
-		[TamaRegisterLoad(Offset = 4)][TamaRegisterStore(Offset = 4)]
-		PathPlannerCommand Command { get; set; }
+		PathPlannerCommand Command { [TamaRegisterLoad(Offset = 4)] get; [TamaRegisterStore(Offset = 4)] set; }
 
 		/// <summary>Motion command and trigger of state machine to next state.</summary>
-		[TamaRegisterLoad(Offset = 8)][TamaRegisterStore(Offset = 8)]
-		PathPlannerDirection Direction { get; set; }
+		PathPlannerDirection Direction { [TamaRegisterLoad(Offset = 8)] get; [TamaRegisterStore(Offset = 8)] set; }
 
 		/// <summary>Adjust the target position present reached for ident &gt;= coupled.</summary>
-		[TamaRegisterLoad(Offset = 12)][TamaRegisterStore(Offset = 12)]
-		PathPlannerExecutionOption ExecutionOption { get; set; }
+		PathPlannerExecutionOption ExecutionOption { [TamaRegisterLoad(Offset = 12)] get; [TamaRegisterStore(Offset = 12)] set; }
 
 		/// <summary>Adjust the target position present reached for ident &gt;= coupled.</summary>
-		[TamaRegisterLoad(Offset = 16)][TamaRegisterStore(Offset = 16)]
-		double Xnew { get; set; }
+		double Xnew { [TamaRegisterLoad(Offset = 16)] get; [TamaRegisterStore(Offset = 16)] set; }
 
 		/// <summary>Adjust the target position present reached for ident &gt;= coupled.</summary>
-		[TamaRegisterLoad(Offset = 24)][TamaRegisterStore(Offset = 24)]
-		float Vnew { get; set; }
+		float Vnew { [TamaRegisterLoad(Offset = 24)] get; [TamaRegisterStore(Offset = 24)] set; }
 
 		/// <summary>Adjust the target position present reached for ident &gt;= coupled.</summary>
-		[TamaRegisterLoad(Offset = 28)][TamaRegisterStore(Offset = 28)]
-		float Anew { get; set; }
+		float Anew { [TamaRegisterLoad(Offset = 28)] get; [TamaRegisterStore(Offset = 28)] set; }
 
 		/// <summary>Adjust the target position present reached for ident &gt;= coupled.</summary>
-		[TamaRegisterLoad(Offset = 32)][TamaRegisterStore(Offset = 32)]
-		double XnewCoupled { get; set; }
+		double XnewCoupled { [TamaRegisterLoad(Offset = 32)] get; [TamaRegisterStore(Offset = 32)] set; }
 
 		/// <summary>Adjust the target position present reached for ident &gt;= coupled.</summary>
-		[TamaRegisterLoad(Offset = 40)][TamaRegisterStore(Offset = 40)]
-		float VnewCoupled { get; set; }
+		float VnewCoupled { [TamaRegisterLoad(Offset = 40)] get; [TamaRegisterStore(Offset = 40)] set; }
 
 		/// <summary>Adjust the target position present reached for ident &gt;= coupled.</summary>
-		[TamaRegisterLoad(Offset = 44)][TamaRegisterStore(Offset = 44)]
-		float AnewCoupled { get; set; }
+		float AnewCoupled { [TamaRegisterLoad(Offset = 44)] get; [TamaRegisterStore(Offset = 44)] set; }
 
 	} // PathPlannerCommands
 
@@ -523,36 +440,28 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface PathPlannerOutput {
 
 		/// <summary>Device position float value.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		double Position { get; }
+		double Position { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>Device position float value.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		float PositionFloat { get; }
+		float PositionFloat { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>Device velocity actual value.</summary>
-		[TamaRegisterLoad(Offset = 12)]
-		float Velocity { get; }
+		float Velocity { [TamaRegisterLoad(Offset = 12)] get; }
 
 		/// <summary>Device acceleration actual value.</summary>
-		[TamaRegisterLoad(Offset = 16)]
-		float Acceleration { get; }
+		float Acceleration { [TamaRegisterLoad(Offset = 16)] get; }
 
 		/// <summary>Device end position float value.</summary>
-		[TamaRegisterLoad(Offset = 20)]
-		float EndPositionFloat { get; }
+		float EndPositionFloat { [TamaRegisterLoad(Offset = 20)] get; }
 
 		/// <summary>Device position actual double value.</summary>
-		[TamaRegisterLoad(Offset = 24)]
-		double EndPosition { get; }
+		double EndPosition { [TamaRegisterLoad(Offset = 24)] get; }
 
 		/// <summary>The timestamp of path point calculation.</summary>
-		[TamaRegisterLoad(Offset = 32)]
-		uint PathValuesTimestamp { get; }
+		uint PathValuesTimestamp { [TamaRegisterLoad(Offset = 32)] get; }
 
 		/// <summary>Motion profile is reached.</summary>
-		[TamaRegisterLoad(Offset = 36)]
-		bool Done { get; }
+		bool Done { [TamaRegisterLoad(Offset = 36)] get; }
 
 	} // PathPlannerOutput
 
@@ -561,36 +470,28 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface PathPlannerParameter {
 
 		/// <summary>Minimum modulo position.</summary>
-		[TamaRegisterLoad(Offset = 0)][TamaRegisterStore(Offset = 0)]
-		double ModuloPositionMinimum { get; set; }
+		double ModuloPositionMinimum { [TamaRegisterLoad(Offset = 0)] get; [TamaRegisterStore(Offset = 0)] set; }
 
 		/// <summary>Maximum modulo position.</summary>
-		[TamaRegisterLoad(Offset = 8)][TamaRegisterStore(Offset = 8)]
-		double ModuloPositionMaximum { get; set; }
+		double ModuloPositionMaximum { [TamaRegisterLoad(Offset = 8)] get; [TamaRegisterStore(Offset = 8)] set; }
 
 		/// <summary>Maximum velocity.</summary>
-		[TamaRegisterLoad(Offset = 16)][TamaRegisterStore(Offset = 16)]
-		float VelocityMaximum { get; set; }
+		float VelocityMaximum { [TamaRegisterLoad(Offset = 16)] get; [TamaRegisterStore(Offset = 16)] set; }
 
 		/// <summary>Maximum acceleration for one axis.</summary>
-		[TamaRegisterLoad(Offset = 20)][TamaRegisterStore(Offset = 20)]
-		float AccelerationMaximum { get; set; }
+		float AccelerationMaximum { [TamaRegisterLoad(Offset = 20)] get; [TamaRegisterStore(Offset = 20)] set; }
 
 		/// <summary>Maximum deceleration for one axis.</summary>
-		[TamaRegisterLoad(Offset = 24)][TamaRegisterStore(Offset = 24)]
-		float DecelerationMaximum { get; set; }
+		float DecelerationMaximum { [TamaRegisterLoad(Offset = 24)] get; [TamaRegisterStore(Offset = 24)] set; }
 
 		/// <summary>Maximum deceleration for one axis.</summary>
-		[TamaRegisterLoad(Offset = 28)][TamaRegisterStore(Offset = 28)]
-		float EmergencyDeceleration { get; set; }
+		float EmergencyDeceleration { [TamaRegisterLoad(Offset = 28)] get; [TamaRegisterStore(Offset = 28)] set; }
 
 		/// <summary>Maximum jerk for one axis.</summary>
-		[TamaRegisterLoad(Offset = 32)][TamaRegisterStore(Offset = 32)]
-		float JerkMaximum { get; set; }
+		float JerkMaximum { [TamaRegisterLoad(Offset = 32)] get; [TamaRegisterStore(Offset = 32)] set; }
 
 		/// <summary>Maximum trans motion factor to velocity limit in dynamic.</summary>
-		[TamaRegisterLoad(Offset = 36)][TamaRegisterStore(Offset = 36)]
-		float DynamicReductionFactor { get; set; }
+		float DynamicReductionFactor { [TamaRegisterLoad(Offset = 36)] get; [TamaRegisterStore(Offset = 36)] set; }
 
 	} // PathPlannerParameter
 
@@ -599,21 +500,17 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface PhaseMembers {
 
 		/// <summary>Value at phase.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		float U { get; }
+		float U { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>Value at phase.</summary>
-		[TamaRegisterLoad(Offset = 4)]
-		float V { get; }
+		float V { [TamaRegisterLoad(Offset = 4)] get; }
 
 		/// <summary>Value at phase.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		float W { get; }
+		float W { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>Data format padding.  Don't use this member.</summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[TamaRegisterLoad(Offset = 12)]
-		int Pad { get; }
+		int Pad { [TamaRegisterLoad(Offset = 12)] get; }
 
 	} // PhaseMembers
 
@@ -622,13 +519,11 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface PositionControllerCommands {
 
 		/// <summary>Commit controller parameters.</summary>
-		[TamaRegisterLoad(Offset = 0)][TamaRegisterStore(Offset = 0)]
-		bool CommitParameter { get; set; }
+		bool CommitParameter { [TamaRegisterLoad(Offset = 0)] get; [TamaRegisterStore(Offset = 0)] set; }
 
 		/// <summary>Data format padding.  Don't use this member.</summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[TamaRegisterLoad(Offset = 4)]
-		int Pad { get; }
+		int Pad { [TamaRegisterLoad(Offset = 4)] get; }
 
 	} // PositionControllerCommands
 
@@ -637,69 +532,53 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface PositionControllerOutput {
 
 		/// <summary>Actual device position for debugging.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		double ActualPosition { get; }
+		double ActualPosition { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>Actual device position for debugging.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		float ActualPositionFloat { get; }
+		float ActualPositionFloat { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>Actual position error for debugging.</summary>
-		[TamaRegisterLoad(Offset = 12)]
-		float PositionError { get; }
+		float PositionError { [TamaRegisterLoad(Offset = 12)] get; }
 
 		/// <summary>Output of position controller.</summary>
-		[TamaRegisterLoad(Offset = 16)]
-		float PositionControlOutput { get; }
+		float PositionControlOutput { [TamaRegisterLoad(Offset = 16)] get; }
 
 		/// <summary>Feed forward output.</summary>
-		[TamaRegisterLoad(Offset = 20)]
-		float FeedForwardOutput { get; }
+		float FeedForwardOutput { [TamaRegisterLoad(Offset = 20)] get; }
 
 		/// <summary>Output of position controller.</summary>
-		[TamaRegisterLoad(Offset = 24)]
-		float ControllerOutput { get; }
+		float ControllerOutput { [TamaRegisterLoad(Offset = 24)] get; }
 
 		/// <summary>Output of position controller for the d-component.</summary>
-		[TamaRegisterLoad(Offset = 28)]
-		float ControlOutputCurrentD { get; }
+		float ControlOutputCurrentD { [TamaRegisterLoad(Offset = 28)] get; }
 
 		/// <summary>Output of position controller for the q-component (without test signal).</summary>
-		[TamaRegisterLoad(Offset = 32)]
-		float ControlOutputCurrentQWithoutTestSignal { get; }
+		float ControlOutputCurrentQWithoutTestSignal { [TamaRegisterLoad(Offset = 32)] get; }
 
 		/// <summary>Output of position controller for the q-component.</summary>
-		[TamaRegisterLoad(Offset = 36)]
-		float ControlOutputCurrentQ { get; }
+		float ControlOutputCurrentQ { [TamaRegisterLoad(Offset = 36)] get; }
 
 		/// <summary>Rendered position value at measure trigger event before backward extrapolation</summary>
-		[TamaRegisterLoad(Offset = 40)]
-		double LatchedPosition { get; }
+		double LatchedPosition { [TamaRegisterLoad(Offset = 40)] get; }
 
 		/// <summary>Rendered position value at measure trigger event before backward extrapolation.</summary>
-		[TamaRegisterLoad(Offset = 48)]
-		float LatchedPositionFloat { get; }
+		float LatchedPositionFloat { [TamaRegisterLoad(Offset = 48)] get; }
 
 		/// <summary>Input a positive pulse on active edge to run position align command.</summary>
-		[TamaRegisterLoad(Offset = 52)]
-		bool Aligned { get; }
+		bool Aligned { [TamaRegisterLoad(Offset = 52)] get; }
 
 		/// <summary>Result value not valid unless aligned.</summary>
-		[TamaRegisterLoad(Offset = 56)]
-		float AlignAngle { get; }
+		float AlignAngle { [TamaRegisterLoad(Offset = 56)] get; }
 
 		/// <summary>The power is applied to the bridge.</summary>
-		[TamaRegisterLoad(Offset = 60)]
-		bool Enabled { get; }
+		bool Enabled { [TamaRegisterLoad(Offset = 60)] get; }
 
 		/// <summary>A collection of errors of the position controller.</summary>
-		[TamaRegisterLoad(Offset = 64)]
-		bool Error { get; }
+		bool Error { [TamaRegisterLoad(Offset = 64)] get; }
 
 		/// <summary>Data format padding.  Don't use this member.</summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[TamaRegisterLoad(Offset = 68)]
-		int Pad { get; }
+		int Pad { [TamaRegisterLoad(Offset = 68)] get; }
 
 	} // PositionControllerOutput
 
@@ -708,73 +587,56 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface PositionControllerParameter {
 
 		/// <summary>Proportional gain unit (N*m)/m.</summary>
-		[TamaRegisterLoad(Offset = 0)][TamaRegisterStore(Offset = 0)]
-		float Kr { get; set; }
+		float Kr { [TamaRegisterLoad(Offset = 0)] get; [TamaRegisterStore(Offset = 0)] set; }
 
 		/// <summary>Integration time [s].</summary>
-		[TamaRegisterLoad(Offset = 4)][TamaRegisterStore(Offset = 4)]
-		float Tn { get; set; }
+		float Tn { [TamaRegisterLoad(Offset = 4)] get; [TamaRegisterStore(Offset = 4)] set; }
 
 		/// <summary>Derivative action time unit s.</summary>
-		[TamaRegisterLoad(Offset = 8)][TamaRegisterStore(Offset = 8)]
-		float Tv { get; set; }
+		float Tv { [TamaRegisterLoad(Offset = 8)] get; [TamaRegisterStore(Offset = 8)] set; }
 
 		/// <summary>Time constant for lag time in low pass X*T1 [s].</summary>
-		[TamaRegisterLoad(Offset = 12)][TamaRegisterStore(Offset = 12)]
-		float T1 { get; set; }
+		float T1 { [TamaRegisterLoad(Offset = 12)] get; [TamaRegisterStore(Offset = 12)] set; }
 
 		/// <summary>Position error limit.</summary>
-		[TamaRegisterLoad(Offset = 16)][TamaRegisterStore(Offset = 16)]
-		float PositionErrorLimit { get; set; }
+		float PositionErrorLimit { [TamaRegisterLoad(Offset = 16)] get; [TamaRegisterStore(Offset = 16)] set; }
 
 		/// <summary>Scaling of that element: the integration rate limit unit per cycle [quantity unit]</summary>
-		[TamaRegisterLoad(Offset = 20)][TamaRegisterStore(Offset = 20)]
-		float IntegratorOutputLimit { get; set; }
+		float IntegratorOutputLimit { [TamaRegisterLoad(Offset = 20)] get; [TamaRegisterStore(Offset = 20)] set; }
 
 		/// <summary>Velocity feed forward coefficient [quantity unit]</summary>
-		[TamaRegisterLoad(Offset = 24)][TamaRegisterStore(Offset = 24)]
-		float Ffx { get; set; }
+		float Ffx { [TamaRegisterLoad(Offset = 24)] get; [TamaRegisterStore(Offset = 24)] set; }
 
 		/// <summary>Acceleration feed forward coefficient [quantity unit]</summary>
-		[TamaRegisterLoad(Offset = 28)][TamaRegisterStore(Offset = 28)]
-		float Ffv { get; set; }
+		float Ffv { [TamaRegisterLoad(Offset = 28)] get; [TamaRegisterStore(Offset = 28)] set; }
 
 		/// <summary>A feedforward acceleration coefficient.</summary>
-		[TamaRegisterLoad(Offset = 32)][TamaRegisterStore(Offset = 32)]
-		float Ffa { get; set; }
+		float Ffa { [TamaRegisterLoad(Offset = 32)] get; [TamaRegisterStore(Offset = 32)] set; }
 
 		/// <summary>The controller reference position offset value.</summary>
-		[TamaRegisterLoad(Offset = 36)][TamaRegisterStore(Offset = 36)]
-		float FfxOffset { get; set; }
+		float FfxOffset { [TamaRegisterLoad(Offset = 36)] get; [TamaRegisterStore(Offset = 36)] set; }
 
 		/// <summary>Position controller output limit.</summary>
-		[TamaRegisterLoad(Offset = 40)][TamaRegisterStore(Offset = 40)]
-		float OutputLimit { get; set; }
+		float OutputLimit { [TamaRegisterLoad(Offset = 40)] get; [TamaRegisterStore(Offset = 40)] set; }
 
 		/// <summary>Data format padding.  Don't use this member.</summary>
 		[EditorBrowsable(EditorBrowsableState.Never)]
-		[TamaRegisterLoad(Offset = 44)]
-		int Pad { get; }
+		int Pad { [TamaRegisterLoad(Offset = 44)] get; }
 
 		/// <summary>The parameters of the first biquad notch filter.</summary>
-		[TamaRegisterComposite(Offset = 48, ShadowOffset = 48)]
-		BiquadFilter Filters_0 { get; }
+		BiquadFilter Filters_0 { [TamaRegisterComposite(Offset = 48, ShadowOffset = 48)] get; }
 
 		/// <summary>The parameters of the second biquad notch filter.</summary>
-		[TamaRegisterComposite(Offset = 72, ShadowOffset = 72)]
-		BiquadFilter Filters_1 { get; }
+		BiquadFilter Filters_1 { [TamaRegisterComposite(Offset = 72, ShadowOffset = 72)] get; }
 
 		/// <summary>The parameters of the third biquad notch filter.</summary>
-		[TamaRegisterComposite(Offset = 96, ShadowOffset = 96)]
-		BiquadFilter Filters_2 { get; }
+		BiquadFilter Filters_2 { [TamaRegisterComposite(Offset = 96, ShadowOffset = 96)] get; }
 
 		/// <summary>The parameters of the fourth biquad notch filter.</summary>
-		[TamaRegisterComposite(Offset = 120, ShadowOffset = 120)]
-		BiquadFilter Filters_3 { get; }
+		BiquadFilter Filters_3 { [TamaRegisterComposite(Offset = 120, ShadowOffset = 120)] get; }
 
 		/// <summary>The parameters of the fifth biquad notch filter.</summary>
-		[TamaRegisterComposite(Offset = 144, ShadowOffset = 144)]
-		BiquadFilter Filters_4 { get; }
+		BiquadFilter Filters_4 { [TamaRegisterComposite(Offset = 144, ShadowOffset = 144)] get; }
 
 	} // PositionControllerParameter
 
@@ -783,52 +645,40 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface PublicationParameters {
 
 		/// <summary>Activate or deactivate the assigned publication.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		PublicationCommand Activation { get; }
+		PublicationCommand Activation { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>Identification of publication.</summary>
-		[TamaRegisterLoad(Offset = 4)]
-		int PublicationId { get; }
+		int PublicationId { [TamaRegisterLoad(Offset = 4)] get; }
 
 		/// <summary>Identification of consumer, publisher for loopback publication.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		int PublicationOwner { get; }
+		int PublicationOwner { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>Consumer address of the publication.</summary>
-		[TamaRegisterLoad(Offset = 12)]
-		int PublicationDestination { get; }
+		int PublicationDestination { [TamaRegisterLoad(Offset = 12)] get; }
 
 		/// <summary>Device port of the publication destination.</summary>
-		[TamaRegisterLoad(Offset = 16)]
-		Melbenex.TriaLink.Port PublicationDestinationPort { get; }
+		Melbenex.TriaLink.Port PublicationDestinationPort { [TamaRegisterLoad(Offset = 16)] get; }
 
 		/// <summary>The multiplicity on controller cycle rate.</summary>
-		[TamaRegisterLoad(Offset = 20)]
-		uint DownsamplingTicks { get; }
+		uint DownsamplingTicks { [TamaRegisterLoad(Offset = 20)] get; }
 
 		/// <summary>An array of logical register pointers.</summary>
-		[TamaRegisterComposite(Offset = 24, ShadowOffset = 24, Length = 5)]
-		ITamaReadOnlyArray<int> PRegister { get; }
+		ITamaReadOnlyArray<int> PRegister { [TamaRegisterComposite(Offset = 24, ShadowOffset = 24, Length = 5)] get; }
 
 		/// <summary>The offset in updated payload buffer.</summary>
-		[TamaRegisterLoad(Offset = 44)]
-		int TriggerSignalOffset { get; }
+		int TriggerSignalOffset { [TamaRegisterLoad(Offset = 44)] get; }
 
 		/// <summary>Internal data type to test trigger condition.</summary>
-		[TamaRegisterLoad(Offset = 48)]
-		TriggerDataType TriggerSignalDataType { get; }
+		TriggerDataType TriggerSignalDataType { [TamaRegisterLoad(Offset = 48)] get; }
 
 		/// <summary>The data type depending threshold to overshoot or epsilon interval.</summary>
-		[TamaRegisterLoad(Offset = 52)]
-		int TriggerLevelOrEpsilon { get; }
+		int TriggerLevelOrEpsilon { [TamaRegisterLoad(Offset = 52)] get; }
 
 		/// <summary>Publishing messages according to downsampling at communication frequency.</summary>
-		[TamaRegisterLoad(Offset = 56)]
-		uint HighSpeed { get; }
+		uint HighSpeed { [TamaRegisterLoad(Offset = 56)] get; }
 
 		/// <summary>Endpoint to be used when InitializePublication command is executed.</summary>
-		[TamaRegisterLoad(Offset = 60)]
-		bool EndpointOne { get; }
+		bool EndpointOne { [TamaRegisterLoad(Offset = 60)] get; }
 
 	} // PublicationParameters
 
@@ -837,12 +687,10 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface RCTtPositionTranslation {
 
 		/// <summary>Absolute number of position counts per modulo.</summary>
-		[TamaRegisterLoad(Offset = 0)][TamaRegisterStore(Offset = 0)]
-		double F40Translation { get; set; }
+		double F40Translation { [TamaRegisterLoad(Offset = 0)] get; [TamaRegisterStore(Offset = 0)] set; }
 
 		/// <summary>Position translation structure.</summary>
-		[TamaRegisterComposite(Offset = 8, ShadowOffset = 8)]
-		ModuloTranslation ModuloTranslation { get; }
+		ModuloTranslation ModuloTranslation { [TamaRegisterComposite(Offset = 8, ShadowOffset = 8)] get; }
 
 	} // RCTtPositionTranslation
 
@@ -851,20 +699,16 @@ namespace Melbenex.Tama.Rlid17 {
 	public interface SubscriptionParameters {
 
 		/// <summary>Identification of subscription.</summary>
-		[TamaRegisterLoad(Offset = 0)]
-		int SubscriptionId { get; }
+		int SubscriptionId { [TamaRegisterLoad(Offset = 0)] get; }
 
 		/// <summary>Identification of publisher.</summary>
-		[TamaRegisterLoad(Offset = 4)]
-		int SubscriptionOwner { get; }
+		int SubscriptionOwner { [TamaRegisterLoad(Offset = 4)] get; }
 
 		/// <summary>Ticks counter where publication was last applied.</summary>
-		[TamaRegisterLoad(Offset = 8)]
-		int PRegisterTimestamp { get; }
+		int PRegisterTimestamp { [TamaRegisterLoad(Offset = 8)] get; }
 
 		/// <summary>An array of logical register pointers.</summary>
-		[TamaRegisterComposite(Offset = 12, ShadowOffset = 12, Length = 5)]
-		ITamaReadOnlyArray<int> PRegister { get; }
+		ITamaReadOnlyArray<int> PRegister { [TamaRegisterComposite(Offset = 12, ShadowOffset = 12, Length = 5)] get; }
 
 	} // SubscriptionParameters
 

@@ -11,6 +11,8 @@ using Melbenex.Tam.Registers.Esi;
 using Melbenex.Tam.Rlid19;
 using Melbenex.Properties;
 
+[assembly: Melbenex.Tam.Registers.RegisterLayoutFactory(typeof(Melbenex.Tam.Registers.RegisterLayoutFactory))]
+
 namespace Melbenex.Tam.Registers {
 	/// <summary>Implements a factory to create the register layout.</summary>
 	/// <seealso cref="Melbenex.Tam.LayoutManager"/>

@@ -54,7 +54,7 @@ namespace Melbenex.Tam.Registers {
 		///   18   Axis1.Enabled          
 		///   19   Axis1.Acknowledgment   
 		/// </summary>
-		private static string Format(UInt32 value) => System.FormattableString.Invariant(
+		private static string Format(UInt32 value) => string.Concat(
 
 			$"Ax1:{ConvertToBase2(value, 18, 2)} " +
 			$"Ax0:{ConvertToBase2(value, 16, 2)} " +
@@ -71,7 +71,7 @@ namespace Melbenex.Tam.Registers {
 		public override bool ProvidesTabularValues => true;
 
 		/// <summary>Gets the <see cref="System.ComponentModel.EditorBrowsableState"/> of the node's child nodes.</summary>
-		public override System.ComponentModel.EditorBrowsableState ChildrenBrowsableState => System.ComponentModel.EditorBrowsableState.Always;
+		public System.ComponentModel.EditorBrowsableState ChildrenBrowsableState => System.ComponentModel.EditorBrowsableState.Always;
 
 		#region Read & Write
 

@@ -36,7 +36,7 @@ namespace Melbenex.Tam.Registers {
 
         public override System.Type ValueType { get { return typeof(string); } }
         public override bool ProvidesTabularValues { get { return true; } }
-        public override System.ComponentModel.EditorBrowsableState ChildrenBrowsableState => System.ComponentModel.EditorBrowsableState.Always;
+        public System.ComponentModel.EditorBrowsableState ChildrenBrowsableState => System.ComponentModel.EditorBrowsableState.Always;
 
         /// <summary>
         /// The cast assumes the bit field object is also a TamRegisterBaseImpl&lt;uint&gt;;
@@ -84,7 +84,7 @@ namespace Melbenex.Tam.Registers {
 
         public override System.Type ValueType { get { return typeof(string); } }
         public override bool ProvidesTabularValues { get { return true; } }
-        public override System.ComponentModel.EditorBrowsableState ChildrenBrowsableState => System.ComponentModel.EditorBrowsableState.Always;
+        public System.ComponentModel.EditorBrowsableState ChildrenBrowsableState => System.ComponentModel.EditorBrowsableState.Always;
 
         public override object Read() { return Format(((TamRegisterBaseImpl<uint>)_register).Read()); }
         public override void CheckValue(object value) {
@@ -124,7 +124,7 @@ namespace Melbenex.Tam.Registers {
 
         public override System.Type ValueType { get { return typeof(string); } }
         public override bool ProvidesTabularValues { get { return true; } }
-        public override System.ComponentModel.EditorBrowsableState ChildrenBrowsableState => System.ComponentModel.EditorBrowsableState.Always;
+        public System.ComponentModel.EditorBrowsableState ChildrenBrowsableState => System.ComponentModel.EditorBrowsableState.Always;
 
         public override object Read() { return Format(((TamRegisterBaseImpl<uint>)_register).Read()); }
         public override void CheckValue(object value) {

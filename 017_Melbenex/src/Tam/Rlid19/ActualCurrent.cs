@@ -21,22 +21,22 @@ namespace Melbenex.Tam.Rlid19 {
 			var makeshadow = !ReferenceEquals(shadow, null);
 			this.shadow = makeshadow ? shadow : this;
 
-			this.AddTamReadonlyRegister(makeshadow ? shadow.U : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "U", "A", "Motor phase U");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.V : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "V", "A", "Motor phase V");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.W : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "W", "A", "Motor phase W");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.Q : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "Q", "A", "current Q");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.D : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "D", "A", "current D");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.CM : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "CM", "A", "Motor phase Offset");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.U0 : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "U0", "A", "Motor phase Offset U");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.V0 : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "V0", "A", "Motor phase Offset V");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.W0 : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "W0", "A", "Motor phase Offset W");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.U : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "U", "A", "Motor phase U");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.V : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "V", "A", "Motor phase V");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.W : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "W", "A", "Motor phase W");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.Q : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Q", "A", "current Q");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.D : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "D", "A", "current D");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.CM : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CM", "A", "Motor phase Offset");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.U0 : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "U0", "A", "Motor phase Offset U");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.V0 : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "V0", "A", "Motor phase Offset V");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.W0 : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "W0", "A", "Motor phase Offset W");
 			this.AddTamRegister(makeshadow ? shadow.Pad : null, makeshadow, access & default(RegisterAccess), EditorBrowsableState.Always, "Pad", "-", "Motor phase Offset W");
 
 		}
 		
 		internal static ActualCurrent CreateActualCurrent(RegisterComposite parent, ActualCurrent shadow, bool needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
 			if (ReferenceEquals(shadow, null) && needsShadow) {
- 				shadow = new ActualCurrent(parent, null, offset, access & RegisterAccess.ReadMask, browsableState, name, unit, "<Shadow>", tags);
+ 				shadow = new ActualCurrent(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
  				offset += shadow.SingleSize;
 			}
 			return new ActualCurrent(parent, shadow, offset, access, browsableState, name, unit, description, tags);

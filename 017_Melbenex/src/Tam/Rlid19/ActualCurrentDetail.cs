@@ -21,22 +21,22 @@ namespace Melbenex.Tam.Rlid19 {
 			var makeshadow = !ReferenceEquals(shadow, null);
 			this.shadow = makeshadow ? shadow : this;
 
-			this.AddTamReadonlyRegister(makeshadow ? shadow.AU : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "AU", "A", "Motor A phase U");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.AV : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "AV", "A", "Board A Motor phase V");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.AW : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "AW", "A", "Board A Motor phase W");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.BU : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "BU", "A", "Motor B phase U");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.BV : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "BV", "A", "Board B Motor phase V");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.BW : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "BW", "A", "Board B Motor phase W");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.CU : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "CU", "A", "Motor C phase U");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.CV : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "CV", "A", "Board C Motor phase V");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.CW : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "CW", "A", "Board C Motor phase W");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.Pad : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "Pad", "A", "Board  Motor phase Offset");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.AU : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AU", "A", "Motor A phase U");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.AV : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AV", "A", "Board A Motor phase V");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.AW : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AW", "A", "Board A Motor phase W");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.BU : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "BU", "A", "Motor B phase U");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.BV : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "BV", "A", "Board B Motor phase V");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.BW : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "BW", "A", "Board B Motor phase W");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.CU : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CU", "A", "Motor C phase U");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.CV : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CV", "A", "Board C Motor phase V");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.CW : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CW", "A", "Board C Motor phase W");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.Pad : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Pad", "A", "Board  Motor phase Offset");
 
 		}
 		
 		internal static ActualCurrentDetail CreateActualCurrentDetail(RegisterComposite parent, ActualCurrentDetail shadow, bool needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
 			if (ReferenceEquals(shadow, null) && needsShadow) {
- 				shadow = new ActualCurrentDetail(parent, null, offset, access & RegisterAccess.ReadMask, browsableState, name, unit, "<Shadow>", tags);
+ 				shadow = new ActualCurrentDetail(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
  				offset += shadow.SingleSize;
 			}
 			return new ActualCurrentDetail(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -31,7 +31,7 @@ namespace Melbenex.Tam.Rlid19 {
 		internal static AngleSearchParameter CreateAngleSearchParameter(RegisterComposite parent, AngleSearchParameter shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 	
 			if (shadow is null & needsShadow) {
-				shadow = new AngleSearchParameter(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new AngleSearchParameter(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new AngleSearchParameter(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -24,22 +24,22 @@ namespace Melbenex.Tam.Rlid19
 			: base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var isShadow = shadow != null;
 			this.shadow = isShadow ? shadow : this;
-			var _state = this.AddTamReadonlyRegister<Melbenex.Tam.Rlid19.CommutationStateType>(isShadow ? shadow.State : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "State", "-", "State of the commutation" );
-			var _angleSearchAmplitude = this.AddTamReadonlyRegister<float>(isShadow ? shadow.AngleSearchAmplitude : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "AngleSearchAmplitude", "A", "Amplitude of generated signal" );
-			var _angleSearchAngle = this.AddTamReadonlyRegister<float>(isShadow ? shadow.AngleSearchAngle : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "AngleSearchAngle", "rad", "Complex electrical angle of generated signal" );
-			var _angle = this.AddTamReadonlyRegister<float>(isShadow ? shadow.Angle : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "Angle", "rad", "The actual electrical commutation angle" );
-			var _velocity = this.AddTamReadonlyRegister<float>(isShadow ? shadow.Velocity : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "Velocity", "rad/s", "The commutation velocity" );
-			var _phiCosine = this.AddTamReadonlyRegister<float>(isShadow ? shadow.PhiCosine : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "PhiCosine", "1", "Cosine of the commutation angle" );
-			var _phiSine = this.AddTamReadonlyRegister<float>(isShadow ? shadow.PhiSine : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "PhiSine", "1", "Sine of the commutation angle" );
-			var _offsetAngle = this.AddTamReadonlyRegister<float>(isShadow ? shadow.OffsetAngle : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "OffsetAngle", "rad", "The commutation angle offset" );
-			var _shiftCount = this.AddTamReadonlyRegister<int>(isShadow ? shadow.ShiftCount : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Advanced, "ShiftCount", "1", "Encoder counts are shifted right by this value" );
+			var _state = this.AddTamReadonlyRegister<Melbenex.Tam.Rlid19.CommutationStateType>(isShadow ? shadow.State : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "State", "-", "State of the commutation" );
+			var _angleSearchAmplitude = this.AddTamReadonlyRegister<float>(isShadow ? shadow.AngleSearchAmplitude : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AngleSearchAmplitude", "A", "Amplitude of generated signal" );
+			var _angleSearchAngle = this.AddTamReadonlyRegister<float>(isShadow ? shadow.AngleSearchAngle : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "AngleSearchAngle", "rad", "Complex electrical angle of generated signal" );
+			var _angle = this.AddTamReadonlyRegister<float>(isShadow ? shadow.Angle : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Angle", "rad", "The actual electrical commutation angle" );
+			var _velocity = this.AddTamReadonlyRegister<float>(isShadow ? shadow.Velocity : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Velocity", "rad/s", "The commutation velocity" );
+			var _phiCosine = this.AddTamReadonlyRegister<float>(isShadow ? shadow.PhiCosine : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PhiCosine", "1", "Cosine of the commutation angle" );
+			var _phiSine = this.AddTamReadonlyRegister<float>(isShadow ? shadow.PhiSine : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PhiSine", "1", "Sine of the commutation angle" );
+			var _offsetAngle = this.AddTamReadonlyRegister<float>(isShadow ? shadow.OffsetAngle : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "OffsetAngle", "rad", "The commutation angle offset" );
+			var _shiftCount = this.AddTamReadonlyRegister<int>(isShadow ? shadow.ShiftCount : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Advanced, "ShiftCount", "1", "Encoder counts are shifted right by this value" );
 			var _pad = this.AddTamRegister<System.Int32>(isShadow? shadow.Pad : null, isShadow, access & default(RegisterAccess), EditorBrowsableState.Always, "Pad", "1", "Actual measured commutation angle count" );
-			var _offsetDrive = this.AddTamReadonlyRegister<System.Int64>(isShadow ? shadow.PersistentOffsetDrive : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "PersistentOffsetDrive", "1", "Persistent Offset" );
+			var _offsetDrive = this.AddTamReadonlyRegister<System.Int64>(isShadow ? shadow.PersistentOffsetDrive : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PersistentOffsetDrive", "1", "Persistent Offset" );
 			if (_offsetDrive != null)
 			{
 				_offsetDrive.Converter = new HexRegisterValueConverter<System.Int64>(_offsetDrive);
 			}
-			var _offset = this.AddTamReadonlyRegister<System.Int64>(isShadow ? shadow.Offset : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Advanced, "Offset", "1", "Offset count" );
+			var _offset = this.AddTamReadonlyRegister<System.Int64>(isShadow ? shadow.Offset : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Advanced, "Offset", "1", "Offset count" );
 			if (_offset != null)
 			{
 				_offset.Converter = new HexRegisterValueConverter<System.Int64>(_offset);
@@ -58,7 +58,7 @@ namespace Melbenex.Tam.Rlid19
 			string description,
 			params RegisterTagAttribute[] tags) {
 			if (shadow == null & needsShadow) {
-				shadow = new AngleSearchSignalOutput(parent, null, offset, access & RegisterAccess.Constant, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new AngleSearchSignalOutput(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new AngleSearchSignalOutput(parent, shadow, offset, access, browsableState, name, unit, description, tags);

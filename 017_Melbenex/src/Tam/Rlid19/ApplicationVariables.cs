@@ -23,13 +23,13 @@ namespace Melbenex.Tam.Rlid19
             this.shadow = needsShadow ? shadow : this;
     
             {
-                var component = AddTamArray<double>(needsShadow ? shadow.Doubles : null, needsShadow, 8, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Doubles", "-", "Application specific double precision floating point variables", new RegisterTagAttribute("Tama.TamaDoubleVariable", null, RegisterTagInheritance.AllComponents));
+                var component = AddTamArray<double>(needsShadow ? shadow.Doubles : null, needsShadow, 8, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Doubles", "-", "Application specific double precision floating point variables", new RegisterTagAttribute("Tama.TamaDoubleVariable", null, RegisterTagInheritance.Inherit));
             }
             {
-                var component = AddTamArray<float>(needsShadow ? shadow.Floats : null, needsShadow, 32, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Floats", "-", "Application specific single precision floating point variables", new RegisterTagAttribute("Tama.TamaVariable", null, RegisterTagInheritance.AllComponents));
+                var component = AddTamArray<float>(needsShadow ? shadow.Floats : null, needsShadow, 32, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Floats", "-", "Application specific single precision floating point variables", new RegisterTagAttribute("Tama.TamaVariable", null, RegisterTagInheritance.Inherit));
             }
             {
-                var component = AddTamArray<int>(needsShadow ? shadow.Integers : null, needsShadow, 32, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Integers", "-", "Application specific integer variables", new RegisterTagAttribute("Tama.TamaIntVariable", null, RegisterTagInheritance.AllComponents));
+                var component = AddTamArray<int>(needsShadow ? shadow.Integers : null, needsShadow, 32, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Integers", "-", "Application specific integer variables", new RegisterTagAttribute("Tama.TamaIntVariable", null, RegisterTagInheritance.Inherit));
                     if (!(component is null)) {
                         component.ElementConverterFactory = element => new UniversalRegisterValueConverter(element);
                     }

@@ -43,7 +43,7 @@ namespace Melbenex.Tam.Rlid19
                  AddComponent(component);
             }
             {
-                 var component = TestGeneratorCommands.CreateTestGeneratorCommands(this, needsShadow ? shadow.TestGenerator : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "TestGenerator", "-", "Test signal commands", new RegisterTagAttribute("AxisCommands.TestSignalGenerator", null, RegisterTagInheritance.Component));
+                 var component = TestGeneratorCommands.CreateTestGeneratorCommands(this, needsShadow ? shadow.TestGenerator : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "TestGenerator", "-", "Test signal commands", new RegisterTagAttribute("AxisCommands.TestSignalGenerator", null, RegisterTagInheritance.Inherit));
                  AddComponent(component);
             }
             {

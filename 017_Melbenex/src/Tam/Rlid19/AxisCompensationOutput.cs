@@ -19,15 +19,15 @@ namespace Melbenex.Tam.Rlid19 {
 			var needsShadowing = shadow != null;
 			this.shadow = needsShadowing ? shadow : this;
 
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.Output : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Output", "[L]", "The axis compensation value, added to the encoder position, if activated");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.Dim1Index : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Dim1Index", "1", "The limited input value divided by the distance (dimension 1).");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.Dim2Index : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Dim2Index", "1", "The limited input value divided by the distance (dimension 2).");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.Dim3Index : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Dim3Index", "1", "The limited input value divided by the distance (dimension 3).");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.Output : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Output", "[L]", "The axis compensation value, added to the encoder position, if activated");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.Dim1Index : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Dim1Index", "1", "The limited input value divided by the distance (dimension 1).");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.Dim2Index : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Dim2Index", "1", "The limited input value divided by the distance (dimension 2).");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.Dim3Index : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Dim3Index", "1", "The limited input value divided by the distance (dimension 3).");
 		}
 
 		internal static AxisCompensationOutput CreateAxisCompensationOutput(RegisterComposite parent, AxisCompensationOutput shadow, bool needsShadow, uint offset, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new AxisCompensationOutput(parent, null!, offset, access & RegisterAccess.Stream, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new AxisCompensationOutput(parent, null!, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 

@@ -38,7 +38,7 @@ namespace Melbenex.Tam.Rlid19 {
 		internal static AxisParameters CreateAxisParameters(RegisterComposite parent, AxisParameters shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 	
 			if (shadow is null & needsShadow) {
-				shadow = new AxisParameters(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new AxisParameters(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new AxisParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -17,13 +17,13 @@ namespace Melbenex.Tam.Rlid19 {
 			var needsShadowing = shadow != null;
 			this.shadow = needsShadowing ? shadow : this;
 
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.Output : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Output", "A", "The cogging compensation value, added to the desiredCurrentQ");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.Dim1Index : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Dim1Index", "1", "The limited input value divided by the distance (dimension 1).");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.Output : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Output", "A", "The cogging compensation value, added to the desiredCurrentQ");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.Dim1Index : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Dim1Index", "1", "The limited input value divided by the distance (dimension 1).");
 		}
 
 		internal static CoggingCompensationOutput CreateCoggingCompensationOutput(RegisterComposite parent, CoggingCompensationOutput shadow, bool needsShadow, uint offset, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new CoggingCompensationOutput(parent, null!, offset, access & RegisterAccess.Stream, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new CoggingCompensationOutput(parent, null!, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 

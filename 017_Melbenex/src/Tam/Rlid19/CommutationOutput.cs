@@ -17,33 +17,33 @@ namespace Melbenex.Tam.Rlid19 {
 			var needsShadowing = shadow != null;
 			this.shadow = needsShadowing ? shadow : this;
 
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.State : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "State", "-", "State of the commutation");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.AngleSearchAmplitude : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "AngleSearchAmplitude", "A", "Amplitude of generated signal");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.AngleSearchAngle : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "AngleSearchAngle", "rad", "Complex electrical angle of generated signal");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.Angle : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Angle", "rad", "The actual electrical commutation angle");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.Velocity : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Velocity", "rad/s", "The commutation velocity");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.PhiCosine : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "PhiCosine", "1", "Cosine of the commutation angle");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.PhiSine : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "PhiSine", "1", "Sine of the commutation angle");
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.OffsetAngle : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "OffsetAngle", "rad", "The commutation angle offset");
-			var persistentOffsetDriveRegister = this.AddTamReadonlyRegister(needsShadowing ? shadow.PersistentOffsetDrive : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "PersistentOffsetDrive", "1", "Persistent Offset");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.State : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "State", "-", "State of the commutation");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.AngleSearchAmplitude : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "AngleSearchAmplitude", "A", "Amplitude of generated signal");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.AngleSearchAngle : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "AngleSearchAngle", "rad", "Complex electrical angle of generated signal");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.Angle : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Angle", "rad", "The actual electrical commutation angle");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.Velocity : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Velocity", "rad/s", "The commutation velocity");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.PhiCosine : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "PhiCosine", "1", "Cosine of the commutation angle");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.PhiSine : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "PhiSine", "1", "Sine of the commutation angle");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.OffsetAngle : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "OffsetAngle", "rad", "The commutation angle offset");
+			var persistentOffsetDriveRegister = this.AddTamReadonlyRegister(needsShadowing ? shadow.PersistentOffsetDrive : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "PersistentOffsetDrive", "1", "Persistent Offset");
 			if (persistentOffsetDriveRegister != null) {
 				persistentOffsetDriveRegister.Converter = new HexRegisterValueConverter<long>(persistentOffsetDriveRegister);
 			}
-			var commutationCountRegister = this.AddTamReadonlyRegister(needsShadowing ? shadow.CommutationCount : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Advanced, "CommutationCount", "1", "Encoder counts are shifted right by this value");
+			var commutationCountRegister = this.AddTamReadonlyRegister(needsShadowing ? shadow.CommutationCount : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Advanced, "CommutationCount", "1", "Encoder counts are shifted right by this value");
 			if (commutationCountRegister != null) {
 				commutationCountRegister.Converter = new HexRegisterValueConverter<long>(commutationCountRegister);
 			}
-			var offsetRegister = this.AddTamReadonlyRegister(needsShadowing ? shadow.Offset : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Advanced, "Offset", "1", "Offset count");
+			var offsetRegister = this.AddTamReadonlyRegister(needsShadowing ? shadow.Offset : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Advanced, "Offset", "1", "Offset count");
 			if (offsetRegister != null) {
 				offsetRegister.Converter = new HexRegisterValueConverter<long>(offsetRegister);
 			}
-			this.AddTamReadonlyRegister(needsShadowing ? shadow.StartTimePhase : null!, needsShadowing, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "StartTimePhase", "1", "The phasing is in the startTime phase");
+			this.AddTamReadonlyRegister(needsShadowing ? shadow.StartTimePhase : null!, needsShadowing, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "StartTimePhase", "1", "The phasing is in the startTime phase");
 			this.AddTamRegister(needsShadowing ? shadow.Pad : null!, needsShadowing, access & RegisterAccess.None, System.ComponentModel.EditorBrowsableState.Always, "Pad", "rad", "The commutation angle offset");
 		}
 
 		internal static CommutationOutput CreateCommutationOutput(RegisterComposite parent, CommutationOutput shadow, bool needsShadow, uint offset, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new CommutationOutput(parent, null!, offset, access & RegisterAccess.Stream, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new CommutationOutput(parent, null!, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 

@@ -17,15 +17,15 @@ namespace Melbenex.Tam.Rlid19 {
 			var needsShadowing = shadow != null;
 			this.shadow = needsShadowing ? shadow : this;
 
-			var component0 = AxisCompensationOutput.CreateAxisCompensationOutput(this, needsShadowing ? shadow.Axis : null!, needsShadowing, base.ComponentOffset, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Axis", "-", "The result of the axis compensation");
+			var component0 = AxisCompensationOutput.CreateAxisCompensationOutput(this, needsShadowing ? shadow.Axis : null!, needsShadowing, base.ComponentOffset, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Axis", "-", "The result of the axis compensation");
 			base.AddComponent(component0);
-			var component1 = CoggingCompensationOutput.CreateCoggingCompensationOutput(this, needsShadowing ? shadow.Cogging : null!, needsShadowing, base.ComponentOffset, access & RegisterAccess.Stream, System.ComponentModel.EditorBrowsableState.Always, "Cogging", "-", "The result of the cogging compensation");
+			var component1 = CoggingCompensationOutput.CreateCoggingCompensationOutput(this, needsShadowing ? shadow.Cogging : null!, needsShadowing, base.ComponentOffset, access & RegisterAccess.Read, System.ComponentModel.EditorBrowsableState.Always, "Cogging", "-", "The result of the cogging compensation");
 			base.AddComponent(component1);
 		}
 
 		internal static CompensationsOutput CreateCompensationsOutput(RegisterComposite parent, CompensationsOutput shadow, bool needsShadow, uint offset, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new CompensationsOutput(parent, null!, offset, access & RegisterAccess.Stream, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new CompensationsOutput(parent, null!, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 

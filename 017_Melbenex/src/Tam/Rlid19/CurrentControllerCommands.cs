@@ -15,17 +15,17 @@ namespace Melbenex.Tam.Rlid19 {
 			var shadowed = shadow != null;
 			this.shadow = shadowed ? shadow : this;
 
-			var commitParameter = this.AddTamRegister<bool>((ITamRegister<bool>)(shadowed ? shadow.CommitParameter : null), shadowed, access & RegisterAccess.Writable, EditorBrowsableState.Advanced, "CommitParameter", "-", "Commit prepared parameters and calculate internal parameters (commitGroup=CurrentController)", new RegisterTagAttribute("CommitSwitch", "CurrentController"));
-			var injectedId = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.InjectedId : null), shadowed, access & RegisterAccess.Writable, EditorBrowsableState.Always, "InjectedId", "A", "Current added to the position controller output, including linear interpolation");
-			var injectedIq = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.InjectedIq : null), shadowed, access & RegisterAccess.Writable, EditorBrowsableState.Always, "InjectedIq", "A", "Current added to the position controller output, including linear interpolation");
-			var injectedUd = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.InjectedUd : null), shadowed, access & RegisterAccess.Writable, EditorBrowsableState.Always, "InjectedUd", "V", "Voltage added to the position controller output");
-			var injectedUq = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.InjectedUq : null), shadowed, access & RegisterAccess.Writable, EditorBrowsableState.Always, "InjectedUq", "V", "Voltage added to the position controller output");
+			var commitParameter = this.AddTamRegister<bool>((ITamRegister<bool>)(shadowed ? shadow.CommitParameter : null), shadowed, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Advanced, "CommitParameter", "-", "Commit prepared parameters and calculate internal parameters (commitGroup=CurrentController)", new RegisterTagAttribute("CommitSwitch", "CurrentController"));
+			var injectedId = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.InjectedId : null), shadowed, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "InjectedId", "A", "Current added to the position controller output, including linear interpolation");
+			var injectedIq = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.InjectedIq : null), shadowed, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "InjectedIq", "A", "Current added to the position controller output, including linear interpolation");
+			var injectedUd = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.InjectedUd : null), shadowed, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "InjectedUd", "V", "Voltage added to the position controller output");
+			var injectedUq = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.InjectedUq : null), shadowed, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "InjectedUq", "V", "Voltage added to the position controller output");
 			var pad = this.AddTamRegister<int>((ITamRegister<int>)(shadowed ? shadow.Pad : null), shadowed, access & default(RegisterAccess), EditorBrowsableState.Always, "Pad", "-", "Make the enclosing struct dividable by 8");
 		}
 
 		internal static CurrentControllerCommands CreateCurrentControllerCommands(RegisterComposite parent, CurrentControllerCommands shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new CurrentControllerCommands(parent, null, offset, access & RegisterAccess.Readable, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new CurrentControllerCommands(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 

@@ -22,114 +22,114 @@ namespace Melbenex.Tam.Rlid19 {
          this.shadow = shadow != null ? shadow : this;
            AddTamReadonlyRegister(
               shadow != null ? shadow.FeedForwardVoltage : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "FeedForwardVoltage",
               "V",
               "Voltage based on feed forward data of the position controller");
            AddTamReadonlyRegister(
               shadow != null ? shadow.DesiredCurrentD : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "DesiredCurrentD",
               "A",
               "Desired current iD");
            AddTamReadonlyRegister(
               shadow != null ? shadow.ActualCurrentD : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "ActualCurrentD",
               "A",
               "Actual current of the iD controller",
 new RegisterTagAttribute("AxisSignals.CurrentControllerActualCurrentD"));
            AddTamReadonlyRegister(
               shadow != null ? shadow.CurrentErrorD : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "CurrentErrorD",
               "A",
               "Current error of the iD controller");
            AddTamReadonlyRegister(
               shadow != null ? shadow.DesiredVoltageD : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "DesiredVoltageD",
               "V",
               "Control output voltage uD",
 new RegisterTagAttribute("AxisSignals.CurrentControllerOutputVoltageD"));
            AddTamReadonlyRegister(
               shadow != null ? shadow.DesiredCurrentQ : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "DesiredCurrentQ",
               "A",
               "Desired current iQ");
            AddTamReadonlyRegister(
               shadow != null ? shadow.ActualCurrentQ : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "ActualCurrentQ",
               "A",
               "Actual current of the iQ controller",
 new RegisterTagAttribute("AxisSignals.CurrentControllerActualCurrentQ"));
            AddTamReadonlyRegister(
               shadow != null ? shadow.CurrentErrorQ : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "CurrentErrorQ",
               "A",
               "Current error of the iQ controller",
 new RegisterTagAttribute("AxisSignals.CurrentControllerErrorQ"));
            AddTamReadonlyRegister(
               shadow != null ? shadow.ControllerOutputQWithoutTestSignal : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Never,
+              access & RegisterAccess.Read, EditorBrowsableState.Never,
               "ControllerOutputQWithoutTestSignal",
               "V",
               "PI-Controller output voltage iQ",
 new RegisterTagAttribute("CurrentControllerOutputQ"));
            AddTamReadonlyRegister(
               shadow != null ? shadow.DesiredVoltageQ : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "DesiredVoltageQ",
               "V",
               "Control output voltage uQ",
 new RegisterTagAttribute("AxisSignals.CurrentControllerOutputVoltageQ"));
            DesiredRatio desiredRatio = DesiredRatio.CreateDesiredRatio(
               this, shadow == null ?  null : shadow.DesiredRatio, shadow != null, this.ComponentOffset,
-                access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+                access & RegisterAccess.Read, EditorBrowsableState.Always,
                 "DesiredRatio",
                 "1",
                 "The desired output ratios: R=radius, Alpha/Beta/M=Rotating, UVW=Phases");
            AddComponent(desiredRatio);
            PhaseMembers pwmRatio = PhaseMembers.CreatePhaseMembers(
               this, shadow == null ?  null : shadow.PwmRatio, shadow != null, this.ComponentOffset,
-                access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+                access & RegisterAccess.Read, EditorBrowsableState.Always,
                 "PwmRatio",
                 "1",
                 "PWM/SVM output phases");
            AddComponent(pwmRatio);
            ThreeLevel threeLevel = ThreeLevel.CreateThreeLevel(
               this, shadow == null ?  null : shadow.ThreeLevel, shadow != null, this.ComponentOffset,
-                access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+                access & RegisterAccess.Read, EditorBrowsableState.Always,
                 "ThreeLevel",
                 "1",
                 "Three level signals");
            AddComponent(threeLevel);
            ActualCurrent actualCurrent = ActualCurrent.CreateActualCurrent(
               this, shadow == null ?  null : shadow.ActualCurrent, shadow != null, this.ComponentOffset,
-                access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+                access & RegisterAccess.Read, EditorBrowsableState.Always,
                 "ActualCurrent",
                 "A",
                 "Actual current of motor phases");
            AddComponent(actualCurrent);
            ActualCurrentDetail actualCurrentDetail = ActualCurrentDetail.CreateActualCurrentDetail(
               this, shadow == null ?  null : shadow.ActualCurrentDetail, shadow != null, this.ComponentOffset,
-                access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+                access & RegisterAccess.Read, EditorBrowsableState.Always,
                 "ActualCurrentDetail",
                 "A",
                 "Actual current details for high current products");
            AddComponent(actualCurrentDetail);
            AddTamReadonlyRegister(
               shadow != null ? shadow.ActualCurrentSquare : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "ActualCurrentSquare",
               "A²",
               "Actual current squared");
            AddTamReadonlyRegister(
               shadow != null ? shadow.PowerConsumption : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "PowerConsumption",
               "W",
               "Actual power consumption");
@@ -141,40 +141,40 @@ new RegisterTagAttribute("AxisSignals.CurrentControllerOutputVoltageQ"));
               "padding");
            AddTamReadonlyRegister(
               shadow != null ? shadow.DrivePeakCurrentLimit : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "DrivePeakCurrentLimit",
               "A",
               "Drive peak current limit (Is_Vector)");
            PhaseMembers continuousCurrentSquaredMotor = PhaseMembers.CreatePhaseMembers(
               this, shadow == null ?  null : shadow.ContinuousCurrentSquaredMotor, shadow != null, this.ComponentOffset,
-                access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+                access & RegisterAccess.Read, EditorBrowsableState.Always,
                 "ContinuousCurrentSquaredMotor",
                 "A²",
                 "Current square filtered by motor time constant");
            AddComponent(continuousCurrentSquaredMotor);
            PhaseMembers continuousCurrentSquaredDrive = PhaseMembers.CreatePhaseMembers(
               this, shadow == null ?  null : shadow.ContinuousCurrentSquaredDrive, shadow != null, this.ComponentOffset,
-                access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+                access & RegisterAccess.Read, EditorBrowsableState.Always,
                 "ContinuousCurrentSquaredDrive",
                 "A²",
                 "Current square filtered by drive time constant");
            AddComponent(continuousCurrentSquaredDrive);
            SensorlessSignals sensorless = SensorlessSignals.CreateSensorlessSignals(
               this, shadow == null ?  null : shadow.Sensorless, shadow != null, this.ComponentOffset,
-                access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+                access & RegisterAccess.Read, EditorBrowsableState.Always,
                 "Sensorless",
                 "-",
                 "Signals of the sensor less controller");
            AddComponent(sensorless);
            AddTamReadonlyRegister(
               shadow != null ? shadow.DriveContinuousCurrentLimit : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "DriveContinuousCurrentLimit",
               "A",
               "Drive continuous current limit (Is_Vector)");
            AddTamReadonlyRegister(
               shadow != null ? shadow.DriveCurrentSquareTime : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "DriveCurrentSquareTime",
               "s",
               "Drive I2t supervision time constant");
@@ -207,7 +207,7 @@ new RegisterTagAttribute("ControllerError", "Current"));
             shadow = new CurrentControllerOutput(
                parent,
                null,
-               offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+               offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
             offset += shadow.SingleSize;
          }
          return new CurrentControllerOutput(

@@ -19,40 +19,40 @@ namespace Melbenex.Tam.Rlid19 {
 			IsRecord = true;
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
-			var state = AddTamReadonlyRegister((needsShadow ? shadow.State : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "State", "-", "12:encState8:subState8:2:comm1:pos1");
+			var state = AddTamReadonlyRegister((needsShadow ? shadow.State : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "State", "-", "12:encState8:subState8:2:comm1:pos1");
 			if (state != null) {
 				state.Converter = new HexRegisterValueConverter(state);
 			}
-			var errorMask = AddTamReadonlyRegister((needsShadow ? shadow.ErrorMask : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "ErrorMask", "-", "Mask of the ErrorFlags register");
+			var errorMask = AddTamReadonlyRegister((needsShadow ? shadow.ErrorMask : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ErrorMask", "-", "Mask of the ErrorFlags register");
 			if (errorMask != null) {
 				errorMask.Converter = new HexRegisterValueConverter(errorMask);
 			}
-			var nameplateComm = AddTamReadonlyRegister((needsShadow ? shadow.NameplateComm : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "NameplateComm", "1", "The commutation angle nameplate");
+			var nameplateComm = AddTamReadonlyRegister((needsShadow ? shadow.NameplateComm : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "NameplateComm", "1", "The commutation angle nameplate");
 			if (nameplateComm != null) {
 				nameplateComm.Converter = new HexRegisterValueConverter<Int64>(nameplateComm);
 			}
-			var nameplatePos = AddTamReadonlyRegister((needsShadow ? shadow.NameplatePos : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "NameplatePos", "1", "The homing position nameplate");
+			var nameplatePos = AddTamReadonlyRegister((needsShadow ? shadow.NameplatePos : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "NameplatePos", "1", "The homing position nameplate");
 			if (nameplatePos != null) {
 				nameplatePos.Converter = new HexRegisterValueConverter<Int64>(nameplatePos);
 			}
-			var countAnalog = AddTamReadonlyRegister((needsShadow ? shadow.CountAnalog : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "CountAnalog", "1", "The encoder count of an analog encoder during initialization");
+			var countAnalog = AddTamReadonlyRegister((needsShadow ? shadow.CountAnalog : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CountAnalog", "1", "The encoder count of an analog encoder during initialization");
 			if (countAnalog != null) {
 				countAnalog.Converter = new HexRegisterValueConverter<Int64>(countAnalog);
 			}
-			var offsetAnalog = AddTamReadonlyRegister((needsShadow ? shadow.OffsetAnalog : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "OffsetAnalog", "1", "absolute count minus analog count");
+			var offsetAnalog = AddTamReadonlyRegister((needsShadow ? shadow.OffsetAnalog : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "OffsetAnalog", "1", "absolute count minus analog count");
 			if (offsetAnalog != null) {
 				offsetAnalog.Converter = new HexRegisterValueConverter<Int64>(offsetAnalog);
 			}
-			var downsampling = AddTamReadonlyRegister((needsShadow ? shadow.Downsampling : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "Downsampling", "1", "Update rate is 10us * downsampling ");
-			var isSerialEncoder = AddTamReadonlyRegister((needsShadow ? shadow.IsSerialEncoder : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "IsSerialEncoder", "1", "This device is a serial encoder ");
-			var initSetPosition = AddTamReadonlyRegister((needsShadow ? shadow.InitSetPosition : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "InitSetPosition", "1", "axis position that corresponds to nameplatePos offset during encoder initialization");
-			var resolution = AddTamReadonlyRegister((needsShadow ? shadow.Resolution : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "Resolution", "1", "The internal encoder resolution");
-			var countErrorPhaseA = AddTamReadonlyRegister((needsShadow ? shadow.CountErrorPhaseA : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "CountErrorPhaseA", "-", "Counts the number of phaseA overrange errors since last resetCounters");
-			var countErrorPhaseB = AddTamReadonlyRegister((needsShadow ? shadow.CountErrorPhaseB : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "CountErrorPhaseB", "-", "Counts the number of phaseB overrange errors since last resetCounters");
+			var downsampling = AddTamReadonlyRegister((needsShadow ? shadow.Downsampling : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Downsampling", "1", "Update rate is 10us * downsampling ");
+			var isSerialEncoder = AddTamReadonlyRegister((needsShadow ? shadow.IsSerialEncoder : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "IsSerialEncoder", "1", "This device is a serial encoder ");
+			var initSetPosition = AddTamReadonlyRegister((needsShadow ? shadow.InitSetPosition : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "InitSetPosition", "1", "axis position that corresponds to nameplatePos offset during encoder initialization");
+			var resolution = AddTamReadonlyRegister((needsShadow ? shadow.Resolution : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Resolution", "1", "The internal encoder resolution");
+			var countErrorPhaseA = AddTamReadonlyRegister((needsShadow ? shadow.CountErrorPhaseA : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CountErrorPhaseA", "-", "Counts the number of phaseA overrange errors since last resetCounters");
+			var countErrorPhaseB = AddTamReadonlyRegister((needsShadow ? shadow.CountErrorPhaseB : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CountErrorPhaseB", "-", "Counts the number of phaseB overrange errors since last resetCounters");
 		}
 		internal static EncoderDiagnostics CreateEncoderDiagnostics(RegisterComposite parent, EncoderDiagnostics shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new EncoderDiagnostics(parent, null, offset, access & RegisterAccess.Shadow, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new EncoderDiagnostics(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new EncoderDiagnostics(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -192,33 +192,33 @@ namespace Melbenex.Tam.Rlid19 {
 		EncoderSignals(RegisterComposite parent, EncoderSignals shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) : base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
-			var position = AddTamReadonlyRegister((needsShadow ? shadow.Position : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "Position", "[L]", "Actual measured position/angle, double");
-			var positionFloat = AddTamReadonlyRegister((needsShadow ? shadow.PositionFloat : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "PositionFloat", "[L]", "Actual measured position/angle, float32", new RegisterTagAttribute("AxisSignals.ActualPositionFloat", null, RegisterTagInheritance.Inherited));
-			var velocity = AddTamReadonlyRegister((needsShadow ? shadow.Velocity : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "Velocity", "[L]/s", "Actual measured velocity");
-			var hardware = AddTamReadonlyRegister((needsShadow ? shadow.Hardware : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "Hardware", "-", "The hardware connector serviced by this unit");
-			var errorFlags = AddTamReadonlyRegister((needsShadow ? shadow.ErrorFlags : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "ErrorFlags", "-", "ErrorFlags: 2=sinCosWarn, 3=sinCosErr, 4=digitalFlag1, 8=digitalFlag2, 0x10=CRC, 0x20=communication error, 0x40=valid, 0x100=sinCosMapping)");
+			var position = AddTamReadonlyRegister((needsShadow ? shadow.Position : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Position", "[L]", "Actual measured position/angle, double");
+			var positionFloat = AddTamReadonlyRegister((needsShadow ? shadow.PositionFloat : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PositionFloat", "[L]", "Actual measured position/angle, float32", new RegisterTagAttribute("AxisSignals.ActualPositionFloat", null, RegisterTagInheritance.Inherit));
+			var velocity = AddTamReadonlyRegister((needsShadow ? shadow.Velocity : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Velocity", "[L]/s", "Actual measured velocity");
+			var hardware = AddTamReadonlyRegister((needsShadow ? shadow.Hardware : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Hardware", "-", "The hardware connector serviced by this unit");
+			var errorFlags = AddTamReadonlyRegister((needsShadow ? shadow.ErrorFlags : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ErrorFlags", "-", "ErrorFlags: 2=sinCosWarn, 3=sinCosErr, 4=digitalFlag1, 8=digitalFlag2, 0x10=CRC, 0x20=communication error, 0x40=valid, 0x100=sinCosMapping)");
 			if (errorFlags != null) {
 				errorFlags.Converter = new HexRegisterValueConverter(errorFlags);
 			}
-			var phaseB = AddTamReadonlyRegister((needsShadow ? shadow.PhaseB : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "PhaseB", "32768 inc/V", "Analog encoder sine signal before compensation", new RegisterTagAttribute("AxisSignals.AnalogEncoderSine"));
-			var phaseA = AddTamReadonlyRegister((needsShadow ? shadow.PhaseA : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "PhaseA", "32768 inc/V", "Analog encoder cosine signal before compensation", new RegisterTagAttribute("AxisSignals.AnalogEncoderCosine"));
-			var backlash = AddTamReadonlyRegister((needsShadow ? shadow.Backlash : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Always, "Backlash", "[L]", "The backlash compensation distance, which is included in the encoder position");
+			var phaseB = AddTamReadonlyRegister((needsShadow ? shadow.PhaseB : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PhaseB", "32768 inc/V", "Analog encoder sine signal before compensation", new RegisterTagAttribute("AxisSignals.AnalogEncoderSine"));
+			var phaseA = AddTamReadonlyRegister((needsShadow ? shadow.PhaseA : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PhaseA", "32768 inc/V", "Analog encoder cosine signal before compensation", new RegisterTagAttribute("AxisSignals.AnalogEncoderCosine"));
+			var backlash = AddTamReadonlyRegister((needsShadow ? shadow.Backlash : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Backlash", "[L]", "The backlash compensation distance, which is included in the encoder position");
 			var pad = AddTamRegister((needsShadow ? shadow.Pad : null), needsShadow, access & default(RegisterAccess), EditorBrowsableState.Always, "Pad", "1", "Analog encoder cosine signal before compensation");
-			var positionOffset = AddTamReadonlyRegister((needsShadow ? shadow.PositionOffset : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Advanced, "PositionOffset", "1", "Offset count");
+			var positionOffset = AddTamReadonlyRegister((needsShadow ? shadow.PositionOffset : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Advanced, "PositionOffset", "1", "Offset count");
 			if (positionOffset != null) {
 				positionOffset.Converter = new HexRegisterValueConverter<Int64>(positionOffset);
 			}
-			var positionCount = AddTamReadonlyRegister((needsShadow ? shadow.PositionCount : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Advanced, "PositionCount", "1", "Actual measured position count", new RegisterTagAttribute("AxisSignals.PositionCount"));
+			var positionCount = AddTamReadonlyRegister((needsShadow ? shadow.PositionCount : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Advanced, "PositionCount", "1", "Actual measured position count", new RegisterTagAttribute("AxisSignals.PositionCount"));
 			if (positionCount != null) {
 				positionCount.Converter = new HexRegisterValueConverter<Int64>(positionCount);
 			}
-			var diagnostics = EncoderDiagnostics.CreateEncoderDiagnostics(this, (needsShadow ? shadow.Diagnostics : null), needsShadow, ComponentOffset, access & RegisterAccess.Shadow, EditorBrowsableState.Advanced, "Diagnostics", "1", "Extended Diagnostic information");
+			var diagnostics = EncoderDiagnostics.CreateEncoderDiagnostics(this, (needsShadow ? shadow.Diagnostics : null), needsShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Advanced, "Diagnostics", "1", "Extended Diagnostic information");
 			AddComponent(diagnostics);
-			var resolution = AddTamReadonlyRegister((needsShadow ? shadow.Resolution : null), needsShadow, access & RegisterAccess.Shadow, EditorBrowsableState.Advanced, "Resolution", "[L]/inc", "The position resolution factor for the lower encoder part", new RegisterTagAttribute("AxisParameters.PositionResolution"));
+			var resolution = AddTamReadonlyRegister((needsShadow ? shadow.Resolution : null), needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Advanced, "Resolution", "[L]/inc", "The position resolution factor for the lower encoder part", new RegisterTagAttribute("AxisParameters.PositionResolution"));
 		}
 		internal static EncoderSignals CreateEncoderSignals(RegisterComposite parent, EncoderSignals shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new EncoderSignals(parent, null, offset, access & RegisterAccess.Shadow, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new EncoderSignals(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new EncoderSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -86,7 +86,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("AmplitudeError", out value);
+				this.TryGetNode("AmplitudeError", out value);
 				return value as ITamReadonlyRegister<Int32>;
 			}
 		}
@@ -98,7 +98,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("AmplitudeWarning", out value);
+				this.TryGetNode("AmplitudeWarning", out value);
 				return value as ITamReadonlyRegister<Int32>;
 			}
 		}
@@ -110,7 +110,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("DigitalFlag1", out value);
+				this.TryGetNode("DigitalFlag1", out value);
 				return value as ITamReadonlyRegister<Int32>;
 			}
 		}
@@ -122,7 +122,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("DigitalFlag2", out value);
+				this.TryGetNode("DigitalFlag2", out value);
 				return value as ITamReadonlyRegister<Int32>;
 			}
 		}
@@ -134,7 +134,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("DigitalCrc", out value);
+				this.TryGetNode("DigitalCrc", out value);
 				return value as ITamReadonlyRegister<Int32>;
 			}
 		}
@@ -146,7 +146,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("DigitalCommunication", out value);
+				this.TryGetNode("DigitalCommunication", out value);
 				return value as ITamReadonlyRegister<Int32>;
 			}
 		}
@@ -158,7 +158,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("OverrangePhaseA", out value);
+				this.TryGetNode("OverrangePhaseA", out value);
 				return value as ITamReadonlyRegister<Int32>;
 			}
 		}
@@ -170,7 +170,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("OverrangePhaseB", out value);
+				this.TryGetNode("OverrangePhaseB", out value);
 				return value as ITamReadonlyRegister<Int32>;
 			}
 		}

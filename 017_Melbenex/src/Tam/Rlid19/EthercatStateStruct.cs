@@ -28,17 +28,17 @@ namespace Melbenex.Tam.Rlid19 {
 			// Each register is paired with its counterpart on the shadow when there is one;
 			// masking with ReadOnly keeps the register no more than read-only whatever access the
 			// composite was given.
-			var regALEvent = (AddTamReadonlyRegister(doShadow ? shadow.ALEvent : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "ALEvent", "1", "State commanded, 0=Init, 2=PreOp, 4=SafeOp, 8=Op"));
+			var regALEvent = (AddTamReadonlyRegister(doShadow ? shadow.ALEvent : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "ALEvent", "1", "State commanded, 0=Init, 2=PreOp, 4=SafeOp, 8=Op"));
 			if (regALEvent != null) {
 				// The null check guards the converter assignment, since the add call may return
 				// null.
 				regALEvent.Converter = new HexRegisterValueConverter(regALEvent);
 			}
-			var regLinkStateActual = (AddTamReadonlyRegister(doShadow ? shadow.LinkStateActual : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "LinkStateActual", "1", "State actual, 0=Init, 2=PreOp, 4=SafeOp, 8=Op"));
+			var regLinkStateActual = (AddTamReadonlyRegister(doShadow ? shadow.LinkStateActual : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "LinkStateActual", "1", "State actual, 0=Init, 2=PreOp, 4=SafeOp, 8=Op"));
 			if (regLinkStateActual != null) {
 				regLinkStateActual.Converter = new HexRegisterValueConverter(regLinkStateActual);
 			}
-			var regSynchronizationMode = (AddTamReadonlyRegister(doShadow ? shadow.SynchronizationMode : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "SynchronizationMode", "1", "0=FreeRunning, 1=SM, 2=DC"));
+			var regSynchronizationMode = (AddTamReadonlyRegister(doShadow ? shadow.SynchronizationMode : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SynchronizationMode", "1", "0=FreeRunning, 1=SM, 2=DC"));
 			// Masking with default(RegisterAccess) clears every access bit, so this register gets
 			// no access on either side; its accessor is private.
 			var regSuppressNextEvent = (AddTamRegister(doShadow ? shadow.SuppressNextEvent : null, doShadow, access & default(RegisterAccess), EditorBrowsableState.Always, "SuppressNextEvent", "1", "This delays event handling when the a previous event was just committed"));
@@ -55,7 +55,7 @@ namespace Melbenex.Tam.Rlid19 {
 			if(shadow == null && needsShadow) {
 				// The shadow is always read-only and passes null as its own shadow, so it never
 				// gets a shadow of its own.
-				shadow = new global::Melbenex.Tam.Rlid19.EthercatStateStruct(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new global::Melbenex.Tam.Rlid19.EthercatStateStruct(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				// The offset advances by one struct size, so the shadow and the live copy do not
 				// overlap.
 				offset += shadow.SingleSize;

@@ -57,7 +57,7 @@ namespace Melbenex.Tam.Rlid19
 		#region ComponentDesigner
 		/// <summary>Gets the predefined image that should be used to represent the element in the node tree.</summary>
 		[Browsable(false)]
-		public override TamNodeImage PredefinedImage => TamNodeImage.RegisterArray;
+		public override TamNodeImage PredefinedImage => TamNodeImage.RegisterComponentArray;
 		#endregion
 	}
 }

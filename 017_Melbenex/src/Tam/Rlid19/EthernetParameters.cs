@@ -33,7 +33,7 @@ namespace Melbenex.Tam.Rlid19 {
 			TamRegister<IpSetting> iPv4Setting = base.AddTamRegister<IpSetting>(
 				needsShadow ? shadow.IPv4Setting : null, 
 				needsShadow, 
-				access & RegisterAccess.BasicReadWrite, 
+				access & RegisterAccess.ReadWrite, 
 				EditorBrowsableState.Always, 
 				"IPv4Setting", 
 				"-", 
@@ -41,7 +41,7 @@ namespace Melbenex.Tam.Rlid19 {
 			TamRegister<uint> iPv4Address = base.AddTamRegister<uint>(
 				needsShadow ? shadow.IPv4Address : null, 
 				needsShadow, 
-				access & RegisterAccess.BasicReadWrite, 
+				access & RegisterAccess.ReadWrite, 
 				EditorBrowsableState.Always, 
 				"IPv4Address", 
 				"-", 
@@ -52,7 +52,7 @@ namespace Melbenex.Tam.Rlid19 {
 			TamRegister<uint> subnetMask = base.AddTamRegister<uint>(
 				needsShadow ? shadow.SubnetMask : null, 
 				needsShadow, 
-				access & RegisterAccess.BasicReadWrite, 
+				access & RegisterAccess.ReadWrite, 
 				EditorBrowsableState.Always, 
 				"SubnetMask", 
 				"-", 
@@ -63,7 +63,7 @@ namespace Melbenex.Tam.Rlid19 {
 			TamRegister<uint> gateway = base.AddTamRegister<uint>(
 				needsShadow ? shadow.Gateway : null, 
 				needsShadow, 
-				access & RegisterAccess.BasicReadWrite, 
+				access & RegisterAccess.ReadWrite, 
 				EditorBrowsableState.Always, 
 				"Gateway", 
 				"-", 
@@ -75,7 +75,7 @@ namespace Melbenex.Tam.Rlid19 {
 				needsShadow ? shadow.DomainName : null, 
 				needsShadow, 
 				6, 
-				access & RegisterAccess.BasicReadWrite, 
+				access & RegisterAccess.ReadWrite, 
 				EditorBrowsableState.Always, 
 				"DomainName", 
 				"-", 

@@ -46,7 +46,7 @@ namespace Melbenex.Tam.Rlid19 {
             [global::System.ComponentModel.Browsable(false)]
             public ITamReadonlyRegister<bool> TriaLinkLocked {
                 get {
-                    this.TryGetNode("TriaLinkLocked", out IRegisterComponent node);
+                    ((IRegisterComposite)this).TryGetNode("TriaLinkLocked", out IRegisterComponent node);
                     return (node as ITamReadonlyRegister<bool>);
                 }
             }
@@ -59,7 +59,7 @@ namespace Melbenex.Tam.Rlid19 {
             [global::System.ComponentModel.EditorBrowsable(EditorBrowsableState.Never)]
             public ITamReadonlyRegister<bool> Reserved1 {
                 get {
-                    this.TryGetNode("Reserved1", out IRegisterComponent node);
+                    ((IRegisterComposite)this).TryGetNode("Reserved1", out IRegisterComponent node);
                     return (node as ITamReadonlyRegister<bool>);
                 }
             }
@@ -71,7 +71,7 @@ namespace Melbenex.Tam.Rlid19 {
             [global::System.ComponentModel.Browsable(false)]
             public ITamReadonlyRegister<bool> BridgeOvercurrentLowSide {
                 get {
-                    this.TryGetNode("BridgeOvercurrentLowSide", out IRegisterComponent node);
+                    ((IRegisterComposite)this).TryGetNode("BridgeOvercurrentLowSide", out IRegisterComponent node);
                     return (node as ITamReadonlyRegister<bool>);
                 }
             }
@@ -83,7 +83,7 @@ namespace Melbenex.Tam.Rlid19 {
             [global::System.ComponentModel.Browsable(false)]
             public ITamReadonlyRegister<bool> BridgeOvercurrentHighSide {
                 get {
-                    this.TryGetNode("BridgeOvercurrentHighSide", out IRegisterComponent node);
+                    ((IRegisterComposite)this).TryGetNode("BridgeOvercurrentHighSide", out IRegisterComponent node);
                     return (node as ITamReadonlyRegister<bool>);
                 }
             }
@@ -95,7 +95,7 @@ namespace Melbenex.Tam.Rlid19 {
             [global::System.ComponentModel.Browsable(false)]
             public ITamReadonlyRegister<bool> Sto1 {
                 get {
-                    this.TryGetNode("Sto1", out IRegisterComponent node);
+                    ((IRegisterComposite)this).TryGetNode("Sto1", out IRegisterComponent node);
                     return (node as ITamReadonlyRegister<bool>);
                 }
             }
@@ -107,7 +107,7 @@ namespace Melbenex.Tam.Rlid19 {
             [global::System.ComponentModel.Browsable(false)]
             public ITamReadonlyRegister<bool> Sto2 {
                 get {
-                    this.TryGetNode("Sto2", out IRegisterComponent node);
+                    ((IRegisterComposite)this).TryGetNode("Sto2", out IRegisterComponent node);
                     return (node as ITamReadonlyRegister<bool>);
                 }
             }
@@ -120,7 +120,7 @@ namespace Melbenex.Tam.Rlid19 {
             [global::System.ComponentModel.EditorBrowsable(EditorBrowsableState.Never)]
             public ITamReadonlyRegister<uint> Reserved6to29 {
                 get {
-                    this.TryGetNode("Reserved6to29", out IRegisterComponent node);
+                    ((IRegisterComposite)this).TryGetNode("Reserved6to29", out IRegisterComponent node);
                     return (node as ITamReadonlyRegister<uint>);
                 }
             }
@@ -132,7 +132,7 @@ namespace Melbenex.Tam.Rlid19 {
             [global::System.ComponentModel.Browsable(false)]
             public ITamReadonlyRegister<bool> PowerBridgeAxis0Shutdown {
                 get {
-                    this.TryGetNode("PowerBridgeAxis0Shutdown", out IRegisterComponent node);
+                    ((IRegisterComposite)this).TryGetNode("PowerBridgeAxis0Shutdown", out IRegisterComponent node);
                     return (node as ITamReadonlyRegister<bool>);
                 }
             }
@@ -144,7 +144,7 @@ namespace Melbenex.Tam.Rlid19 {
             [global::System.ComponentModel.Browsable(false)]
             public ITamReadonlyRegister<bool> PowerBridgeAxis1Shutdown {
                 get {
-                    this.TryGetNode("PowerBridgeAxis1Shutdown", out IRegisterComponent node);
+                    ((IRegisterComposite)this).TryGetNode("PowerBridgeAxis1Shutdown", out IRegisterComponent node);
                     return (node as ITamReadonlyRegister<bool>);
                 }
             }

@@ -3,7 +3,6 @@ namespace Melbenex.Tam.Rlid19 {
 	using System.ComponentModel;
 	using Melbenex.Tam;
 	using Melbenex.Tam.Registers;
-	using Melbenex.Tam.TechnologyCore;
 	
 	/// <summary>
 	/// This register composite is generated from <see cref="FieldWeakeningParameter"/>.
@@ -33,7 +32,7 @@ namespace Melbenex.Tam.Rlid19 {
 		/// <returns>The initialized composite.</returns>
 		internal static FieldWeakeningParameter CreateFieldWeakeningParameter(RegisterComposite parent, FieldWeakeningParameter shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new FieldWeakeningParameter(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new FieldWeakeningParameter(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new FieldWeakeningParameter(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -116,7 +116,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("LogicInputs", out var component);
+                this.TryGetNode("LogicInputs", out var component);
                 return component as LogicInputsBits;
             }
         }
@@ -131,7 +131,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("Outputs", out var component);
+                this.TryGetNode("Outputs", out var component);
                 return component as SafetyOutputsBits;
             }
         }
@@ -146,7 +146,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("SafeFunRunningState", out var component);
+                this.TryGetNode("SafeFunRunningState", out var component);
                 return component as SafeFunctionBits;
             }
         }
@@ -161,7 +161,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("SafeFunSafeActionState", out var component);
+                this.TryGetNode("SafeFunSafeActionState", out var component);
                 return component as SafeFunctionBits;
             }
         }
@@ -176,7 +176,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("SafeFunErrorActionState", out var component);
+                this.TryGetNode("SafeFunErrorActionState", out var component);
                 return component as SafeFunctionBits;
             }
         }
@@ -191,7 +191,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("PhaseCurrentU_Axis01", out var component);
+                this.TryGetNode("PhaseCurrentU_Axis01", out var component);
                 return component as ITamReadonlyRegister<float>;
             }
         }
@@ -206,7 +206,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("PhaseCurrentV_Axis01", out var component);
+                this.TryGetNode("PhaseCurrentV_Axis01", out var component);
                 return component as ITamReadonlyRegister<float>;
             }
         }
@@ -221,7 +221,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("PhaseCurrentW_Axis01", out var component);
+                this.TryGetNode("PhaseCurrentW_Axis01", out var component);
                 return component as ITamReadonlyRegister<float>;
             }
         }
@@ -236,7 +236,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("PositionStdAxis0", out var component);
+                this.TryGetNode("PositionStdAxis0", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -251,7 +251,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("VelocityStdAxis0", out var component);
+                this.TryGetNode("VelocityStdAxis0", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -266,7 +266,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("PositionStd2Axis0", out var component);
+                this.TryGetNode("PositionStd2Axis0", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -281,7 +281,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("VelocityStd2Axis0", out var component);
+                this.TryGetNode("VelocityStd2Axis0", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -296,7 +296,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("PositionStdAxis1", out var component);
+                this.TryGetNode("PositionStdAxis1", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -311,7 +311,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("VelocityStdAxis1", out var component);
+                this.TryGetNode("VelocityStdAxis1", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -326,7 +326,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("PositionStd2Axis1", out var component);
+                this.TryGetNode("PositionStd2Axis1", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -341,7 +341,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("VelocityStd2Axis1", out var component);
+                this.TryGetNode("VelocityStd2Axis1", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -357,7 +357,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("Pad17", out var component);
+                this.TryGetNode("Pad17", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -373,7 +373,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("Pad18", out var component);
+                this.TryGetNode("Pad18", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -389,7 +389,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("Pad19", out var component);
+                this.TryGetNode("Pad19", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }
@@ -405,7 +405,7 @@ namespace Melbenex.Tam.Rlid19
             [SuppressMessage("Globalization", "CA1303:Do not pass literals as localized parameters", Justification = "property name is not localized")]
             get
             {
-                this.TryGetNode<IRegisterComponent>("Pad20", out var component);
+                this.TryGetNode("Pad20", out var component);
                 return component as ITamReadonlyRegister<int>;
             }
         }

@@ -29,7 +29,7 @@ namespace Melbenex.Tam.Rlid19
             this.AddTamRegister(
                 logSeverityLevel,
                 shadowNeeded,
-                access & RegisterAccess.All,
+                access & RegisterAccess.ReadWrite,
                 EditorBrowsableState.Always,
                 "LogSeverityLevel",
                 "-",
@@ -40,7 +40,7 @@ namespace Melbenex.Tam.Rlid19
             var options_2 = this.AddTamRegister(
                 options,
                 shadowNeeded,
-                access & RegisterAccess.All,
+                access & RegisterAccess.ReadWrite,
                 EditorBrowsableState.Always,
                 "Options",
                 "-",
@@ -54,7 +54,7 @@ namespace Melbenex.Tam.Rlid19
             this.AddTamRegister(
                 optionFloat0,
                 shadowNeeded,
-                access & RegisterAccess.All,
+                access & RegisterAccess.ReadWrite,
                 EditorBrowsableState.Always,
                 "OptionFloat0",
                 "-",

@@ -14,14 +14,14 @@ public sealed class GeneralInternalCommands : RegisterComposite {
     private GeneralInternalCommands(RegisterComposite parent, GeneralInternalCommands shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags): base(parent, offset, access, browsableState, name, unit, description, tags) {
         bool needsShadow = !(shadow is null);
         this.shadow = needsShadow? shadow : this;
-        var local1= base.AddTamRegister<int>(needsShadow? shadow.@TamRequest : default, needsShadow, access & RegisterAccess.CommittableReadWrite, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies a new axis control request to serve", new RegisterTagAttribute[]  {new RegisterTagAttribute("InternalTags.TamRequest", "General")});
+        var local1= base.AddTamRegister<int>(needsShadow? shadow.@TamRequest : default, needsShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "TamRequest", "struct", "Identifies a new axis control request to serve", new RegisterTagAttribute[]  {new RegisterTagAttribute("InternalTags.TamRequest", "General")});
         if (local1 != null) {
             local1.Converter = new HexRegisterValueConverter(local1);
         }
 
-        var local2= base.AddTamRegister<TriaLink.DeviceEvent>(needsShadow? shadow.@Event : default, needsShadow, access & RegisterAccess.CommittableReadWrite, EditorBrowsableState.Always, "Event", "-", "Event for the drive state machine", new RegisterTagAttribute[]  {new RegisterTagAttribute("InternalTags.Event", "Drive")});
+        var local2= base.AddTamRegister<TriaLink.DeviceEvent>(needsShadow? shadow.@Event : default, needsShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Event", "-", "Event for the drive state machine", new RegisterTagAttribute[]  {new RegisterTagAttribute("InternalTags.Event", "Drive")});
 
-        var local3= base.AddTamRegister<int>(needsShadow? shadow.@EventParameter : default, needsShadow, access & RegisterAccess.CommittableReadWrite, EditorBrowsableState.Always, "EventParameter", "-", "Event parameter for the drive state machine", new RegisterTagAttribute[]  {new RegisterTagAttribute("InternalTags.EventParameter", "Drive")});
+        var local3= base.AddTamRegister<int>(needsShadow? shadow.@EventParameter : default, needsShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "EventParameter", "-", "Event parameter for the drive state machine", new RegisterTagAttribute[]  {new RegisterTagAttribute("InternalTags.EventParameter", "Drive")});
 
         var local4= base.AddTamRegister<int>(needsShadow? shadow.@DebugAddress : default, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "DebugAddress", "-", "Debug asynchronous", new RegisterTagAttribute[]  { });
         if (local4 != null) {

@@ -94,7 +94,7 @@ public sealed class GeneralParameters : RegisterComposite {
 
     internal static GeneralParameters CreateGeneralParameters(RegisterComposite parent, GeneralParameters shadow, bool needsShadow, uint offset, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
       if (shadow == null && needsShadow) {
-        shadow = new GeneralParameters(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new GeneralParameters(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new GeneralParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);

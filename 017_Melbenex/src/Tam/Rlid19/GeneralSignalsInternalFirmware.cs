@@ -11,7 +11,7 @@ namespace Melbenex.Tam.Rlid19{
     public sealed class GeneralSignalsInternalFirmware: RegisterComposite{
         internal static GeneralSignalsInternalFirmware CreateGeneralSignalsInternalFirmware(RegisterComposite parent, GeneralSignalsInternalFirmware shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState = EditorBrowsableState.Always, string name = null, string unit = null, string description = null, params RegisterTagAttribute[] tags){
             if (shadow == null && needsShadow){
-                shadow = new GeneralSignalsInternalFirmware(parent, null, offset: offset, access & RegisterAccess.Tam, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new GeneralSignalsInternalFirmware(parent, null, offset: offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new GeneralSignalsInternalFirmware(parent, shadow, offset: offset, access, browsableState, name, unit, description, tags);
@@ -21,17 +21,17 @@ namespace Melbenex.Tam.Rlid19{
         GeneralSignalsInternalFirmware(RegisterComposite parent, GeneralSignalsInternalFirmware shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState = EditorBrowsableState.Always, string name = null, string unit = null, string description = null, params RegisterTagAttribute[] tags): base(parent, offset: offset, access: access, browsableState: browsableState, name: name, unit: unit, description: description, tags: tags){
             var needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            var name1 = AddTamReadonlyRegister(needsShadow ? shadow.Name : null, needsShadow, access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "Name", unit: "-", description: "The firmware name");
+            var name1 = AddTamReadonlyRegister(needsShadow ? shadow.Name : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, name: "Name", unit: "-", description: "The firmware name");
             if (name1 != null){
                 name1.Converter = new HexRegisterValueConverter(name1);
             }
-            var hc = AddTamReadonlyRegister(needsShadow ? shadow.Hc : null, needsShadow, access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "Hc", unit: "-", description: "The firmware hardware compatibility");
-            var release = AddTamReadonlyRegister(needsShadow ? shadow.Release : null, needsShadow, access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "Release", unit: "-", description: "The firmware release");
+            var hc = AddTamReadonlyRegister(needsShadow ? shadow.Hc : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, name: "Hc", unit: "-", description: "The firmware hardware compatibility");
+            var release = AddTamReadonlyRegister(needsShadow ? shadow.Release : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, name: "Release", unit: "-", description: "The firmware release");
             if (release != null){
                 release.Converter = new HexRegisterValueConverter(release);
             }
-            var rlid = AddTamReadonlyRegister(needsShadow ? shadow.Rlid : null, needsShadow, access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "Rlid", unit: "-", description: "The register layout id");
-            var vmid = AddTamReadonlyRegister(needsShadow ? shadow.Vmid : null, needsShadow, access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "Vmid", unit: "-", description: "The virtual machine id");
+            var rlid = AddTamReadonlyRegister(needsShadow ? shadow.Rlid : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, name: "Rlid", unit: "-", description: "The register layout id");
+            var vmid = AddTamReadonlyRegister(needsShadow ? shadow.Vmid : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, name: "Vmid", unit: "-", description: "The virtual machine id");
             var pad = AddTamRegister(needsShadow ? shadow.Pad : null, needsShadow, access & RegisterAccess.None, EditorBrowsableState.Always, name: "Pad", unit: "-", description: "pad");
         }
 

@@ -12,11 +12,11 @@ public sealed class HomingCommands : RegisterComposite {
     private HomingCommands(RegisterComposite parent, HomingCommands shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags): base(parent, offset, access, browsableState, name, unit, description, tags) {
         bool needsShadow = !(shadow is null);
         this.shadow = needsShadow? shadow : this;
-        var local1= base.AddTamRegister<HomingCommand>(needsShadow? shadow.@Command : default, needsShadow, access & RegisterAccess.CommittableReadWrite, EditorBrowsableState.Always, "Command", "-", "Homing command", new RegisterTagAttribute[]  { });
+        var local1= base.AddTamRegister<HomingCommand>(needsShadow? shadow.@Command : default, needsShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Command", "-", "Homing command", new RegisterTagAttribute[]  { });
 
-        var local2= base.AddTamRegister<bool>(needsShadow? shadow.@TestNotEnabled : default, needsShadow, access & RegisterAccess.CommittableReadWrite, EditorBrowsableState.Always, "TestNotEnabled", "-", "Try homing manually without motion controller", new RegisterTagAttribute[]  { });
+        var local2= base.AddTamRegister<bool>(needsShadow? shadow.@TestNotEnabled : default, needsShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "TestNotEnabled", "-", "Try homing manually without motion controller", new RegisterTagAttribute[]  { });
 
-        var local3= base.AddTamRegister<double>(needsShadow? shadow.@ReferencePosition : default, needsShadow, access & RegisterAccess.CommittableReadWrite, EditorBrowsableState.Always, "ReferencePosition", "[L]", "The position of the reference found", new RegisterTagAttribute[]  { });
+        var local3= base.AddTamRegister<double>(needsShadow? shadow.@ReferencePosition : default, needsShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "ReferencePosition", "[L]", "The position of the reference found", new RegisterTagAttribute[]  { });
     }
     
     internal static HomingCommands CreateHomingCommands(RegisterComposite parent, HomingCommands shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {

@@ -26,8 +26,8 @@ namespace Melbenex.Tam.Rlid19 {
 			
 			// Position is absolute and scaled by the gear ratio; the order of the add calls sets
 			// the offsets.
-			TamRegister<float> Position = base.AddTamRegister<float>(needsBackingField ? shadow.Position : null, needsBackingField, access & RegisterAccess.Protocol, global::System.ComponentModel.EditorBrowsableState.Always, "Position", "[L]", "Specifies the absolute position to move at the end of homing", new RegisterTagAttribute("SubjectToGearRatio", "Proportional"));
-			TamRegister<float> DynamicReduction = base.AddTamRegister<float>(needsBackingField ? shadow.DynamicReduction : null, needsBackingField, access & RegisterAccess.Protocol, global::System.ComponentModel.EditorBrowsableState.Always, "DynamicReduction", "-", "Slow down motion");
+			TamRegister<float> Position = base.AddTamRegister<float>(needsBackingField ? shadow.Position : null, needsBackingField, access & RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "Position", "[L]", "Specifies the absolute position to move at the end of homing", new RegisterTagAttribute("SubjectToGearRatio", "Proportional"));
+			TamRegister<float> DynamicReduction = base.AddTamRegister<float>(needsBackingField ? shadow.DynamicReduction : null, needsBackingField, access & RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "DynamicReduction", "-", "Slow down motion");
 		}
 		
 		/// <summary>Provides a factory for <see cref="HomingMoveHomeParameter"/>.</summary>

@@ -24,8 +24,8 @@ namespace Melbenex.Tam.Rlid19 {
 			
 			// Registers are laid out in the order they are added here; Distance is scaled by the
 			// gear ratio.
-			TamRegister<float> Distance = base.AddTamRegister<float>(needsBackingField ? shadow.Distance : null, needsBackingField, access & RegisterAccess.Protocol, global::System.ComponentModel.EditorBrowsableState.Always, "Distance", "[L]", "Specifies the signed distance to move if no event occurs. Will be reversed if already on active digital input ", new RegisterTagAttribute("SubjectToGearRatio", "Proportional"));
-			TamRegister<float> DynamicReduction = base.AddTamRegister<float>(needsBackingField ? shadow.DynamicReduction : null, needsBackingField, access & RegisterAccess.Protocol, global::System.ComponentModel.EditorBrowsableState.Always, "DynamicReduction", "-", "Slow down motion");
+			TamRegister<float> Distance = base.AddTamRegister<float>(needsBackingField ? shadow.Distance : null, needsBackingField, access & RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "Distance", "[L]", "Specifies the signed distance to move if no event occurs. Will be reversed if already on active digital input ", new RegisterTagAttribute("SubjectToGearRatio", "Proportional"));
+			TamRegister<float> DynamicReduction = base.AddTamRegister<float>(needsBackingField ? shadow.DynamicReduction : null, needsBackingField, access & RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "DynamicReduction", "-", "Slow down motion");
 		}
 		
 		/// <summary>Provides a factory for <see cref="HomingMoveParameter"/>.</summary>

@@ -24,9 +24,9 @@ namespace Melbenex.Tam.Rlid19
 			: base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var isShadow = shadow != null;
 			this.shadow = isShadow ? shadow : this;
-			var _state = this.AddTamReadonlyRegister<Melbenex.Tam.Rlid19.HomingState>(isShadow ? shadow.State : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "State", "-", "The Homing State" );
-			var _distance = this.AddTamReadonlyRegister<float>(isShadow ? shadow.Distance : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "Distance", "[L]", "The distance between the positions found of first and second search" );
-			var _persistentOffsetDrive = this.AddTamReadonlyRegister<System.Int64>(isShadow ? shadow.PersistentOffsetDrive : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "PersistentOffsetDrive", "1", "The encoder position offset stored in the drive persistence section" );
+			var _state = this.AddTamReadonlyRegister<Melbenex.Tam.Rlid19.HomingState>(isShadow ? shadow.State : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "State", "-", "The Homing State" );
+			var _distance = this.AddTamReadonlyRegister<float>(isShadow ? shadow.Distance : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Distance", "[L]", "The distance between the positions found of first and second search" );
+			var _persistentOffsetDrive = this.AddTamReadonlyRegister<System.Int64>(isShadow ? shadow.PersistentOffsetDrive : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PersistentOffsetDrive", "1", "The encoder position offset stored in the drive persistence section" );
 			if (_persistentOffsetDrive != null)
 			{
 				_persistentOffsetDrive.Converter = new HexRegisterValueConverter<System.Int64>(_persistentOffsetDrive);
@@ -45,7 +45,7 @@ namespace Melbenex.Tam.Rlid19
 			string description,
 			params RegisterTagAttribute[] tags) {
 			if (shadow == null & needsShadow) {
-				shadow = new HomingOutput(parent, null, offset, access & RegisterAccess.Constant, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new HomingOutput(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new HomingOutput(parent, shadow, offset, access, browsableState, name, unit, description, tags);

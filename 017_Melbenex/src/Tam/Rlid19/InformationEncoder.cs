@@ -36,7 +36,7 @@ public sealed class InformationEncoder : RegisterComposite {
 
     internal static InformationEncoder CreateInformationEncoder(RegisterComposite parent, InformationEncoder shadow, bool needsShadow, uint offset, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
       if (shadow == null && needsShadow) {
-        shadow = new InformationEncoder(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new InformationEncoder(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new InformationEncoder(parent, shadow, offset, access, browsableState, name, unit, description, tags);

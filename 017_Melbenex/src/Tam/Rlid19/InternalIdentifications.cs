@@ -28,7 +28,7 @@ namespace Melbenex.Tam.Rlid19{
     public sealed class InternalIdentifications: RegisterComposite{
         internal static InternalIdentifications CreateInternalIdentifications(RegisterComposite parent, InternalIdentifications shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState = EditorBrowsableState.Always, string name = null, string unit = null, string description = null, params RegisterTagAttribute[] tags){
             if (shadow == null && needsShadow){
-                shadow = new InternalIdentifications(parent, null, offset: offset, access & RegisterAccess.Tam, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new InternalIdentifications(parent, null, offset: offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new InternalIdentifications(parent, shadow, offset: offset, access, browsableState, name, unit, description, tags);
@@ -38,28 +38,28 @@ namespace Melbenex.Tam.Rlid19{
         InternalIdentifications(RegisterComposite parent, InternalIdentifications shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState = EditorBrowsableState.Always, string name = null, string unit = null, string description = null, params RegisterTagAttribute[] tags): base(parent, offset: offset, access: access, browsableState: browsableState, name: name, unit: unit, description: description, tags: tags){
             var needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            var product = AddTamReadonlyRegister(needsShadow ? shadow.Product : null, needsShadow, access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "Product", unit: "-", description: "The product id", tags: new RegisterTagAttribute("ProductId", null));
+            var product = AddTamReadonlyRegister(needsShadow ? shadow.Product : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, name: "Product", unit: "-", description: "The product id", tags: new RegisterTagAttribute("ProductId", null));
             if (product != null){
                 product.Converter = new HexRegisterValueConverter<uint>(product);
             }
-            var productRevision = AddTamReadonlyRegister(needsShadow ? shadow.ProductRevision : null, needsShadow, access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "ProductRevision", unit: "-", description: "The product revision");
+            var productRevision = AddTamReadonlyRegister(needsShadow ? shadow.ProductRevision : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, name: "ProductRevision", unit: "-", description: "The product revision");
             if (productRevision != null){
                 productRevision.Converter = new HexRegisterValueConverter<uint>(productRevision);
             }
-            var firmwareRelease = AddTamReadonlyRegister(needsShadow ? shadow.FirmwareRelease : null, needsShadow, access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "FirmwareRelease", unit: "-", description: "The firmware package release");
+            var firmwareRelease = AddTamReadonlyRegister(needsShadow ? shadow.FirmwareRelease : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, name: "FirmwareRelease", unit: "-", description: "The firmware package release");
             if (firmwareRelease != null){
                 firmwareRelease.Converter = new HexRegisterValueConverter<uint>(firmwareRelease);
             }
-            var firmwareReleaseFactory = AddTamReadonlyRegister(needsShadow ? shadow.FirmwareReleaseFactory : null, needsShadow, access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "FirmwareReleaseFactory", unit: "-", description: "The firmware package release saved in the factory (backup)");
+            var firmwareReleaseFactory = AddTamReadonlyRegister(needsShadow ? shadow.FirmwareReleaseFactory : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, name: "FirmwareReleaseFactory", unit: "-", description: "The firmware package release saved in the factory (backup)");
             if (firmwareReleaseFactory != null){
                 firmwareReleaseFactory.Converter = new HexRegisterValueConverter<uint>(firmwareReleaseFactory);
             }
-            var firmwareTag = AddTamReadonlyArray(needsShadow ? shadow.FirmwareTag : null, needsShadow, sizeInInt32: 7, access: access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "FirmwareTag", unit: "-", description: "The actual firmware tag");
+            var firmwareTag = AddTamReadonlyArray(needsShadow ? shadow.FirmwareTag : null, needsShadow, length: 7, access: access & RegisterAccess.Read, EditorBrowsableState.Always, name: "FirmwareTag", unit: "-", description: "The actual firmware tag");
             if (firmwareTag != null){
                 firmwareTag.Converter = new StringRegisterValueConverter(firmwareTag);
                 firmwareTag.ElementConverterFactory = element => new HexRegisterValueConverter(element);
             }
-            var firmwareTagFactory = AddTamReadonlyArray(needsShadow ? shadow.FirmwareTagFactory : null, needsShadow, sizeInInt32: 7, access: access & RegisterAccess.Tam, EditorBrowsableState.Always, name: "FirmwareTagFactory", unit: "-", description: "The original firmware tag saved in the factory (backup)");
+            var firmwareTagFactory = AddTamReadonlyArray(needsShadow ? shadow.FirmwareTagFactory : null, needsShadow, length: 7, access: access & RegisterAccess.Read, EditorBrowsableState.Always, name: "FirmwareTagFactory", unit: "-", description: "The original firmware tag saved in the factory (backup)");
             if (firmwareTagFactory != null){
                 firmwareTagFactory.Converter = new StringRegisterValueConverter(firmwareTagFactory);
                 firmwareTagFactory.ElementConverterFactory = element => new HexRegisterValueConverter(element);

@@ -32,7 +32,7 @@ namespace Melbenex.Tam.Rlid19
             this.AddTamRegister(
                 sourceA,
                 shadowNeeded,
-                access & RegisterAccess.All,
+                access & RegisterAccess.ReadWrite,
                 EditorBrowsableState.Always,
                 "SourceA",
                 "-",
@@ -43,7 +43,7 @@ namespace Melbenex.Tam.Rlid19
             this.AddTamRegister(
                 sourceB,
                 shadowNeeded,
-                access & RegisterAccess.All,
+                access & RegisterAccess.ReadWrite,
                 EditorBrowsableState.Always,
                 "SourceB",
                 "-",
@@ -54,7 +54,7 @@ namespace Melbenex.Tam.Rlid19
             this.AddTamRegister(
                 selectorPositive,
                 shadowNeeded,
-                access & RegisterAccess.All,
+                access & RegisterAccess.ReadWrite,
                 EditorBrowsableState.Always,
                 "SelectorPositive",
                 "-",
@@ -65,7 +65,7 @@ namespace Melbenex.Tam.Rlid19
             this.AddTamRegister(
                 selectorNegative,
                 shadowNeeded,
-                access & RegisterAccess.All,
+                access & RegisterAccess.ReadWrite,
                 EditorBrowsableState.Always,
                 "SelectorNegative",
                 "-",

@@ -34,20 +34,20 @@ namespace Melbenex.Tam.Rlid19 {
 			// The order of the registers added here sets the layout of the struct. Reordering or
 			// removing one would shift every later register, including in the shadow, so the order
 			// must match the register description.
-			var regState = (AddTamReadonlyRegister(doShadow ? shadow.State : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "State", "1", "State of the PLL"));
-			var regSync0Phase = (AddTamReadonlyRegister(doShadow ? shadow.Sync0Phase : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Sync0Phase", "μs", "The time between iso-task and Sync0"));
-			var regSync0ToNow = (AddTamReadonlyRegister(doShadow ? shadow.Sync0ToNow : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Sync0ToNow", "μs", "The time elapsed since last sync, measured during ISO-task"));
-			var regPhaseError = (AddTamReadonlyRegister(doShadow ? shadow.PhaseError : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "PhaseError", "μs", "The PLL error"));
-			var regIntegrator = (AddTamReadonlyRegister(doShadow ? shadow.Integrator : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Integrator", "1", "The integrator part of the controller"));
-			var regOutput = (AddTamReadonlyRegister(doShadow ? shadow.Output : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Output", "1", "The controller output to the VCXO"));
-			var regPdiPhase = (AddTamReadonlyRegister(doShadow ? shadow.PdiPhase : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "PdiPhase", "μs", "The time between iso-task and Sync0"));
-			var regPdiToSync0 = (AddTamReadonlyRegister(doShadow ? shadow.PdiToSync0 : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "PdiToSync0", "μs", "The time between PDI and Sync0 interrupts"));
-			var regPdiMissingCount = (AddTamReadonlyRegister(doShadow ? shadow.PdiMissingCount : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "PdiMissingCount", "1", "counts sync0 without preceding PDI"));
-			var regSync0Count = (AddTamReadonlyRegister(doShadow ? shadow.Sync0Count : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Sync0Count", "1", "Counts the sync0 interrupts"));
-			var regPdiCnt = (AddTamReadonlyRegister(doShadow ? shadow.PdiCnt : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "PdiCnt", "1", "Counts pdi interrupts"));
-			var regSync1Count = (AddTamReadonlyRegister(doShadow ? shadow.Sync1Count : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Sync1Count", "1", "Counts the sync1 interrupts"));
-			var regCycleTime = (AddTamReadonlyRegister(doShadow ? shadow.CycleTime : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "CycleTime", "1", "The Sync0 cycle time"));
-			var regWatchdogTimeout = (AddTamReadonlyRegister(doShadow ? shadow.WatchdogTimeout : null, doShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "WatchdogTimeout", "1", "The watchdog timed out (inverse of 0x440)"));
+			var regState = (AddTamReadonlyRegister(doShadow ? shadow.State : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "State", "1", "State of the PLL"));
+			var regSync0Phase = (AddTamReadonlyRegister(doShadow ? shadow.Sync0Phase : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Sync0Phase", "μs", "The time between iso-task and Sync0"));
+			var regSync0ToNow = (AddTamReadonlyRegister(doShadow ? shadow.Sync0ToNow : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Sync0ToNow", "μs", "The time elapsed since last sync, measured during ISO-task"));
+			var regPhaseError = (AddTamReadonlyRegister(doShadow ? shadow.PhaseError : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PhaseError", "μs", "The PLL error"));
+			var regIntegrator = (AddTamReadonlyRegister(doShadow ? shadow.Integrator : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Integrator", "1", "The integrator part of the controller"));
+			var regOutput = (AddTamReadonlyRegister(doShadow ? shadow.Output : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Output", "1", "The controller output to the VCXO"));
+			var regPdiPhase = (AddTamReadonlyRegister(doShadow ? shadow.PdiPhase : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PdiPhase", "μs", "The time between iso-task and Sync0"));
+			var regPdiToSync0 = (AddTamReadonlyRegister(doShadow ? shadow.PdiToSync0 : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PdiToSync0", "μs", "The time between PDI and Sync0 interrupts"));
+			var regPdiMissingCount = (AddTamReadonlyRegister(doShadow ? shadow.PdiMissingCount : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PdiMissingCount", "1", "counts sync0 without preceding PDI"));
+			var regSync0Count = (AddTamReadonlyRegister(doShadow ? shadow.Sync0Count : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Sync0Count", "1", "Counts the sync0 interrupts"));
+			var regPdiCnt = (AddTamReadonlyRegister(doShadow ? shadow.PdiCnt : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PdiCnt", "1", "Counts pdi interrupts"));
+			var regSync1Count = (AddTamReadonlyRegister(doShadow ? shadow.Sync1Count : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Sync1Count", "1", "Counts the sync1 interrupts"));
+			var regCycleTime = (AddTamReadonlyRegister(doShadow ? shadow.CycleTime : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CycleTime", "1", "The Sync0 cycle time"));
+			var regWatchdogTimeout = (AddTamReadonlyRegister(doShadow ? shadow.WatchdogTimeout : null, doShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "WatchdogTimeout", "1", "The watchdog timed out (inverse of 0x440)"));
 			// This register and Pad are masked with default(RegisterAccess), which strips all
 			// access bits. They keep their place in the layout and are reachable only through
 			// private accessors.
@@ -69,7 +69,7 @@ namespace Melbenex.Tam.Rlid19 {
 			if(shadow == null && needsShadow) {
 				// The shadow is forced read-only and gets the "<Shadow>" description so it can be
 				// told apart from the live copy.
-				shadow = new global::Melbenex.Tam.Rlid19.LinkPllStruct(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new global::Melbenex.Tam.Rlid19.LinkPllStruct(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				// The live struct is placed right after the shadow; with needsShadow false the
 				// offset is left unchanged and the struct becomes its own shadow.
 				offset += shadow.SingleSize;

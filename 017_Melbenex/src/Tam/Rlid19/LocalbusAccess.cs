@@ -41,25 +41,25 @@ private LocalbusAccess(global::Melbenex.Tam.Registers.RegisterComposite parent, 
   var isShadow = shadow != null;
   this.shadow = isShadow ? shadow : this;
   // Device
-  var device = this.AddTamRegister(isShadow ? shadow.Device : null, isShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.AllCommit, global::System.ComponentModel.EditorBrowsableState.Always, "Device", "-", "Peripheral device which does not necessarily need to exist");
+  var device = this.AddTamRegister(isShadow ? shadow.Device : null, isShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "Device", "-", "Peripheral device which does not necessarily need to exist");
   // Address
-  var address = this.AddTamRegister(isShadow ? shadow.Address : null, isShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.AllCommit, global::System.ComponentModel.EditorBrowsableState.Always, "Address", "-", "32-bit word address within the peripheral device register space");
+  var address = this.AddTamRegister(isShadow ? shadow.Address : null, isShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "Address", "-", "32-bit word address within the peripheral device register space");
   // AddTamRegister may return null, so the converter is attached only when the register exists.
   // Address is shown in hex.
   if (address != null) {
     address.Converter = new HexRegisterValueConverter(address);
   }
   // Data
-  var data = this.AddTamRegister(isShadow ? shadow.Data : null, isShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.AllCommit, global::System.ComponentModel.EditorBrowsableState.Always, "Data", "-", "Content of the register");
+  var data = this.AddTamRegister(isShadow ? shadow.Data : null, isShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "Data", "-", "Content of the register");
   // Data gets a converter that presents its value in more than one way. FormatType, added below,
   // holds the interpretation to use.
   if (data != null) {
     data.Converter = new UniversalRegisterValueConverter(data);
   }
   // FormatType
-  var formatType = this.AddTamRegister(isShadow ? shadow.FormatType : null, isShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.AllCommit, global::System.ComponentModel.EditorBrowsableState.Never, "FormatType", "-", "Specifies how to interpret Data");
+  var formatType = this.AddTamRegister(isShadow ? shadow.FormatType : null, isShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Never, "FormatType", "-", "Specifies how to interpret Data");
   // Comment
-  var comment = this.AddTamArray(isShadow ? shadow.Comment : null, isShadow, 4, access & global::Melbenex.Tam.Registers.RegisterAccess.AllCommit, global::System.ComponentModel.EditorBrowsableState.Always, "Comment", "-", "The description of the peripheral register, when supplied by the user");
+  var comment = this.AddTamArray(isShadow ? shadow.Comment : null, isShadow, 4, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "Comment", "-", "The description of the peripheral register, when supplied by the user");
   // The array may be null, so both converters are set only when it exists.
   if (comment != null) {
     comment.Converter = new Utf8StringRegisterValueConverter(comment);
@@ -77,7 +77,7 @@ internal static LocalbusAccess CreateLocalbusAccess(global::Melbenex.Tam.Registe
   // one is needed.
   if (shadow == null && needsShadow) {
     // The shadow keeps only the Direct access bits and describes itself as "<Shadow>".
-    shadow = new LocalbusAccess(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Direct, browsableState, name, unit, "<Shadow>", tags);
+    shadow = new LocalbusAccess(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
     // Advances past the shadow so the live block does not overlap it. This needs the built shadow,
     // because SingleSize is read from it.
     offset += shadow.SingleSize;

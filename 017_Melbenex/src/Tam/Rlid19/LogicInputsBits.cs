@@ -71,35 +71,35 @@ namespace Melbenex.Tam.Rlid19 {
         #region Fields
         [Browsable(false), Description("Logic input 1")]
         public ITamReadonlyRegister<bool> LogIn1 {
-            get { this.TryGetNode<IRegisterComponent>("LogIn1", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("LogIn1", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Logic input 2")]
         public ITamReadonlyRegister<bool> LogIn2 {
-            get { this.TryGetNode<IRegisterComponent>("LogIn2", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("LogIn2", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Logic input 3")]
         public ITamReadonlyRegister<bool> LogIn3 {
-            get { this.TryGetNode<IRegisterComponent>("LogIn3", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("LogIn3", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Logic input 4")]
         public ITamReadonlyRegister<bool> LogIn4 {
-            get { this.TryGetNode<IRegisterComponent>("LogIn4", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("LogIn4", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Logic input 5")]
         public ITamReadonlyRegister<bool> LogIn5 {
-            get { this.TryGetNode<IRegisterComponent>("LogIn5", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("LogIn5", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Logic input 6")]
         public ITamReadonlyRegister<bool> LogIn6 {
-            get { this.TryGetNode<IRegisterComponent>("LogIn6", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("LogIn6", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Logic input 7")]
         public ITamReadonlyRegister<bool> LogIn7 {
-            get { this.TryGetNode<IRegisterComponent>("LogIn7", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("LogIn7", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Logic input 8")]
         public ITamReadonlyRegister<bool> LogIn8 {
-            get { this.TryGetNode<IRegisterComponent>("LogIn8", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("LogIn8", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         private LogicInputsBits shadow;
         /// <inheritdoc/>

@@ -69,7 +69,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Description("internal []")]
 		public ITamReadonlyRegister<System.Int32> Pad1 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("Pad1", out node);
+			this.TryGetNode("Pad1", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
@@ -77,133 +77,133 @@ namespace Melbenex.Tam.Rlid19 {
 		[Description("internal []")]
 		public ITamReadonlyRegister<System.Int32> Pad2 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("Pad2", out node);
+			this.TryGetNode("Pad2", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("header []")]
 		public ITamReadonlyRegister<System.Int32> FromMonHeader { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("FromMonHeader", out node);
+			this.TryGetNode("FromMonHeader", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("read asy data []")]
 		public ITamReadonlyRegister<System.Int32> FromMonAsy { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("FromMonAsy", out node);
+			this.TryGetNode("FromMonAsy", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic publisher0 data []")]
 		public ITamReadonlyRegister<System.Single> FromMonPub0 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("FromMonPub0", out node);
+			this.TryGetNode("FromMonPub0", out node);
 			return node as ITamReadonlyRegister<System.Single>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic publisher1 data []")]
 		public ITamReadonlyRegister<System.Single> FromMonPub1 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("FromMonPub1", out node);
+			this.TryGetNode("FromMonPub1", out node);
 			return node as ITamReadonlyRegister<System.Single>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic publisher2 data []")]
 		public ITamReadonlyRegister<System.Single> FromMonPub2 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("FromMonPub2", out node);
+			this.TryGetNode("FromMonPub2", out node);
 			return node as ITamReadonlyRegister<System.Single>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic publisher3 data []")]
 		public ITamReadonlyRegister<System.Int32> FromMonPub3 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("FromMonPub3", out node);
+			this.TryGetNode("FromMonPub3", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic publisher4 data []")]
 		public ITamReadonlyRegister<System.Int32> FromMonPub4 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("FromMonPub4", out node);
+			this.TryGetNode("FromMonPub4", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic publisher5 data []")]
 		public ITamReadonlyRegister<System.Int32> FromMonPub5 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("FromMonPub5", out node);
+			this.TryGetNode("FromMonPub5", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("header []")]
 		public ITamReadonlyRegister<System.Int32> ToMonHeader { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("ToMonHeader", out node);
+			this.TryGetNode("ToMonHeader", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("write asy data []")]
 		public ITamReadonlyRegister<System.Int32> ToMonAsy { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("ToMonAsy", out node);
+			this.TryGetNode("ToMonAsy", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic subscriber0 data []")]
 		public ITamReadonlyRegister<System.Int32> ToMonSub0 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("ToMonSub0", out node);
+			this.TryGetNode("ToMonSub0", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic subscriber1 data []")]
 		public ITamReadonlyRegister<System.Int32> ToMonSub1 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("ToMonSub1", out node);
+			this.TryGetNode("ToMonSub1", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic subscriber2 data []")]
 		public ITamReadonlyRegister<System.Int32> ToMonSub2 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("ToMonSub2", out node);
+			this.TryGetNode("ToMonSub2", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic subscriber3 data []")]
 		public ITamReadonlyRegister<System.Int32> ToMonSub3 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("ToMonSub3", out node);
+			this.TryGetNode("ToMonSub3", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic subscriber4 data []")]
 		public ITamReadonlyRegister<System.Int32> ToMonSub4 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("ToMonSub4", out node);
+			this.TryGetNode("ToMonSub4", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("Cyclic subscriber5 data []")]
 		public ITamReadonlyRegister<System.Int32> ToMonSub5 { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("ToMonSub5", out node);
+			this.TryGetNode("ToMonSub5", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("The monitor statemachine state []")]
 		public ITamReadonlyRegister<System.Int32> State { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("State", out node);
+			this.TryGetNode("State", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		[Browsable(false)]
 		[Description("The monitor firmware release []")]
 		public ITamReadonlyRegister<System.Int32> FirmwareRelease { get {
 			IRegisterComponent node;
-			this.TryGetNode<IRegisterComponent>("FirmwareRelease", out node);
+			this.TryGetNode("FirmwareRelease", out node);
 			return node as ITamReadonlyRegister<System.Int32>; } }
 
 		public override uint ShadowOffset { get { return ((IRegisterComponent)shadow).Offset; } }

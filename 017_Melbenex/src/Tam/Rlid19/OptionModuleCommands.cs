@@ -16,14 +16,14 @@ namespace Melbenex.Tam.Rlid19 {
 			var shadowed = shadow != null;
 			this.shadow = shadowed ? shadow : this;
 
-			var pwmOut = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.PwmOut : null), shadowed, access & RegisterAccess.Writable, EditorBrowsableState.Always, "PwmOut", "1", "Commanded value for the option module");
-			var reset = this.AddTamRegister<bool>((ITamRegister<bool>)(shadowed ? shadow.Reset : null), shadowed, access & RegisterAccess.Writable, EditorBrowsableState.Never, "Reset", "1", "Reset the option module");
-			var analogOut = this.AddTamArray<float>(shadowed ? shadow.AnalogOut : null, shadowed, 4, access & RegisterAccess.Writable, EditorBrowsableState.Always, "AnalogOut", "u", "Option module analog output. Units are V for analog out and 1.0=100% for pulse train");
+			var pwmOut = this.AddTamRegister<float>((ITamRegister<float>)(shadowed ? shadow.PwmOut : null), shadowed, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "PwmOut", "1", "Commanded value for the option module");
+			var reset = this.AddTamRegister<bool>((ITamRegister<bool>)(shadowed ? shadow.Reset : null), shadowed, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Never, "Reset", "1", "Reset the option module");
+			var analogOut = this.AddTamArray<float>(shadowed ? shadow.AnalogOut : null, shadowed, 4, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "AnalogOut", "u", "Option module analog output. Units are V for analog out and 1.0=100% for pulse train");
 		}
 
 		internal static OptionModuleCommands CreateOptionModuleCommands(RegisterComposite parent, OptionModuleCommands shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
-				shadow = new OptionModuleCommands(parent, null, offset, access & RegisterAccess.Readable, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new OptionModuleCommands(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 

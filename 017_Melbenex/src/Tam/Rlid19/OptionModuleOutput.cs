@@ -24,26 +24,26 @@ namespace Melbenex.Tam.Rlid19
 			: base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var isShadow = shadow != null;
 			this.shadow = isShadow ? shadow : this;
-			var _hardwareId = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.HardwareId : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "HardwareId", "-", "Option module identification" );
+			var _hardwareId = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.HardwareId : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "HardwareId", "-", "Option module identification" );
 			if (_hardwareId != null)
 			{
 				_hardwareId.Converter = new HexRegisterValueConverter<System.UInt32>(_hardwareId);
 			}
-			var _hardwareRev = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.HardwareRev : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "HardwareRev", "-", "Hardware Revision" );
+			var _hardwareRev = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.HardwareRev : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "HardwareRev", "-", "Hardware Revision" );
 			if (_hardwareRev != null)
 			{
 				_hardwareRev.Converter = new HexRegisterValueConverter<System.UInt32>(_hardwareRev);
 			}
-			var _hardwareSerial = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.HardwareSerial : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "HardwareSerial", "-", "Hardware serial number" );
-			var _firmwareRel = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.FirmwareRel : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "FirmwareRel", "-", "Firmware ID of the standard image (alternative)" );
-			var _state = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.State : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "State", "-", "Boot flag bits" );
+			var _hardwareSerial = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.HardwareSerial : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "HardwareSerial", "-", "Hardware serial number" );
+			var _firmwareRel = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.FirmwareRel : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "FirmwareRel", "-", "Firmware ID of the standard image (alternative)" );
+			var _state = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.State : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "State", "-", "Boot flag bits" );
 			if (_state != null)
 			{
 				_state.Converter = new HexRegisterValueConverter<System.UInt32>(_state);
 			}
-			var _firmwareRelFactory = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.FirmwareRelFactory : null, isShadow, access & RegisterAccess.Constant, EditorBrowsableState.Always, "FirmwareRelFactory", "-", "Firmware ID of the factory image" );
-			var _analogIn = this.AddTamReadonlyArray<float>(isShadow? shadow.AnalogIn : null, isShadow, 8, access & RegisterAccess.Constant, EditorBrowsableState.Always, "AnalogIn", "u", "Option module analog input voltage [V]" );
-			var _raw = this.AddTamReadonlyArray<uint>(isShadow? shadow.Raw : null, isShadow, 5, access & RegisterAccess.Constant, EditorBrowsableState.Always, "Raw", "-", "Option module raw inputs" );
+			var _firmwareRelFactory = this.AddTamReadonlyRegister<System.UInt32>(isShadow ? shadow.FirmwareRelFactory : null, isShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "FirmwareRelFactory", "-", "Firmware ID of the factory image" );
+			var _analogIn = this.AddTamReadonlyArray<float>(isShadow? shadow.AnalogIn : null, isShadow, 8, access & RegisterAccess.Read, EditorBrowsableState.Always, "AnalogIn", "u", "Option module analog input voltage [V]" );
+			var _raw = this.AddTamReadonlyArray<uint>(isShadow? shadow.Raw : null, isShadow, 5, access & RegisterAccess.Read, EditorBrowsableState.Always, "Raw", "-", "Option module raw inputs" );
 			if (_raw != null)
 			{
 				_raw.ElementConverterFactory = (element) => new HexRegisterValueConverter<System.UInt32>(element);
@@ -63,7 +63,7 @@ namespace Melbenex.Tam.Rlid19
 			string description,
 			params RegisterTagAttribute[] tags) {
 			if (shadow == null & needsShadow) {
-				shadow = new OptionModuleOutput(parent, null, offset, access & RegisterAccess.Constant, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new OptionModuleOutput(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new OptionModuleOutput(parent, shadow, offset, access, browsableState, name, unit, description, tags);

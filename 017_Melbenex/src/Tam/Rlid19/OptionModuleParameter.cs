@@ -27,7 +27,7 @@ namespace Melbenex.Tam.Rlid19 {
 		internal static OptionModuleParameter CreateOptionModuleParameter(RegisterComposite parent, OptionModuleParameter shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 	
 			if (shadow is null & needsShadow) {
-				shadow = new OptionModuleParameter(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new OptionModuleParameter(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new OptionModuleParameter(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -20,16 +20,16 @@ namespace Melbenex.Tam.Rlid19 {
 			var makeshadow = !ReferenceEquals(shadow, null);
 			this.shadow = makeshadow ? shadow : this;
 
-			this.AddTamReadonlyRegister(makeshadow ? shadow.U : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "U", "-", "Motor phase U");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.V : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "V", "-", "Motor phase V");
-			this.AddTamReadonlyRegister(makeshadow ? shadow.W : null, makeshadow, access & RegisterAccess.ReadMask, EditorBrowsableState.Always, "W", "-", "Motor phase W");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.U : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "U", "-", "Motor phase U");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.V : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "V", "-", "Motor phase V");
+			this.AddTamReadonlyRegister(makeshadow ? shadow.W : null, makeshadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "W", "-", "Motor phase W");
 			this.AddTamRegister(makeshadow ? shadow.Pad : null, makeshadow, access & default(RegisterAccess), EditorBrowsableState.Always, "Pad", "-", "Make the enclosing struct dividable by 8");
 
 		}
 		
 		internal static PhaseMembers CreatePhaseMembers(RegisterComposite parent, PhaseMembers shadow, bool needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
 			if (ReferenceEquals(shadow, null) && needsShadow) {
- 				shadow = new PhaseMembers(parent, null, offset, access & RegisterAccess.ReadMask, browsableState, name, unit, "<Shadow>", tags);
+ 				shadow = new PhaseMembers(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
  				offset += shadow.SingleSize;
 			}
 			return new PhaseMembers(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -50,7 +50,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("Done", out value);
+				this.TryGetNode("Done", out value);
 				return value as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -62,7 +62,7 @@ namespace Melbenex.Tam.Rlid19
 			
 			get {
 				IRegisterComponent value;
-				this.TryGetNode<IRegisterComponent>("Result", out value);
+				this.TryGetNode("Result", out value);
 				return value as ITamReadonlyRegister<Single>;
 			}
 		}

@@ -33,7 +33,7 @@ namespace Melbenex.Tam.Rlid19 {
 			TamRegister<bool> singlePhaseOperation = base.AddTamRegister<bool>(
 				needsShadow ? shadow.SinglePhaseOperation : null, 
 				needsShadow, 
-				access & RegisterAccess.BasicReadWrite, 
+				access & RegisterAccess.ReadWrite, 
 				EditorBrowsableState.Always, 
 				"SinglePhaseOperation", 
 				"-", 
@@ -41,7 +41,7 @@ namespace Melbenex.Tam.Rlid19 {
 			TamRegister<bool> pad1 = base.AddTamRegister<bool>(
 				needsShadow ? shadow.Pad1 : null, 
 				needsShadow, 
-				access & RegisterAccess.BasicReadWrite, 
+				access & RegisterAccess.ReadWrite, 
 				EditorBrowsableState.Never, 
 				"Pad1", 
 				"-", 
@@ -49,7 +49,7 @@ namespace Melbenex.Tam.Rlid19 {
 			TamRegister<bool> pad2 = base.AddTamRegister<bool>(
 				needsShadow ? shadow.Pad2 : null, 
 				needsShadow, 
-				access & RegisterAccess.BasicReadWrite, 
+				access & RegisterAccess.ReadWrite, 
 				EditorBrowsableState.Never, 
 				"Pad2", 
 				"-", 
@@ -57,7 +57,7 @@ namespace Melbenex.Tam.Rlid19 {
 			TamRegister<bool> externalBrakeResistor = base.AddTamRegister<bool>(
 				needsShadow ? shadow.ExternalBrakeResistor : null, 
 				needsShadow, 
-				access & RegisterAccess.BasicReadWrite, 
+				access & RegisterAccess.ReadWrite, 
 				EditorBrowsableState.Always, 
 				"ExternalBrakeResistor", 
 				"-", 

@@ -67,7 +67,7 @@ using Melbenex.Tam.Registers;
 #line 305 "Publication.repy"
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage {
-			get { return TamNodeImage.Array; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 #line 307 "Publication.repy"
 	}
@@ -142,7 +142,7 @@ using Melbenex.Tam.Registers;
 #line 305 "Publication.repy"
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage {
-			get { return TamNodeImage.Array; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 #line 307 "Publication.repy"
 	}

@@ -18,7 +18,7 @@ namespace Melbenex.Tam.Rlid19 {
     }
     internal static EncoderSignalsArray CreateEncoderSignalsArray(RegisterComposite parent, EncoderSignalsArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
       if (ReferenceEquals(shadow, null) && needsShadow) {
-        shadow = new EncoderSignalsArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new EncoderSignalsArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new EncoderSignalsArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -36,7 +36,7 @@ namespace Melbenex.Tam.Rlid19 {
     /// </summary>
     public new EncoderSignals this[Int32 index] { get { return base[index] as EncoderSignals; } }
     [Browsable(false)]
-    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterArray; } }
+    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
   }
   /// <summary>
   /// Declares array PositionControllerBranchOutputArray
@@ -53,7 +53,7 @@ namespace Melbenex.Tam.Rlid19 {
     }
     internal static PositionControllerBranchOutputArray CreatePositionControllerBranchOutputArray(RegisterComposite parent, PositionControllerBranchOutputArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
       if (ReferenceEquals(shadow, null) && needsShadow) {
-        shadow = new PositionControllerBranchOutputArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new PositionControllerBranchOutputArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new PositionControllerBranchOutputArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -71,7 +71,7 @@ namespace Melbenex.Tam.Rlid19 {
     /// </summary>
     public new PositionControllerBranchOutput this[Int32 index] { get { return base[index] as PositionControllerBranchOutput; } }
     [Browsable(false)]
-    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterArray; } }
+    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
   }
   /// <summary>
   /// Declares array EthernetConnectionArray
@@ -88,7 +88,7 @@ namespace Melbenex.Tam.Rlid19 {
     }
     internal static EthernetConnectionArray CreateEthernetConnectionArray(RegisterComposite parent, EthernetConnectionArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
       if (ReferenceEquals(shadow, null) && needsShadow) {
-        shadow = new EthernetConnectionArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new EthernetConnectionArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new EthernetConnectionArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -106,7 +106,7 @@ namespace Melbenex.Tam.Rlid19 {
     /// </summary>
     public new EthernetConnection this[Int32 index] { get { return base[index] as EthernetConnection; } }
     [Browsable(false)]
-    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterArray; } }
+    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
   }
   /// <summary>
   /// Declares array PublicationConfigurationArray
@@ -123,7 +123,7 @@ namespace Melbenex.Tam.Rlid19 {
     }
     internal static PublicationConfigurationArray CreatePublicationConfigurationArray(RegisterComposite parent, PublicationConfigurationArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
       if (ReferenceEquals(shadow, null) && needsShadow) {
-        shadow = new PublicationConfigurationArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new PublicationConfigurationArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new PublicationConfigurationArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -141,7 +141,7 @@ namespace Melbenex.Tam.Rlid19 {
     /// </summary>
     public new PublicationConfiguration this[Int32 index] { get { return base[index] as PublicationConfiguration; } }
     [Browsable(false)]
-    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterArray; } }
+    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
   }
   /// <summary>
   /// Declares array SubscriptionConfigurationArray
@@ -158,7 +158,7 @@ namespace Melbenex.Tam.Rlid19 {
     }
     internal static SubscriptionConfigurationArray CreateSubscriptionConfigurationArray(RegisterComposite parent, SubscriptionConfigurationArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
       if (ReferenceEquals(shadow, null) && needsShadow) {
-        shadow = new SubscriptionConfigurationArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new SubscriptionConfigurationArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new SubscriptionConfigurationArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -176,7 +176,7 @@ namespace Melbenex.Tam.Rlid19 {
     /// </summary>
     public new SubscriptionConfiguration this[Int32 index] { get { return base[index] as SubscriptionConfiguration; } }
     [Browsable(false)]
-    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterArray; } }
+    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
   }
   /// <summary>
   /// Declares array ExtensionDefinitionArray
@@ -193,7 +193,7 @@ namespace Melbenex.Tam.Rlid19 {
     }
     internal static ExtensionDefinitionArray CreateExtensionDefinitionArray(RegisterComposite parent, ExtensionDefinitionArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
       if (ReferenceEquals(shadow, null) && needsShadow) {
-        shadow = new ExtensionDefinitionArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new ExtensionDefinitionArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new ExtensionDefinitionArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -211,7 +211,7 @@ namespace Melbenex.Tam.Rlid19 {
     /// </summary>
     public new ExtensionDefinition this[Int32 index] { get { return base[index] as ExtensionDefinition; } }
     [Browsable(false)]
-    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterArray; } }
+    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
   }
   /// <summary>
   /// Declares array SignalProcessorSignalsArray
@@ -228,7 +228,7 @@ namespace Melbenex.Tam.Rlid19 {
     }
     internal static SignalProcessorSignalsArray CreateSignalProcessorSignalsArray(RegisterComposite parent, SignalProcessorSignalsArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
       if (ReferenceEquals(shadow, null) && needsShadow) {
-        shadow = new SignalProcessorSignalsArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new SignalProcessorSignalsArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new SignalProcessorSignalsArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -246,7 +246,7 @@ namespace Melbenex.Tam.Rlid19 {
     /// </summary>
     public new SignalProcessorSignals this[Int32 index] { get { return base[index] as SignalProcessorSignals; } }
     [Browsable(false)]
-    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterArray; } }
+    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
   }
   /// <summary>
   /// Declares array BiquadFilterArray
@@ -263,7 +263,7 @@ namespace Melbenex.Tam.Rlid19 {
     }
     internal static BiquadFilterArray CreateBiquadFilterArray(RegisterComposite parent, BiquadFilterArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
       if (ReferenceEquals(shadow, null) && needsShadow) {
-        shadow = new BiquadFilterArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new BiquadFilterArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new BiquadFilterArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -281,7 +281,7 @@ namespace Melbenex.Tam.Rlid19 {
     /// </summary>
     public new BiquadFilter this[Int32 index] { get { return base[index] as BiquadFilter; } }
     [Browsable(false)]
-    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterArray; } }
+    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
   }
   /// <summary>
   /// Declares array EncoderParametersArray
@@ -298,7 +298,7 @@ namespace Melbenex.Tam.Rlid19 {
     }
     internal static EncoderParametersArray CreateEncoderParametersArray(RegisterComposite parent, EncoderParametersArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags) {
       if (ReferenceEquals(shadow, null) && needsShadow) {
-        shadow = new EncoderParametersArray(parent, null, offset, length, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new EncoderParametersArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new EncoderParametersArray(parent, shadow, offset, length, access, browsableState, name, unit, description, tags);
@@ -316,6 +316,6 @@ namespace Melbenex.Tam.Rlid19 {
     /// </summary>
     public new EncoderParameters this[Int32 index] { get { return base[index] as EncoderParameters; } }
     [Browsable(false)]
-    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterArray; } }
+    public override TamNodeImage PredefinedImage { get { return TamNodeImage.RegisterComponentArray; } }
   }
 }

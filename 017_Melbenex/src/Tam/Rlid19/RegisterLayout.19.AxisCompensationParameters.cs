@@ -25,12 +25,12 @@ namespace Melbenex.Tam.Rlid19
        Boolean needsShadow = shadow != null;
        this.shadow = needsShadow ? shadow : this;
        
-       var table = AddTamRegister<Melbenex.Tam.Rlid19.SourceTable>(needsShadow ? shadow.Table : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Table", "-", "The table to be used for the axis compensation");
-       var dim1source = AddTamRegister<UInt32>(needsShadow ? shadow.Dim1Source : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Dim1Source", "-", "The uri address of the source register for dimension 1");
+       var table = AddTamRegister<Melbenex.Tam.Rlid19.SourceTable>(needsShadow ? shadow.Table : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Table", "-", "The table to be used for the axis compensation");
+       var dim1source = AddTamRegister<UInt32>(needsShadow ? shadow.Dim1Source : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Dim1Source", "-", "The uri address of the source register for dimension 1");
        if (dim1source != null) { dim1source.Converter = new HexRegisterValueConverter<UInt32>(dim1source); }
-       var dim2source = AddTamRegister<UInt32>(needsShadow ? shadow.Dim2Source : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Dim2Source", "-", "The uri address of the source register for dimension 2");
+       var dim2source = AddTamRegister<UInt32>(needsShadow ? shadow.Dim2Source : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Dim2Source", "-", "The uri address of the source register for dimension 2");
        if (dim2source != null) { dim2source.Converter = new HexRegisterValueConverter<UInt32>(dim2source); }
-       var dim3source = AddTamRegister<UInt32>(needsShadow ? shadow.Dim3Source : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Dim3Source", "-", "The uri address of the source register for dimension 3");
+       var dim3source = AddTamRegister<UInt32>(needsShadow ? shadow.Dim3Source : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Dim3Source", "-", "The uri address of the source register for dimension 3");
        if (dim3source != null) { dim3source.Converter = new HexRegisterValueConverter<UInt32>(dim3source); }
     }
 
@@ -38,7 +38,7 @@ namespace Melbenex.Tam.Rlid19
     {
       if (shadow == null && needsShadow)
       {
-        shadow = new AxisCompensationParameters(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new AxisCompensationParameters(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new AxisCompensationParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -26,18 +26,18 @@ namespace Melbenex.Tam.Rlid19
        Boolean needsShadow = shadow != null;
        this.shadow = needsShadow ? shadow : this;
        
-       var channel = AddTamRegister<Melbenex.Tam.Rlid19.Channel>(needsShadow ? shadow.Channel : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Channel", "-", "Specify to which channel the data should be published");
-       var uri1 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri1 : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Uri1", "-", "The address of the source register");
+       var channel = AddTamRegister<Melbenex.Tam.Rlid19.Channel>(needsShadow ? shadow.Channel : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Channel", "-", "Specify to which channel the data should be published");
+       var uri1 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri1 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri1", "-", "The address of the source register");
        if (uri1 != null) { uri1.Converter = new HexRegisterValueConverter<UInt32>(uri1); }
-       var uri2 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri2 : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Uri2", "-", "The address of the source register");
+       var uri2 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri2 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri2", "-", "The address of the source register");
        if (uri2 != null) { uri2.Converter = new HexRegisterValueConverter<UInt32>(uri2); }
-       var uri3 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri3 : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Uri3", "-", "The address of the source register");
+       var uri3 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri3 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri3", "-", "The address of the source register");
        if (uri3 != null) { uri3.Converter = new HexRegisterValueConverter<UInt32>(uri3); }
-       var uri4 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri4 : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Uri4", "-", "The address of the source register");
+       var uri4 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri4 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri4", "-", "The address of the source register");
        if (uri4 != null) { uri4.Converter = new HexRegisterValueConverter<UInt32>(uri4); }
-       var uri5 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri5 : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Uri5", "-", "The address of the source register");
+       var uri5 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri5 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri5", "-", "The address of the source register");
        if (uri5 != null) { uri5.Converter = new HexRegisterValueConverter<UInt32>(uri5); }
-       var uri6 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri6 : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Uri6", "-", "The address of the source register");
+       var uri6 = AddTamRegister<UInt32>(needsShadow ? shadow.Uri6 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri6", "-", "The address of the source register");
        if (uri6 != null) { uri6.Converter = new HexRegisterValueConverter<UInt32>(uri6); }
        var pad = AddTamRegister<Int32>(needsShadow ? shadow.Pad : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Never, "Pad", "-", "uri address");
        if (pad != null) { pad.Converter = new HexRegisterValueConverter(pad); }
@@ -47,7 +47,7 @@ namespace Melbenex.Tam.Rlid19
     {
       if (shadow == null && needsShadow)
       {
-        shadow = new ChannelPublisherParameters(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new ChannelPublisherParameters(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new ChannelPublisherParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -25,17 +25,17 @@ namespace Melbenex.Tam.Rlid19
        Boolean needsShadow = shadow != null;
        this.shadow = needsShadow ? shadow : this;
        
-       var table = AddTamRegister<Melbenex.Tam.Rlid19.SourceTable>(needsShadow ? shadow.Table : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Table", "-", "The table to be used for the cogging compensation.");
-       var source = AddTamRegister<Melbenex.Tam.Rlid19.CoggingSource>(needsShadow ? shadow.Source : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Source", "-", "The source for cogging compensation.");
-       var directionDependent = AddTamRegister<Boolean>(needsShadow ? shadow.DirectionDependent : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "DirectionDependent", "-", "Direction dependent compensation.");
-       var velocityThreshold = AddTamRegister<Single>(needsShadow ? shadow.VelocityThreshold : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "VelocityThreshold", "-", "The velocity threshold used for direction dependent compensation.");
+       var table = AddTamRegister<Melbenex.Tam.Rlid19.SourceTable>(needsShadow ? shadow.Table : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Table", "-", "The table to be used for the cogging compensation.");
+       var source = AddTamRegister<Melbenex.Tam.Rlid19.CoggingSource>(needsShadow ? shadow.Source : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Source", "-", "The source for cogging compensation.");
+       var directionDependent = AddTamRegister<Boolean>(needsShadow ? shadow.DirectionDependent : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "DirectionDependent", "-", "Direction dependent compensation.");
+       var velocityThreshold = AddTamRegister<Single>(needsShadow ? shadow.VelocityThreshold : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "VelocityThreshold", "-", "The velocity threshold used for direction dependent compensation.");
     }
 
     internal static CoggingCompensationParameters CreateCoggingCompensationParameters(RegisterComposite parent, CoggingCompensationParameters shadow, Boolean needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags)
     {
       if (shadow == null && needsShadow)
       {
-        shadow = new CoggingCompensationParameters(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new CoggingCompensationParameters(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new CoggingCompensationParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);

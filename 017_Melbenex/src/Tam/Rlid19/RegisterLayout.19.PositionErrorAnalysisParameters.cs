@@ -25,9 +25,9 @@ namespace Melbenex.Tam.Rlid19
        Boolean needsShadow = shadow != null;
        this.shadow = needsShadow ? shadow : this;
        
-       this.AddTamRegister<Melbenex.Tam.Rlid19.PositionErrorAnalysisMethod>(needsShadow ? shadow.Method : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Method", "-", "The analysis method to be used");
-       this.AddTamRegister<Single>(needsShadow ? shadow.Time : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Time", "s", "The characteristic time for the analysis");
-       this.AddTamRegister<Single>(needsShadow ? shadow.Window : null, needsShadow, access & RegisterAccess.AllowedOperations, EditorBrowsableState.Always, "Window", "[L]", "The tolerance symmetrical to the setpoint for the settling time analysis (error band = 2 * window)");
+       this.AddTamRegister<Melbenex.Tam.Rlid19.PositionErrorAnalysisMethod>(needsShadow ? shadow.Method : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Method", "-", "The analysis method to be used");
+       this.AddTamRegister<Single>(needsShadow ? shadow.Time : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Time", "s", "The characteristic time for the analysis");
+       this.AddTamRegister<Single>(needsShadow ? shadow.Window : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Window", "[L]", "The tolerance symmetrical to the setpoint for the settling time analysis (error band = 2 * window)");
        this.AddTamRegister<Single>(needsShadow ? shadow.Pad3 : null, needsShadow, access & RegisterAccess.None, EditorBrowsableState.Always, "Pad3", "-", "The minimum time within the window for the settling criterion.");
     }
 
@@ -35,7 +35,7 @@ namespace Melbenex.Tam.Rlid19
     {
       if (shadow == null && needsShadow)
       {
-        shadow = new PositionErrorAnalysisParameters(parent, null, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+        shadow = new PositionErrorAnalysisParameters(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
         offset += shadow.SingleSize;
       }
       return new PositionErrorAnalysisParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);

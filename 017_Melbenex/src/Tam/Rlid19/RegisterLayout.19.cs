@@ -86,7 +86,7 @@ namespace Melbenex.Tam.Rlid19
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.ArrayRegister; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 
@@ -168,7 +168,7 @@ namespace Melbenex.Tam.Rlid19
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.ArrayRegister; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 
@@ -250,7 +250,7 @@ namespace Melbenex.Tam.Rlid19
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.ArrayRegister; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 
@@ -332,7 +332,7 @@ namespace Melbenex.Tam.Rlid19
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.ArrayRegister; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 
@@ -414,7 +414,7 @@ namespace Melbenex.Tam.Rlid19
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.ArrayRegister; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 
@@ -496,7 +496,7 @@ namespace Melbenex.Tam.Rlid19
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.ArrayRegister; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 
@@ -578,7 +578,7 @@ namespace Melbenex.Tam.Rlid19
 		[Browsable(false)]
 		public override TamNodeImage PredefinedImage
 		{
-			get { return TamNodeImage.ArrayRegister; }
+			get { return TamNodeImage.RegisterComponentArray; }
 		}
 	}
 

@@ -17,7 +17,7 @@ namespace Melbenex.Tam.Rlid19 {
             this.IsRecord = true;
             var needsShadow = shadow is object;
             this.shadow = needsShadow ? shadow : this;
-            var targetAccess = access & RegisterAccess.ReadOnly;
+            var targetAccess = access & RegisterAccess.Read;
             var pad1 = this.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.Pad1 : default, needsShadow, targetAccess, EditorBrowsableState.Never, "Pad1", "", "internal");
             var pad2 = this.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.Pad2 : default, needsShadow, targetAccess, EditorBrowsableState.Never, "Pad2", "", "internal");
             var from_MonHeader = this.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.FromMonHeader : default, needsShadow, targetAccess, EditorBrowsableState.Always, "FromMonHeader", "", "header");
@@ -81,7 +81,7 @@ namespace Melbenex.Tam.Rlid19 {
 
         internal static MonitorMotorTempSignals CreateMonitorMotorTempSignals(RegisterComposite parent, MonitorMotorTempSignals shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (shadow is null && needsShadow) {
-                shadow = new MonitorMotorTempSignals(parent, default, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new MonitorMotorTempSignals(parent, default, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new MonitorMotorTempSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -93,122 +93,122 @@ namespace Melbenex.Tam.Rlid19 {
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
         [Description(@"internal []")]
-        public ITamReadonlyRegister<Int32> Pad1 => this.TryGetNode<IRegisterComponent>("Pad1", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> Pad1 => this.TryGetNode("Pad1", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// internal []
         /// </summary>
         [EditorBrowsable(EditorBrowsableState.Never)]
         [Browsable(false)]
         [Description(@"internal []")]
-        public ITamReadonlyRegister<Int32> Pad2 => this.TryGetNode<IRegisterComponent>("Pad2", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> Pad2 => this.TryGetNode("Pad2", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// header []
         /// </summary>
         [Browsable(false)]
         [Description(@"header []")]
-        public ITamReadonlyRegister<Int32> FromMonHeader => this.TryGetNode<IRegisterComponent>("FromMonHeader", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> FromMonHeader => this.TryGetNode("FromMonHeader", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// read asy data []
         /// </summary>
         [Browsable(false)]
         [Description(@"read asy data []")]
-        public ITamReadonlyRegister<Int32> FromMonAsy => this.TryGetNode<IRegisterComponent>("FromMonAsy", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> FromMonAsy => this.TryGetNode("FromMonAsy", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// Cyclic publisher0 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic publisher0 data []")]
-        public ITamReadonlyRegister<Single> FromMonPub0 => this.TryGetNode<IRegisterComponent>("FromMonPub0", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
+        public ITamReadonlyRegister<Single> FromMonPub0 => this.TryGetNode("FromMonPub0", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
         /// <summary>
         /// Cyclic publisher1 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic publisher1 data []")]
-        public ITamReadonlyRegister<Single> FromMonPub1 => this.TryGetNode<IRegisterComponent>("FromMonPub1", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
+        public ITamReadonlyRegister<Single> FromMonPub1 => this.TryGetNode("FromMonPub1", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
         /// <summary>
         /// Cyclic publisher2 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic publisher2 data []")]
-        public ITamReadonlyRegister<Single> FromMonPub2 => this.TryGetNode<IRegisterComponent>("FromMonPub2", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
+        public ITamReadonlyRegister<Single> FromMonPub2 => this.TryGetNode("FromMonPub2", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
         /// <summary>
         /// Cyclic publisher3 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic publisher3 data []")]
-        public ITamReadonlyRegister<Single> FromMonPub3 => this.TryGetNode<IRegisterComponent>("FromMonPub3", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
+        public ITamReadonlyRegister<Single> FromMonPub3 => this.TryGetNode("FromMonPub3", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
         /// <summary>
         /// Cyclic publisher4 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic publisher4 data []")]
-        public ITamReadonlyRegister<Single> FromMonPub4 => this.TryGetNode<IRegisterComponent>("FromMonPub4", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
+        public ITamReadonlyRegister<Single> FromMonPub4 => this.TryGetNode("FromMonPub4", out var _r) ? _r as ITamReadonlyRegister<Single> : default;
         /// <summary>
         /// Cyclic publisher5 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic publisher5 data []")]
-        public ITamReadonlyRegister<Int32> FromMonPub5 => this.TryGetNode<IRegisterComponent>("FromMonPub5", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> FromMonPub5 => this.TryGetNode("FromMonPub5", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// header []
         /// </summary>
         [Browsable(false)]
         [Description(@"header []")]
-        public ITamReadonlyRegister<Int32> ToMonHeader => this.TryGetNode<IRegisterComponent>("ToMonHeader", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> ToMonHeader => this.TryGetNode("ToMonHeader", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// write asy data []
         /// </summary>
         [Browsable(false)]
         [Description(@"write asy data []")]
-        public ITamReadonlyRegister<Int32> ToMonAsy => this.TryGetNode<IRegisterComponent>("ToMonAsy", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> ToMonAsy => this.TryGetNode("ToMonAsy", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// Cyclic subscriber0 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic subscriber0 data []")]
-        public ITamReadonlyRegister<Int32> ToMonSub0 => this.TryGetNode<IRegisterComponent>("ToMonSub0", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> ToMonSub0 => this.TryGetNode("ToMonSub0", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// Cyclic subscriber1 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic subscriber1 data []")]
-        public ITamReadonlyRegister<Int32> ToMonSub1 => this.TryGetNode<IRegisterComponent>("ToMonSub1", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> ToMonSub1 => this.TryGetNode("ToMonSub1", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// Cyclic subscriber2 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic subscriber2 data []")]
-        public ITamReadonlyRegister<Int32> ToMonSub2 => this.TryGetNode<IRegisterComponent>("ToMonSub2", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> ToMonSub2 => this.TryGetNode("ToMonSub2", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// Cyclic subscriber3 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic subscriber3 data []")]
-        public ITamReadonlyRegister<Int32> ToMonSub3 => this.TryGetNode<IRegisterComponent>("ToMonSub3", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> ToMonSub3 => this.TryGetNode("ToMonSub3", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// Cyclic subscriber4 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic subscriber4 data []")]
-        public ITamReadonlyRegister<Int32> ToMonSub4 => this.TryGetNode<IRegisterComponent>("ToMonSub4", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> ToMonSub4 => this.TryGetNode("ToMonSub4", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// Cyclic subscriber5 data []
         /// </summary>
         [Browsable(false)]
         [Description(@"Cyclic subscriber5 data []")]
-        public ITamReadonlyRegister<Int32> ToMonSub5 => this.TryGetNode<IRegisterComponent>("ToMonSub5", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> ToMonSub5 => this.TryGetNode("ToMonSub5", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// The monitor statemachine state []
         /// </summary>
         [Browsable(false)]
         [Description(@"The monitor statemachine state []")]
-        public ITamReadonlyRegister<Int32> State => this.TryGetNode<IRegisterComponent>("State", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> State => this.TryGetNode("State", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// The monitor firmware release []
         /// </summary>
         [Browsable(false)]
         [Description(@"The monitor firmware release []")]
-        public ITamReadonlyRegister<Int32> FirmwareRelease => this.TryGetNode<IRegisterComponent>("FirmwareRelease", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> FirmwareRelease => this.TryGetNode("FirmwareRelease", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// Offset of the shadow register from begin of node; not necessarily equal to node base address.<br />
         /// </summary>
@@ -234,7 +234,7 @@ namespace Melbenex.Tam.Rlid19 {
             this.IsRecord = true;
             var needsShadow = shadow is object;
             this.shadow = needsShadow ? shadow : this;
-            var targetAccess = access & RegisterAccess.ReadOnly;
+            var targetAccess = access & RegisterAccess.Read;
             var counts = this.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.Counts : default, needsShadow, targetAccess, EditorBrowsableState.Always, "Counts", "-", "The number of packets received for this channel");
             var source = this.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.Source : default, needsShadow, targetAccess, EditorBrowsableState.Always, "Source", "1", "The address of the drive that publishes to this subscriber");
             var state = this.AddTamReadonlyRegister<Int32>(needsShadow ? shadow.State : default, needsShadow, targetAccess, EditorBrowsableState.Always, "State", "1", "The state of this subscriber");
@@ -243,7 +243,7 @@ namespace Melbenex.Tam.Rlid19 {
 
         internal static ChannelSubscriberSignals CreateChannelSubscriberSignals(RegisterComposite parent, ChannelSubscriberSignals shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (shadow is null && needsShadow) {
-                shadow = new ChannelSubscriberSignals(parent, default, offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new ChannelSubscriberSignals(parent, default, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new ChannelSubscriberSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -254,23 +254,23 @@ namespace Melbenex.Tam.Rlid19 {
         /// </summary>
         [Browsable(false)]
         [Description(@"The number of packets received for this channel")]
-        public ITamReadonlyRegister<Int32> Counts => this.TryGetNode<IRegisterComponent>("Counts", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> Counts => this.TryGetNode("Counts", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// The address of the drive that publishes to this subscriber [1]
         /// </summary>
         [Browsable(false)]
         [Description(@"The address of the drive that publishes to this subscriber [1]")]
-        public ITamReadonlyRegister<Int32> Source => this.TryGetNode<IRegisterComponent>("Source", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> Source => this.TryGetNode("Source", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// The state of this subscriber [1]
         /// </summary>
         [Browsable(false)]
         [Description(@"The state of this subscriber [1]")]
-        public ITamReadonlyRegister<Int32> State => this.TryGetNode<IRegisterComponent>("State", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
+        public ITamReadonlyRegister<Int32> State => this.TryGetNode("State", out var _r) ? _r as ITamReadonlyRegister<Int32> : default;
         /// <summary>
         /// The state of this subscriber [1]
         /// </summary>
-        ITamRegister<Int32> Pad => this.TryGetNode<IRegisterComponent>("Pad", out var _r) ? _r as ITamRegister<Int32> : default;
+        ITamRegister<Int32> Pad => this.TryGetNode("Pad", out var _r) ? _r as ITamRegister<Int32> : default;
         /// <summary>
         /// Offset of the shadow register from begin of node; not necessarily equal to node base address.<br />
         /// </summary>

@@ -21,10 +21,10 @@ public sealed class TableDimension : RegisterComposite
 	{
 		var hasShadow = shadow != null;
 		this.shadow = hasShadow ? shadow : this;
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Size : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Size", "-", "The size of this dimension");
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Source : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Never, "Source", "-", "The source for the value of this dimension");
-		this.AddTamRegister<float>(hasShadow ? shadow.StartValue : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "StartValue", "-", "The position of the first data point of this dimension");
-		this.AddTamRegister<float>(hasShadow ? shadow.Distance : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Distance", "-", "The distance between data points in this dimension");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Size : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Size", "-", "The size of this dimension");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Source : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Never, "Source", "-", "The source for the value of this dimension");
+		this.AddTamRegister<float>(hasShadow ? shadow.StartValue : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "StartValue", "-", "The position of the first data point of this dimension");
+		this.AddTamRegister<float>(hasShadow ? shadow.Distance : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Distance", "-", "The distance between data points in this dimension");
 	}
 	
 	internal static TableDimension CreateTableDimension(
@@ -100,39 +100,39 @@ public sealed class TableHeader : RegisterComposite
 		this.IsRecord = true;
 		var hasShadow = shadow != null;
 		this.shadow = hasShadow ? shadow : this;
-		this.AddTamRegister<Boolean>(hasShadow ? shadow.Persistent : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Persistent", "-", "This table should be stored permanently in the flash");
-		this.AddTamRegister<Boolean>(hasShadow ? shadow.Hidden : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Never, "Hidden", "-", "Hide this table against HTTP access");
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Pad3 : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Never, "Pad3", "-", "Destination uri");
-		this.AddTamRegister<ChecksumMode>(hasShadow ? shadow.ChecksumMode : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "ChecksumMode", "-", "The table checksum mode");
+		this.AddTamRegister<Boolean>(hasShadow ? shadow.Persistent : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Persistent", "-", "This table should be stored permanently in the flash");
+		this.AddTamRegister<Boolean>(hasShadow ? shadow.Hidden : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Never, "Hidden", "-", "Hide this table against HTTP access");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Pad3 : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Never, "Pad3", "-", "Destination uri");
+		this.AddTamRegister<ChecksumMode>(hasShadow ? shadow.ChecksumMode : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "ChecksumMode", "-", "The table checksum mode");
 		TamArray<int>
-			array = this.AddTamArray<int>(hasShadow ? shadow.Checksum : null, hasShadow, 12, access & RegisterAccess.All, EditorBrowsableState.Always, "Checksum", "1", "The checksum SHA3 (NIST) over the table header and data. Set checksum to zero and mode to Check before calculating the checksum");
+			array = this.AddTamArray<int>(hasShadow ? shadow.Checksum : null, hasShadow, 12, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Checksum", "1", "The checksum SHA3 (NIST) over the table header and data. Set checksum to zero and mode to Check before calculating the checksum");
 		if (array != null) {
 			array.ElementConverterFactory = element => new HexRegisterValueConverter(element);
 		}
 		TamRegister<long>
-			date = this.AddTamRegister<long>(hasShadow ? shadow.Date : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Date", "-", "The date");
+			date = this.AddTamRegister<long>(hasShadow ? shadow.Date : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Date", "-", "The date");
 		if (date != null) {
 			date.Converter = new UnixTimeRegisterValueConverter(date);
 		}
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Type : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Never, "Type", "-", "The type of the table");
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Id : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Id", "-", "User specified ID");
-		array = this.AddTamArray<int>(hasShadow ? shadow.Description : null, hasShadow, 16, access & RegisterAccess.All, EditorBrowsableState.Always, "Description", "-", "The description of this table as a string");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Type : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Never, "Type", "-", "The type of the table");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Id : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Id", "-", "User specified ID");
+		array = this.AddTamArray<int>(hasShadow ? shadow.Description : null, hasShadow, 16, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Description", "-", "The description of this table as a string");
 		if (array != null) {
 			array.Converter = new Utf8StringRegisterValueConverter(array);
 			array.ElementConverterFactory = element => new HexRegisterValueConverter(element);
 		}
-		this.AddTamRegister<Int32>(hasShadow ? shadow.RowSize : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "RowSize", "-", "Number of words in a row");
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Destination : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Never, "Destination", "-", "x");
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Activation : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Never, "Activation", "-", "When is this table activated");
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Pad2 : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Never, "Pad2", "-", "Destination uri");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.RowSize : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "RowSize", "-", "Number of words in a row");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Destination : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Never, "Destination", "-", "x");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Activation : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Never, "Activation", "-", "When is this table activated");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Pad2 : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Never, "Pad2", "-", "Destination uri");
 		TableDimension
-			d4 = TableDimension.CreateTableDimension(this, hasShadow ? shadow.Dim1 : null, hasShadow, this.ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Dim1", "-", "Properties of the first dimension");
+			d4 = TableDimension.CreateTableDimension(this, hasShadow ? shadow.Dim1 : null, hasShadow, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Dim1", "-", "Properties of the first dimension");
 		this.AddComponent(d4);
 		TableDimension
-			d5 = TableDimension.CreateTableDimension(this, hasShadow ? shadow.Dim2 : null, hasShadow, this.ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Dim2", "-", "Properties of the second dimension");
+			d5 = TableDimension.CreateTableDimension(this, hasShadow ? shadow.Dim2 : null, hasShadow, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Dim2", "-", "Properties of the second dimension");
 		this.AddComponent(d5);
 		TableDimension
-			d6 = TableDimension.CreateTableDimension(this, hasShadow ? shadow.Dim3 : null, hasShadow, this.ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Dim3", "-", "Properties of the third dimension");
+			d6 = TableDimension.CreateTableDimension(this, hasShadow ? shadow.Dim3 : null, hasShadow, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Dim3", "-", "Properties of the third dimension");
 		this.AddComponent(d6);
 	}
 	
@@ -328,10 +328,10 @@ public sealed class TableData : RegisterComposite
 	{
 		var hasShadow = shadow != null;
 		this.shadow = hasShadow ? shadow : this;
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Index : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Index", "-", "Specify the index at which data is to be read for the entries below");
-		this.AddTamRegister<float>(hasShadow ? shadow.Float : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Float", "-", "32-bit floating point representation of the cell");
-		this.AddTamRegister<Int32>(hasShadow ? shadow.Integer : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Integer", "-", "32-bit integer representation of the cell");
-		this.AddTamRegister<double>(hasShadow ? shadow.Double : null, hasShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Double", "-", "64-bit floating point representation of the cell");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Index : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Index", "-", "Specify the index at which data is to be read for the entries below");
+		this.AddTamRegister<float>(hasShadow ? shadow.Float : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Float", "-", "32-bit floating point representation of the cell");
+		this.AddTamRegister<Int32>(hasShadow ? shadow.Integer : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Integer", "-", "32-bit integer representation of the cell");
+		this.AddTamRegister<double>(hasShadow ? shadow.Double : null, hasShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Double", "-", "64-bit floating point representation of the cell");
 	}
 	
 	internal static TableData CreateTableData(

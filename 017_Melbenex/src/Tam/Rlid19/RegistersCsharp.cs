@@ -31,7 +31,7 @@ namespace Melbenex.Tam.Rlid19 {
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
 
-			AddTamRegister<CompensationAxisActivation>(needsShadow ? shadow.Activation : null, needsShadow, access & RegisterAccess.All, EditorBrowsableState.Always, "Activation", "-", "AxisCompensation activation");
+			AddTamRegister<CompensationAxisActivation>(needsShadow ? shadow.Activation : null, needsShadow, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "Activation", "-", "AxisCompensation activation");
 			AddTamRegister<int>(needsShadow ? shadow.Pad : null, needsShadow, access & RegisterAccess.None, EditorBrowsableState.Always, "Pad", "-", "Try homing manually without motion controller");
 		}
 
@@ -48,7 +48,7 @@ namespace Melbenex.Tam.Rlid19 {
 		public ITamRegister<CompensationAxisActivation> Activation {
 			get {
 				IRegisterComponent component;
-				TamNodeExtensions.TryGetNode<IRegisterComponent>((ITamNodeComposite)this, "Activation", out component);
+				this.TryGetNode("Activation", out component);
 				return component as ITamRegister<CompensationAxisActivation>;
 			}
 		}
@@ -56,7 +56,7 @@ namespace Melbenex.Tam.Rlid19 {
 		private ITamRegister<int> Pad {
 			get {
 				IRegisterComponent component;
-				TamNodeExtensions.TryGetNode<IRegisterComponent>((ITamNodeComposite)this, "Pad", out component);
+				this.TryGetNode("Pad", out component);
 				return component as ITamRegister<int>;
 			}
 		}
@@ -84,7 +84,7 @@ namespace Melbenex.Tam.Rlid19 {
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
 
-			var axis = CompensationAxisCommands.CreateCompensationAxisCommands(this, needsShadow ? shadow.Axis : null, needsShadow, ComponentOffset, access & RegisterAccess.All, EditorBrowsableState.Always, "Axis", "-", "Axis compensation commands");
+			var axis = CompensationAxisCommands.CreateCompensationAxisCommands(this, needsShadow ? shadow.Axis : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Axis", "-", "Axis compensation commands");
 			AddComponent(axis);
 		}
 
@@ -101,7 +101,7 @@ namespace Melbenex.Tam.Rlid19 {
 		public CompensationAxisCommands Axis {
 			get {
 				IRegisterComponent component;
-				TamNodeExtensions.TryGetNode<IRegisterComponent>((ITamNodeComposite)this, "Axis", out component);
+				this.TryGetNode("Axis", out component);
 				return component as CompensationAxisCommands;
 			}
 		}

@@ -25,8 +25,8 @@ namespace Melbenex.Tam.Rlid19 {
             this.IsRecord = true;
             var hasShadow = shadow != null;
             this.shadow = hasShadow ? shadow : this;
-            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.Signal1Float : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Signal1Float", "-", "Signal 1");
-            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.Signal2Float : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Signal2Float", "-", "Signal 2");
+            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.Signal1Float : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Signal1Float", "-", "Signal 1");
+            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.Signal2Float : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Signal2Float", "-", "Signal 2");
             var register = this.AddTamRegister<System.Int32>(hasShadow ? shadow.Internal1 : null, hasShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Internal1", "bytes", "internal signals");
             if (register != null) {
                 register.Converter = new HexRegisterValueConverter(register);
@@ -44,7 +44,7 @@ namespace Melbenex.Tam.Rlid19 {
         
         internal static SignalProcessorSignals CreateSignalProcessorSignals(RegisterComposite parent, SignalProcessorSignals shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if ((shadow == null && needsShadow)) {
-                shadow = new SignalProcessorSignals(parent, null, offset, (access & RegisterAccess.ReadOnly), browsableState, name, unit, "<Shadow>", tags);
+                shadow = new SignalProcessorSignals(parent, null, offset, (access & RegisterAccess.Read), browsableState, name, unit, "<Shadow>", tags);
                 offset = (offset + shadow.SingleSize);
             }
             return new SignalProcessorSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -126,45 +126,45 @@ namespace Melbenex.Tam.Rlid19 {
                 base(parent, offset, access, browsableState, name, unit, description, tags) {
             var hasShadow = shadow != null;
             this.shadow = hasShadow ? shadow : this;
-            _ = this.AddTamReadonlyRegister<DeviceState>(hasShadow ? shadow.DriveState : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DriveState", "-", "The drive state", new RegisterTagAttribute("GeneralSignals.DeviceState"));
-            _ = this.AddTamReadonlyRegister<DeviceErrorIdentification>(hasShadow ? shadow.DriveError : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DriveError", "-", "The drive error state", new RegisterTagAttribute("GeneralSignals.DeviceError"));
-            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusVoltage : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DcBusVoltage", "V", "Actual DC-bus voltage");
-            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusVoltageHardwareLimit : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DcBusVoltageHardwareLimit", "V", "Hardware limit for the DC-bus voltage (BridgeVdd-BridgeVss)");
-            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusCurrent : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DcBusCurrent", "A", "Actual DC-bus current");
-            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusCurrentSquared : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DcBusCurrentSquared", "A²", "Actual DC-bus current squared and filtered for I2t calculation");
-            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusCurrentSquaredMax : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DcBusCurrentSquaredMax", "A²", "Maximum DC-bus current squared");
-            _ = this.AddTamReadonlyRegister<System.Int32>(hasShadow ? shadow.DigitalInputBits : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "DigitalInputBits", "-", "[0]=DigIn7");
-            var register = this.AddTamReadonlyRegister<System.Int64>(hasShadow ? shadow.GlobalTime : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "GlobalTime", "LT or 1ns", "Local time of the distributed clock (formatted) / Nanoseconds since 1.1.2000 00:00 (raw)");
+            _ = this.AddTamReadonlyRegister<DeviceState>(hasShadow ? shadow.DriveState : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DriveState", "-", "The drive state", new RegisterTagAttribute("GeneralSignals.DeviceState"));
+            _ = this.AddTamReadonlyRegister<DeviceErrorIdentification>(hasShadow ? shadow.DriveError : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DriveError", "-", "The drive error state", new RegisterTagAttribute("GeneralSignals.DeviceError"));
+            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusVoltage : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DcBusVoltage", "V", "Actual DC-bus voltage");
+            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusVoltageHardwareLimit : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DcBusVoltageHardwareLimit", "V", "Hardware limit for the DC-bus voltage (BridgeVdd-BridgeVss)");
+            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusCurrent : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DcBusCurrent", "A", "Actual DC-bus current");
+            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusCurrentSquared : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DcBusCurrentSquared", "A²", "Actual DC-bus current squared and filtered for I2t calculation");
+            _ = this.AddTamReadonlyRegister<System.Single>(hasShadow ? shadow.DcBusCurrentSquaredMax : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DcBusCurrentSquaredMax", "A²", "Maximum DC-bus current squared");
+            _ = this.AddTamReadonlyRegister<System.Int32>(hasShadow ? shadow.DigitalInputBits : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "DigitalInputBits", "-", "[0]=DigIn7");
+            var register = this.AddTamReadonlyRegister<System.Int64>(hasShadow ? shadow.GlobalTime : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "GlobalTime", "LT or 1ns", "Local time of the distributed clock (formatted) / Nanoseconds since 1.1.2000 00:00 (raw)");
             if (register != null) {
                 register.Converter = new EtherCatTimeRegisterValueConverter(register);
             }
-            var register0 = this.AddTamReadonlyRegister<System.UInt32>(hasShadow ? shadow.TriaLinkTimestamp : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "TriaLinkTimestamp", "10μs", "Timestamp which is used for cyclical Tria-Link messages. It is incremented each 10μs", new RegisterTagAttribute("Timestamp"));
+            var register0 = this.AddTamReadonlyRegister<System.UInt32>(hasShadow ? shadow.TriaLinkTimestamp : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "TriaLinkTimestamp", "10μs", "Timestamp which is used for cyclical Tria-Link messages. It is incremented each 10μs", new RegisterTagAttribute("Timestamp"));
             if (register0 != null) {
                 register0.Converter = new HexRegisterValueConverter<uint>(register0);
             }
-            var register1 = this.AddTamReadonlyRegister<System.UInt32>(hasShadow ? shadow.CommandTimestamp : null, hasShadow, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "CommandTimestamp", "10μs", "Timestamp when the last axis command was copied", new RegisterTagAttribute("InternalTags.CommandTime", "General"));
+            var register1 = this.AddTamReadonlyRegister<System.UInt32>(hasShadow ? shadow.CommandTimestamp : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "CommandTimestamp", "10μs", "Timestamp when the last axis command was copied", new RegisterTagAttribute("InternalTags.CommandTime", "General"));
             if (register1 != null) {
                 register1.Converter = new HexRegisterValueConverter<uint>(register1);
             }
-            var components = Identifications.CreateIdentifications(this, hasShadow ? shadow.Identifications : null, hasShadow, this.ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Identifications", "-", "Identifications");
+            var components = Identifications.CreateIdentifications(this, hasShadow ? shadow.Identifications : null, hasShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "Identifications", "-", "Identifications");
             this.AddComponent(components);
-            var components0 = GeneralSignalsLoad.CreateGeneralSignalsLoad(this, hasShadow ? shadow.SystemLoad : null, hasShadow, this.ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "SystemLoad", "-", "Duration of controller task");
+            var components0 = GeneralSignalsLoad.CreateGeneralSignalsLoad(this, hasShadow ? shadow.SystemLoad : null, hasShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "SystemLoad", "-", "Duration of controller task");
             this.AddComponent(components0);
-            var components1 = SignalProcessorSignalsArray.CreateSignalProcessorSignalsArray(this, hasShadow ? shadow.SignalProcessors : null, hasShadow, this.ComponentOffset, 8, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "SignalProcessors", "-", "The signal processor signals");
+            var components1 = SignalProcessorSignalsArray.CreateSignalProcessorSignalsArray(this, hasShadow ? shadow.SignalProcessors : null, hasShadow, this.ComponentOffset, 8, access & RegisterAccess.Read, EditorBrowsableState.Always, "SignalProcessors", "-", "The signal processor signals");
             this.AddComponent(components1);
-            var components2 = EthernetSignals.CreateEthernetSignals(this, hasShadow ? shadow.Ethernet : null, hasShadow, this.ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Ethernet", "-", "Ethernet Signals");
+            var components2 = EthernetSignals.CreateEthernetSignals(this, hasShadow ? shadow.Ethernet : null, hasShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "Ethernet", "-", "Ethernet Signals");
             this.AddComponent(components2);
-            var components3 = EthercatSignals.CreateEthercatSignals(this, hasShadow ? shadow.EtherCAT : null, hasShadow, this.ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "EtherCAT", "-", "General EtherCAT signals");
+            var components3 = EthercatSignals.CreateEthercatSignals(this, hasShadow ? shadow.EtherCAT : null, hasShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "EtherCAT", "-", "General EtherCAT signals");
             this.AddComponent(components3);
-            var components4 = UsbSignals.CreateUsbSignals(this, hasShadow ? shadow.USB : null, hasShadow, this.ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "USB", "-", "Diagnostic information of any USB connection");
+            var components4 = UsbSignals.CreateUsbSignals(this, hasShadow ? shadow.USB : null, hasShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "USB", "-", "Diagnostic information of any USB connection");
             this.AddComponent(components4);
-            var components5 = GeneralInternalSignals.CreateGeneralInternalSignals(this, hasShadow ? shadow.Internals : null, hasShadow, this.ComponentOffset, access & RegisterAccess.ReadOnly, EditorBrowsableState.Always, "Internals", "-", "General internal signals");
+            var components5 = GeneralInternalSignals.CreateGeneralInternalSignals(this, hasShadow ? shadow.Internals : null, hasShadow, this.ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "Internals", "-", "General internal signals");
             this.AddComponent(components5);
         }
         
         internal static GeneralSignals CreateGeneralSignals(RegisterComposite parent, GeneralSignals shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if ((shadow == null && needsShadow)) {
-                shadow = new GeneralSignals(parent, null, offset, (access & RegisterAccess.ReadOnly), browsableState, name, unit, "<Shadow>", tags);
+                shadow = new GeneralSignals(parent, null, offset, (access & RegisterAccess.Read), browsableState, name, unit, "<Shadow>", tags);
                 offset = (offset + shadow.SingleSize);
             }
             return new GeneralSignals(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -15,11 +15,11 @@ namespace Melbenex.Tam.Rlid19 {
 		) : base (parent, offset, access, browsableState, name, unit, description, tags) {
 			bool needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
-			var balanceOffset = AddTamRegister<Single> (needsShadow ? shadow.BalanceOffset : null, needsShadow, access & RegisterAccess.ReadWriteCommitted, EditorBrowsableState.Always, "BalanceOffset", "1", @"Load fraction of axis[0]");
-			var balanceSlope = AddTamRegister<Single> (needsShadow ? shadow.BalanceSlope : null, needsShadow, access & RegisterAccess.ReadWriteCommitted, EditorBrowsableState.Always, "BalanceSlope", "1/[L]", @"Total balance of axis[0] is balanceOffset + balanceSlope*axis[1].position");
-			var currentLimit0 = AddTamRegister<Single> (needsShadow ? shadow.CurrentLimit0 : null, needsShadow, access & RegisterAccess.ReadWriteCommitted, EditorBrowsableState.Always, "CurrentLimit0", "A", @"Limit at axis[0] current controller input");
-			var currentLimit1 = AddTamRegister<Single> (needsShadow ? shadow.CurrentLimit1 : null, needsShadow, access & RegisterAccess.ReadWriteCommitted, EditorBrowsableState.Always, "CurrentLimit1", "A", @"Limit at axis[1] current controller input");
-			var alignAfterHoming = AddTamRegister<Boolean> (needsShadow ? shadow.AlignAfterHoming : null, needsShadow, access & RegisterAccess.ReadWriteCommitted, EditorBrowsableState.Always, "AlignAfterHoming", "-", @"Move the rotative axis to zero after homing");
+			var balanceOffset = AddTamRegister<Single> (needsShadow ? shadow.BalanceOffset : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "BalanceOffset", "1", @"Load fraction of axis[0]");
+			var balanceSlope = AddTamRegister<Single> (needsShadow ? shadow.BalanceSlope : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "BalanceSlope", "1/[L]", @"Total balance of axis[0] is balanceOffset + balanceSlope*axis[1].position");
+			var currentLimit0 = AddTamRegister<Single> (needsShadow ? shadow.CurrentLimit0 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "CurrentLimit0", "A", @"Limit at axis[0] current controller input");
+			var currentLimit1 = AddTamRegister<Single> (needsShadow ? shadow.CurrentLimit1 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "CurrentLimit1", "A", @"Limit at axis[1] current controller input");
+			var alignAfterHoming = AddTamRegister<Boolean> (needsShadow ? shadow.AlignAfterHoming : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "AlignAfterHoming", "-", @"Move the rotative axis to zero after homing");
 			var pad = AddTamRegister<Single> (needsShadow ? shadow.Pad : null, needsShadow, access & 0, EditorBrowsableState.Always, "Pad", "-", @"Limit at axis[1] current controller input");
 		}
 

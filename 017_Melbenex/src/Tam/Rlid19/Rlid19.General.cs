@@ -16,8 +16,8 @@ namespace Melbenex.Tam.Rlid19 {
 			bool needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
 			var invalidAddress = AddTamRegister<Double> (needsShadow ? shadow.InvalidAddress : null, needsShadow, access & 0, EditorBrowsableState.Always, "InvalidAddress", "1", "This register entry is reserved for invalid operations");
-			AddComponent (GeneralParameters.CreateGeneralParameters (this, needsShadow ? shadow.Parameters : null, true, ComponentOffset, access & RegisterAccess.ReadWriteCommitted, EditorBrowsableState.Always, "Parameters", "-", "General parameters for drive", new RegisterTagAttribute ("commitGroup", "General")));
-			AddComponent (GeneralCommands.CreateGeneralCommands (this, needsShadow ? shadow.Commands : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWriteCommitted, EditorBrowsableState.Always, "Commands", "-", "General commands for the drive"));
+			AddComponent (GeneralParameters.CreateGeneralParameters (this, needsShadow ? shadow.Parameters : null, true, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Parameters", "-", "General parameters for drive", new RegisterTagAttribute ("commitGroup", "General")));
+			AddComponent (GeneralCommands.CreateGeneralCommands (this, needsShadow ? shadow.Commands : null, needsShadow, ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Commands", "-", "General commands for the drive"));
 			AddComponent (GeneralSignals.CreateGeneralSignals (this, needsShadow ? shadow.Signals : null, needsShadow, ComponentOffset, access & RegisterAccess.Read, EditorBrowsableState.Always, "Signals", "-", "General signals in the drive"));
 		}
 

@@ -18,39 +18,39 @@ public sealed class AxisSignals : global::Melbenex.Tam.Registers.RegisterComposi
 		this.shadow = needsShadow ? shadow : this;
 		// Every child starts at ComponentOffset and gets the read bits of the access only. All
 		// signal groups are output-only, whatever access the caller grants.
-		var generalAxisOutput = global::Melbenex.Tam.Rlid19.GeneralAxisOutput.CreateGeneralAxisOutput(this, needsShadow ? shadow.General : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "General", "-", "Axis general output signals"
+		var generalAxisOutput = global::Melbenex.Tam.Rlid19.GeneralAxisOutput.CreateGeneralAxisOutput(this, needsShadow ? shadow.General : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "General", "-", "Axis general output signals"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		base.AddComponent(generalAxisOutput);
-		var pathPlannerOutput = global::Melbenex.Tam.Rlid19.PathPlannerOutput.CreatePathPlannerOutput(this, needsShadow ? shadow.PathPlanner : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "PathPlanner", "-", "Path planner output signals"
+		var pathPlannerOutput = global::Melbenex.Tam.Rlid19.PathPlannerOutput.CreatePathPlannerOutput(this, needsShadow ? shadow.PathPlanner : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "PathPlanner", "-", "Path planner output signals"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		base.AddComponent(pathPlannerOutput);
-		var pathInterpolatorOutput = global::Melbenex.Tam.Rlid19.PathInterpolatorOutput.CreatePathInterpolatorOutput(this, needsShadow ? shadow.PathInterpolator : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "PathInterpolator", "-", "Path interpolator output signals"
+		var pathInterpolatorOutput = global::Melbenex.Tam.Rlid19.PathInterpolatorOutput.CreatePathInterpolatorOutput(this, needsShadow ? shadow.PathInterpolator : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "PathInterpolator", "-", "Path interpolator output signals"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		base.AddComponent(pathInterpolatorOutput);
-		var positionControllerOutput = global::Melbenex.Tam.Rlid19.PositionControllerOutput.CreatePositionControllerOutput(this, needsShadow ? shadow.PositionController : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "PositionController", "-", "Position controller output signals"
+		var positionControllerOutput = global::Melbenex.Tam.Rlid19.PositionControllerOutput.CreatePositionControllerOutput(this, needsShadow ? shadow.PositionController : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "PositionController", "-", "Position controller output signals"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		base.AddComponent(positionControllerOutput);
-		var angleSearchSignalOutput = global::Melbenex.Tam.Rlid19.AngleSearchSignalOutput.CreateAngleSearchSignalOutput(this, needsShadow ? shadow.Commutation : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "Commutation", "-", "Angle search signal generator output signals"
+		var angleSearchSignalOutput = global::Melbenex.Tam.Rlid19.AngleSearchSignalOutput.CreateAngleSearchSignalOutput(this, needsShadow ? shadow.Commutation : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "Commutation", "-", "Angle search signal generator output signals"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		base.AddComponent(angleSearchSignalOutput);
-		var currentControllerOutput = global::Melbenex.Tam.Rlid19.CurrentControllerOutput.CreateCurrentControllerOutput(this, needsShadow ? shadow.CurrentController : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "CurrentController", "-", "Current controller output signals"
+		var currentControllerOutput = global::Melbenex.Tam.Rlid19.CurrentControllerOutput.CreateCurrentControllerOutput(this, needsShadow ? shadow.CurrentController : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "CurrentController", "-", "Current controller output signals"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		base.AddComponent(currentControllerOutput);
-		var testGeneratorOutput = global::Melbenex.Tam.Rlid19.TestGeneratorOutput.CreateTestGeneratorOutput(this, needsShadow ? shadow.TestGenerator : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "TestGenerator", "-", "Test signal generator signals"
+		var testGeneratorOutput = global::Melbenex.Tam.Rlid19.TestGeneratorOutput.CreateTestGeneratorOutput(this, needsShadow ? shadow.TestGenerator : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "TestGenerator", "-", "Test signal generator signals"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		base.AddComponent(testGeneratorOutput);
-		var optionModuleOutput = global::Melbenex.Tam.Rlid19.OptionModuleOutput.CreateOptionModuleOutput(this, needsShadow ? shadow.OptionModule : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "OptionModule", "-", "Option Module signals"
+		var optionModuleOutput = global::Melbenex.Tam.Rlid19.OptionModuleOutput.CreateOptionModuleOutput(this, needsShadow ? shadow.OptionModule : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "OptionModule", "-", "Option Module signals"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		base.AddComponent(optionModuleOutput);
-		var homingOutput = global::Melbenex.Tam.Rlid19.HomingOutput.CreateHomingOutput(this, needsShadow ? shadow.Homing : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "Homing", "-", "Homing signals"
+		var homingOutput = global::Melbenex.Tam.Rlid19.HomingOutput.CreateHomingOutput(this, needsShadow ? shadow.Homing : null, needsShadow, this.ComponentOffset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "Homing", "-", "Homing signals"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		base.AddComponent(homingOutput);
@@ -65,7 +65,7 @@ public sealed class AxisSignals : global::Melbenex.Tam.Registers.RegisterComposi
 		if (shadow == null && needsShadow) {
 			// The shadow gets its own null shadow, so it points at itself and is never
 			// committable. Its access is cut to the read bits, whatever the caller passes.
-			shadow = new AxisSignals(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, browsableState, name, unit, @"<Shadow>", tags);
+			shadow = new AxisSignals(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, @"<Shadow>", tags);
 			// Moves past the shadow so the two copies do not overlap. SingleSize must be final
 			// here, which holds because the constructor has already added every child.
 			offset += shadow.SingleSize;
@@ -191,8 +191,8 @@ public sealed class Tama : global::Melbenex.Tam.Registers.RegisterComposite {
 		this.shadow = needsShadow ? shadow : this;
 		// CodeMemory holds 10000 int elements. It keeps read and write bits but not persist bits.
 		// It is tagged as the download target, and the tag is inherited by shallow composites.
-		var codeMemory = base.AddTamArray(needsShadow ? shadow.CodeMemory : null, needsShadow, 10000, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteMask, global::System.ComponentModel.EditorBrowsableState.Advanced, "CodeMemory", "-", "Memory for Tama binary code"
-		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("Tama.TamaDownloadTarget", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.ShallowComposites)});
+		var codeMemory = base.AddTamArray(needsShadow ? shadow.CodeMemory : null, needsShadow, 10000, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent, global::System.ComponentModel.EditorBrowsableState.Advanced, "CodeMemory", "-", "Memory for Tama binary code"
+		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("Tama.TamaDownloadTarget", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit)});
 		// AddTamArray may return null, so the converter is set only when the array was created.
 		// The cast assumes the result derives from TamRegisterArrayBase<int>.
 		if (codeMemory != null) {
@@ -200,27 +200,27 @@ public sealed class Tama : global::Melbenex.Tam.Registers.RegisterComposite {
 		}
 		// The state of each virtual machine is read-only, and its access is masked to the read
 		// bits.
-		var asynchronousVirtualMachineState = base.AddTamReadonlyRegister<global::Melbenex.TriaLink.TamaVirtualMachineState>(needsShadow ? shadow.AsynchronousVirtualMachineState : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "AsynchronousVirtualMachineState", "-", "State of the asynchronous Tama virtual machine"
+		var asynchronousVirtualMachineState = base.AddTamReadonlyRegister<global::Melbenex.TriaLink.TamaVirtualMachineState>(needsShadow ? shadow.AsynchronousVirtualMachineState : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "AsynchronousVirtualMachineState", "-", "State of the asynchronous Tama virtual machine"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("Tama.TamaAsynchronousVMState", null)});
 		// Command and main-state registers keep the read and write bits so the host can set them.
-		var asynchronousMainCommand = base.AddTamRegister(needsShadow ? shadow.AsynchronousMainCommand : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteMask, global::System.ComponentModel.EditorBrowsableState.Always, "AsynchronousMainCommand", "-", "Command for the asynchronous Tama main application"
+		var asynchronousMainCommand = base.AddTamRegister(needsShadow ? shadow.AsynchronousMainCommand : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent, global::System.ComponentModel.EditorBrowsableState.Always, "AsynchronousMainCommand", "-", "Command for the asynchronous Tama main application"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("Tama.AsynchronousMainCommand", null)});
 		// Values outside 0..63 are not rejected here. The range is only stated in the description.
-		var asynchronousMainState = base.AddTamRegister(needsShadow ? shadow.AsynchronousMainState : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteMask, global::System.ComponentModel.EditorBrowsableState.Always, "AsynchronousMainState", "-", "State of the asynchronous Tama main application. State value must be in range [0..63] for proper state change events!"
+		var asynchronousMainState = base.AddTamRegister(needsShadow ? shadow.AsynchronousMainState : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent, global::System.ComponentModel.EditorBrowsableState.Always, "AsynchronousMainState", "-", "State of the asynchronous Tama main application. State value must be in range [0..63] for proper state change events!"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("Tama.AsynchronousMainState", null)});
 		// Stack offsets are counted in words, not bytes, and can only be read.
-		var asynchronousStackOffset = base.AddTamReadonlyRegister(needsShadow ? shadow.AsynchronousStackOffset : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "AsynchronousStackOffset", "-", "The word offset from the register memory to the stack memory of the asynchronous Tama main application"
+		var asynchronousStackOffset = base.AddTamReadonlyRegister(needsShadow ? shadow.AsynchronousStackOffset : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "AsynchronousStackOffset", "-", "The word offset from the register memory to the stack memory of the asynchronous Tama main application"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 		// The isochronous set repeats the asynchronous layout in the same order: VM state,
 		// command, main state and stack offset.
-		var isochronousVirtualMachineState = base.AddTamReadonlyRegister<global::Melbenex.TriaLink.TamaVirtualMachineState>(needsShadow ? shadow.IsochronousVirtualMachineState : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "IsochronousVirtualMachineState", "-", "State of the isochronous Tama virtual machine"
+		var isochronousVirtualMachineState = base.AddTamReadonlyRegister<global::Melbenex.TriaLink.TamaVirtualMachineState>(needsShadow ? shadow.IsochronousVirtualMachineState : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "IsochronousVirtualMachineState", "-", "State of the isochronous Tama virtual machine"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("Tama.TamaIsochronousVMState", null)});
-		var isochronousMainCommand = base.AddTamRegister(needsShadow ? shadow.IsochronousMainCommand : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteMask, global::System.ComponentModel.EditorBrowsableState.Always, "IsochronousMainCommand", "-", "Command for the isochronous Tama main application"
+		var isochronousMainCommand = base.AddTamRegister(needsShadow ? shadow.IsochronousMainCommand : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent, global::System.ComponentModel.EditorBrowsableState.Always, "IsochronousMainCommand", "-", "Command for the isochronous Tama main application"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("Tama.IsochronousMainCommand", null)});
-		var isochronousMainState = base.AddTamRegister(needsShadow ? shadow.IsochronousMainState : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteMask, global::System.ComponentModel.EditorBrowsableState.Always, "IsochronousMainState", "-", "State of the isochronous Tama main application. State value must be in range [0..63] for proper state change events!"
+		var isochronousMainState = base.AddTamRegister(needsShadow ? shadow.IsochronousMainState : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent, global::System.ComponentModel.EditorBrowsableState.Always, "IsochronousMainState", "-", "State of the isochronous Tama main application. State value must be in range [0..63] for proper state change events!"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("Tama.IsochronousMainState", null)});
-		var isochronousStackOffset = base.AddTamReadonlyRegister(needsShadow ? shadow.IsochronousStackOffset : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, global::System.ComponentModel.EditorBrowsableState.Always, "IsochronousStackOffset", "-", "The word offset from the register memory to the stack memory of the isochronous Tama main application"
+		var isochronousStackOffset = base.AddTamReadonlyRegister(needsShadow ? shadow.IsochronousStackOffset : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, global::System.ComponentModel.EditorBrowsableState.Always, "IsochronousStackOffset", "-", "The word offset from the register memory to the stack memory of the isochronous Tama main application"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 	}
@@ -231,7 +231,7 @@ public sealed class Tama : global::Melbenex.Tam.Registers.RegisterComposite {
 	internal static global::Melbenex.Tam.Rlid19.Tama CreateTama(global::Melbenex.Tam.Registers.RegisterComposite parent, global::Melbenex.Tam.Rlid19.Tama shadow, bool needsShadow, uint offset, global::Melbenex.Tam.Registers.RegisterAccess access, global::System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params global::Melbenex.Tam.Registers.RegisterTagAttribute[] tags) {
 		if (shadow == null && needsShadow) {
 			// The shadow is read-only, so only the live copy can be edited.
-			shadow = new Tama(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, browsableState, name, unit, @"<Shadow>", tags);
+			shadow = new Tama(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, @"<Shadow>", tags);
 			// The 10000-element code memory is part of SingleSize, so a shadowed Tama takes the
 			// whole block twice.
 			offset += shadow.SingleSize;
@@ -358,22 +358,22 @@ public sealed class BiquadFilter : global::Melbenex.Tam.Registers.RegisterCompos
 		this.shadow = needsShadow ? shadow : this;
 		// The tags use ShallowComposites inheritance, so they also apply to the composites one
 		// level down.
-		var type = base.AddTamRegister(needsShadow ? shadow.Type : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWritePersistMask, global::System.ComponentModel.EditorBrowsableState.Always, "Type", "-", "Selected filter type"
-		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterType", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.ShallowComposites)});
+		var type = base.AddTamRegister(needsShadow ? shadow.Type : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "Type", "-", "Selected filter type"
+		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterType", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit)});
 		// The registers are added in the order type, frequency denominator, damping denominator,
 		// frequency numerator, damping numerator, pad. No offset is passed, so reordering these
 		// calls may change the layout.
-		var edgeFrequencyDenominator = base.AddTamRegister(needsShadow ? shadow.EdgeFrequencyDenominator : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWritePersistMask, global::System.ComponentModel.EditorBrowsableState.Always, "EdgeFrequencyDenominator", "Hz", "Edge frequency denominator"
-		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterFrequencyDenominator", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.ShallowComposites)});
-		var dampingDenominator = base.AddTamRegister(needsShadow ? shadow.DampingDenominator : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWritePersistMask, global::System.ComponentModel.EditorBrowsableState.Always, "DampingDenominator", "1", "Damping factor denominator"
-		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterDampingDenominator", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.ShallowComposites)});
-		var edgeFrequencyNumerator = base.AddTamRegister(needsShadow ? shadow.EdgeFrequencyNumerator : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWritePersistMask, global::System.ComponentModel.EditorBrowsableState.Always, "EdgeFrequencyNumerator", "Hz", "Edge frequency numerator"
-		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterFrequencyNumerator", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.ShallowComposites)});
-		var dampingNumerator = base.AddTamRegister(needsShadow ? shadow.DampingNumerator : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWritePersistMask, global::System.ComponentModel.EditorBrowsableState.Always, "DampingNumerator", "1", "Damping factor numerator"
-		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterDampingNumerator", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.ShallowComposites)});
+		var edgeFrequencyDenominator = base.AddTamRegister(needsShadow ? shadow.EdgeFrequencyDenominator : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "EdgeFrequencyDenominator", "Hz", "Edge frequency denominator"
+		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterFrequencyDenominator", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit)});
+		var dampingDenominator = base.AddTamRegister(needsShadow ? shadow.DampingDenominator : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "DampingDenominator", "1", "Damping factor denominator"
+		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterDampingDenominator", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit)});
+		var edgeFrequencyNumerator = base.AddTamRegister(needsShadow ? shadow.EdgeFrequencyNumerator : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "EdgeFrequencyNumerator", "Hz", "Edge frequency numerator"
+		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterFrequencyNumerator", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit)});
+		var dampingNumerator = base.AddTamRegister(needsShadow ? shadow.DampingNumerator : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadWrite, global::System.ComponentModel.EditorBrowsableState.Always, "DampingNumerator", "1", "Damping factor numerator"
+		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[]{new global::Melbenex.Tam.Registers.RegisterTagAttribute("AxisParameters.BiquadFilterDampingNumerator", null, global::Melbenex.Tam.Registers.RegisterTagInheritance.Inherit)});
 		// Pad takes the NotAccessible bits of the access, so it stays hidden from reads and
 		// writes. Its only task is to keep the struct size a multiple of 8.
-		var pad = base.AddTamRegister(needsShadow ? shadow.Pad : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.NotAccessible, global::System.ComponentModel.EditorBrowsableState.Always, "Pad", "-", "Make the enclosing struct dividable by 8"
+		var pad = base.AddTamRegister(needsShadow ? shadow.Pad : null, needsShadow, access & global::Melbenex.Tam.Registers.RegisterAccess.None, global::System.ComponentModel.EditorBrowsableState.Always, "Pad", "-", "Make the enclosing struct dividable by 8"
 		, new global::Melbenex.Tam.Registers.RegisterTagAttribute[0]
 		);
 	}
@@ -383,7 +383,7 @@ public sealed class BiquadFilter : global::Melbenex.Tam.Registers.RegisterCompos
 	/// </summary>
 	internal static global::Melbenex.Tam.Rlid19.BiquadFilter CreateBiquadFilter(global::Melbenex.Tam.Registers.RegisterComposite parent, global::Melbenex.Tam.Rlid19.BiquadFilter shadow, bool needsShadow, uint offset, global::Melbenex.Tam.Registers.RegisterAccess access, global::System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params global::Melbenex.Tam.Registers.RegisterTagAttribute[] tags) {
 		if (shadow == null && needsShadow) {
-			shadow = new BiquadFilter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.ReadMask, browsableState, name, unit, @"<Shadow>", tags);
+			shadow = new BiquadFilter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, @"<Shadow>", tags);
 			offset += shadow.SingleSize;
 		}
 		return new BiquadFilter(parent, shadow, offset, access, browsableState, name, unit, description, tags);

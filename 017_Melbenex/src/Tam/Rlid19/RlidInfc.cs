@@ -6,12 +6,7 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.Xml.Schema;
 using Melbenex.Tam;
-using Melbenex.Tam.Subscription;
 using Melbenex.Tam.Registers;
-using Melbenex.Tam.Registers.Slicing;
-using Melbenex.Tam.Versioning;
-using Melbenex.Tam.VirtualRegisters;
-using Melbenex.Tam.Layouts;
 
 namespace Melbenex.Tam.Rlid19 {
 	[GeneratedCodeAttribute("RegistersToCsharp.xsl", "37655")]

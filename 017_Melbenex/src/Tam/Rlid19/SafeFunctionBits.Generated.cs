@@ -12,35 +12,35 @@ namespace Melbenex.Tam.Rlid19 {
 		
 		private SafeFunctionBits(RegisterComposite parent, SafeFunctionBits shadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) : base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var needsShadow = shadow != null;
-			this.shadow = needsShadow ? shadow : this; AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.STO_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "STO_Axis0", @"-", "Safe function STO; Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SBC1_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SBC1_Axis0", @"-", "Safe function SBC1; Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SBC2_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SBC2_Axis0", @"-", "Safe function SBC2; Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SS1_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SS1_Axis0", @"-", "Safe function SS1; Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SS2_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SS2_Axis0", @"-", "Safe function SS2; Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SOS_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SOS_Axis0", @"-", "Safe function SOS; Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SSP1_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SSP1_Axis0", @"-", "Safe function SSP1 (SLS, SSR, SSM); Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SSP2_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SSP2_Axis0", @"-", "Safe function SSP2 (SLS, SSR, SSM); Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SPO1_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SPO1_Axis0", @"-", "Safe function SPO1 (SLI, SLP); Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SPO2_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SPO2_Axis0", @"-", "Safe function SPO2 (SLI, SLP); Axis 0");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SDI_Axis0 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SDI_Axis0", @"-", "Safe function SDI; Axis 0");
-			AddTamReadonlyArray<UInt32>(needsShadow ? shadow.Pad : null, needsShadow, 5 , access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Never, "Pad", @"-", "Padding");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.STO_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "STO_Axis1", @"-", "Safe function STO; Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SBC1_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SBC1_Axis1", @"-", "Safe function SBC1; Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SBC2_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SBC2_Axis1", @"-", "Safe function SBC2; Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SS1_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SS1_Axis1", @"-", "Safe function SS1; Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SS2_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SS2_Axis1", @"-", "Safe function SS2; Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SOS_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SOS_Axis1", @"-", "Safe function SOS; Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SSP1_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SSP1_Axis1", @"-", "Safe function SSP1 (SLS, SSR, SSM); Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SSP2_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SSP2_Axis1", @"-", "Safe function SSP2 (SLS, SSR, SSM); Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SPO1_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SPO1_Axis1", @"-", "Safe function SPO1 (SLI, SLP); Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SPO2_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SPO2_Axis1", @"-", "Safe function SPO2 (SLI, SLP); Axis 1");
-			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SDI_Axis1 : null, needsShadow, access & ~RegisterAccess.WriteOnly, EditorBrowsableState.Always, "SDI_Axis1", @"-", "Safe function SDI; Axis 1");
+			this.shadow = needsShadow ? shadow : this; AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.STO_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "STO_Axis0", @"-", "Safe function STO; Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SBC1_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SBC1_Axis0", @"-", "Safe function SBC1; Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SBC2_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SBC2_Axis0", @"-", "Safe function SBC2; Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SS1_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SS1_Axis0", @"-", "Safe function SS1; Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SS2_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SS2_Axis0", @"-", "Safe function SS2; Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SOS_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SOS_Axis0", @"-", "Safe function SOS; Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SSP1_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SSP1_Axis0", @"-", "Safe function SSP1 (SLS, SSR, SSM); Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SSP2_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SSP2_Axis0", @"-", "Safe function SSP2 (SLS, SSR, SSM); Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SPO1_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SPO1_Axis0", @"-", "Safe function SPO1 (SLI, SLP); Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SPO2_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SPO2_Axis0", @"-", "Safe function SPO2 (SLI, SLP); Axis 0");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SDI_Axis0 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SDI_Axis0", @"-", "Safe function SDI; Axis 0");
+			AddTamReadonlyArray<UInt32>(needsShadow ? shadow.Pad : null, needsShadow, 5 , access & RegisterAccess.Read, EditorBrowsableState.Never, "Pad", @"-", "Padding");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.STO_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "STO_Axis1", @"-", "Safe function STO; Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SBC1_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SBC1_Axis1", @"-", "Safe function SBC1; Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SBC2_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SBC2_Axis1", @"-", "Safe function SBC2; Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SS1_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SS1_Axis1", @"-", "Safe function SS1; Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SS2_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SS2_Axis1", @"-", "Safe function SS2; Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SOS_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SOS_Axis1", @"-", "Safe function SOS; Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SSP1_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SSP1_Axis1", @"-", "Safe function SSP1 (SLS, SSR, SSM); Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SSP2_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SSP2_Axis1", @"-", "Safe function SSP2 (SLS, SSR, SSM); Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SPO1_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SPO1_Axis1", @"-", "Safe function SPO1 (SLI, SLP); Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SPO2_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SPO2_Axis1", @"-", "Safe function SPO2 (SLI, SLP); Axis 1");
+			AddTamReadonlyRegister<Boolean>(needsShadow ? shadow.SDI_Axis1 : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "SDI_Axis1", @"-", "Safe function SDI; Axis 1");
 		}
 
 		internal static SafeFunctionBits CreateSafeFunctionBits(RegisterComposite parent, SafeFunctionBits shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
 			if (shadow == null) {
 				if (needsShadow) {
-					shadow = new SafeFunctionBits(parent, null, offset, access & ~RegisterAccess.WriteOnly, browsableState, name, unit, "<Shadow>", tags);
+					shadow = new SafeFunctionBits(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 					offset += shadow.SingleSize;
 				}
 			}
@@ -51,7 +51,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function STO; Axis 0")]
 		public ITamReadonlyRegister<Boolean> STO_Axis0 {
 			get {
-				this.TryGetNode("STO_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("STO_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -60,7 +60,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SBC1; Axis 0")]
 		public ITamReadonlyRegister<Boolean> SBC1_Axis0 {
 			get {
-				this.TryGetNode("SBC1_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SBC1_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -69,7 +69,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SBC2; Axis 0")]
 		public ITamReadonlyRegister<Boolean> SBC2_Axis0 {
 			get {
-				this.TryGetNode("SBC2_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SBC2_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -78,7 +78,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SS1; Axis 0")]
 		public ITamReadonlyRegister<Boolean> SS1_Axis0 {
 			get {
-				this.TryGetNode("SS1_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SS1_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -87,7 +87,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SS2; Axis 0")]
 		public ITamReadonlyRegister<Boolean> SS2_Axis0 {
 			get {
-				this.TryGetNode("SS2_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SS2_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -96,7 +96,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SOS; Axis 0")]
 		public ITamReadonlyRegister<Boolean> SOS_Axis0 {
 			get {
-				this.TryGetNode("SOS_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SOS_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -105,7 +105,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SSP1 (SLS, SSR, SSM); Axis 0")]
 		public ITamReadonlyRegister<Boolean> SSP1_Axis0 {
 			get {
-				this.TryGetNode("SSP1_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SSP1_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -114,7 +114,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SSP2 (SLS, SSR, SSM); Axis 0")]
 		public ITamReadonlyRegister<Boolean> SSP2_Axis0 {
 			get {
-				this.TryGetNode("SSP2_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SSP2_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -123,7 +123,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SPO1 (SLI, SLP); Axis 0")]
 		public ITamReadonlyRegister<Boolean> SPO1_Axis0 {
 			get {
-				this.TryGetNode("SPO1_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SPO1_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -132,7 +132,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SPO2 (SLI, SLP); Axis 0")]
 		public ITamReadonlyRegister<Boolean> SPO2_Axis0 {
 			get {
-				this.TryGetNode("SPO2_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SPO2_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -141,7 +141,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SDI; Axis 0")]
 		public ITamReadonlyRegister<Boolean> SDI_Axis0 {
 			get {
-				this.TryGetNode("SDI_Axis0", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SDI_Axis0", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -150,7 +150,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), EditorBrowsable(EditorBrowsableState.Never), Description("Padding")]
 		public ITamReadonlyRegister<UInt32> Pad {
 			get {
-				this.TryGetNode("Pad", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("Pad", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<UInt32>;
 			}
 		}
@@ -159,7 +159,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function STO; Axis 1")]
 		public ITamReadonlyRegister<Boolean> STO_Axis1 {
 			get {
-				this.TryGetNode("STO_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("STO_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -168,7 +168,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SBC1; Axis 1")]
 		public ITamReadonlyRegister<Boolean> SBC1_Axis1 {
 			get {
-				this.TryGetNode("SBC1_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SBC1_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -177,7 +177,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SBC2; Axis 1")]
 		public ITamReadonlyRegister<Boolean> SBC2_Axis1 {
 			get {
-				this.TryGetNode("SBC2_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SBC2_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -186,7 +186,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SS1; Axis 1")]
 		public ITamReadonlyRegister<Boolean> SS1_Axis1 {
 			get {
-				this.TryGetNode("SS1_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SS1_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -195,7 +195,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SS2; Axis 1")]
 		public ITamReadonlyRegister<Boolean> SS2_Axis1 {
 			get {
-				this.TryGetNode("SS2_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SS2_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -204,7 +204,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SOS; Axis 1")]
 		public ITamReadonlyRegister<Boolean> SOS_Axis1 {
 			get {
-				this.TryGetNode("SOS_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SOS_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -213,7 +213,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SSP1 (SLS, SSR, SSM); Axis 1")]
 		public ITamReadonlyRegister<Boolean> SSP1_Axis1 {
 			get {
-				this.TryGetNode("SSP1_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SSP1_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -222,7 +222,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SSP2 (SLS, SSR, SSM); Axis 1")]
 		public ITamReadonlyRegister<Boolean> SSP2_Axis1 {
 			get {
-				this.TryGetNode("SSP2_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SSP2_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -231,7 +231,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SPO1 (SLI, SLP); Axis 1")]
 		public ITamReadonlyRegister<Boolean> SPO1_Axis1 {
 			get {
-				this.TryGetNode("SPO1_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SPO1_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -240,7 +240,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SPO2 (SLI, SLP); Axis 1")]
 		public ITamReadonlyRegister<Boolean> SPO2_Axis1 {
 			get {
-				this.TryGetNode("SPO2_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SPO2_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}
@@ -249,7 +249,7 @@ namespace Melbenex.Tam.Rlid19 {
 		[Browsable(false), Description("Safe function SDI; Axis 1")]
 		public ITamReadonlyRegister<Boolean> SDI_Axis1 {
 			get {
-				this.TryGetNode("SDI_Axis1", out IRegisterComponent register);
+				((IRegisterComposite)this).TryGetNode("SDI_Axis1", out IRegisterComponent register);
 				return register as ITamReadonlyRegister<Boolean>;
 			}
 		}

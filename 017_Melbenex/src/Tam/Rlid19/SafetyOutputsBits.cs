@@ -74,47 +74,47 @@ namespace Melbenex.Tam.Rlid19 {
         #region Fields
         [Browsable(false), Description("Status output 1")]
         public ITamReadonlyRegister<bool> Status1 {
-            get { this.TryGetNode<IRegisterComponent>("Status1", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Status1", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Status output 2")]
         public ITamReadonlyRegister<bool> Status2 {
-            get { this.TryGetNode<IRegisterComponent>("Status2", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Status2", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Status output 3")]
         public ITamReadonlyRegister<bool> Status3 {
-            get { this.TryGetNode<IRegisterComponent>("Status3", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Status3", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Status output 4")]
         public ITamReadonlyRegister<bool> Status4 {
-            get { this.TryGetNode<IRegisterComponent>("Status4", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Status4", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Status output 5")]
         public ITamReadonlyRegister<bool> Status5 {
-            get { this.TryGetNode<IRegisterComponent>("Status5", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Status5", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Status output 6")]
         public ITamReadonlyRegister<bool> Status6 {
-            get { this.TryGetNode<IRegisterComponent>("Status6", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Status6", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), EditorBrowsable(EditorBrowsableState.Never), Description("Padding")]
         public ITamReadonlyRegister<uint> Pad {
-            get { this.TryGetNode<IRegisterComponent>("Pad", out IRegisterComponent @this); return @this as ITamReadonlyRegister<uint>; }
+            get { ((IRegisterComposite)this).TryGetNode("Pad", out IRegisterComponent @this); return @this as ITamReadonlyRegister<uint>; }
         }
         [Browsable(false), Description("Safe output 1; Axis 0")]
         public ITamReadonlyRegister<bool> Out1_Axis0 {
-            get { this.TryGetNode<IRegisterComponent>("Out1_Axis0", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Out1_Axis0", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Safe output 2; Axis 0")]
         public ITamReadonlyRegister<bool> Out2_Axis0 {
-            get { this.TryGetNode<IRegisterComponent>("Out2_Axis0", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Out2_Axis0", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Safe output 1; Axis 1")]
         public ITamReadonlyRegister<bool> Out1_Axis1 {
-            get { this.TryGetNode<IRegisterComponent>("Out1_Axis1", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Out1_Axis1", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         [Browsable(false), Description("Safe output 2; Axis 1")]
         public ITamReadonlyRegister<bool> Out2_Axis1 {
-            get { this.TryGetNode<IRegisterComponent>("Out2_Axis1", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
+            get { ((IRegisterComposite)this).TryGetNode("Out2_Axis1", out IRegisterComponent @this); return @this as ITamReadonlyRegister<bool>; }
         }
         private SafetyOutputsBits shadow;
         /// <inheritdoc/>

@@ -17,7 +17,7 @@ namespace Melbenex.Tam.Rlid19 {
       var pRegisterTimestamp = this.AddTamReadonlyRegister(hasShadow ? shadow.PRegisterTimestamp : null, hasShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "PRegisterTimestamp", "bytes", "Register address word offset of the timestamp value", new RegisterTagAttribute("InternalTags.Subscription", "TimestampOffset"));
       if (pRegisterTimestamp != null)
         pRegisterTimestamp.Converter = new HexRegisterValueConverter(pRegisterTimestamp);
-      var pRegister = this.AddTamReadonlyArray(hasShadow ? shadow.PRegister : null, hasShadow, 5, access & RegisterAccess.Read, EditorBrowsableState.Always, "PRegister", "bytes", "Register address word offset of the subscription values 1..k", new RegisterTagAttribute("InternalTags.Subscription", "Registers", RegisterTagInheritance.ImplicitIfEmpty));
+      var pRegister = this.AddTamReadonlyArray(hasShadow ? shadow.PRegister : null, hasShadow, 5, access & RegisterAccess.Read, EditorBrowsableState.Always, "PRegister", "bytes", "Register address word offset of the subscription values 1..k", new RegisterTagAttribute("InternalTags.Subscription", "Registers", RegisterTagInheritance.Inherit));
       if (pRegister != null)
         pRegister.ElementConverterFactory = element => new HexRegisterValueConverter(element);
     }

@@ -14,9 +14,9 @@ namespace Melbenex.Tam.Rlid19 {
                 base(parent, offset, access, browsableState, name, unit, description, tags) {
             bool needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            PublicationConfigurationArray publishers = PublicationConfigurationArray.CreatePublicationConfigurationArray(this, needsShadow ? shadow.Publishers : null, needsShadow, this.ComponentOffset, 16, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), System.ComponentModel.EditorBrowsableState.Always, "Publishers", "-", "Outgoing cyclic data configuration", new RegisterTagAttribute("InternalTags.Publication", "Root", RegisterTagInheritance.Always));
+            PublicationConfigurationArray publishers = PublicationConfigurationArray.CreatePublicationConfigurationArray(this, needsShadow ? shadow.Publishers : null, needsShadow, this.ComponentOffset, 16, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), System.ComponentModel.EditorBrowsableState.Always, "Publishers", "-", "Outgoing cyclic data configuration", new RegisterTagAttribute("InternalTags.Publication", "Root", RegisterTagInheritance.Inherit));
             this.AddComponent(publishers);
-            SubscriptionConfigurationArray subscribers = SubscriptionConfigurationArray.CreateSubscriptionConfigurationArray(this, needsShadow ? shadow.Subscribers : null, needsShadow, this.ComponentOffset, 16, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Commit), System.ComponentModel.EditorBrowsableState.Always, "Subscribers", "-", "Incoming cyclic data configuration", new RegisterTagAttribute("InternalTags.Subscription", "Root", RegisterTagInheritance.Always));
+            SubscriptionConfigurationArray subscribers = SubscriptionConfigurationArray.CreateSubscriptionConfigurationArray(this, needsShadow ? shadow.Subscribers : null, needsShadow, this.ComponentOffset, 16, access & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), System.ComponentModel.EditorBrowsableState.Always, "Subscribers", "-", "Incoming cyclic data configuration", new RegisterTagAttribute("InternalTags.Subscription", "Root", RegisterTagInheritance.Inherit));
             this.AddComponent(subscribers);
         }
         

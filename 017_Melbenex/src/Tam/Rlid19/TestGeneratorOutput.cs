@@ -21,14 +21,14 @@ namespace Melbenex.Tam.Rlid19 {
          this.shadow = shadow != null ? shadow : this;
            AddTamReadonlyRegister(
               shadow != null ? shadow.Output : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "Output",
               "",
               "Test signal added to the specified output",
 new RegisterTagAttribute("AxisSignals.CurrentControllerTestSignal"), new RegisterTagAttribute("AxisSignals.PositionControllerTestSignal"));
            AddTamReadonlyRegister(
               shadow != null ? shadow.State : null, shadow != null,
-              access & RegisterAccess.ReadOnly, EditorBrowsableState.Always,
+              access & RegisterAccess.Read, EditorBrowsableState.Always,
               "State",
               "1",
               "Test signal state");
@@ -48,7 +48,7 @@ new RegisterTagAttribute("AxisSignals.CurrentControllerTestSignal"), new Registe
             shadow = new TestGeneratorOutput(
                parent,
                null,
-               offset, access & RegisterAccess.ReadOnly, browsableState, name, unit, "<Shadow>", tags);
+               offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
             offset += shadow.SingleSize;
          }
          return new TestGeneratorOutput(

@@ -11,26 +11,26 @@ namespace Melbenex.Tam.Rlid19 {
             this.IsRecord = true;
             var needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            var tamRegisterChannel = this.AddTamRegister<Channel>(needsShadow ? shadow.Channel : null, needsShadow, access & RegisterAccess._RW, EditorBrowsableState.Always, "Channel", "-", "Specify from which channel the data should be subscribed");
-            var tamRegisterUri1 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri1 : null, needsShadow, access & RegisterAccess._RW, EditorBrowsableState.Always, "Uri1", "-", "The address of the destination register");
+            var tamRegisterChannel = this.AddTamRegister<Channel>(needsShadow ? shadow.Channel : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Channel", "-", "Specify from which channel the data should be subscribed");
+            var tamRegisterUri1 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri1 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri1", "-", "The address of the destination register");
             if (tamRegisterUri1 != null) { tamRegisterUri1.Converter = new HexRegisterValueConverter<UInt32>(tamRegisterUri1); }
-            var tamRegisterUri2 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri2 : null, needsShadow, access & RegisterAccess._RW, EditorBrowsableState.Always, "Uri2", "-", "The address of the destination register");
+            var tamRegisterUri2 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri2 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri2", "-", "The address of the destination register");
             if (tamRegisterUri2 != null) { tamRegisterUri2.Converter = new HexRegisterValueConverter<UInt32>(tamRegisterUri2); }
-            var tamRegisterUri3 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri3 : null, needsShadow, access & RegisterAccess._RW, EditorBrowsableState.Always, "Uri3", "-", "The address of the destination register");
+            var tamRegisterUri3 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri3 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri3", "-", "The address of the destination register");
             if (tamRegisterUri3 != null) { tamRegisterUri3.Converter = new HexRegisterValueConverter<UInt32>(tamRegisterUri3); }
-            var tamRegisterUri4 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri4 : null, needsShadow, access & RegisterAccess._RW, EditorBrowsableState.Always, "Uri4", "-", "The address of the destination register");
+            var tamRegisterUri4 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri4 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri4", "-", "The address of the destination register");
             if (tamRegisterUri4 != null) { tamRegisterUri4.Converter = new HexRegisterValueConverter<UInt32>(tamRegisterUri4); }
-            var tamRegisterUri5 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri5 : null, needsShadow, access & RegisterAccess._RW, EditorBrowsableState.Always, "Uri5", "-", "The address of the destination register");
+            var tamRegisterUri5 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri5 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri5", "-", "The address of the destination register");
             if (tamRegisterUri5 != null) { tamRegisterUri5.Converter = new HexRegisterValueConverter<UInt32>(tamRegisterUri5); }
-            var tamRegisterUri6 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri6 : null, needsShadow, access & RegisterAccess._RW, EditorBrowsableState.Always, "Uri6", "-", "The address of the destination register");
+            var tamRegisterUri6 = this.AddTamRegister<UInt32>(needsShadow ? shadow.Uri6 : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Uri6", "-", "The address of the destination register");
             if (tamRegisterUri6 != null) { tamRegisterUri6.Converter = new HexRegisterValueConverter<UInt32>(tamRegisterUri6); }
-            var tamRegisterPad = this.AddTamRegister<Int32>(needsShadow ? shadow.Pad : null, needsShadow, access & RegisterAccess.RO, EditorBrowsableState.Never, "Pad", "-", "pad");
+            var tamRegisterPad = this.AddTamRegister<Int32>(needsShadow ? shadow.Pad : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Never, "Pad", "-", "pad");
             if (tamRegisterPad != null) { tamRegisterPad.Converter = new HexRegisterValueConverter(tamRegisterPad); }
         }
 
         internal static new ChannelSubscriberParameters CreateChannelSubscriberParameters(RegisterComposite parent, ChannelSubscriberParameters shadow, Boolean needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (shadow == null & needsShadow) {
-                shadow = new ChannelSubscriberParameters(parent, null, offset, access & RegisterAccess._RO, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new ChannelSubscriberParameters(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new ChannelSubscriberParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -40,7 +40,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("Specify from which channel the data should be subscribed")]
         public ITamRegister<Channel> Channel {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Channel", out IRegisterComponent c);
+                this.TryGetNode("Channel", out IRegisterComponent c);
                 return c as ITamRegister<Channel>;
             }
         }
@@ -49,7 +49,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("The address of the destination register")]
         public ITamRegister<UInt32> Uri1 {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Uri1", out IRegisterComponent c);
+                this.TryGetNode("Uri1", out IRegisterComponent c);
                 return c as ITamRegister<UInt32>;
             }
         }
@@ -58,7 +58,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("The address of the destination register")]
         public ITamRegister<UInt32> Uri2 {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Uri2", out IRegisterComponent c);
+                this.TryGetNode("Uri2", out IRegisterComponent c);
                 return c as ITamRegister<UInt32>;
             }
         }
@@ -67,7 +67,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("The address of the destination register")]
         public ITamRegister<UInt32> Uri3 {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Uri3", out IRegisterComponent c);
+                this.TryGetNode("Uri3", out IRegisterComponent c);
                 return c as ITamRegister<UInt32>;
             }
         }
@@ -76,7 +76,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("The address of the destination register")]
         public ITamRegister<UInt32> Uri4 {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Uri4", out IRegisterComponent c);
+                this.TryGetNode("Uri4", out IRegisterComponent c);
                 return c as ITamRegister<UInt32>;
             }
         }
@@ -85,7 +85,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("The address of the destination register")]
         public ITamRegister<UInt32> Uri5 {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Uri5", out IRegisterComponent c);
+                this.TryGetNode("Uri5", out IRegisterComponent c);
                 return c as ITamRegister<UInt32>;
             }
         }
@@ -94,7 +94,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("The address of the destination register")]
         public ITamRegister<UInt32> Uri6 {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Uri6", out IRegisterComponent c);
+                this.TryGetNode("Uri6", out IRegisterComponent c);
                 return c as ITamRegister<UInt32>;
             }
         }
@@ -104,7 +104,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("pad")]
         public ITamRegister<Int32> Pad {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Pad", out IRegisterComponent c);
+                this.TryGetNode("Pad", out IRegisterComponent c);
                 return c as ITamRegister<Int32>;
             }
         }
@@ -127,15 +127,15 @@ namespace Melbenex.Tam.Rlid19 {
         private TrialinkParameters(RegisterComposite parent, TrialinkParameters shadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) : base(parent, offset, access, browsableState, name, unit, description, tags) {
             var needsShadow = shadow != null;
             this.shadow = needsShadow ? shadow : this;
-            var cPublishers = ChannelPublisherParametersArray.CreateChannelPublisherParametersArray(this, needsShadow ? shadow.Publishers : null, needsShadow, this.ComponentOffset, 4, access & RegisterAccess._RW, EditorBrowsableState.Always, "Publishers", "-", "Tria-Link channel publisher parameters");
+            var cPublishers = ChannelPublisherParametersArray.CreateChannelPublisherParametersArray(this, needsShadow ? shadow.Publishers : null, needsShadow, this.ComponentOffset, 4, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Publishers", "-", "Tria-Link channel publisher parameters");
             this.AddComponent(cPublishers);
-            var cSubscribers = ChannelSubscriberParametersArray.CreateChannelSubscriberParametersArray(this, needsShadow ? shadow.Subscribers : null, needsShadow, this.ComponentOffset, 3, access & RegisterAccess._RW, EditorBrowsableState.Always, "Subscribers", "-", "Tria-Link channel subscriber parameters");
+            var cSubscribers = ChannelSubscriberParametersArray.CreateChannelSubscriberParametersArray(this, needsShadow ? shadow.Subscribers : null, needsShadow, this.ComponentOffset, 3, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Subscribers", "-", "Tria-Link channel subscriber parameters");
             this.AddComponent(cSubscribers);
         }
 
         internal static new TrialinkParameters CreateTrialinkParameters(RegisterComposite parent, TrialinkParameters shadow, Boolean needsShadow, UInt32 offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags) {
             if (shadow == null & needsShadow) {
-                shadow = new TrialinkParameters(parent, null, offset, access & RegisterAccess._RO, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new TrialinkParameters(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 offset += shadow.SingleSize;
             }
             return new TrialinkParameters(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -145,7 +145,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("Tria-Link channel publisher parameters")]
         public ChannelPublisherParametersArray Publishers {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Publishers", out IRegisterComponent c);
+                this.TryGetNode("Publishers", out IRegisterComponent c);
                 return c as ChannelPublisherParametersArray;
             }
         }
@@ -154,7 +154,7 @@ namespace Melbenex.Tam.Rlid19 {
         [Description("Tria-Link channel subscriber parameters")]
         public ChannelSubscriberParametersArray Subscribers {
             get {
-                ((ITamNodeComposite)this).TryGetNode<IRegisterComponent>("Subscribers", out IRegisterComponent c);
+                this.TryGetNode("Subscribers", out IRegisterComponent c);
                 return c as ChannelSubscriberParametersArray;
             }
         }

@@ -20,9 +20,9 @@ namespace Melbenex.Tam.Rlid19
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
 
-			this.AddTamReadonlyRegister(needsShadow ? shadow.Counts : null, needsShadow, access & RegisterAccess.ReadLoad, EditorBrowsableState.Always, "Counts", "inc", "Position translation increments 31bit");
+			this.AddTamReadonlyRegister(needsShadow ? shadow.Counts : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Counts", "inc", "Position translation increments 31bit");
 
-			this.AddTamReadonlyRegister(needsShadow ? shadow.Ident : null, needsShadow, access & RegisterAccess.ReadLoad, EditorBrowsableState.Always, "Ident", "-", "Identifies if type of the translation data");
+			this.AddTamReadonlyRegister(needsShadow ? shadow.Ident : null, needsShadow, access & RegisterAccess.Read, EditorBrowsableState.Always, "Ident", "-", "Identifies if type of the translation data");
 
 		}
 		
@@ -30,7 +30,7 @@ namespace Melbenex.Tam.Rlid19
 		{
 			if (shadow == null && needsShadow)
 			{
-				shadow = new ModuloTranslation(parent, null, offset, access & RegisterAccess.ReadLoad, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new ModuloTranslation(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new ModuloTranslation(parent, shadow, offset, access, browsableState, name, unit, description, tags);
@@ -62,9 +62,9 @@ namespace Melbenex.Tam.Rlid19
 			var needsShadow = shadow != null;
 			this.shadow = needsShadow ? shadow : this;
 
-			this.AddTamRegister(needsShadow ? shadow.F40Translation : null, needsShadow, access & RegisterAccess.MustSetReadWrite, EditorBrowsableState.Always, "F40Translation", "-", "Position double translation usage");
+			this.AddTamRegister(needsShadow ? shadow.F40Translation : null, needsShadow, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "F40Translation", "-", "Position double translation usage");
 
-			var regModuloTranslation = Melbenex.Tam.Rlid19.ModuloTranslation.CreateModuloTranslation(this, needsShadow ? shadow.ModuloTranslation : null, needsShadow, this.ComponentOffset, access & RegisterAccess.MustSetReadWrite, EditorBrowsableState.Always, "ModuloTranslation", "-", "Modulo translation usage");
+			var regModuloTranslation = Melbenex.Tam.Rlid19.ModuloTranslation.CreateModuloTranslation(this, needsShadow ? shadow.ModuloTranslation : null, needsShadow, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "ModuloTranslation", "-", "Modulo translation usage");
 			this.AddComponent(regModuloTranslation);
 
 		}
@@ -73,7 +73,7 @@ namespace Melbenex.Tam.Rlid19
 		{
 			if (shadow == null && needsShadow)
 			{
-				shadow = new RCTtPositionTranslation(parent, null, offset, access & RegisterAccess.ReadLoad, browsableState, name, unit, "<Shadow>", tags);
+				shadow = new RCTtPositionTranslation(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;
 			}
 			return new RCTtPositionTranslation(parent, shadow, offset, access, browsableState, name, unit, description, tags);

@@ -1,7 +1,6 @@
 namespace Melbenex.Tama.Rlid19 {
 using Registers;
 using TriaLink;
-using TriaLink.Functions;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.ComponentModel;

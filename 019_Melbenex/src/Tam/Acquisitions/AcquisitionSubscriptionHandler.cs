@@ -140,7 +140,7 @@ namespace Melbenex.Tam.Acquisitions {
             }
 
             if (minOrderDivergence != TimeSpan.Zero) {
-                Diagnostics.Log.Warn("Acquisitions: Unordered packet(s) detected. d=" + -minOrderDivergence);
+                Melbenex.Diagnostics.Log.Warn("Acquisitions: Unordered packet(s) detected. d=" + -minOrderDivergence);
             }
 
             // The list exists only after a gap was found, so the last region is added only then;

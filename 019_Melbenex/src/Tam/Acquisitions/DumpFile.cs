@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using Melbenex.TriaLink;
-using Melbenex.TriaLink.Reflection;
 
 namespace Melbenex.Tam.Acquisitions {
 	/// <summary>

@@ -73,7 +73,7 @@ namespace Melbenex.Tam.Configuration {
 				// every node above that depth.
 				if (level < BOOTABLE_SEARCH_DEPTH) {
 					level++;
-					foreach (var node in composite) {
+					foreach (ITamNode node in composite) {
 						tamNodes.Push(new KeyValuePair<int, ITamNode>(level, node));
 					}
 				}

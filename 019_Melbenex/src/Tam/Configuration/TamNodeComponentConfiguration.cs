@@ -267,12 +267,12 @@ namespace Melbenex.Tam.Configuration {
                     // An editable sibling holding the name is pushed aside with the postfix,
                     // recursively, so the configured node gets the exact name.
                     if (brother.CanEditName) {
-                        Diagnostics.Log.Warn(errorPrefix + $"Renaming node having this name originally.");
+                        Melbenex.Diagnostics.Log.Warn(errorPrefix + $"Renaming node having this name originally.");
                         // temporarily assign a unique name
                         SetNameSavely(parentConfiguration, brother, newName + Resources.NodeRenamePostfix);
                         targetNode.Name = newName;
                     } else { // not brother.CanEditName, brother caused the clash
-                        Diagnostics.Log.Warn(errorPrefix + $"Renaming configured node.");
+                        Melbenex.Diagnostics.Log.Warn(errorPrefix + $"Renaming configured node.");
                         // A fixed sibling keeps its name, so the configured node takes the
                         // postfixed name instead; repeated clashes append the postfix again, e.g.
                         // "X" becomes "X" plus postfix twice.

@@ -307,7 +307,7 @@ namespace Melbenex.Tam.Configuration {
 					AddNodeToConfiguredCoverage(node, 0);
 					var composite = node as ITamNodeComposite;
 					if (composite != null) {
-						foreach (var tamNode in composite.Nodes) {
+						foreach (ITamNode tamNode in composite.Nodes) {
 							AddNodeRecursive(tamNode);
 						}
 					}

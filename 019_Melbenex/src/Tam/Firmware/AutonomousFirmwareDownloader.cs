@@ -83,7 +83,7 @@ namespace Melbenex.Tam.Firmware {
 		/// <summary>
 		/// Gets the readiness of the communication partner for the download process.
 		/// </summary>
-		protected sealed override string GetTargetReadiness() => DspFirmwareDownloader.GetTargetReadiness((ITamDevice)Target, false);
+		protected internal sealed override string GetTargetReadiness() => CpuFirmwareDownloader.GetTargetReadiness((ITamDevice)Target, false);
 
 		/// <summary>
 		/// Downloads the specified firmware image.
@@ -93,7 +93,7 @@ namespace Melbenex.Tam.Firmware {
 		protected override Task DownloadAsync(Stream firmware, ICancelableProgress<FirmwareProgressState> progress) {
 			// The device downloads on its own; this step only checks that the device is
 			// operational.
-			return Task.Run(() => DspFirmwareDownloader.CheckOperational((ITamDevice)Target));
+			return Task.Run(() => CpuFirmwareDownloader.CheckOperational((ITamDevice)Target, progress));
 		}
 
 		/// <summary>
@@ -101,7 +101,7 @@ namespace Melbenex.Tam.Firmware {
 		/// </summary>
 		/// <param name="progress">The optional progress monitor.</param>
 		/// <param name="isRootDownload"><c>true</c> if this <see cref="Download(Stream, ICancelableProgress{FirmwareProgressState})"/> is initiated by the caller; <c>false</c> if it is a part of another process.</param>
-		protected sealed override void Epilogue(IProgress<FirmwareProgressState> progress, bool isRootDownload) {
+		protected internal sealed override void Epilogue(IProgress<FirmwareProgressState> progress, bool isRootDownload) {
 			base.Epilogue(progress, isRootDownload);
 
 			// Rebooting comes after the base epilogue, so the reboot or power-cycle message is the

@@ -136,7 +136,7 @@ namespace Melbenex.Tam.Firmware
 		}
 
 		/// <summary>Represents the slowness message.</summary>
-		protected override string SlownessReason
+		protected internal override string SlownessReason
 		{
 			get
 			{
@@ -147,7 +147,7 @@ namespace Melbenex.Tam.Firmware
 		}
 
 		/// <summary>Composes the firmware stream, always expecting a firmware change.</summary>
-		protected override Stream Compose(IProgress<string> progress, Package package, FirmwareEntry mainEntry, out bool firmwareChangeExpected)
+		protected internal override Stream Compose(IProgress<string> progress, Package package, FirmwareEntry mainEntry, out bool firmwareChangeExpected)
 		{
 			// The base result for an expected firmware change is discarded, because a CPU download
 			// always changes the firmware.
@@ -158,7 +158,7 @@ namespace Melbenex.Tam.Firmware
 
 		/// <summary>Gets a value indicating if the firmware is up-to-date.</summary>
 		/// <returns>OK if the firmware is up-to-date else an error string.</returns>
-		public override string GetTargetReadiness()
+		protected internal override string GetTargetReadiness()
 		{
 			return GetTargetReadiness(Device);
 		}
@@ -275,7 +275,7 @@ namespace Melbenex.Tam.Firmware
 		}
 
 		/// <summary>Reboots if instructed to do so.</summary>
-		protected override void Epilogue(IProgress<FirmwareProgressState> progress, bool isRootDownload)
+		protected internal override void Epilogue(IProgress<FirmwareProgressState> progress, bool isRootDownload)
 		{
 			base.Epilogue(progress, isRootDownload);
 			// The reboot follows the base epilogue.
@@ -290,7 +290,7 @@ namespace Melbenex.Tam.Firmware
 			_slownessReason = slownessReason;
 		}
 
-		private protected CpuFirmwareDownloader(ITamFlashArea target, TamDevice programmer, int addressedFirmware)
+		internal CpuFirmwareDownloader(ITamFlashArea target, TamDevice programmer, int addressedFirmware)
 			: base(target, programmer, addressedFirmware)
 		{
 			// The reboot helper is told whether the target differs from the programming device.

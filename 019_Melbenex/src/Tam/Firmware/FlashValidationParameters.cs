@@ -1,5 +1,4 @@
 using System.IO.Ports;
-using Melbenex.Tam.Migration;
 
 namespace Melbenex.Tam.Firmware
 {

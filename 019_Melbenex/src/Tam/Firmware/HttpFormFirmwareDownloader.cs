@@ -63,7 +63,7 @@ namespace Melbenex.Tam.Firmware {
         /// The device reflashes itself from the uploaded file, so a change is always reported even
         /// when the base composer found the application identical.
         /// </summary>
-        protected override Stream Compose(IProgress<string> progress, Package package, FirmwareEntry mainEntry, out bool firmwareChangeExpected) {
+        protected internal override Stream Compose(IProgress<string> progress, Package package, FirmwareEntry mainEntry, out bool firmwareChangeExpected) {
             var result = base.Compose(progress, package, mainEntry, out var isApplicationIdentical);
             firmwareChangeExpected = true;
             return result;
@@ -96,7 +96,7 @@ namespace Melbenex.Tam.Firmware {
             // make device reboot
             await base.DownloadAsync(firmware, progress).ConfigureAwait(false);
             // upload file
-            using (await Target.FlashEraseLock.CreateAccessScopeAsync().ConfigureAwait(false))
+            using (await ((TamDevice)Target).FlashEraseLock.CreateAccessScopeAsync().ConfigureAwait(false))
                 await UploadAsync(_webService, firmware, FirmwareName, progress.CancellationToken).ConfigureAwait(false);
             // Progress restarts at zero because the device itself reports the flashing progress
             // that follows.

@@ -12,7 +12,6 @@ using Melbenex.Diagnostics;
 using Melbenex.Tam.Registers;
 using Melbenex.TriaLink.Sessions;
 using Melbenex.TriaLink;
-using Melbenex.Tam.PowerDrives;
 
 namespace Melbenex.Tam.Firmware {
 
@@ -66,10 +65,10 @@ namespace Melbenex.Tam.Firmware {
                             ? @"Consider unchecking the 'Disable EoT' setting. " + advice
                             : @"EoT is not enabled. " + advice;
                     }
-                    result = new DspFirmwareDownloader(target, advice);
+                    result = new CpuFirmwareDownloader(target, advice);
                 }
             } else {
-                result = new DspFirmwareDownloader(target);
+                result = new CpuFirmwareDownloader(target);
             }
             return result;
         }
@@ -143,7 +142,7 @@ namespace Melbenex.Tam.Firmware {
 
         public override string CheckFirmwareFile(string firmwareFile, IProgress<string> progress) => "Not implemented";
 
-        protected override Stream Compose(IProgress<string> progress, Package package, FirmwareEntry mainEntry, out bool firmwareChangeExpected) {
+        protected internal override Stream Compose(IProgress<string> progress, Package package, FirmwareEntry mainEntry, out bool firmwareChangeExpected) {
             var result = base.Compose(progress, package, mainEntry, out var applicationIdentical);
             firmwareChangeExpected = true;
             return result;
@@ -182,7 +181,7 @@ namespace Melbenex.Tam.Firmware {
             progress.ThrowIfCancellationRequested();
 
             // Write feature key and commit bit to ensure the DSP may access the downloaded firmware.
-            using (await Target.FlashEraseLock.CreateAccessScopeAsync().ConfigureAwait(false)) {
+            using (await ((TamDevice)Target).FlashEraseLock.CreateAccessScopeAsync().ConfigureAwait(false)) {
                 try {
                     // write the feature key
                     _featureKeyReg.Write(FeatureKey);

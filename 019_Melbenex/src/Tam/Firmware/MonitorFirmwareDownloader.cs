@@ -514,8 +514,8 @@ namespace Melbenex.Tam.Firmware {
             }
         }
 
-        protected override string SlownessReason {
-            get { return Target.Device.Layout.Station.Link.Link.Adapter.SlownessReason ?? TriaLinkFifos.SlownessReason; }
+        protected internal override string SlownessReason {
+            get { return ((TamStation)_monitorPeripheryDevice.Layout.Owner).Link.Adapter.TriaLinkAdapter.SlownessReason ?? TriaLinkFifos.SlownessReason; }
         }
 
         /// <summary>

@@ -5,8 +5,6 @@ using System.Globalization;
 using Melbenex.Configuration;
 using Melbenex.Firmware;
 using Melbenex.Tam.Configuration;
-using Melbenex.Tam.Migration;
-using Melbenex.Tam.Model;
 
 namespace Melbenex.Tam.Firmware
 {
@@ -243,7 +241,7 @@ namespace Melbenex.Tam.Firmware
         /// </summary>
         public bool IsEthercat => Configuration.HasProperty(Props.Ethercat);
 
-        protected override string EnumeratePeripherals(bool aggressively) =>
+        protected internal override string EnumeratePeripherals(bool aggressively) =>
             _peripheralEnumerator(aggressively);
 
         internal static class Position

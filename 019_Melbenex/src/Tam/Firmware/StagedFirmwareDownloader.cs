@@ -35,7 +35,7 @@ namespace Melbenex.Tam.Firmware
         /// <summary>
         /// True, if the target should work.
         /// </summary>
-        protected override bool IsTargetIntact()
+        protected internal override bool IsTargetIntact()
         {
             // Adapter's factory firmware must be intact, since it's not
             // updatable, and it must be active.

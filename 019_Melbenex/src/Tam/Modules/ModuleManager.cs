@@ -210,13 +210,13 @@ namespace Melbenex.Tam.Modules
 					// base directory.
 					if (Path.IsPathRooted(modulePath))
 					{
-						Diagnostics.Log.Warn("Modules: Module Path {0} must be relative.", modulePath);
+						Melbenex.Diagnostics.Log.Warn("Modules: Module Path {0} must be relative.", modulePath);
 						continue;
 					}
 				}
 				catch (ArgumentException ex)
 				{
-					Diagnostics.Log.Warn("Modules: Illegal module path {0}: {1}.", modulePath, ex.Message);
+					Melbenex.Diagnostics.Log.Warn("Modules: Illegal module path {0}: {1}.", modulePath, ex.Message);
 					continue;
 				}
 

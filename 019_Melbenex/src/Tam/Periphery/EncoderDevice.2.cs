@@ -124,9 +124,9 @@ namespace Melbenex.Tam.Periphery
         unit:"-",
         access:PeripheryAccess.Read,
         address:96,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:3.0518e-05f);
+        scale:3.0518e-05f);
       registerEncoderAnalogSignalB = new PeripheryReadonlyUInt(
         this,
         name:"EncoderAnalogSignalB",
@@ -134,9 +134,9 @@ namespace Melbenex.Tam.Periphery
         unit:"-",
         access:PeripheryAccess.Read,
         address:97,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:3.0518e-05f);
+        scale:3.0518e-05f);
       registerEncoderAnalogOffset = new PeripheryReadonlyUInt(
         this,
         name:"EncoderAnalogOffset",
@@ -144,9 +144,9 @@ namespace Melbenex.Tam.Periphery
         unit:"-",
         access:PeripheryAccess.Read,
         address:98,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:3.0518e-05f);
+        scale:3.0518e-05f);
       registerEncoderAnalogSignalACorrected = new PeripheryReadonlySInt(
         this,
         name:"EncoderAnalogSignalACorrected",
@@ -154,9 +154,9 @@ namespace Melbenex.Tam.Periphery
         unit:"-",
         access:PeripheryAccess.Read,
         address:100,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:3.94e-05f);
+        scale:3.94e-05f);
       registerEncoderAnalogSignalBCorrected = new PeripheryReadonlySInt(
         this,
         name:"EncoderAnalogSignalBCorrected",
@@ -164,9 +164,9 @@ namespace Melbenex.Tam.Periphery
         unit:"-",
         access:PeripheryAccess.Read,
         address:101,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:3.94e-05f);
+        scale:3.94e-05f);
       registerAutoEllipseCorrectionC1 = new PeripheryReadonlySInt(
         this,
         name:"AutoEllipseCorrectionC1",
@@ -174,9 +174,9 @@ namespace Melbenex.Tam.Periphery
         unit:"V",
         access:PeripheryAccess.Read,
         address:112,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:2.9572e-05f);
+        scale:2.9572e-05f);
       registerAutoEllipseCorrectionC2 = new PeripheryReadonlySInt(
         this,
         name:"AutoEllipseCorrectionC2",
@@ -184,9 +184,9 @@ namespace Melbenex.Tam.Periphery
         unit:"V",
         access:PeripheryAccess.Read,
         address:113,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:2.9572e-05f);
+        scale:2.9572e-05f);
       registerAutoEllipseCorrectionA11 = new PeripheryReadonlySInt(
         this,
         name:"AutoEllipseCorrectionA11",
@@ -194,9 +194,9 @@ namespace Melbenex.Tam.Periphery
         unit:"1",
         access:PeripheryAccess.Read,
         address:114,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:6.1035e-05f);
+        scale:6.1035e-05f);
       registerAutoEllipseCorrectionA12 = new PeripheryReadonlySInt(
         this,
         name:"AutoEllipseCorrectionA12",
@@ -204,9 +204,9 @@ namespace Melbenex.Tam.Periphery
         unit:"1",
         access:PeripheryAccess.Read,
         address:115,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:6.1035e-05f);
+        scale:6.1035e-05f);
       registerAutoEllipseCorrectionA21 = new PeripheryReadonlySInt(
         this,
         name:"AutoEllipseCorrectionA21",
@@ -214,9 +214,9 @@ namespace Melbenex.Tam.Periphery
         unit:"1",
         access:PeripheryAccess.Read,
         address:116,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:6.1035e-05f);
+        scale:6.1035e-05f);
       registerAutoEllipseCorrectionA22 = new PeripheryReadonlySInt(
         this,
         name:"AutoEllipseCorrectionA22",
@@ -224,9 +224,9 @@ namespace Melbenex.Tam.Periphery
         unit:"1",
         access:PeripheryAccess.Read,
         address:117,
-        numberOfBits:16,
+        width:16,
         offset:0f,
-        scaling:6.1035e-05f);
+        scale:6.1035e-05f);
     }
 
     /// <summary>A flag indicating whether the encoder power supply is on.<br />Corresponds to bit #1 (read-write access).</summary>

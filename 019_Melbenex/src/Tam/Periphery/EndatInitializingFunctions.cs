@@ -40,6 +40,12 @@ namespace Melbenex.Tam.Periphery {
         
         DiagnosticResetActivated = 8192,
         
+        /// <summary>
+        /// Continuous transmission of EnDat 2.2 position values; cleared when the EnDat 2.2 recovery
+        /// time is set.
+        /// </summary>
+        ContinousTransmissionEndat22Activated = 16384,
+        
         None = 0,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.CodeDom.Compiler;
 using Melbenex.Tam.Periphery;
-using Melbenex.Tam.Periphery.Layer;
 
 namespace Melbenex.Tam.Periphery {
 	/// <summary>

@@ -11,12 +11,12 @@ namespace Melbenex.Tam.Periphery {
       : base(managementDevice, name, description, subAddress) {
       // Control is created with write access only, so it cannot be read back; use Status to
       // observe the sub-device.
-      this.controlRegister = new PeripheryUInt(this, k_control, k_controlDescription, "-", PeripheryAccess.Write, CONTROL_ADDRESS);
+      this.controlRegister = new PeripheryUInt(this, k_control, k_controlDescription, "-", PeripheryAccess.Write, CONTROL_ADDRESS, 32);
       // Status is read-only and is exposed through the read-only register type.
-      this.statusRegister = new PeripheryReadonlyUInt(this, k_status, k_statusDescription, "-", PeripheryAccess.Read, STATUS_ADDRESS);
+      this.statusRegister = new PeripheryReadonlyUInt(this, k_status, k_statusDescription, "-", PeripheryAccess.Read, STATUS_ADDRESS, 32);
       // The interrupt register sits at address 27, not right after Status, so register addresses
       // are not contiguous and must not be derived from each other.
-      this.interruptRegister = new PeripheryReadonlyUInt(this, k_interrupt, k_interruptDescription, "-", PeripheryAccess.Read, INTERRUPT_ADDRESS);
+      this.interruptRegister = new PeripheryReadonlyUInt(this, k_interrupt, k_interruptDescription, "-", PeripheryAccess.Read, INTERRUPT_ADDRESS, 32);
     }
 
     /// <summary>

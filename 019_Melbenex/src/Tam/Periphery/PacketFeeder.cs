@@ -100,7 +100,7 @@ namespace Melbenex.Tam.Periphery
 		/// Implements a <see cref="Publisher">Tria-Link publisher</see> operating on a stations packet feeder,
 		/// used to maintain data subscriptions.
 		/// </summary>
-		public Publisher TriaLinkPublisher { get; private set; }
+		public Melbenex.TriaLink.Subscriptions.Publisher TriaLinkPublisher { get; private set; }
 
 		/// <summary>
 		/// This feeder publishes no subscribables, so no index can be resolved and every lookup

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Support;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Adapter;
 using Melbenex.TriaLink.Packets;

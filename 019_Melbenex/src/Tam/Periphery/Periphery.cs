@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections.Generic;
-using Melbenex.Tam.Windows;
 using System.CodeDom.Compiler;
 
 namespace Melbenex.Tam.Periphery {

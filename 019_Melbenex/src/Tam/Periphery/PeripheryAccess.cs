@@ -15,5 +15,11 @@ namespace Melbenex.Tam.Periphery {
         Write = 2,
         
         ReadWrite = 3,
+        
+        /// <summary>Same as <see cref="Read"/>.</summary>
+        ReadOnly = Read,
+        
+        /// <summary>Same as <see cref="Write"/>.</summary>
+        WriteOnly = Write,
     }
 }

@@ -39,6 +39,21 @@ namespace Melbenex.Tam.Periphery
 		}
 
 		/// <summary>
+		/// Initializes a new instance of the <see cref="PeripheryDevice"/> class for the device
+		/// with the given index on the local bus.
+		/// </summary>
+		/// <param name="layout">The layout.</param>
+		/// <param name="identification">The identification.</param>
+		/// <param name="index">The index of the device, if multiple of the same type are used.</param>
+		/// <param name="name">The name, or <c>null</c> for a name made of the identification and the index.</param>
+		/// <param name="description">The description.</param>
+		protected internal PeripheryDevice(PeripheryLayout layout, PeripheryDeviceIdentification identification, int index, string name, string description)
+			: this(layout, identification, (uint)index << LOCAL_BUS_INDEX_SHIFT, name ?? FormattableString.Invariant($"{identification}_{IncreaseIndex(index)}"), description)
+		{
+			Index = index;
+		}
+
+		/// <summary>
 		/// The device's bus address is the numeric value of its identification, truncated to a
 		/// byte.
 		/// </summary>

@@ -125,7 +125,7 @@ namespace Melbenex.Tam.Periphery
 		/// Serializes ROM access through AccessFlash, because a flash session spans several
 		/// register operations.
 		/// </summary>
-		private readonly object _spiLock = new object();
+		internal readonly object _spiLock = new object();
 
 		/// <summary>
 		/// The periphery device identifications (<see cref="PeripheryDeviceIdentification"/>) already

@@ -6,7 +6,7 @@ namespace Melbenex.Tam.Periphery {
     /// <summary>
     /// Represents a MInt register that is either read/write or write-only.
     /// </summary>
-    public class PeripheryMInt : PeripheryReadonlyMInt, IPeripheryInt  {
+    public class PeripheryMInt : PeripheryReadonlyMInt, IPeripheryInt, IPeripherySingle  {
 
         #region ctors
         /// <summary>

@@ -1,9 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Support;
 using Melbenex.Tam.Registers;
-using Melbenex.Tam.Registers.Services;
 using Melbenex.TriaLink;
 
 namespace Melbenex.Tam.Periphery

@@ -5,7 +5,7 @@ namespace Melbenex.Tam.Periphery {
     /// <summary>
     /// Represents a PeripheryMInt register that is read-only.
     /// </summary>
-    public class PeripheryReadonlyMInt : PeripheryRegister, IPeripheryReadonlyInt {
+    public class PeripheryReadonlyMInt : PeripheryRegister, IPeripheryReadonlyInt, IPeripheryReadonlySingle {
 
         #region ctors
         /// <summary>

@@ -5,7 +5,7 @@ namespace Melbenex.Tam.Periphery {
     /// <summary>
     /// Represents a PeripherySInt register that is read-only.
     /// </summary>
-    public class PeripheryReadonlySInt : PeripheryRegister, IPeripheryReadonlyInt {
+    public class PeripheryReadonlySInt : PeripheryRegister, IPeripheryReadonlyInt, IPeripheryReadonlySingle {
 
         #region ctors
         /// <summary>

@@ -39,6 +39,18 @@ namespace Melbenex.Tam.Periphery {
             base(device, name, description, unit, access, address, offset, scale) {
             Width = width;
         }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="PeripheryReadonlyUInt"/> class for a
+        /// register without name, description and unit.
+        /// </summary>
+        /// <param name="device">The peripheryDevice device.</param>
+        /// <param name="access">The access permission.</param>
+        /// <param name="address">The address of the register.</param>
+        /// <param name="blockLength">The register width.</param>
+        public PeripheryReadonlyUInt(PeripheryDevice device, PeripheryAccess access, uint address, byte blockLength) :
+            this(device, string.Empty, string.Empty, "-", access, address, blockLength) {
+        }
         #endregion ctors
 
 

@@ -8,7 +8,7 @@ namespace Melbenex.Tam.Periphery
 	/// </summary>
 	/// <seealso cref="PeripheryReadonlySInt" />
 	/// <seealso cref="IPeripheryRegister" />
-    public class PeripherySInt : PeripheryReadonlySInt, IPeripheryInt
+    public class PeripherySInt : PeripheryReadonlySInt, IPeripheryInt, IPeripherySingle
     {
 		/// <summary>
 		/// Initializes a new instance of the <see cref="PeripherySInt" /> class.

@@ -2,8 +2,6 @@ using System.CodeDom.Compiler;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using Melbenex.Tam.Registers;
-using Melbenex.Tam.Threading;
-using Melbenex.TamVic.Registers;
 
 namespace Melbenex.Tam.Periphery {
     [GeneratedCode("PeripheryRegistersToCsharp.xsl", "24974"), EditorBrowsable(EditorBrowsableState.Never)]

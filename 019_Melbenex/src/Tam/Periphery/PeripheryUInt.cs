@@ -6,7 +6,7 @@ namespace Melbenex.Tam.Periphery
 	/// <summary>
 	/// uint periphery register.
 	/// </summary>
-	public class PeripheryUInt : PeripheryReadonlyUInt
+	public class PeripheryUInt : PeripheryReadonlyUInt, IPeripherySingle
     {
 		/// <summary>
 		/// Initializes a new instance of the <see cref="PeripheryUInt"/> class.

@@ -2,7 +2,6 @@ using System;
 using System.CodeDom.Compiler;
 using Melbenex;
 using Melbenex.Tam.Periphery;
-using Melbenex.Tam.Periphery.Layer;
 
 namespace Melbenex.Tam.Periphery {
 

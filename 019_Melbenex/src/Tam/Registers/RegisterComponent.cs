@@ -96,7 +96,7 @@ namespace Melbenex.Tam.Registers
         [Description("The register offset, in bytes.")]
         [TypeConverter("Melbenex.ComponentModel.IntegralToHexTypeConverter, Tam.UI")]
         [NonAdvanced]
-        public uint Offset => TotalOffset;
+        public virtual uint Offset => TotalOffset;
 
         /// <summary>
         /// Gets the shadow register offset, in bytes, if there is one, or otherwise the register offset.
@@ -452,6 +452,42 @@ namespace Melbenex.Tam.Registers
         }
 
         /// <summary>
+        /// Initializes a new instance of the <see cref="RegisterComponent"/> class below a parent
+        /// that is a register composite by interface only, such as a bit field register holding
+        /// its fields.
+        /// </summary>
+        /// <param name="parent">The parent node in the tree of nested register components.</param>
+        /// <param name="offset">The nonnegative register offset, in bytes, relative to the parent's register offset.</param>
+        /// <param name="access">The register access permission.</param>
+        /// <param name="browsableState">The <see cref="BrowsableState">browsable state</see> of this register.</param>
+        /// <param name="name">The name of the register.</param>
+        /// <param name="unit">The physical unit of the register.</param>
+        /// <param name="description">Text used as short description of the register.</param>
+        /// <param name="tags">Extra tags added to the register.</param>
+        protected RegisterComponent(
+            IRegisterComposite parent,
+            uint offset,
+            RegisterAccess access,
+            EditorBrowsableState browsableState,
+            string name,
+            string unit,
+            string description,
+            params RegisterTagAttribute[] tags)
+            : this(
+                (parent ?? throw new ArgumentNullException(nameof(parent))).Device,
+                parent,
+                parent.GetEsiProvider() != null ? InvalidOffset
+                    : (parent is RegisterComponent component ? component.TotalOffset : parent.Offset) + offset,
+                access,
+                browsableState,
+                name,
+                unit,
+                description,
+                tags)
+        {
+        }
+
+        /// <summary>
         /// Calculates the total offset of a child register.
         /// </summary>
         /// <value>The total offset.</value>
@@ -698,7 +734,7 @@ namespace Melbenex.Tam.Registers
             return _commitSwitchCache[commitGroup];
         }
 
-        internal TRegister FindTaggedComponent<TRegister>(object key, object value)
+        internal TRegister FindTaggedComponent<TRegister>(object key, object value = null)
             where TRegister : class, IRegisterComponent
         {
             var foundComponents = new List<IRegisterComponent>(1);

@@ -16,7 +16,7 @@ namespace Melbenex.Tam.Registers
     /// Elements are added in an overriden constructor. Override at least <see
     /// cref="RegisterComponent.Revert"/> as well.
     /// </remarks>
-    public abstract class RegisterComposite : RegisterComponent, IEnumerable<IRegisterComponent>, ITamNodeComposite<IRegisterParent, IRegisterComponent>
+    public abstract class RegisterComposite : RegisterComponent, IRegisterComposite, IEnumerable<IRegisterComponent>, ITamNodeComposite<IRegisterParent, IRegisterComponent>
     {
         /// <summary>
         /// The list handed out by Nodes is a live read-only view over _nodes, so it shows later

@@ -159,7 +159,17 @@ namespace Melbenex.Tam.Registers {
 
         ITamNode ITamNodeComposite.this[string name] => FindBit(name);
 
-        IReadOnlyList<IRegisterComponent> ITamNodeComposite<IRegisterParent, IRegisterComponent>.Nodes => _fields;
+        System.Collections.ObjectModel.ReadOnlyCollection<IRegisterComponent> ITamNodeComposite<IRegisterParent, IRegisterComponent>.Nodes => _fields.AsReadOnly();
+
+        IRegisterComponent ITamNodeComposite<IRegisterParent, IRegisterComponent>.this[int index] => _fields[index];
+
+        ITamNode ITamNodeComposite.this[int index] => _fields[index];
+
+        bool ITamNodeComposite<IRegisterParent, IRegisterComponent>.TryGetNode(string name, out IRegisterComponent node)
+            => (node = _fields.FirstOrDefault(bit => bit.Name == name)) != null;
+
+        bool ITamNodeComposite.TryGetNode(string name, out ITamNode node)
+            => (node = _fields.FirstOrDefault(bit => bit.Name == name)) != null;
 
         System.Collections.IList ITamNodeComposite.Nodes => _fields;
 
@@ -229,7 +239,7 @@ namespace Melbenex.Tam.Registers {
             /// <summary>
             /// Fields have no address of their own; every read goes to the word that holds them.
             /// </summary>
-            public override uint Offset => Parent.Offset;
+            public override uint Offset => ((IRegisterComponent)ParentNode).Offset;
 
             public override T Read() => Extract(Station.ReadRegister(this)[0].AsUInt32);
 
@@ -302,7 +312,7 @@ namespace Melbenex.Tam.Registers {
             /// </summary>
             bool IsSet(uint value) => (value & _mask) != 0;
 
-            public override uint Offset => Parent.Offset;
+            public override uint Offset => ((IRegisterComponent)ParentNode).Offset;
 
             public override bool Read() => IsSet(Station.ReadRegister(this)[0].AsUInt32);
 

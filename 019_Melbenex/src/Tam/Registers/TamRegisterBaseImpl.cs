@@ -6,7 +6,6 @@ using Melbenex.Configuration;
 using Melbenex.Tam.Subscriptions;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Sessions;
-using Melbenex.Utilities;
 using static System.ComponentModel.BrowsableAttribute;
 using static System.ComponentModel.EditorBrowsableState;
 

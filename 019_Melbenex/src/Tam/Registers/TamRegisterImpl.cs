@@ -5,7 +5,6 @@ using Melbenex.TriaLink;
 using Melbenex.TriaLink.Packets;
 using Melbenex.TriaLink.Sessions;
 using Melbenex.Tam.Subscriptions;
-using Melbenex.Utilities;
 using static System.ComponentModel.EditorBrowsableState;
 
 namespace Melbenex.Tam.Registers {

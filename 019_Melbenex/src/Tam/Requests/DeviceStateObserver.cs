@@ -403,7 +403,7 @@ namespace Melbenex.Tam.Requests
             {
                 // An axis fault is logged only when that axis changed state, reports an error and
                 // ended up Disabled.
-                if (transition.States.HasAxisTransition(i) && transition.Errors.GetAxisError(i) != AxisErrors.NO_ERROR)
+                if (transition.States.HasAxisTransition(i) && transition.Errors.GetAxisError(i) != default(AxisErrorIdentification))
                 {
                     if (transition.States.GetAxisState(i) == AxisState.Disabled)
                     {
@@ -426,7 +426,7 @@ namespace Melbenex.Tam.Requests
                     // A device error while not Operational counts as bad. The resolution is then
                     // None, so older requests fall back to Superseded, and the None is passed on
                     // to the sub observer as it stands.
-                    var bad = transition.Errors.DeviceError != DeviceError.NONE && transition.States.DeviceState != DeviceState.Operational;
+                    var bad = transition.Errors.DeviceError != DeviceErrorIdentification.None && transition.States.DeviceState != DeviceState.Operational;
                     var resolution = bad ? TamRequestResolution.None : TamRequestResolution.Fulfilled;
                     var axesAndDevice = new List<RequestTracker>();
                     // Axis trackers are also superseded when the device leaves Operational or
@@ -476,7 +476,7 @@ namespace Melbenex.Tam.Requests
                             }
                             // Any axis error ends the request as Aborted; no error ends it as
                             // Fulfilled.
-                            var resolution = transition.Errors.GetAxisError(index) == AxisErrors.NO_ERROR ? TamRequestResolution.Fulfilled : TamRequestResolution.Aborted;
+                            var resolution = transition.Errors.GetAxisError(index) == default(AxisErrorIdentification) ? TamRequestResolution.Fulfilled : TamRequestResolution.Aborted;
                             observer.OnTransition(transition.States.GetAxisState(index), axisRequest, resolution);
                         }
                     }

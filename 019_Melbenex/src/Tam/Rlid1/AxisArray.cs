@@ -7,11 +7,11 @@ using Melbenex.Tam.Registers;
 namespace Melbenex.Tam.Rlid1 {
 	/// <summary>Contains all singular description of the axis or channel.</summary>
 	[GeneratedCode( "RegistersToCsharp.xsl", "37655" )]
-	sealed class AxisArray : RegisterComposite {
+	sealed partial class AxisArray : RegisterComposite {
 
 		AxisArray shadow;
 
-		AxisArray(RegisterComposite parent, AxisArray shadow, UInt32 offset, Int32 length, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags)
+		AxisArray(RegisterComposite parent, AxisArray shadow, UInt32 offset, UInt32 length, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags)
 			: base(parent, offset, access, browsableState, name, unit, description, tags) {
 			var hasShadow = shadow != null;
 			this.shadow = hasShadow ? shadow : this;
@@ -21,7 +21,7 @@ namespace Melbenex.Tam.Rlid1 {
 			}
 		}
 
-		internal static AxisArray CreateAxisArray(RegisterComposite parent, AxisArray shadow, bool needsShadow, UInt32 offset, Int32 length, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags){
+		internal static AxisArray CreateAxisArray(RegisterComposite parent, AxisArray shadow, bool needsShadow, UInt32 offset, UInt32 length, RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, String name, String unit, String description, params RegisterTagAttribute[] tags){
 			if (shadow == null & needsShadow){
 				shadow = new AxisArray(parent, null, offset, length, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 				offset += shadow.SingleSize;

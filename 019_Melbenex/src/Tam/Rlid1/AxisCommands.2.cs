@@ -1,20 +1,6 @@
 #pragma warning disable 1591
 namespace Melbenex.Tam.Rlid1 {
-  [System.CodeDom.Compiler.GeneratedCode("RegistersToCsharp.xsl", "37655")]
-  internal sealed partial class AxisCommands : Melbenex.Tam.Registers.RegisterComposite {
-    private AxisCommands shadow;
-    private AxisCommands(Melbenex.Tam.Registers.RegisterComposite parent, AxisCommands shadow, uint offset, Melbenex.Tam.Registers.RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params Melbenex.Tam.Registers.RegisterTagAttribute[] tags)
-      : base(parent, offset, access, browsableState, name, unit, description, tags) {
-      bool hasShadow = shadow != null;
-      this.shadow = hasShadow ? shadow : this;
-    }
-    internal static AxisCommands CreateAxisCommands(Melbenex.Tam.Registers.RegisterComposite parent, AxisCommands shadow, bool needsShadow, uint offset, Melbenex.Tam.Registers.RegisterAccess access, System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params Melbenex.Tam.Registers.RegisterTagAttribute[] tags) {
-      if (shadow == null & needsShadow) {
-        shadow = new AxisCommands(parent, null, offset, access & Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
-        offset += shadow.SingleSize;
-      }
-      return new AxisCommands(parent, shadow, offset, access, browsableState, name, unit, description, tags);
-    }
+  internal sealed partial class AxisCommands {
     /// <summary>
     /// Diagnostic information
     /// </summary>
@@ -28,18 +14,6 @@ namespace Melbenex.Tam.Rlid1 {
       }
     }
 
-    public override uint ShadowOffset {
-      get {
-        Melbenex.Tam.Registers.IRegisterComponent a = shadow;
-        return a.Offset;
-      }
-    }
-
-    public override bool IsCommittable {
-      get {
-        return object.ReferenceEquals(this, shadow) == false;
-      }
-    }
   }
 }
 

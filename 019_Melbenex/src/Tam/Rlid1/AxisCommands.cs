@@ -6,7 +6,7 @@ using Melbenex.Tam.Registers;
 namespace Melbenex.Tam.Rlid1 {
 
 	[GeneratedCode("RegistersToCsharp.xsl", "37655")]
-	internal sealed class AxisCommands :RegisterComposite {
+	internal sealed partial class AxisCommands :RegisterComposite {
 
 		private AxisCommands shadow;
 

@@ -47,7 +47,7 @@ namespace Melbenex.Tam.Rlid1 {
 	}
 
 	[System.CodeDom.Compiler.GeneratedCodeAttribute("RegistersToCsharp.xsl", "37655")]
-	internal sealed class AxisSignals: Melbenex.Tam.Registers.RegisterComposite {
+	internal sealed partial class AxisSignals: Melbenex.Tam.Registers.RegisterComposite {
 		private AxisSignals shadow;
 
 		private AxisSignals(Melbenex.Tam.Registers.RegisterComposite parent, AxisSignals shadow, uint offset, Melbenex.Tam.Registers.RegisterAccess access, global::System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params Melbenex.Tam.Registers.RegisterTagAttribute[] tags)

@@ -116,7 +116,7 @@ namespace Melbenex.Tam.Schedules
             for (var i = 0; i < Registers.Count; i++)
             {
                 var register = Registers[i];
-                offsets[i] = (UInt16)register.Offset;
+                offsets[i] = (UInt16)((Registers.IRegisterComponent)register).Offset;
             }
 
             var values = new TamValue32[4];
@@ -149,7 +149,7 @@ namespace Melbenex.Tam.Schedules
             for (var i = 0; i < Registers.Count; i++)
             {
                 var register = Registers[i];
-                offsets[i] =   (UInt32)register.Offset;
+                offsets[i] =   (UInt32)((Registers.IRegisterComponent)register).Offset;
             }
 
             var values = new TamValue32[3];

@@ -127,14 +127,14 @@ namespace Melbenex.Tam.Subscriptions {
     /// </summary>
     [Obsolete("Use an overload with a speed argument instead."), EditorBrowsable(EditorBrowsableState.Never)]
     public Publisher(ushort downsampling, bool isHighspeed, bool shrinkFloat40, params ISubscribable[] subscribables)
-      : this(downsampling, isHighspeed ? SubscriptionSpeed.High : SubscriptionSpeed.Regular, shrinkFloat40, subscribables) { }
+      : this(downsampling, isHighspeed ? SubscriptionSpeed.Fast : SubscriptionSpeed.Regular, shrinkFloat40, subscribables) { }
 
     /// <summary>
     /// Obsolete. Use an overload with a speed argument instead.
     /// </summary>
     [Obsolete("Use an overload with a speed argument instead."), EditorBrowsable(EditorBrowsableState.Never)]
     public Publisher(ushort downsampling, bool isHighspeed, params ISubscribable[] subscribables)
-      : this(downsampling, isHighspeed ? SubscriptionSpeed.High : SubscriptionSpeed.Regular, subscribables) { }
+      : this(downsampling, isHighspeed ? SubscriptionSpeed.Fast : SubscriptionSpeed.Regular, subscribables) { }
 
     /// <summary>
     /// Gets the downsampling. The initial sample rate will be

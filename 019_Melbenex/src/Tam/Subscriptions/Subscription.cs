@@ -161,14 +161,14 @@ namespace Melbenex.Tam.Subscriptions {
 				if (triggerCondition != PublicationCommand.Unconditional) {
 					switch (triggerCondition) {
 						case PublicationCommand.Unconditional:
-						case PublicationCommand.TriggerDisabled:
+						case PublicationCommand.Off:
 							break;
-						case PublicationCommand.TriggerRisingThresholdCrossing:
-						case PublicationCommand.TriggerRisingEdge:
-						case PublicationCommand.TriggerFallingThresholdCrossing:
-						case PublicationCommand.TriggerFallingEdge:
-						case PublicationCommand.TriggerPositiveDelta:
-						case PublicationCommand.TriggerNegativeDelta:
+						case PublicationCommand.AboveLevel:
+						case PublicationCommand.RaisingEdge:
+						case PublicationCommand.BelowLevel:
+						case PublicationCommand.FallingEdge:
+						case PublicationCommand.AnyEdge:
+						case PublicationCommand.AnyEdgeEvent:
 							if (trigger == null) {
 								throw new ArgumentNullException(nameof(trigger), "Trigger must be defined if trigger condition is " + triggerCondition + ".");
 							}

@@ -354,12 +354,12 @@ namespace Melbenex.Tam.Subscriptions {
 			lock (this) {
 				if (triggerCondition > PublicationCommand.Unconditional)
 					switch (triggerCondition) {
-					case PublicationCommand.StartTriggerRising:
-					case PublicationCommand.StartTriggerFalling:
-					case PublicationCommand.StartTriggerHigh:
-					case PublicationCommand.StartTriggerLow:
-					case PublicationCommand.StopTriggerRising:
-					case PublicationCommand.StopTriggerFalling:
+					case PublicationCommand.RaisingEdge:
+					case PublicationCommand.FallingEdge:
+					case PublicationCommand.AboveLevel:
+					case PublicationCommand.BelowLevel:
+					case PublicationCommand.AnyEdge:
+					case PublicationCommand.AnyEdgeEvent:
 						if (trigger == null)
 							throw new ArgumentNullException(nameof(trigger), $"Trigger must be defined if trigger condition is {triggerCondition}.");
 						if (trigger.ValueType == null)

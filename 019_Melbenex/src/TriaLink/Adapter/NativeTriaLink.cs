@@ -1,7 +1,6 @@
 using System;
 
 using Melbenex.Firmware;
-using Melbenex.TriaLink.Fifos;
 
 namespace Melbenex.TriaLink.Adapter {
 

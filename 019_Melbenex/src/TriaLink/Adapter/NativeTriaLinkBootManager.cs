@@ -48,7 +48,7 @@ namespace Melbenex.TriaLink.Adapter {
 		uint ReadManagementRegister(ITriaLinkStation station, ManagementDeviceAddress address, PhysicalLinkDeviceAddress subAddress) {
 			// The register address on the management bus is the device address plus the register
 			// offset within that device.
-			IStatusSession session = Protocol.ReadPeripheryRegister(null, null, station, (ushort)PeripheraLinkAddress.TermPhy, (ushort)((ushort)address + (byte)subAddress));
+			IStatusSession session = Protocol.ReadPeripheryRegister(null, null, station, (byte)PeripheraLinkAddress.TermPhy, (ushort)((ushort)address + (byte)subAddress));
 			try {
 				if (!session.WaitResponse()) {
 					throw new TriaLinkException("The session timed out.");
@@ -80,7 +80,7 @@ namespace Melbenex.TriaLink.Adapter {
 			// Clearing loopback writes the full default control value rather than just removing
 			// the loopback bit.
 			TamValue32 value = set ? (uint)(PhysicalLinkBasicControlRegisterFlags.LoopBack | PhysicalLinkBasicControlRegisterFlags.SpeedSelect | PhysicalLinkBasicControlRegisterFlags.AutoNegotiationEnable | PhysicalLinkBasicControlRegisterFlags.DuplexMode) : (uint)PhysicalLinkBasicControlRegisterFlags.Default;
-			IStatusSession session = Protocol.WritePeripheryRegister(null, null, GroupManager.AdapterStation, (ushort)PeripheraLinkAddress.TermPhy, (ushort)((ushort)managementDeviceAddress + (ushort)PhysicalLinkDeviceAddress.BasicControl), value);
+			IStatusSession session = Protocol.WritePeripheryRegister(null, null, GroupManager.AdapterStation, (byte)PeripheraLinkAddress.TermPhy, (ushort)((ushort)managementDeviceAddress + (ushort)PhysicalLinkDeviceAddress.BasicControl), value);
 			try {
 				if (!session.WaitResponse()) {
 					throw new TriaLinkException("A communication timeout occurred");
@@ -107,7 +107,7 @@ namespace Melbenex.TriaLink.Adapter {
 		}
 
 		bool IsInLoopBackMode(ManagementDeviceAddress managementDeviceAddress) {
-			IStatusSession statusSession = Protocol.ReadPeripheryRegister(null, null, GroupManager.AdapterStation, (ushort)PeripheraLinkAddress.TermPhy, (ushort)((ushort)managementDeviceAddress + (ushort)PhysicalLinkDeviceAddress.BasicControl));
+			IStatusSession statusSession = Protocol.ReadPeripheryRegister(null, null, GroupManager.AdapterStation, (byte)PeripheraLinkAddress.TermPhy, (ushort)((ushort)managementDeviceAddress + (ushort)PhysicalLinkDeviceAddress.BasicControl));
 			bool noTimeout = statusSession.WaitResponse();
 			IStatusResponse response = statusSession.StatusResponse;
 			// The response is captured before deactivation, and the timeout is only thrown after

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
+using Debug = System.Diagnostics.Debug;
+using Debugger = System.Diagnostics.Debugger;
+using TraceEventType = System.Diagnostics.TraceEventType;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;

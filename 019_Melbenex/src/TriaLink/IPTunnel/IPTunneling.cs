@@ -552,7 +552,7 @@ namespace Melbenex.TriaLink.IPTunnel
             }
             // Default path hands all packets to the FIFO in one call, logging each as it would be
             // logged when sent singly.
-            var packetData = new BraverixValue32[length][];
+            var packetData = new TamValue32[length][];
             for (int i = 0; i < length; i++)
             {
                 var data = packets[i].GetRawData();

@@ -150,7 +150,11 @@ public class StatusPacket : SessionPacket, IStatusResponse
         ClearCrcError = 0x00010000,
         ClearReceiveOverflowCount = 0x00040000,
         SetAll = 0x40000000,
-        ClearAll = 0x80000000
+        ClearAll = 0x80000000,
+        // The write selectors of the group addresses reset them to undefined.
+        WriteGroup1AddressSelector = ClearGroupAddress1,
+        WriteGroup2AddressSelector = ClearGroupAddress2,
+        WriteGroup3AddressSelector = ClearGroupAddress3
     }
 
     /// <summary>

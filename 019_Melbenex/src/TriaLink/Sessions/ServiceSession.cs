@@ -2,7 +2,6 @@ namespace Melbenex.TriaLink.Sessions {
 
   using System;
   using System.Diagnostics;
-  using Melbenex.Tam.Packets;
   using Melbenex.TriaLink.Groups;
   using Melbenex.TriaLink.Packets;
 
@@ -14,7 +13,7 @@ namespace Melbenex.TriaLink.Sessions {
   /// and if applicable waiting and handling a service packet as response.
   /// </summary>
   [DebuggerDisplay("{Destination}, Client: {Claimant}, Context: {ClientData}")]
-  internal sealed class ServiceSession : SessionManager.Session,
+  internal sealed partial class ServiceSession : SessionManager.Session,
     IUriReadSession, IServiceSession, IUriWriteSession, IRegisterSession, 
     IRegisterRangeSession, IFirmwareStatusSession, IStartupControlSession,
     IFirmwareRangeSession, ISubscribeSession, IPublishSession,

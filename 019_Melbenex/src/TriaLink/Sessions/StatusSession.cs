@@ -11,7 +11,7 @@ namespace Melbenex.TriaLink.Sessions {
   /// and if applicable waiting and handling a status packet as response.
   /// </summary>
   [DebuggerDisplay("{Destination}, Client: {Claimant}, Context: {ClientData}")]
-  internal sealed class StatusSession : SessionManager.Session, IStatusSession {
+  internal sealed partial class StatusSession : SessionManager.Session, IStatusSession {
     /// <summary>
     /// Holds the single status reply. It stays null until ReportResponse stores it.
     /// </summary>

@@ -69,7 +69,7 @@ namespace Melbenex.TriaLink.Subscriptions {
                 }
             }
             // Any speed other than Normal allows only the adapter station as the sole subscriber.
-            if (speed != SubscriptionSpeed.Normal) {
+            if (speed != SubscriptionSpeed.Regular) {
                 if (subscribers.Length > 1) {
                     throw new ArgumentException("A highspeed subscription accepts no more than one subscriber.", nameof(subscribers));
                 }

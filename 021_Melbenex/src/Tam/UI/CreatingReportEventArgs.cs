@@ -2,7 +2,6 @@ using System;
 
 using Melbenex.Collections;
 using Melbenex.Diagnostics;
-using Melbenex.FirmwareFormatCommon;
 using Melbenex.Tam.UI.Properties;
 using Melbenex.UI;
 

@@ -21,6 +21,7 @@ using Melbenex.Tam.Periphery;
 using Melbenex.Tam.Registers;
 using Melbenex.TriaLink;
 using Melbenex.Windows.Forms;
+using ToolStrip = System.Windows.Forms.ToolStrip;
 
 using static System.FormattableString;
 using static System.TimeSpan;

@@ -8,6 +8,8 @@ namespace Melbenex.Tam.UI {
 	using Ookii.Dialogs.WinForms;
 	using Melbenex.Diagnostics;
 	using Melbenex.Windows.Forms;
+	using MenuStrip = System.Windows.Forms.MenuStrip;
+	using ToolStrip = System.Windows.Forms.ToolStrip;
 
 	class SetupProtector : Component {
 		#region Construction

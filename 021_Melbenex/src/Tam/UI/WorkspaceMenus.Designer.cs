@@ -16,6 +16,8 @@ namespace Melbenex.Tam.UI {
     using Melbenex.Tam.UI.Design;
     using Melbenex.Tam.UI.Properties;
     using Melbenex.Windows.Forms;
+    using MenuStrip = System.Windows.Forms.MenuStrip;
+    using ToolStrip = System.Windows.Forms.ToolStrip;
 
     /// <summary>
     /// Windows Forms menu strip for change and save of the workspace, for 

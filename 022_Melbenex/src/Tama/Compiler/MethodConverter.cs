@@ -229,7 +229,7 @@ namespace Melbenex.Tama.Compiler {
 				// therefore uniformly handling this case only here is correct.
 				if (operation.OperationCode == OperationCode.Ldarg_0 && !method.IsStatic) {
 					generator.Emit(
-						TamaOperationCode.LoadHome8,
+						TamaOperationCode.LoadLocal,
 						operation.Location,
 						"load this : " + GetName(method.ContainingType),
 						0);
@@ -247,8 +247,8 @@ namespace Melbenex.Tama.Compiler {
 					param.Name,
 					GetName(param.Type),
 					param.IsByReference ? "*" : String.Empty);
-				var code8 = store ? TamaOperationCode.StoreHomeAsIndirect8 : TamaOperationCode.LoadHome8;
-				var code = store ? TamaOperationCode.StoreHome : TamaOperationCode.LoadHome;
+				var code8 = store ? TamaOperationCode.StoreLocal : TamaOperationCode.LoadLocal;
+				var code = store ? TamaOperationCode.StoreLocalSized : TamaOperationCode.LoadLocalSized;
 				uint paramOffset, paramSize;
 				// If the parameter was never recorded, offset and size come back as 0 after an
 				// error is reported.
@@ -279,8 +279,8 @@ namespace Melbenex.Tama.Compiler {
 				op,
 				localName,
 				GetName(local.Type), local.IsReference ? "*" : String.Empty);
-			var code8 = store ? TamaOperationCode.StoreHomeAsIndirect8 : TamaOperationCode.LoadHome8;
-			var code = store ? TamaOperationCode.StoreHome : TamaOperationCode.LoadHome;
+			var code8 = store ? TamaOperationCode.StoreLocal : TamaOperationCode.LoadLocal;
+			var code = store ? TamaOperationCode.StoreLocalSized : TamaOperationCode.LoadLocalSized;
 			uint paramOffset, paramSize;
 			GetOffsetAndSizeOf(local, out paramOffset, out paramSize);
 			if (paramSize == 1) {
@@ -522,7 +522,7 @@ namespace Melbenex.Tama.Compiler {
 				if (calleeInfo != null && calleeInfo.MethodLocation != null) {
 					// The callee runs on top of this frame, so this method must reserve at least
 					// the callee's stack requirement.
-					MaximalStackSize = Math.Max(MaximalStackSize, calleeInfo.MaximalStackSize);
+					MaximalStackSize = System.Math.Max(MaximalStackSize, calleeInfo.MaximalStackSize);
 					generator.EmitJump(
 						TamaOperationCode.Call, call.Location, calleeInfo.MethodLocation,
 						String.Format(CultureInfo.InvariantCulture, "call {0}", MemberHelper.GetMethodSignature(method, NameFormattingOptions.Signature)),
@@ -787,7 +787,7 @@ namespace Melbenex.Tama.Compiler {
 						uint offset, size;
 						GetOffsetAndSizeOf(param, out offset, out size);
 						generator.Emit(
-							TamaOperationCode.LoadAddressOf,
+							TamaOperationCode.LoadLocalHome,
 							location,
 							String.Format(
 								CultureInfo.InvariantCulture, 
@@ -806,7 +806,7 @@ namespace Melbenex.Tama.Compiler {
 						uint offset, size;
 						GetOffsetAndSizeOf(local, out offset, out size);
 						generator.Emit(
-							TamaOperationCode.LoadAddressOf,
+							TamaOperationCode.LoadLocalHome,
 							location,
 							String.Format(CultureInfo.InvariantCulture, "load home of local variable {0} : {1}", localName, name),
 							offset);
@@ -881,7 +881,7 @@ namespace Melbenex.Tama.Compiler {
 						// then the high 32 bits.
 						var value = PrimitiveConverter.Convert((double)operation.Value);
 						generator.Emit(
-							TamaOperationCode.LoadConstantDouble,
+							TamaOperationCode.LoadDoubleConstant,
 							location,
 							((double)operation.Value).ToString(CultureInfo.InvariantCulture),
 							(uint)value,
@@ -907,7 +907,7 @@ namespace Melbenex.Tama.Compiler {
 
 								break;
 							default:
-								generator.Emit(TamaOperationCode.DuplicateM, location,
+								generator.Emit(TamaOperationCode.DuplicateSeveral, location,
 									"duplicate top of stack : " + GetName(type),
 									size);
 
@@ -926,7 +926,7 @@ namespace Melbenex.Tama.Compiler {
 								generator.Emit(TamaOperationCode.Pop, location, "discard top of stack");
 								break;
 							default:
-								generator.Emit(TamaOperationCode.PopM, location, "discard top of stack", size);
+								generator.Emit(TamaOperationCode.PopSeveral, location, "discard top of stack", size);
 								break;
 						}
 					}
@@ -1297,21 +1297,21 @@ namespace Melbenex.Tama.Compiler {
 							if (fieldSize == 1) {
 								if (typeSize.HasValue) {
 									// Single word field: {await|accept|<Instruction>}* lead <word|-word> field <Offset> ;
-									generator.Emit(TamaOperationCode.LoadHomeIndirect8,
+									generator.Emit(TamaOperationCode.LoadValueTypeField,
 										location, comment, typeSize.Value, fieldOffsetWithinType);
 								} else {
 									// Single word field: {await|accept|<Instruction>}* <LeadH> <H> field <Offset> ;
-									generator.Emit(TamaOperationCode.LoadHomeIndirect,
+									generator.Emit(TamaOperationCode.LoadField,
 										location, comment, fieldOffsetWithinType);
 								}
 							} else {
 								if (typeSize.HasValue) {
 									// Multiple word field: {await|accept|<Instruction>}* lead <word|-word> field <m> <Offset> ;
-									generator.Emit(TamaOperationCode.LoadHomeIndirectM,
+									generator.Emit(TamaOperationCode.LoadValueTypeFieldSized,
 										location, comment, typeSize.Value, fieldSize, fieldOffsetWithinType);
 								} else {
 									// Multiple word field: {await|accept|<Instruction>}* <LeadH> <H> field <m> <Offset> ;
-									generator.Emit(TamaOperationCode.LoadHomeIndirectXM,
+									generator.Emit(TamaOperationCode.LoadFieldSized,
 										location, comment, fieldSize, fieldOffsetWithinType);
 								}
 							}
@@ -1324,7 +1324,7 @@ namespace Melbenex.Tama.Compiler {
 					case OperationCode.Ldflda: {
 						var field = operation.Value as IFieldDefinition;
 						if (field != null) {
-							generator.Emit(TamaOperationCode.LoadAddressOfHomeIndirect,
+							generator.Emit(TamaOperationCode.LoadFieldHome,
 								location,
 								String.Format(
 									CultureInfo.InvariantCulture, 
@@ -1351,11 +1351,11 @@ namespace Melbenex.Tama.Compiler {
 
 							if (size == 1) {
 								// Single word field: {await|accept|<Instruction>}* <H> lead home swap load field <Offset> store end ;
-								generator.Emit(TamaOperationCode.StoreHomeIndirect8,
+								generator.Emit(TamaOperationCode.StoreField,
 									location, comment, fieldOffsetWithinType);
 							} else {
 								// Multiple word field: {await|accept|<Instruction>}* <H> lead home swap load field <M> <Offset> store end ;
-								generator.Emit(TamaOperationCode.StoreHomeIndirect,
+								generator.Emit(TamaOperationCode.StoreFieldSized,
 									location, comment, size, fieldOffsetWithinType);
 							}
 						} else {
@@ -1379,10 +1379,10 @@ namespace Melbenex.Tama.Compiler {
 							uint size = GetSizeOfType(field.Type);
 							if (size == 1) {
 								// Single word static field: {await|accept|<Instruction>}* field <Offset> ;
-								generator.Emit(TamaOperationCode.LoadStaticField8, location, comment, offset);
+								generator.Emit(TamaOperationCode.LoadAbsolute, location, comment, offset);
 							} else {
 								// Multiple word static field: {await|accept|<Instruction>}* field <m> <Offset> ;
-								generator.Emit(TamaOperationCode.LoadStaticField, location, comment, size, offset);
+								generator.Emit(TamaOperationCode.LoadAbsoluteSized, location, comment, size, offset);
 							}
 						} else {
 							ReportError(location, Errors.ErrorCode.InternalError, "Static field value expected.");
@@ -1393,7 +1393,7 @@ namespace Melbenex.Tama.Compiler {
 						var field = operation.Value as IFieldDefinition;
 						uint offset;
 						if (programConverter.TryGetStaticFieldOffset(field, method, out offset)) {
-							generator.Emit(TamaOperationCode.LoadAddressOfStaticField,
+							generator.Emit(TamaOperationCode.LoadAbsoluteHome,
 								location,
 								string.Format(
 									CultureInfo.InvariantCulture, 
@@ -1418,11 +1418,11 @@ namespace Melbenex.Tama.Compiler {
 							uint size = GetSizeOfType(field.Type);
 							if (size == 1) {
 								// Single word static field: {await|accept|<Instruction>}* field <Offset> ;
-								generator.Emit(TamaOperationCode.StoreStaticField8, location, comment, offset);
+								generator.Emit(TamaOperationCode.StoreAbsolute, location, comment, offset);
 							} else {
 								// Multiple word static field: {await|accept|<Instruction>}* field <m> <Offset> ;
 								generator
-									.Emit(TamaOperationCode.StoreStaticField, location, comment, size, offset);
+									.Emit(TamaOperationCode.StoreAbsoluteSized, location, comment, size, offset);
 							}
 						} else {
 							ReportError(location, Errors.ErrorCode.InternalError, "Static field value expected.");
@@ -1441,7 +1441,7 @@ namespace Melbenex.Tama.Compiler {
 						var type = ctor.ContainingType;
 
 						if (ctorInfo != null) {
-							generator.Emit(TamaOperationCode.Allocate, location,
+							generator.Emit(TamaOperationCode.New, location,
 								"allocate space on the heap for a new instance of class " + GetName(type),
 								GetSizeOfReferenceType(type), ctorInfo.LocalsSize - ctorInfo.LocalsOnlySize - 1);
 						}
@@ -1459,7 +1459,7 @@ namespace Melbenex.Tama.Compiler {
 						if (size == 1) {
 							generator.Emit(TamaOperationCode.NewArray, location, comment);
 						} else {
-							generator.Emit(TamaOperationCode.NewArrayM, location, comment, size);
+							generator.Emit(TamaOperationCode.NewArraySized, location, comment, size);
 						}
 					}
 						break;
@@ -1479,7 +1479,7 @@ namespace Melbenex.Tama.Compiler {
 						if (size == 1) {
 							generator.Emit(TamaOperationCode.LoadElementAddress, location, comment);
 						} else {
-							generator.Emit(TamaOperationCode.LoadElementAddressM, location, comment, size);
+							generator.Emit(TamaOperationCode.LoadElementAddressSized, location, comment, size);
 						}
 					}
 						break;
@@ -1614,7 +1614,7 @@ namespace Melbenex.Tama.Compiler {
 					case OperationCode.Ldvirtftn:
 					case OperationCode.Localloc:
 					default:
-						ReportError(location, Errors.ErrorCode.UnsupportedOpcode, operation.OperationCode);
+						ReportError(location, Errors.ErrorCode.UnsupportedOperationCode, operation.OperationCode);
 						// Halt is emitted so that reaching an untranslated operation stops the
 						// task.
 						generator.Emit(TamaOperationCode.Halt, location,

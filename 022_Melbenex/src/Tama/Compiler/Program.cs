@@ -5,10 +5,7 @@ using System.Linq;
 using Microsoft.Cci;
 using Microsoft.Cci.MetadataReader;
 using Melbenex.CommandLine;
-using Melbenex.Tama.Compiler.Debugging;
 using Melbenex.Tama.Compiler.Errors;
-using Melbenex.Tama.Compiler.Instructions;
-using Melbenex.Tama.Compiler.Model;
 using ErrorEventArgs = Microsoft.Cci.ErrorEventArgs;
 
 namespace Melbenex.Tama.Compiler {

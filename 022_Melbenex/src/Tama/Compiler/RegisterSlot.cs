@@ -1,7 +1,5 @@
 using System.CodeDom.Compiler;
 using Microsoft.Cci;
-using Melbenex.Tama.Compiler.Annotations;
-using Melbenex.Tama.Compiler.Instructions;
 
 namespace Melbenex.Tama.Compiler {
   /// <summary>

@@ -7,13 +7,8 @@ using System.Reflection;
 using System.Threading;
 using Microsoft.Cci;
 using Melbenex.CommandLine;
-using Melbenex.Tama.Compiler.Annotations;
 using Melbenex.Tama.Compiler.Errors;
-using Melbenex.Tama.Compiler.Model;
-using DataAttribute = Melbenex.Tama.Compiler.Annotations.DataAttribute;
 using ErrorEventArgs = Microsoft.Cci.ErrorEventArgs;
-using Module = Melbenex.Tama.Compiler.Model.Module;
-using Task = Melbenex.Tama.Compiler.Model.Task;
 
 namespace Melbenex.Tama.Compiler {
   using Microsoft.Cci.MetadataReader;

@@ -161,7 +161,7 @@ namespace Melbenex.Tama.Compiler {
         /// <param name="maximalStackSize">Maximal stack size in bytes.</param>
         internal void ReportMaxStackFromTask(uint maximalStackSize) {
             // Takes the largest single value, not the sum.
-            this.currentProgram.MaximalStackSize = Math.Max(this.currentProgram.MaximalStackSize, maximalStackSize);
+            this.currentProgram.MaximalStackSize = System.Math.Max(this.currentProgram.MaximalStackSize, maximalStackSize);
         }
 
         internal void Emit(TamaOperation operation) {

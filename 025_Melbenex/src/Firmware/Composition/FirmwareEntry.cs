@@ -5,7 +5,6 @@ using System.IO;
 using System.IO.Compression;
 using System.Text.RegularExpressions;
 using McSherry.SemanticVersioning;
-using Melbenex.IO.Compression;
 
 namespace Melbenex.Firmware.Composition
 {

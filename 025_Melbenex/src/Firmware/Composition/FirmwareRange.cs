@@ -16,7 +16,7 @@ namespace Melbenex.Firmware.Composition {
 		/// </summary>
 		public static readonly Regex FileRegex = new Regex(FormattableString.Invariant(
 			$"(?<{CaptureFirmwareType}>[^-]+)-HC(?<{CaptureHardwareCompatibility}>\\d+)-(?<{CaptureFirmwareRelease}>[0-9.]*[0-9](?:-({string.Join("|",
-			SemanticVersionExtensions.Prereleases)}))?)(?:\\+(?<{CaptureFeatureSet}>[0-9a-zA-Z._]*[0-9a-zA-Z]))?(?<{CaptureFirmwareIds}>(?:-[a-zA-Z]+[0-9]+)+)?[.]"),
+			SemanticVersionExtensions.Prereleases)}))?)(?:\\+(?<{CaptureFeatureSet}>[0-9a-zA-Z._]*[0-9a-zA-Z]))?(?<{CaptureIds}>(?:-[a-zA-Z]+[0-9]+)+)?[.]"),
 			RegexOptions.Compiled);
 
 		/// <summary>

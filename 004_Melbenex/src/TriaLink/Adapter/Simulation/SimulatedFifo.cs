@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 
 namespace Melbenex.TriaLink.Adapter.Simulation {
-	sealed class SimulatedFifo : ITxFifo {
+	sealed class SimulatedFifo : ITxFifo, IRxFifo {
 
 		const int WORDS_PER_PACKET = 8;
 
@@ -46,7 +46,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 		}
 
 		TriaLinkOrderingBias IRxFifo.OrderingBias {
-			get { return TriaLinkOrderingBias.Dense; }
+			get { return TriaLinkOrderingBias.Monotonic; }
 		}
 
 		public TamValue32[] Dequeue() {

@@ -69,7 +69,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 		/// <summary>Gets or sets the new velocity.</summary>
 		/// <value>
-		/// The new velocity represents the velocity of the next <see cref="PathPlannerCommand.MoveWithVelocity"/> operation that starts at stop.
+		/// The new velocity represents the velocity of the next <see cref="PathPlannerCommand.MoveVelocity"/> operation that starts at stop.
 		/// <note type="warning">This parameter replaces the <see cref="VelocityMaximum"/>. It is ignored for other moves and operations.</note>
 		/// </value>
 		public float NewVelocity {
@@ -162,7 +162,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 			_targetPosition = Limit(_targetPosition, _moduloPositionMinimum, _moduloPositionMaximum);
 
 			switch (Direction) {
-				case PathPlannerDirection.Default:
+				case PathPlannerDirection.Current:
 					break;
 
 				// Unwraps the target past the range edge so the move keeps its sign; for example
@@ -181,7 +181,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 				// Takes the shorter way round; with range 0 to 360, current 10 and target 350, the
 				// delta 340 exceeds 180, so the target becomes -10.
-				case PathPlannerDirection.Smallest:
+				case PathPlannerDirection.Shortest:
 					var delta = _targetPosition - _desiredPosition;
 					if (Math.Abs(delta) > _moduloPositionDifference * 0.5) {
 						if (_targetPosition > _desiredPosition) {
@@ -252,7 +252,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 			// Relies on the AxisState ordering: every state from DriveOperational upward runs the
 			// planner.
-			if (state >= AxisState.DriveOperational) {
+			if (state >= AxisState.Standstill) {
 				_targetPosition = TargetPosition;
 				_desiredPosition = Position;
 				_desiredVelocity = Velocity;
@@ -270,13 +270,13 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				}
 
 				switch (state) {
-					case AxisState.DriveOperational:
+					case AxisState.Standstill:
 						switch (pathPlannerCommand) {
 							case PathPlannerCommand.NoCommand:
 								break;
 							case PathPlannerCommand.MoveAbsolute:
-							case PathPlannerCommand.MoveRelativeToActual:
-							case PathPlannerCommand.MoveRelativeToActualInAction:
+							case PathPlannerCommand.MoveRelative:
+							case PathPlannerCommand.MoveAdditive:
 								var notMove = true;
 
 								if (pathPlannerCommand == PathPlannerCommand.MoveAbsolute) {
@@ -294,11 +294,11 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 									// If new position for next move is set, the move is
 									// made from the actual position
 									switch (pathPlannerCommand) {
-										case PathPlannerCommand.MoveRelativeToActual:
+										case PathPlannerCommand.MoveRelative:
 											// Previous move shall not be considered (MotionMaster: List[index])
 											_targetPosition = _desiredPosition + NewPosition;
 											break;
-										case PathPlannerCommand.MoveRelativeToActualInAction:
+										case PathPlannerCommand.MoveAdditive:
 											// Take the previous move into account (MotionMaster: Chain[index-1])
 											_targetPosition += NewPosition;
 											break;
@@ -310,10 +310,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 									var startVelocity = _desiredPosition < _targetPosition ? _reducedVelocityMaximum : -_reducedVelocityMaximum;
 									_velocityMove.Prepare(_desiredPosition, _targetPosition, startVelocity);
 									// Set calculation extrapolation attribut
-									state = AxisState.PathExecutionInAction;
+									state = AxisState.DiscreteMotion;
 								}
 								break;
-							case PathPlannerCommand.MoveWithVelocity:
+							case PathPlannerCommand.MoveVelocity:
 								// A maximum velocity of zero or below blocks velocity moves while
 								// stopped; the command is then dropped, since Command was already
 								// cleared.
@@ -322,7 +322,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 									HandleVelocityMoveCommand();
 
 									// Path planner executes the move in the next module cycle
-									state = AxisState.MoveWithVelocityInAction;
+									state = AxisState.ContinuousMotion;
 								}
 								break;
 							case PathPlannerCommand.SetPosition:
@@ -331,24 +331,24 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 							// In the stopped state MoveFast goes to PathPlannerSets, where
 							// position and velocity are taken directly from NewPosition and
 							// NewVelocity on each cycle.
-							case PathPlannerCommand.MoveFast:
-								state = AxisState.PathPlannerSets;
+							case PathPlannerCommand.MoveDirectCoupled:
+								state = AxisState.DirectCoupledMotion;
 								break;
-							case PathPlannerCommand.StopFast:
-								state = AxisState.FastStopInAction;
+							case PathPlannerCommand.EmergencyStop:
+								state = AxisState.Stop;
 								break;
 						}
 						break;
-					case AxisState.PathExecutionInAction:
-					case AxisState.MoveWithVelocityInAction:
-					case AxisState.PathPlannerSets:
-					case AxisState.FastStopInAction:
+					case AxisState.DiscreteMotion:
+					case AxisState.ContinuousMotion:
+					case AxisState.DirectCoupledMotion:
+					case AxisState.Stop:
 						switch (pathPlannerCommand) {
 							case PathPlannerCommand.NoCommand:
 								break;
 							case PathPlannerCommand.MoveAbsolute:
-							case PathPlannerCommand.MoveRelativeToActual:
-							case PathPlannerCommand.MoveRelativeToActualInAction:
+							case PathPlannerCommand.MoveRelative:
+							case PathPlannerCommand.MoveAdditive:
 
 								var notMove = true;
 
@@ -366,18 +366,18 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 									// If new position for next move is set, the move is
 									// made from the actual position
 									switch (pathPlannerCommand) {
-										case PathPlannerCommand.MoveRelativeToActual:
+										case PathPlannerCommand.MoveRelative:
 											// Previous move shall not be considered (MotionMaster: List[index])
 											_targetPosition = _desiredPosition + NewPosition;
 											break;
-										case PathPlannerCommand.MoveRelativeToActualInAction:
+										case PathPlannerCommand.MoveAdditive:
 											// Take the previous move into account (MotionMaster: Chain[index-1])
-											if (state == AxisState.MoveWithVelocityInAction) {
+											if (state == AxisState.ContinuousMotion) {
 												// Take the previous move target into account if the velocity move has
 												// already been executed (MotionMaster: List[index])
 												_targetPosition = _desiredPosition + NewPosition;
 											}
-											if (state == AxisState.PathExecutionInAction) {
+											if (state == AxisState.DiscreteMotion) {
 												// Add new motion directly to current target
 												_targetPosition += NewPosition;
 											}
@@ -390,44 +390,44 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 									var startVelocity = _desiredPosition < _targetPosition ? _reducedVelocityMaximum : -_reducedVelocityMaximum;
 									_velocityMove.Prepare(_desiredPosition, _targetPosition, startVelocity);
 
-									state = AxisState.PathExecutionInAction;
+									state = AxisState.DiscreteMotion;
 								}
 								break;
-							case PathPlannerCommand.MoveWithVelocity:
+							case PathPlannerCommand.MoveVelocity:
 								if (VelocityMaximum > 0) {
 									// new velocity is set, so perform a MoveWithVelocity at this moment with ReduceVelocity()
 									HandleVelocityMoveCommand();
 
 									// Path planner executes the move in the next module cycle
-									state = AxisState.MoveWithVelocityInAction;
+									state = AxisState.ContinuousMotion;
 								}
 								break;
-							case PathPlannerCommand.MoveFast:
+							case PathPlannerCommand.MoveDirectCoupled:
 								// While a move is running, MoveFast goes to
 								// MoveWithVelocityInAction, unlike the stopped case, which goes to
 								// PathPlannerSets.
-								state = AxisState.MoveWithVelocityInAction;
+								state = AxisState.ContinuousMotion;
 								break;
-							case PathPlannerCommand.StopFast:
-								state = AxisState.FastStopInAction;
+							case PathPlannerCommand.EmergencyStop:
+								state = AxisState.Stop;
 								break;
-							case PathPlannerCommand.FastDriveTowardsActualPosition:
+							case PathPlannerCommand.Stop:
 								// move towards the next stop
 								_targetPosition = _desiredPosition;
 								_velocityMove.Prepare(_desiredPosition, _targetPosition, 0);
-								state = AxisState.FastDriveTowardsActualPosition;
+								state = AxisState.Stopping;
 								break;
-							case PathPlannerCommand.FastReturnToActualPosition:
+							case PathPlannerCommand.CoupleOut:
 								// return to pre stop position
 								_targetPosition = _desiredPosition;
 								_velocityMove.Prepare(_desiredPosition, _targetPosition, 0);
-								state = AxisState.FastReturnToActualPosition;
+								state = AxisState.Disconnect;
 								break;
 						}
 						break;
-					case AxisState.FastDriveTowardsActualPosition:
-						if (pathPlannerCommand == PathPlannerCommand.FastReturnToActualPosition) {
-							state = AxisState.FastReturnToActualPosition;
+					case AxisState.Stopping:
+						if (pathPlannerCommand == PathPlannerCommand.CoupleOut) {
+							state = AxisState.Disconnect;
 						}
 						break;
 					default:
@@ -436,10 +436,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 				// Apply computation result (NOTE mapping omitted)
 				switch (state) {
-					case AxisState.PathExecutionInAction:
-					case AxisState.MoveWithVelocityInAction:
-					case AxisState.FastDriveTowardsActualPosition:
-					case AxisState.FastReturnToActualPosition:
+					case AxisState.DiscreteMotion:
+					case AxisState.ContinuousMotion:
+					case AxisState.Stopping:
+					case AxisState.Disconnect:
 						// The state returns to DriveOperational only on the cycle after the move
 						// reports Done, and that cycle also raises indicateStateChange.
 						if (!_velocityMove.Done) {
@@ -447,21 +447,21 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 							_velocityMove.Integrate();
 							_desiredPosition = _velocityMove.Position;
 							_desiredVelocity = _velocityMove.Velocity;
-						} else if (state == AxisState.FastReturnToActualPosition) {
+						} else if (state == AxisState.Disconnect) {
 							// We have been fast. Wait for new move to come.
-							state = AxisState.DriveOperational;
+							state = AxisState.Standstill;
 							indicateStateChange = true;
 						} else {
-							state = AxisState.DriveOperational;
+							state = AxisState.Standstill;
 							indicateStateChange = true;
 						}
 						break;
-					case AxisState.DriveOperational:
+					case AxisState.Standstill:
 						// We just hold.
 						break;
 					// Each cycle copies the commanded position and velocity straight to the
 					// outputs, with no trajectory.
-					case AxisState.PathPlannerSets:
+					case AxisState.DirectCoupledMotion:
 						_targetPosition = NewPosition;
 						_desiredPosition = _targetPosition;
 						_desiredVelocity = NewVelocity;

@@ -73,7 +73,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
         public ushort Downsampling
         {
             get => (ushort)Device.ReadRegister(_downsamplingOffset).AsInt32;
-            set => Device.WriteRegister(_downsamplingOffset, value);
+            set => Device.WriteRegister(_downsamplingOffset, (uint)value);
         }
 
         public uint TriggerSignalOffset
@@ -104,7 +104,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
         {
             // The register stores 1 - value; reading computes Downstream minus the register value,
             // so the two agree only when Downstream equals 1.
-            get => (TriaLinkEndpointType)((int)TriaLinkEndpointType.Downstream - Device.ReadRegister(_endpointOneOffset).AsInt32);
+            get => (TriaLinkEndpointType)((int)TriaLinkEndpointType.Two - Device.ReadRegister(_endpointOneOffset).AsInt32);
             set => Device.WriteRegister(_endpointOneOffset, 1 - (int)value);
         }
 
@@ -121,9 +121,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                 {
                     case TriggerDataType.Boolean:
                         return triggerSignal.AsBoolean ? 1f : 0f;
-                    case TriggerDataType.Single:
-                    case TriggerDataType.Int32:
-                    case TriggerDataType.UInt32:
+                    case TriggerDataType.Float:
                         return (float)triggerSignal;
                     default:
                         return triggerSignal.AsInt32;
@@ -137,9 +135,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
             {
                 switch (TriggerSignalDataType)
                 {
-                    case TriggerDataType.Single:
-                    case TriggerDataType.Int32:
-                    case TriggerDataType.UInt32:
+                    case TriggerDataType.Float:
                         // For these types the raw level bits go through TamValue32 rather than
                         // straight to float; the default branch uses the integer value itself.
                         return (float)(TamValue32)TriggerLevelOrEpsilon;

@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using Melbenex.Tam;
 using Melbenex.TriaLink;
 using Melbenex.Tam.Registers;
 
@@ -61,8 +62,8 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 		internal void ExecuteStateMachine(Timestamp actualTick) {
 			if (CommitSwitch) {
-				if (State == ScheduleState.Running) {
-					State = ScheduleState.Idle;
+				if (State == ScheduleState.Started) {
+					State = ScheduleState.Stopped;
 				}
 				Index = -1;
 				_device.Commit(_commitSwitchOffset);
@@ -72,22 +73,22 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 			var state = State;
 			var command = Command;
 			switch (state) {
-				case ScheduleState.Idle:
+				case ScheduleState.Stopped:
 					if (command == SchedulerCommand.Start) {
-						state = ScheduleState.Running;
+						state = ScheduleState.Started;
 						_startTime = actualTick;
 						Index = -1;
 					}
 					break;
-				case ScheduleState.Running:
+				case ScheduleState.Started:
 					if (command == SchedulerCommand.Stop) {
-						state = ScheduleState.Idle;
+						state = ScheduleState.Stopped;
 					}
 					break;
 			}
 			Command = SchedulerCommand.None;
 
-			if (state == ScheduleState.Running) {
+			if (state == ScheduleState.Started) {
 				var nextIndex = Index + 1;
 				if (nextIndex < Count && nextIndex < _entries.Length) {
 					var entry = _entries[nextIndex];
@@ -96,7 +97,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 						Index = nextIndex;
 					}
 				} else {
-					state = ScheduleState.Idle;
+					state = ScheduleState.Stopped;
 				}
 			}
 			State = state;

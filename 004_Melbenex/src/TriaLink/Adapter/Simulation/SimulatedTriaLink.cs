@@ -244,10 +244,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 			foreach (var linkPacket in readLinkPackets) {
 				var header = new ConnectionHeader(linkPacket);
 				switch (header.DestinationPort) {
-					case Port.Status:
+					case Port.StatusControl:
 						Process(new StatusPacket(linkPacket), StatusProcessor);
 						break;
-					case Port.Service:
+					case Port.Dsp:
 						if (ServicePacket.IsIPTunnelPacket(linkPacket)) {
 							Process(IPTunnelPacket.Create(linkPacket), IPTunnelProcessor);
 						} else {
@@ -323,7 +323,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 					foreach (var packet in _isochronousPackets) {
 						if (packet != null) {
 							if (packet.Destination == 254 && packet.DestinationPort == (Port)3) {
-								var fifo = (packet.EndpointType == TriaLinkEndpointType.Asynchronous) ? _txAsynchronousFifo : _txIsochronousFifo;
+								var fifo = (packet.EndpointType == TriaLinkEndpointType.One) ? _txAsynchronousFifo : _txIsochronousFifo;
 								packet.Enqueue(fifo);
 							}
 						}
@@ -357,7 +357,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 		ITriaLinkAdapter ITriaLink.Adapter => this.Adapter;
 
-		public DataLinkLayers DataLinkLayer => DataLinkLayers.Local;
+		public DataLinkLayers DataLinkLayer => DataLinkLayers.Simulation;
 
 		public int DefaultTimeout => 0;
 
@@ -379,7 +379,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 		public bool AdapterIsStation => false;
 
-		public TimestampSource TimestampSourcePriority => TimestampSource.Counter;
+		public TimestampSource TimestampSourcePriority => TimestampSource.Device;
 
 		public bool LocalBusAccessIsCpuBound => true;
 

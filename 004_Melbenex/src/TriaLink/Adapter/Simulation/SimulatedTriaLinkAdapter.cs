@@ -102,13 +102,13 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 		public int DefaultTimeout => Timeout;
 
 		/// <summary>Gets a constant indicating that the physical layer is a simulator.</summary>
-		/// <value>The constant <see cref="DataLinkLayers.Simulator"/>.</value>
-		public DataLinkLayers PhysicalLayer => DataLinkLayers.Simulator;
+		/// <value>The constant <see cref="DataLinkLayers.Simulation"/>.</value>
+		public DataLinkLayers PhysicalLayer => DataLinkLayers.Simulation;
 
 		/// <summary>Resets this instance and the connected TAM.</summary>
 		/// <param name="role">The new role.</param>
 		public void Reset(TriaLinkRole role) {
-			// Any other role, such as GuessFromSource, keeps the current Role, which is how the
+			// Any other role, such as Untouched, keeps the current Role, which is how the
 			// parameterless Reset keeps it.
 			if (role == TriaLinkRole.Master || role == TriaLinkRole.Slave)
 				Role = role;
@@ -120,7 +120,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 		}
 
 		/// <summary>Resets this instance and the connected TAM, maintaining the current <see cref="Role"/>.</summary>
-		public void Reset() => Reset(TriaLinkRole.GuessFromSource);
+		public void Reset() => Reset(TriaLinkRole.Untouched);
 
 		/// <summary>Occurs when the object is disposed.</summary>
 		public event EventHandler Disposed;

@@ -270,7 +270,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 			var state = oldState;
 			switch (state) {
-			case AxisState.Unconfigured:
+			case AxisState.Inactive:
 				switch (@event) {
 				case AxisEvent.None:
 					break;
@@ -286,11 +286,11 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 			case AxisState.Disabled: {
 				switch (@event) {
 				case AxisEvent.Unconfigure:
-					state = AxisState.Unconfigured;
+					state = AxisState.Inactive;
 					break;
 				case AxisEvent.Enable:
 					SetEnable(true);
-					state = AxisState.Enabled;
+					state = AxisState.Enabling;
 					break;
 				case AxisEvent.CommunicationTimeoutError:
 				case AxisEvent.ControlLoopTimeoutError:
@@ -309,11 +309,11 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 					Event = AxisEvent.None;
 				break;
 			} // end case AxisState.Disabled
-			case AxisState.Enabled: {
+			case AxisState.Enabling: {
 				switch (@event) {
 				case AxisEvent.Unconfigure:
 					SetEnable(false);
-					state = AxisState.Unconfigured;
+					state = AxisState.Inactive;
 					break;
 				case AxisEvent.Disable:
 					SetEnable(false);
@@ -328,7 +328,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 						Error = (AxisErrorIdentification) EventArgument;
 					break;
 				default:
-					state = AxisState.Moving;
+					state = AxisState.Standstill;
 					// Any other event in Enabled, including None, moves the axis to Moving and
 					// reports a transition, so an enabled axis stays in Enabled for at most one
 					// cycle.
@@ -338,26 +338,27 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				if (@event != AxisEvent.None)
 					Event = AxisEvent.None;
 				break;
-			} // end case AxisState.Enabled
-			case AxisState.Moving:
-			case AxisState.NotWaiting:
-			case AxisState.Waiting:
-			case AxisState.MovingPause:
-			case AxisState.WaitingPause:
-			case AxisState.NotWaitingPause: {
+			} // end case AxisState.Enabling
+			case AxisState.Standstill:
+			case AxisState.DiscreteMotion:
+			case AxisState.ContinuousMotion:
+			case AxisState.DirectCoupledMotion:
+			case AxisState.Stopping:
+			case AxisState.Stop:
+			case AxisState.Disconnect: {
 				switch (@event) {
 				case AxisEvent.None:
 					break;
 				case AxisEvent.ResetToPower:
 					// In the moving group, ResetToPower clears the error only in Moving; in the
 					// other states the event is consumed without effect.
-					if (state == AxisState.Moving)
+					if (state == AxisState.Standstill)
 						Error = AxisErrorIdentification.None;
 					Event = AxisEvent.None;
 					break;
 				case AxisEvent.Unconfigure:
 					SetEnable(false);
-					state = AxisState.Unconfigured;
+					state = AxisState.Inactive;
 					Event = AxisEvent.None;
 					break;
 				case AxisEvent.Disable:
@@ -371,7 +372,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 					break;
 				case AxisEvent.CommunicationTimeoutError:
 				case AxisEvent.SoftwareError:
-					PathPlanner.Command = PathPlannerCommand.Abort;
+					PathPlanner.Command = PathPlannerCommand.EmergencyStop;
 					// Both events abort the path planner, but a software error leaves Disable as
 					// the next event so the axis is disabled on the following cycle, while a
 					// communication timeout keeps the motion state.
@@ -401,7 +402,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				}
 				break;
 			} // end case
-			case AxisState.Configurating: {
+			case AxisState.Initializing: {
 				switch (@event) {
 				case AxisEvent.None:
 				// Disable is left pending while Configurating, so it is handled once the axis
@@ -410,7 +411,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 					break;
 				case AxisEvent.Unconfigure:
 					SetEnable(false);
-					state = AxisState.Unconfigured;
+					state = AxisState.Inactive;
 					Event = AxisEvent.None;
 					break;
 				case AxisEvent.ControlLoopTimeoutError:

@@ -668,7 +668,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 					}
 				}
 			}
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, values);
+			return request.CreateResponse(StationAddress, Port.Dsp, values);
 		}
 
 		private void UriWrite(ref uint index, TamValue32 value)
@@ -685,7 +685,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			UriWrite(ref i0, request.Value0);
 			UriWrite(ref i1, request.Value1);
 			UriWrite(ref i2, request.Value2);
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, i0, i1, i2);
+			return request.CreateResponse(StationAddress, Port.Dsp, i0, i1, i2);
 		}
 
 		private void SetMotorBaseDependingRegisters(MotorBaseConfiguration motorBaseConfiguration)
@@ -698,14 +698,14 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			// Commit switches are honored only from Configured onward. A switch set while
 			// Unconfigured stays pending until configuration completes.
 			if (ReadRegister(_generalCommitSwitchOffset) > default(TamValue32)
-				&& State >= DeviceState.Configured)
+				&& State >= DeviceState.ReadyToSwitchOn)
 			{
 				CommitDeviceParameters();
 				WriteRegister(_generalCommitSwitchOffset, default(TamValue32));
 			}
 
 			if (ReadRegister(_commitPersistentSwitchOffset) > default(TamValue32)
-				&& State >= DeviceState.Configured)
+				&& State >= DeviceState.ReadyToSwitchOn)
 			{
 				Commit(_commitPersistentSwitchOffset);
 				if (Eeprom != null)
@@ -720,7 +720,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			// copies, so an event written by DoTransition during this pass is seen on the next
 			// low-priority tick.
 			var deviceEvent = Event;
-			_indicateStateChange = deviceEvent != DeviceEvent.Null;
+			_indicateStateChange = deviceEvent != DeviceEvent.None;
 			int argument = EventArgument;
 
 			if (_indicateStateChange)
@@ -736,10 +736,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
 			switch (_nextDeviceState)
 			{
-			case DeviceState.Unconfigured:
-				if (deviceEvent != DeviceEvent.Null)
+			case DeviceState.NotReadyToSwitchOn:
+				if (deviceEvent != DeviceEvent.None)
 				{
-					if (deviceEvent == DeviceEvent.SetAddress)
+					if (deviceEvent == DeviceEvent.InitDone)
 					{
 						// Initialization needs five SetAddress passes while the same event stays
 						// pending: two to settle the address, one to prepare the device, one to
@@ -767,7 +767,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 							break;
 
 						case InitSubState.InitDone:
-							_nextDeviceState = DeviceState.Configured;
+							_nextDeviceState = DeviceState.ReadyToSwitchOn;
 							consumeEvent = true;
 							break;
 						}
@@ -776,69 +776,69 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 					{
 						// In Unconfigured, every event other than SetAddress is dropped at once,
 						// so DoTransition callers waiting in WaitTransitionDone are released.
-						Event = DeviceEvent.Null;
+						Event = DeviceEvent.None;
 					}
 				}
 
 				break;
 
-			case DeviceState.Configured:
+			case DeviceState.ReadyToSwitchOn:
 				switch (deviceEvent)
 				{
-				case DeviceEvent.Null:
+				case DeviceEvent.None:
 					break;
 
-				case DeviceEvent.Setup:
+				case DeviceEvent.SetMotorConfiguration:
 					SetMotorBaseDependingRegisters((MotorBaseConfiguration)argument);
 					CommitDeviceParameters();
 					break;
 
 				case DeviceEvent.SwitchOn:
 					OnEventSwitchOn();
-					_nextDeviceState = DeviceState.EnableOperational;
+					_nextDeviceState = DeviceState.Operational;
 					break;
 
-				case DeviceEvent.FaultWhileIdle:
-				case DeviceEvent.FaultWhileOperational:
+				case DeviceEvent.FaultOff:
+				case DeviceEvent.FaultStopOff:
 					Error = (DeviceErrorIdentification)argument;
-					_nextDeviceState = DeviceState.FaultReaction;
+					_nextDeviceState = DeviceState.FaultReactionActive;
 					_indicateStateChange = true;
 					break;
 				}
 				// Every non-null event is consumed in Configured, including ones with no case, so
 				// unknown events cannot block later DoTransition calls.
-				consumeEvent = deviceEvent != DeviceEvent.Null;
+				consumeEvent = deviceEvent != DeviceEvent.None;
 				break;
 
-			case DeviceState.EnableOperational:
+			case DeviceState.Operational:
 				consumeEvent = ProcessTriggerWhileBeingOperational(deviceEvent);
 				break;
 
 			// FaultReaction ends once ExternalError is clear. While the external error stays set,
 			// the device remains in FaultReaction and keeps consuming events.
-			case DeviceState.FaultReaction:
-				consumeEvent = deviceEvent != DeviceEvent.Null;
+			case DeviceState.FaultReactionActive:
+				consumeEvent = deviceEvent != DeviceEvent.None;
 				if (FaultReactionDone)
 				{
-					_nextDeviceState = DeviceState.Fault;
+					_nextDeviceState = DeviceState.FaultPending;
 					_indicateStateChange = true;
 				}
 				break;
 
-			case DeviceState.Fault:
+			case DeviceState.FaultPending:
 				// The fault is acknowledged by clearing the event directly, and consumeEvent stays
 				// false so the event is not cleared a second time after the state write.
-				if (deviceEvent == DeviceEvent.FaultAcknowledge)
+				if (deviceEvent == DeviceEvent.ResetFault)
 				{
 					Error = DeviceErrorIdentification.None;
-					_nextDeviceState = DeviceState.Configured;
+					_nextDeviceState = DeviceState.ReadyToSwitchOn;
 					_indicateStateChange = true;
-					Event = DeviceEvent.Null;
+					Event = DeviceEvent.None;
 					consumeEvent = false;
 				}
 				else
 				{
-					consumeEvent = deviceEvent != DeviceEvent.Null;
+					consumeEvent = deviceEvent != DeviceEvent.None;
 				}
 				break;
 			}
@@ -856,7 +856,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			}
 
 			if (consumeEvent)
-				Event = DeviceEvent.Null;
+				Event = DeviceEvent.None;
 
 			// The Tama transition flags compare the previous merged byte with the current main
 			// state before that byte is overwritten, so each flag is set for exactly one pass
@@ -880,22 +880,22 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			bool result;
 			switch (trigger)
 			{
-			case DeviceEvent.Null:
+			case DeviceEvent.None:
 				result = false;
 				break;
 
 			case DeviceEvent.SwitchOff:
-				result = ChangeDeviceStateDueToEvent(DeviceState.Configured);
+				result = ChangeDeviceStateDueToEvent(DeviceState.ReadyToSwitchOn);
 				break;
 
-			case DeviceEvent.FaultWhileIdle:
-			case DeviceEvent.FaultWhileOperational:
-				result = ChangeDeviceStateDueToEvent(DeviceState.FaultReaction);
+			case DeviceEvent.FaultOff:
+			case DeviceEvent.FaultStopOff:
+				result = ChangeDeviceStateDueToEvent(DeviceState.FaultReactionActive);
 				break;
 
-			case DeviceEvent.Stop:
-			case DeviceEvent.FaultStop:
-				result = ChangeDeviceStateDueToEvent(DeviceState.EnableOperational);
+			case DeviceEvent.StopAllAxes:
+			case DeviceEvent.StopDisableAllAxes:
+				result = ChangeDeviceStateDueToEvent(DeviceState.Operational);
 				break;
 
 			default:
@@ -967,7 +967,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 		/// <param name="nextState">The next device state.</param>
 		protected bool ChangeDeviceStateDueToEvent(DeviceState nextState)
 		{
-			if (nextState == DeviceState.FaultReaction)
+			if (nextState == DeviceState.FaultReactionActive)
 				Error = (DeviceErrorIdentification)EventArgument;
 			_nextDeviceState = nextState;
 			_indicateStateChange = true;
@@ -1008,10 +1008,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 		{
 			// An external error is raised as a fault event only when no other event is pending and
 			// the device is below FaultReaction, so it never overwrites a pending request.
-			if (ExternalError && State < DeviceState.FaultReaction && Event == DeviceEvent.Null)
+			if (ExternalError && State < DeviceState.FaultReactionActive && Event == DeviceEvent.None)
 			{
 				EventArgument = (int)DeviceErrorIdentification.ExternalError;
-				Event = DeviceEvent.FaultWhileOperational;
+				Event = DeviceEvent.FaultStopOff;
 			}
 
 			var s = _subscriptionMechanism;
@@ -1065,7 +1065,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 					case ServiceRequestCommand.TamaControl:
 						response = ExecuteTamaControlCommand(request);
 						break;
-					case ServiceRequestCommand.Move:
+					case ServiceRequestCommand.MoveFloat:
 						response = ExecuteMoveCommand(request);
 						break;
 					case ServiceRequestCommand.TestSignal:
@@ -1089,7 +1089,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 					case ServiceRequestCommand.WriteRegisterRange:
 						response = ExecuteWriteRegisterRangeCommand(request);
 						break;
-					case ServiceRequestCommand.Identification:
+					case ServiceRequestCommand.ReadIdentification:
 						response = ExecuteIdentificationCommand(request);
 						break;
 					case ServiceRequestCommand.ControlStartup:
@@ -1127,7 +1127,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			var s = _subscriptionMechanism;
 			if (s != null)
 				return s.Reset(request);
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, request.ResetPublications, request.ResetSubscriptions, request.OmitOwn, request.OmitForeign);
+			return request.CreateResponse(StationAddress, Port.Dsp, request.ResetPublications, request.ResetSubscriptions, request.OmitOwn, request.OmitForeign);
 		}
 
 		/// <summary>
@@ -1170,66 +1170,66 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
 			// An unknown stop command clears ShutDown from the echoed command, so the reply shows
 			// it was not carried out.
-			if ((driveControlCommand & DriveControlCommands.ShutDown) == DriveControlCommands.ShutDown)
+			if ((driveControlCommand & DriveControlCommands.DriveStop) == DriveControlCommands.DriveStop)
 			{
 				switch (driveStopCommand)
 				{
-				case DriveStopCommand.Null:
+				case DriveStopCommand.None:
 					break;
 
-				case DriveStopCommand.Regular:
-					DoTransition(DeviceEvent.Stop);
+				case DriveStopCommand.StopAllAxes:
+					DoTransition(DeviceEvent.StopAllAxes);
 					WaitTransitionDone();
 					break;
 
-				case DriveStopCommand.Fast:
-					DoTransition(DeviceEvent.FaultStop);
+				case DriveStopCommand.StopDisableAllAxes:
+					DoTransition(DeviceEvent.StopDisableAllAxes);
 					WaitTransitionDone();
 					break;
 
 				default:
-					driveControlCommand &= ~DriveControlCommands.ShutDown;
-					driveStopCommand = DriveStopCommand.Null;
+					driveControlCommand &= ~DriveControlCommands.DriveStop;
+					driveStopCommand = DriveStopCommand.None;
 					break;
 				}
 			}
 
-			if ((driveControlCommand & DriveControlCommands.FaultAcknowledge) == DriveControlCommands.FaultAcknowledge)
+			if ((driveControlCommand & DriveControlCommands.ResetFault) == DriveControlCommands.ResetFault)
 			{
-				DoTransition(DeviceEvent.FaultAcknowledge);
+				DoTransition(DeviceEvent.ResetFault);
 				WaitTransitionDone();
 			}
 
-			if ((driveControlCommand & DriveControlCommands.Setup) == DriveControlCommands.Setup)
+			if ((driveControlCommand & DriveControlCommands.SetMotorBaseConfiguration) == DriveControlCommands.SetMotorBaseConfiguration)
 			{
 				// Setup runs only in Configured and for a supported configuration. Otherwise the
 				// Setup bit is removed from the reply.
-				if (HardwareIdDetails.Supports(motorBaseConfiguration) && State == DeviceState.Configured)
+				if (HardwareIdDetails.Supports(motorBaseConfiguration) && State == DeviceState.ReadyToSwitchOn)
 				{
-					DoTransition(DeviceEvent.Setup, (int)motorBaseConfiguration);
+					DoTransition(DeviceEvent.SetMotorConfiguration, (int)motorBaseConfiguration);
 					WaitTransitionDone();
 				}
 				else
 				{
-					driveControlCommand &= ~DriveControlCommands.Setup;
+					driveControlCommand &= ~DriveControlCommands.SetMotorBaseConfiguration;
 				}
 			}
 
 			var bridgePowerSwitch = request.BridgePowerSwitch;
 
-			if ((driveControlCommand & DriveControlCommands.ActivatePowerStage) == DriveControlCommands.ActivatePowerStage)
+			if ((driveControlCommand & DriveControlCommands.SwitchBridgePower) == DriveControlCommands.SwitchBridgePower)
 			{
 				if (bridgePowerSwitch == BridgePowerSwitch.Enabled)
 				{
 					var s = State;
-					if (s == DeviceState.Configured || s == DeviceState.EnableOperational)
+					if (s == DeviceState.ReadyToSwitchOn || s == DeviceState.Operational)
 					{
 						DoTransition(DeviceEvent.SwitchOn);
 						WaitTransitionDone();
 					}
 					else
 					{
-						driveControlCommand &= ~DriveControlCommands.ActivatePowerStage;
+						driveControlCommand &= ~DriveControlCommands.SwitchBridgePower;
 					}
 				}
 				else
@@ -1238,10 +1238,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 					WaitTransitionDone();
 				}
 				// The reported power switch reflects the resulting state, not the requested one.
-				bridgePowerSwitch = State == DeviceState.EnableOperational ? BridgePowerSwitch.Enabled : BridgePowerSwitch.Disabled;
+				bridgePowerSwitch = State == DeviceState.Operational ? BridgePowerSwitch.Enabled : BridgePowerSwitch.Disabled;
 			}
 
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, driveControlCommand, driveStopCommand, MotorBaseConfiguration.GetValueOrDefault(), bridgePowerSwitch, DeviceRequestTime);
+			return request.CreateResponse(StationAddress, Port.Dsp, driveControlCommand, driveStopCommand, MotorBaseConfiguration.GetValueOrDefault(), bridgePowerSwitch, DeviceRequestTime);
 		}
 
 		/// <summary>
@@ -1252,7 +1252,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 		protected virtual IAxisControlResponse ExecuteAxisControlCommand(IAxisControlRequest request) => null;
 
 		/// <summary>
-		/// Executes the <see cref="ServiceRequestCommand.Move"/> command.
+		/// Executes the <see cref="ServiceRequestCommand.MoveFloat"/> command.
 		/// </summary>
 		/// <param name="request">A command specifying a movement.</param>
 		/// <returns>The response status.</returns>
@@ -1277,7 +1277,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			var values = new TamValue32[4];
 			ExecuteRegisterReadWriteCommand(offsets, values, false);
 
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, false, offsets[0], offsets[1], offsets[2], offsets[3], values[0], values[1], values[2], values[3]);
+			return request.CreateResponse(StationAddress, Port.Dsp, false, offsets[0], offsets[1], offsets[2], offsets[3], values[0], values[1], values[2], values[3]);
 		}
 
 		/// <summary>
@@ -1292,7 +1292,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
 			ExecuteRegisterReadWriteCommand(offsets, values, true);
 
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, true, offsets[0], offsets[1], offsets[2], offsets[3], values[0], values[1], values[2], values[3]);
+			return request.CreateResponse(StationAddress, Port.Dsp, true, offsets[0], offsets[1], offsets[2], offsets[3], values[0], values[1], values[2], values[3]);
 		}
 
 		/// <summary>
@@ -1308,7 +1308,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
 			ExecuteRegisterReadWriteRangeCommand(ref offset, registerRange, false);
 
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, false, offset, registerRange);
+			return request.CreateResponse(StationAddress, Port.Dsp, false, offset, registerRange);
 		}
 
 		/// <summary>
@@ -1323,7 +1323,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
 			ExecuteRegisterReadWriteRangeCommand(ref offset, registerRange, true);
 
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, true, offset, registerRange);
+			return request.CreateResponse(StationAddress, Port.Dsp, true, offset, registerRange);
 		}
 
 		/// <summary>
@@ -1339,13 +1339,13 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 		}
 
 		/// <summary>
-		/// Executes the <see cref="ServiceRequestCommand.Identification"/> command.
+		/// Executes the <see cref="ServiceRequestCommand.ReadIdentification"/> command.
 		/// </summary>
 		/// <param name="request">A command with identification request.</param>
 		/// <returns>The response indicating completion of the command.</returns>
 		protected virtual IIdentificationResponse ExecuteIdentificationCommand(IIdentificationRequest request)
 		{
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, HardwareId, HardwareRevision, HardwareSerialNumber.ShrunkValue, CpuRelease, RegisterLayoutId, TamaVirtualMachineId);
+			return request.CreateResponse(StationAddress, Port.Dsp, HardwareId, HardwareRevision, HardwareSerialNumber.ShrunkValue, CpuRelease, RegisterLayoutId, TamaVirtualMachineId);
 		}
 
 		/// <summary>
@@ -1355,7 +1355,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 		/// <returns>The response status.</returns>
 		protected virtual IStartupControlResponse ExecuteControlStartupCommand(IStartupControlRequest request)
 		{
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, false, false, false, new ResponseStartupSettings());
+			return request.CreateResponse(StationAddress, Port.Dsp, false, false, false, new ResponseStartupSettings());
 		}
 
 		#endregion TriaLink communication
@@ -1388,8 +1388,8 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			else
 			{
 				var counter = 100;
-				while (Event != DeviceEvent.Null && counter-- > 0) Thread.Sleep(0);
-				if (Event == DeviceEvent.Null)
+				while (Event != DeviceEvent.None && counter-- > 0) Thread.Sleep(0);
+				if (Event == DeviceEvent.None)
 				{
 					EventArgument = argument;
 					Event = trigger;
@@ -1418,7 +1418,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 		/// <summary>Busy waits for the transition to be done, i.e. <see cref="Event"/> being reset.</summary>
 		public void WaitTransitionDone()
 		{
-			while (Event != DeviceEvent.Null && !_disposed) Thread.Sleep(0);
+			while (Event != DeviceEvent.None && !_disposed) Thread.Sleep(0);
 		}
 
 		/// <summary>
@@ -1458,7 +1458,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
 				// A power cycle restarts the SetAddress initialization sequence. This assumes the
 				// state register reads Unconfigured after the clear.
-				DoTransition(DeviceEvent.SetAddress);
+				DoTransition(DeviceEvent.InitDone);
 			}
 		}
 
@@ -1524,7 +1524,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 		/// <returns>A response with data.</returns>
 		protected virtual ITamaControlResponse ExecuteTamaControlCommand(ITamaControlRequest request)
 		{
-			return request.CreateResponse(StationAddress, Port.InterruptMaster, request.TamaControlCommands, request.IsochronousTamaVMCommand, request.AsynchronousTamaVMCommand, request.TamaCodeRangeLength);
+			return request.CreateResponse(StationAddress, Port.Dsp, request.TamaControlCommands, request.IsochronousTamaVMCommand, request.AsynchronousTamaVMCommand, request.TamaCodeRangeLength);
 		}
 
 		/// <summary>

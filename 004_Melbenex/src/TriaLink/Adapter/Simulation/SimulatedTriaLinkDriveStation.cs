@@ -10,7 +10,6 @@ using Melbenex.Tam;
 using Melbenex.Tam.Configuration;
 using Melbenex.Tam.Registers;
 using Melbenex.TriaLink.Packets;
-using Melbenex.TriaLink.Periphery.Details;
 using static Melbenex.TriaLink.Adapter.Simulation.SimulatedTriaLink;
 
 namespace Melbenex.TriaLink.Adapter.Simulation
@@ -287,8 +286,8 @@ namespace Melbenex.TriaLink.Adapter.Simulation
             {
                 switch (MotorBaseConfiguration)
                 {
-                    case Melbenex.TriaLink.MotorBaseConfiguration.SimultaneouslyTwoAxes:
-                    case Melbenex.TriaLink.MotorBaseConfiguration.SimultaneouslyTwoAxesForEffectors:
+                    case Melbenex.TriaLink.MotorBaseConfiguration.TwoDCMotors:
+                    case Melbenex.TriaLink.MotorBaseConfiguration.NoMotorTwoAxes:
                         _numberOfAxesInUse = 2;
                         break;
                     default:
@@ -333,7 +332,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                 // Axes take on the drive's current request command before they are reset, so their
                 // later responses carry it.
                 axis.AxisRequestCommand = DeviceRequestCommand;
-                axis.DoTransition(AxisEvent.Reset);
+                axis.DoTransition(AxisEvent.ResetToPower);
             }
         }
 
@@ -350,26 +349,26 @@ namespace Melbenex.TriaLink.Adapter.Simulation
         {
             switch (trigger)
             {
-                case DeviceEvent.DisableOperation:
-                    return base.ProcessTriggerWhileBeingOperational(DeviceEvent.DisableOperation);
-                case DeviceEvent.EnableOperation:
-                    return ForwardEventToAllAxesChangeDriveStateAfterwards(AxisEvent.Enable, AxisState.HoldingZeroCurrent, DeviceState.Operational);
-                case DeviceEvent.EnableVoltage:
-                    return ForwardEventToAllAxesChangeDriveStateAfterwards(AxisEvent.Enable, AxisState.HoldingZeroCurrent, DeviceState.SwitchingOn);
-                case DeviceEvent.QuickStop:
+                case DeviceEvent.SwitchOff:
+                    return base.ProcessTriggerWhileBeingOperational(DeviceEvent.SwitchOff);
+                case DeviceEvent.SwitchOn:
+                    return ForwardEventToAllAxesChangeDriveStateAfterwards(AxisEvent.Enable, AxisState.Stop, DeviceState.Operational);
+                case DeviceEvent.SetMotorConfiguration:
+                    return ForwardEventToAllAxesChangeDriveStateAfterwards(AxisEvent.Enable, AxisState.Stop, DeviceState.ReadyToSwitchOn);
+                case DeviceEvent.DisableAllAxes:
                     // QuickStop, Fault and FaultReset share a pattern. The first call sends
                     // path-planner command 9 to every axis and returns false. Later calls wait
                     // until every axis is at least Stopped before the follow-up step.
                     if (!_driveStopInProgress)
                     {
-                        SetEventRequestForAllAxes(AxisEvent.PathPlanner, 9);
+                        SetEventRequestForAllAxes(AxisEvent.SetControlParameters, 9);
                         _driveStopInProgress = true;
                         return false;
                     }
 
-                    if (AreAllAxesAtLeastInState(AxisState.Stopped))
+                    if (AreAllAxesAtLeastInState(AxisState.Stop))
                     {
-                        var eventDone = ForwardEventToAllAxesChangeDriveStateAfterwards(AxisEvent.Enable, AxisState.HoldingZeroCurrent, DeviceState.SwitchingOn);
+                        var eventDone = ForwardEventToAllAxesChangeDriveStateAfterwards(AxisEvent.Enable, AxisState.Stop, DeviceState.ReadyToSwitchOn);
                         // This stays set while the forwarded enable is still pending, so the next
                         // QuickStop resumes the forward instead of sending another stop.
                         _driveStopInProgress = _axesForwardEventInProgress;
@@ -377,35 +376,35 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     }
 
                     return false;
-                case DeviceEvent.Fault:
+                case DeviceEvent.FaultOff:
                     if (!_driveStopInProgress)
                     {
-                        SetEventRequestForAllAxes(AxisEvent.PathPlanner, 9);
+                        SetEventRequestForAllAxes(AxisEvent.SetControlParameters, 9);
                         _driveStopInProgress = true;
                         return false;
                     }
 
-                    if (AreAllAxesAtLeastInState(AxisState.Stopped))
+                    if (AreAllAxesAtLeastInState(AxisState.Stop))
                     {
                         // Once all axes are stopped, the drive goes straight into Fault without
                         // forwarding any axis event.
-                        ChangeDeviceStateDueToEvent(DeviceState.Fault);
+                        ChangeDeviceStateDueToEvent(DeviceState.FaultPending);
                         _driveStopInProgress = false;
                         return true;
                     }
 
                     return false;
-                case DeviceEvent.FaultReset:
+                case DeviceEvent.Reboot:
                     if (!_driveStopInProgress)
                     {
-                        SetEventRequestForAllAxes(AxisEvent.PathPlanner, 9);
+                        SetEventRequestForAllAxes(AxisEvent.SetControlParameters, 9);
                         _driveStopInProgress = true;
                         return false;
                     }
 
-                    if (AreAllAxesAtLeastInState(AxisState.Stopped))
+                    if (AreAllAxesAtLeastInState(AxisState.Stop))
                     {
-                        var eventDone = ForwardEventToAllAxesChangeDriveStateAfterwards(AxisEvent.Deactivate, AxisState.Off, DeviceState.Fault);
+                        var eventDone = ForwardEventToAllAxesChangeDriveStateAfterwards(AxisEvent.Disable, AxisState.Disabled, DeviceState.FaultPending);
                         _driveStopInProgress = _axesForwardEventInProgress;
                         return eventDone;
                     }
@@ -466,7 +465,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
             {
                 // A reset without power cycle brings the drive down through a quick stop instead
                 // of reinitialising registers and axes.
-                DoTransition(DeviceEvent.QuickStop, 1);
+                DoTransition(DeviceEvent.DisableAllAxes, 1);
             }
         }
         #endregion
@@ -500,19 +499,19 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                         axis.AxisRequestCommand = request.TamRequest;
                         if ((request.AxisControlCommands & AxisControlCommands.Initialize) != 0)
                         {
-                            axis.DoTransition(AxisEvent.Initialize);
+                            axis.DoTransition(AxisEvent.Configure);
                             axis.WaitTransitionDone();
                         }
                         // When ClearErrors is requested, activation and deactivation are skipped.
-                        if ((request.AxisControlCommands & AxisControlCommands.ClearErrors) == 0)
+                        if ((request.AxisControlCommands & AxisControlCommands.ResetError) == 0)
                         {
-                            if ((request.AxisControlCommands & AxisControlCommands.Activate) != 0)
+                            if ((request.AxisControlCommands & AxisControlCommands.Enable) != 0)
                             {
                                 // Activation needs an Off or Stopped axis with no error; otherwise
                                 // the axis bit is dropped from the reply.
-                                if ((axis.State == AxisState.Off || axis.State == AxisState.Stopped) && axis.Error == AxisErrorIdentification.Success)
+                                if ((axis.State == AxisState.Disabled || axis.State == AxisState.Stop) && axis.Error == AxisErrorIdentification.None)
                                 {
-                                    axis.DoTransition(AxisEvent.Activate);
+                                    axis.DoTransition(AxisEvent.Enable);
                                     axis.WaitTransitionDone();
                                 }
                                 else
@@ -520,7 +519,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                             }
                             else
                             {
-                                axis.DoTransition(AxisEvent.Deactivate);
+                                axis.DoTransition(AxisEvent.Disable);
                                 axis.WaitTransitionDone();
                             }
                         }
@@ -533,7 +532,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                 }
             }
 
-            return request.CreateResponse(StationAddress, Port.RealTimeConnector, (AxisNumbers)numbersReached, request.AxisControlCommands, axisRequestTime);
+            return request.CreateResponse(StationAddress, Port.Dsp, (AxisNumbers)numbersReached, request.AxisControlCommands, axisRequestTime);
         }
 
         /// <summary>
@@ -560,12 +559,12 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     {
                         var axis = _axes[axisNumber];
                         axis.AxisRequestCommand = request.TamRequest;
-                        axis.PathPlanner.Command = PathPlannerCommand.None;
+                        axis.PathPlanner.Command = PathPlannerCommand.NoCommand;
                         axis.PathPlanner.Direction = request.PathPlannerDirection;
                         switch (request.PathPlannerCommand)
                         {
-                            case PathPlannerCommand.TargetVelocity:
-                            case (PathPlannerCommand.TargetVelocity | PathPlannerCommand.Path):
+                            case PathPlannerCommand.MoveVelocity:
+                            case PathPlannerCommand.MoveVelocity_Acc:
                                 axis.PathPlanner.NewVelocity = request.Velocity;
                                 break;
                             default:
@@ -575,7 +574,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                                 axis.PathPlanner.NewPosition = request.PositionOrDistance;
                                 break;
                         }
-                        axis.DoTransition(AxisEvent.PathPlanner, (int)request.PathPlannerCommand);
+                        axis.DoTransition(AxisEvent.SetControlParameters, (int)request.PathPlannerCommand);
                         axis.WaitTransitionDone();
                         axisRequestTime = axis.AxisRequestTime;
                     }
@@ -584,7 +583,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     numbersReached &= ~(1 << axisNumber);
             }
 
-            return request.CreateResponse(StationAddress, Port.RealTimeConnector, (AxisNumbers)numbersReached, request.PathPlannerCommand, request.PathPlannerDirection, false, axisRequestTime);
+            return request.CreateResponse(StationAddress, Port.Dsp, (AxisNumbers)numbersReached, request.PathPlannerCommand, request.PathPlannerDirection, false, axisRequestTime);
         }
 
         /// <summary>
@@ -594,7 +593,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
         /// <returns>The execution result response.</returns>
         protected override ITestSignalResponse ExecuteTestSignalCommand(ITestSignalRequest request)
         {
-            return request.CreateResponse(StationAddress, Port.RealTimeConnector, request.AxisNumbers, request.TestSignalCommand, request.Frequency, request.Amplitude, request.FrameSize, request.WaitSize);
+            return request.CreateResponse(StationAddress, Port.Dsp, request.AxisNumbers, request.TestSignalCommand, request.Frequency, request.Amplitude, request.FrameSize, request.WaitSize);
         }
 
         #region Obsolete Stuff.

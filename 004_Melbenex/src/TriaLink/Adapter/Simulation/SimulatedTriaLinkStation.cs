@@ -174,7 +174,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
             // PeripheryLayoutId read entries 0x103 and 0x104, which would throw if they were
             // absent.
             _peripheryRegisters[GetPeripheryRegisterKey(7, 0x100)] = (TamValue32)HardwareId;
-            _peripheryRegisters[GetPeripheryRegisterKey(7, 0x101)] = (TamValue32)_hardwareRevision;
+            _peripheryRegisters[GetPeripheryRegisterKey(7, 0x101)] = (TamValue32)(uint)_hardwareRevision;
             _peripheryRegisters[GetPeripheryRegisterKey(7, 0x102)] = (TamValue32)HardwareSerialNumber.ShrunkValue;
             _peripheryRegisters[GetPeripheryRegisterKey(7, 0x103)] = (TamValue32)_fpgaFirmwareId;
             _peripheryRegisters[GetPeripheryRegisterKey(7, 0x104)] = (TamValue32)_peripheryLayoutId;
@@ -186,7 +186,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
             ? null
             : request.RequestCommand switch
             {
-                ServiceRequestCommand.ActivateAddresses => ExecuteAddressControlCommand(request),
+                ServiceRequestCommand.AddressControl => ExecuteAddressControlCommand(request),
                 _ => null
             };
 
@@ -207,12 +207,12 @@ namespace Melbenex.TriaLink.Adapter.Simulation
         {
             return request.CreateResponse(
                 StationAddress,
-                Port.RealTimeConnector,
+                Port.Dsp,
                 request.AddressControlCommand,
                 HardwareId,
                 HardwareSerialNumber,
                 StationAddress,
-                SubBus.None);
+                SubBus.Local);
         }
 
         /// <summary>

@@ -31,7 +31,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 			GroupManager.ClaimStation(
 				null,
 				adapterStationAddress,
-				Port.Off);
+				Port.Local);
 		}
 
 		/// <summary>
@@ -44,7 +44,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 			for (var index = 0; index < _link.StationCount; index++) {
 				var device = _link[index];
 				device.AssignAddresses(address, unknown, unknown, unknown);
-				GroupManager.ClaimStation(null, address, Port.Slave);
+				GroupManager.ClaimStation(null, address, Port.PciUsb);
 				address++;
 			}
 		}
@@ -81,7 +81,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 					stationAddress++;
 				}
 
-				GroupManager.ClaimStation(null, device.StationAddress, Port.Slave);
+				GroupManager.ClaimStation(null, device.StationAddress, Port.PciUsb);
 			}
 		}
 

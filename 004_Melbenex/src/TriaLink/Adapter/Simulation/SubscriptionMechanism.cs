@@ -78,7 +78,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                 var execute = (equal && own) || (!equal && foreign && requestor == 0xFE);
                 if (reset_PublicationsBool && execute)
                 {
-                    publication.Activation = PublicationCommand.Disabled;
+                    publication.Activation = PublicationCommand.Off;
                     publication.Id = 0;
                     publication.OwnerAddress = 0;
                     for (var j = 0; j < publication.RegisterOffsetCount; j++)
@@ -102,7 +102,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
             // The response echoes the flags in the form the request used them, with omit values
             // inverted back.
-            return request.CreateResponse(_device.StationAddress, Port.Command, reset_PublicationsBool, reset_SubscriptionsBool, !own, !foreign);
+            return request.CreateResponse(_device.StationAddress, Port.Dsp, reset_PublicationsBool, reset_SubscriptionsBool, !own, !foreign);
         }
 
         internal IPublishResponse Publish(IPublishRequest request)
@@ -153,12 +153,12 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     case Analysis.FreeFound:
                         // Disabled first so the tick loop does not publish while the slot is being
                         // rewritten; the trigger is cleared until Enable sets it.
-                        publication.Activation = PublicationCommand.Disabled;
+                        publication.Activation = PublicationCommand.Off;
                         publication.OwnerAddress = publisher;
                         publication.Id = subscriptionId;
                         publication.DestinationAddress = destination;
                         publication.DestinationPort = request.SubscriptionDestinationPort;
-                        publication.Highspeed = request.Speed == SubscriptionSpeed.Highspeed;
+                        publication.Highspeed = request.Speed == SubscriptionSpeed.Fast;
                         publication.EndpointType = request.DestinationEndpoint;
                         // A downsampling of 0 would cause a divide by zero in the modulo during
                         // the tick, so it is forced to 1.
@@ -187,7 +187,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                         break;
 
                     case Analysis.MakeFree:
-                        publication.Activation = PublicationCommand.Disabled;
+                        publication.Activation = PublicationCommand.Off;
                         publication.Id = 0;
                         publication.OwnerAddress = 0;
                         for (var i = 0; i < publication.RegisterOffsetCount; i++)
@@ -210,13 +210,13 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     var readBackOffsets = new uint[publication.RegisterOffsetCount];
                     for (int i = 0; i < readBackOffsets.Length; i++)
                         readBackOffsets[i] = publication.GetRegisterOffset(i);
-                    result = request.CreateResponse(_device.StationAddress, Port.Command, publication.Id, publication.DestinationAddress, publication.DestinationPort,
-                        publication.EndpointType, publication.Highspeed ? SubscriptionSpeed.Highspeed : SubscriptionSpeed.Lowspeed,
+                    result = request.CreateResponse(_device.StationAddress, Port.Dsp, publication.Id, publication.DestinationAddress, publication.DestinationPort,
+                        publication.EndpointType, publication.Highspeed ? SubscriptionSpeed.Fast : SubscriptionSpeed.Regular,
                         publication.Downsampling, readBackOffsets);
                     break;
 
                 case Analysis.InvalidRequest:
-                    result = request.CreateResponse(_device.StationAddress, Port.Command, 0, 0, Port.Empty, TriaLinkEndpointType.Upstream, SubscriptionSpeed.Lowspeed, 0);
+                    result = request.CreateResponse(_device.StationAddress, Port.Dsp, 0, 0, Port.None, TriaLinkEndpointType.One, SubscriptionSpeed.Regular, 0);
                     break;
 
                 // NoFreeFound means every slot is in use, and a null response is returned.
@@ -305,12 +305,12 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     // GetRegisterOffset is called past RegisterOffsetCount.
                     for (int i = 0; i < offsets.Length; i++)
                         offsets[i] = subscription.GetRegisterOffset(i);
-                    result = request.CreateResponse(_device.StationAddress, Port.Command,
+                    result = request.CreateResponse(_device.StationAddress, Port.Dsp,
                         subscription.Id, subscription.TimestampOffset, offsets);
                     break;
 
                 case Analysis.InvalidRequest:
-                    result = request.CreateResponse(_device.StationAddress, Port.Command, 0, 0, new uint[0]);
+                    result = request.CreateResponse(_device.StationAddress, Port.Dsp, 0, 0, new uint[0]);
                     break;
 
                 default:
@@ -357,13 +357,13 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     triggerLevel = 0;
                     triggerRegister = 0;
                 }
-                return request.CreateResponse(_device.StationAddress, Port.Command, subscriptionId, enablingState, triggerRegister, triggerDataType, triggerLevel);
+                return request.CreateResponse(_device.StationAddress, Port.Dsp, subscriptionId, enablingState, triggerRegister, triggerDataType, triggerLevel);
             }
             else
             {
                 subscriptionId = 0;
             }
-            return request.CreateResponse(_device.StationAddress, Port.Command, subscriptionId, enablingState, 0, triggerDataType, 0);
+            return request.CreateResponse(_device.StationAddress, Port.Dsp, subscriptionId, enablingState, 0, triggerDataType, 0);
         }
 
         internal void Reset()
@@ -390,10 +390,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     case PublishState.Disabled:
                         switch (publication.Activation)
                         {
-                            case PublicationCommand.Disabled:
+                            case PublicationCommand.Off:
                                 break;
 
-                            case PublicationCommand.EnabledPublishing:
+                            case PublicationCommand.Unconditional:
                                 // A slot moves on only with a nonzero id and destination;
                                 // otherwise it stays Disabled while Activation waits.
                                 if (id > 0 && destination > 0)
@@ -423,11 +423,11 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     case PublishState.Enabling:
                         switch (publication.Activation)
                         {
-                            case PublicationCommand.Disabled:
+                            case PublicationCommand.Off:
                                 publication.State = PublishState.Disabled;
                                 break;
 
-                            case PublicationCommand.EnabledPublishing:
+                            case PublicationCommand.Unconditional:
                                 publication.State = PublishState.Publishing;
                                 break;
 
@@ -442,38 +442,38 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                         var triggerLevel = publication.TriggerLevelAsSingle;
                         switch (publication.Activation)
                         {
-                            case PublicationCommand.Disabled:
+                            case PublicationCommand.Off:
                                 publication.State = PublishState.Disabled;
                                 break;
 
-                            case PublicationCommand.EnabledPublishing:
+                            case PublicationCommand.Unconditional:
                                 publication.State = PublishState.Publishing;
                                 break;
 
-                            case PublicationCommand.EnabledGreater:
+                            case PublicationCommand.AboveLevel:
                                 if (triggerSignal > triggerLevel)
                                     publication.State = PublishState.Publishing;
                                 break;
 
-                            case PublicationCommand.EnabledSmaller:
+                            case PublicationCommand.BelowLevel:
                                 if (triggerSignal < triggerLevel)
                                     publication.State = PublishState.Publishing;
                                 break;
 
-                            case PublicationCommand.EnabledPassingUpwards:
+                            case PublicationCommand.RaisingEdge:
                                 // An upward crossing needs the previous sample at or below the
                                 // level and the current one above it.
                                 if (triggerLevel >= publication.OldTriggerSignal && triggerSignal > triggerLevel)
                                     publication.State = PublishState.Publishing;
                                 break;
 
-                            case PublicationCommand.EnabledPassingDownwards:
+                            case PublicationCommand.FallingEdge:
                                 if (triggerLevel <= publication.OldTriggerSignal && triggerSignal < triggerLevel)
                                     publication.State = PublishState.Publishing;
                                 break;
 
-                            case PublicationCommand.EnabledDifferenceRisingPublishing:
-                            case PublicationCommand.EnabledDifferenceRisingPublishingOnce:
+                            case PublicationCommand.AnyEdge:
+                            case PublicationCommand.AnyEdgeEvent:
                                 // Fires when the change since the last tick is larger than
                                 // |level|; for example, with a level of 2, going from 1.0 to 3.5
                                 // gives 2.5, which is more than 2.000001, so it fires.
@@ -483,11 +483,11 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                                 {
                                     switch (publication.Activation)
                                     {
-                                        case PublicationCommand.EnabledDifferenceRisingPublishing:
+                                        case PublicationCommand.AnyEdge:
                                             publication.State = PublishState.Publishing;
                                             break;
 
-                                        case PublicationCommand.EnabledDifferenceRisingPublishingOnce:
+                                        case PublicationCommand.AnyEdgeEvent:
                                             publication.State = PublishState.PublishingEvent;
                                             break;
                                     }
@@ -504,21 +504,21 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                         triggerLevel = publication.TriggerLevelAsSingle;
                         switch (publication.Activation)
                         {
-                            case PublicationCommand.Disabled:
+                            case PublicationCommand.Off:
                                 publication.State = PublishState.Disabled;
                                 break;
 
-                            case PublicationCommand.EnabledPublishing:
+                            case PublicationCommand.Unconditional:
                                 break;
 
                             // Level triggers stop publishing when the condition no longer holds;
                             // edge and difference modes keep publishing until disabled.
-                            case PublicationCommand.EnabledGreater:
+                            case PublicationCommand.AboveLevel:
                                 if (triggerSignal <= triggerLevel)
                                     publication.State = PublishState.WaitForTrigger;
                                 break;
 
-                            case PublicationCommand.EnabledSmaller:
+                            case PublicationCommand.BelowLevel:
                                 if (triggerSignal >= triggerLevel)
                                     publication.State = PublishState.WaitForTrigger;
                                 break;
@@ -528,7 +528,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     case PublishState.PublishingEvent:
                         switch (publication.Activation)
                         {
-                            case PublicationCommand.Disabled:
+                            case PublicationCommand.Off:
                                 publication.State = PublishState.Disabled;
                                 break;
                         }

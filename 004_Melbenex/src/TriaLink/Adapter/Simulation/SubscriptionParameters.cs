@@ -55,12 +55,12 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 		public byte Id {
 			get => (byte)_device.ReadRegister(_idOffset).AsInt32;
-			set => _device.WriteRegister(_idOffset, value);
+			set => _device.WriteRegister(_idOffset, (uint)value);
 		}
 
 		public byte OwnerAddress {
 			get => (byte)_device.ReadRegister(_ownerOffset).AsInt32;
-			set => _device.WriteRegister(_ownerOffset, value);
+			set => _device.WriteRegister(_ownerOffset, (uint)value);
 		}
 
 		/// <summary>

@@ -18,7 +18,7 @@ namespace Melbenex.TriaLink.Adapter.Usb
         // The serial port must be opened, configured and checked
         // for Tria-Link&reg; presence by the caller.
         internal TsdVirtualComDevice(SerialPort port) : base(port, null,
-            Endianness.LittleEndian, VirtualComTsdLink.Create) { }
+            Endianness.Little, VirtualComTsdLink.Create) { }
 
         [ExcludeFromCodeCoverage]
         [SuppressMessage(
@@ -42,12 +42,12 @@ namespace Melbenex.TriaLink.Adapter.Usb
             return new TsdVirtualComDevice(port);
         }
 
-        public override TriaLinkRole Role => TriaLinkRole.TSD;
+        public override TriaLinkRole Role => TriaLinkRole.Unspecified;
 
         public override string SlownessReason =>
             "The device is operated via a slow USB connection, instead of using the fast Tria-Link.";
 
-        public override DataLinkLayers PhysicalLayer => DataLinkLayers.USB;
+        public override DataLinkLayers PhysicalLayer => DataLinkLayers.DeviceUsb;
 
         sealed class VirtualComTsdLink : TsdLink
         {

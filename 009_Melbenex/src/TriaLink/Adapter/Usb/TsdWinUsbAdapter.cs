@@ -147,7 +147,7 @@ namespace Melbenex.TriaLink.Adapter.Usb
         /// <summary>
         /// Returns Tria-Link&reg; over USB, always!
         /// </summary>
-        public TriaLinkRole Role => TriaLinkRole.TSD;
+        public TriaLinkRole Role => TriaLinkRole.Unspecified;
 
         public bool CanChangeRole => false;
 
@@ -169,7 +169,7 @@ namespace Melbenex.TriaLink.Adapter.Usb
 
         public event EventHandler Disposed;
 
-        public DataLinkLayers PhysicalLayer => DataLinkLayers.USB;
+        public DataLinkLayers PhysicalLayer => DataLinkLayers.DeviceUsb;
 
         public bool IsHosted => false;
 
@@ -186,7 +186,7 @@ namespace Melbenex.TriaLink.Adapter.Usb
         {
             switch (role)
             {
-                case TriaLinkRole.Host:
+                case TriaLinkRole.Unknown:
                 case TriaLinkRole.Unspecified:
                     return;
                 // Any other role, TSD included, is rejected even though Role reports TSD; only
@@ -199,7 +199,7 @@ namespace Melbenex.TriaLink.Adapter.Usb
 
         public void Reset()
         {
-            Reset(TriaLinkRole.Host);
+            Reset(TriaLinkRole.Unknown);
         }
 
         sealed class WinUsbTsdLink : TsdLink

@@ -137,7 +137,7 @@ namespace Melbenex.TriaLink.Adapter.Usb {
         base.Dispose();
         if (_misalignCount > 0) {
           Log.Complain(FormattableString.Invariant($"USB: Discarded {_misalignCount} times misaligned data."),
-            new FifoException(this, FifoException.ErrorCode.Misaligned));
+            new FifoException(this, FifoException.ErrorCode.MisalignedData));
         }
       }
 
@@ -151,7 +151,7 @@ namespace Melbenex.TriaLink.Adapter.Usb {
 
       public override int Count { get { return _buffer.Count >> BytesPerPacketShift; } }
 
-      public override TriaLinkOrderingBias OrderingBias { get { return TriaLinkOrderingBias.Strong; } }
+      public override TriaLinkOrderingBias OrderingBias { get { return TriaLinkOrderingBias.Monotonic; } }
 
       protected override void OnDataReceived(int byteCount, object asyncState) {
         var context = (ReadContext)asyncState;

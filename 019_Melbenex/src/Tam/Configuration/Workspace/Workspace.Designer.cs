@@ -83,8 +83,8 @@ namespace Melbenex.Tam.Configuration.Workspace {
                 if (Melbenex.Configuration.Preference.ShowAdvancedContent) {
                     preferences.Add(new Melbenex.Configuration.Preference(this, nameof(TamaDirectory), "TAMA program directory", "Workspace (advanced)", "Melbenex.Tam.UI.Design.WorkspaceRelativeFolderEditor`1[[" + typeof(TamaNode).AssemblyQualifiedName + "]], Tam.UI", false));
                     preferences.Add(new Melbenex.Configuration.Preference(this, nameof(FirmwareDirectory), "Firmware directory", "Workspace (advanced)", "Melbenex.Tam.UI.Design.WorkspaceRelativeFolderEditor`1[[" + Melbenex.Firmware.FirmwareFileQuery.DefaultSettingsArtifactType.AssemblyQualifiedName + "]], Tam.UI", false));
-                    preferences.Add(new Melbenex.Configuration.Preference(this, nameof(CpuFirmwareDirectory), "Firmware directory (CPU)", "Workspace (advanced)", "Melbenex.Tam.UI.Design.WorkspaceRelativeFolderEditor`1[[" + Melbenex.Tam.Firmware.DspFirmwareDownloader.CpuFirmwareArtifactType.AssemblyQualifiedName + "]], Tam.UI", false));
-                    preferences.Add(new Melbenex.Configuration.Preference(this, nameof(FpgaFirmwareDirectory), "Firmware directory (FPGA)", "Workspace (advanced)", "Melbenex.Tam.UI.Design.WorkspaceRelativeFolderEditor`1[[" + Melbenex.Tam.Firmware.DspFirmwareDownloader.FpgaFirmwareArtifactType.AssemblyQualifiedName + "]], Tam.UI", false));
+                    preferences.Add(new Melbenex.Configuration.Preference(this, nameof(CpuFirmwareDirectory), "Firmware directory (CPU)", "Workspace (advanced)", "Melbenex.Tam.UI.Design.WorkspaceRelativeFolderEditor`1[[" + Melbenex.Tam.Firmware.CpuFirmwareDownloader.CpuFirmwareArtifactType.AssemblyQualifiedName + "]], Tam.UI", false));
+                    preferences.Add(new Melbenex.Configuration.Preference(this, nameof(FpgaFirmwareDirectory), "Firmware directory (FPGA)", "Workspace (advanced)", "Melbenex.Tam.UI.Design.WorkspaceRelativeFolderEditor`1[[" + Melbenex.Tam.Firmware.CpuFirmwareDownloader.FpgaFirmwareArtifactType.AssemblyQualifiedName + "]], Tam.UI", false));
                 }
                 return preferences;
             }

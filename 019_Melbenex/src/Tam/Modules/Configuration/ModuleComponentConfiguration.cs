@@ -10,7 +10,6 @@ using Melbenex.Configuration;
 using Melbenex.Diagnostics;
 using Melbenex.Properties;
 using Melbenex.Tam.Configuration;
-using Melbenex.Tam.Configuration.Deserialization;
 
 namespace Melbenex.Tam.Modules.Configuration {
 
@@ -45,7 +44,7 @@ namespace Melbenex.Tam.Modules.Configuration {
 			}
 			ParentPropertyName = configuredComponent.ParentProperty.Name;
 
-			foreach (var child in configuredComponent.Nodes) {
+			foreach (ModuleComponent child in configuredComponent.Nodes) {
 				if (serializer.IsConfigured(child)) {
 					var childConfig = new ModuleComponentConfiguration(this, child, serializer);
 					Add(childConfig);
@@ -239,7 +238,7 @@ namespace Melbenex.Tam.Modules.Configuration {
 		private void PrepareApplication(ModuleComponent configuredComponent) {
 			base.Match(configuredComponent, false, null);
 			var tamModuleComponent = TargetNode;
-			foreach (var child in tamModuleComponent) {
+			foreach (ModuleComponent child in tamModuleComponent) {
 				var propertyName = child.ParentProperty.Name;
 				if (_componentsByProperty.ContainsKey(propertyName)) {
 					_componentsByProperty[propertyName].PrepareApplication(child);

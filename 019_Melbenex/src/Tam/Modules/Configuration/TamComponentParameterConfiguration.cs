@@ -7,7 +7,6 @@ using System.Xml.Schema;
 using System.Xml.Serialization;
 using Melbenex.Configuration;
 using Melbenex.Tam.Configuration;
-using Melbenex.Triaxis.Exchange;
 
 namespace Melbenex.Tam.Modules.Configuration {
 

@@ -45,6 +45,13 @@ namespace Melbenex.Tam.Periphery.Configuration
         [DefaultValue(null)]
         public string Description { get; set; }
 
+        /// <summary>
+        /// The configuration of the node whose periphery holds this register value. Set when the
+        /// node configuration takes its peripherals; not serialized.
+        /// </summary>
+        [XmlIgnore]
+        public ITamConfigurationNode Parent { get; internal set; }
+
         internal PeripheryAccess Access => IsReadOnly ? PeripheryAccess.Read : PeripheryAccess.ReadWrite;
 
         internal PeripheryDevice GetDevice(PeripheryCache cache)

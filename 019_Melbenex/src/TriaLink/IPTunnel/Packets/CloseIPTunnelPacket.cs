@@ -13,7 +13,7 @@ namespace Melbenex.TriaLink.IPTunnel.Packets
         /// <summary>
         /// Parse data that will then be processed by <see cref="Process"/>.
         /// </summary>
-        internal CloseIPTunnelPacket(BraverixValue32[] data)
+        internal CloseIPTunnelPacket(TamValue32[] data)
             : base(data)
         {
         }
@@ -22,7 +22,7 @@ namespace Melbenex.TriaLink.IPTunnel.Packets
         /// Create a new CLOSE request.
         /// </summary>
         internal CloseIPTunnelPacket(TriaLinkEndPoint source, TriaLinkEndPoint destination, byte connection)
-             : base(source, destination, IPTunnelDirective.Command, Command.Close, connection, 0, 0, 0)
+             : base(source, destination, IPTunnelDirective.Command, Command.Close, connection, IPTunnelError.None, 0, 0)
         {
         }
 
@@ -30,6 +30,11 @@ namespace Melbenex.TriaLink.IPTunnel.Packets
         /// The response reuses this request's addressing and connection, with the given source and
         /// error.
         /// </summary>
+        private CloseIPTunnelPacket(CloseIPTunnelPacket request, TriaLinkEndPoint source, IPTunnelError error)
+            : base(request, source, error: error)
+        {
+        }
+
         internal CloseIPTunnelPacket CreateResponse(TriaLinkEndPoint source, IPTunnelError error)
         {
             return new CloseIPTunnelPacket(this, source, error);

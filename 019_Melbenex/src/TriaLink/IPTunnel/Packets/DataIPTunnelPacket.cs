@@ -9,7 +9,7 @@ namespace Melbenex.TriaLink.IPTunnel.Packets
         /// <summary>
         /// Parse data that will then be processed by <see cref="Process"/>.
         /// </summary>
-        internal DataIPTunnelPacket(BraverixValue32[] data)
+        internal DataIPTunnelPacket(TamValue32[] data)
             : base(data)
         {
         }
@@ -41,6 +41,11 @@ namespace Melbenex.TriaLink.IPTunnel.Packets
         /// <remarks>
         /// True if this packet causes a close, false if it it allows the IP tunnel to remain open.
         /// </remarks>
+        private DataIPTunnelPacket(DataIPTunnelPacket request, TriaLinkEndPoint source, IPTunnelError error)
+            : base(request, source, error: error)
+        {
+        }
+
         public bool IsEnd => IPCommand == Command.End;
 
         /// <summary>

@@ -70,13 +70,20 @@ namespace Melbenex.TriaLink.IPTunnel.Packets {
 			/// <summary>
 			/// IP-Tunnel command send by the client to keep the connection alive on the TriaLink level.
 			/// </summary>
-			KeepAlive //5
+			KeepAlive, //5
+			/// <summary>
+			/// Same as <see cref="More"/>: a data packet that is not the last of its frame.
+			/// </summary>
+			Stream = More
 		}
 
 		protected enum IPTunnelDirective {
 			Request,
 			Response,
-			Command
+			Command,
+			// A data packet in the middle of a frame needs no answer; the last one of a frame is answered.
+			StreamContinue = Command,
+			EndOfStream = Request
 		}
 
 		protected static class PayloadIndex {
@@ -233,6 +240,11 @@ namespace Melbenex.TriaLink.IPTunnel.Packets {
 		internal bool IsResponse => GetServiceField(Word1.Response) != 0;
 
 		internal byte Connection => (byte)GetServiceField(Word1.Connection);
+
+		/// <summary>
+		/// Gets the end point the packet comes from; a response to it goes there.
+		/// </summary>
+		internal TriaLinkEndPoint SourceEndPoint => new TriaLinkEndPoint(Source, SourcePort, EndpointType);
 
 		#region command
 		protected Command IPCommand => GetCommand(GetRawData());

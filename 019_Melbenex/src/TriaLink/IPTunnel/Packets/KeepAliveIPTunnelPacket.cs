@@ -10,7 +10,7 @@ namespace Melbenex.TriaLink.IPTunnel.Packets
         /// <summary>
         /// Parse data that will then be processed by <see cref="Process"/>.
         /// </summary>
-        internal KeepAliveIPTunnelPacket(BraverixValue32[] data)
+        internal KeepAliveIPTunnelPacket(TamValue32[] data)
             : base(data)
         {
         }
@@ -19,7 +19,7 @@ namespace Melbenex.TriaLink.IPTunnel.Packets
         /// Create a new KEEPALIVE request.
         /// </summary>
         internal KeepAliveIPTunnelPacket(TriaLinkEndPoint source, TriaLinkEndPoint destination, byte connection)
-             : base(source, destination, IPTunnelDirective.Command, Command.KeepAlive, connection, 0, 0, 0)
+             : base(source, destination, IPTunnelDirective.Command, Command.KeepAlive, connection, IPTunnelError.None, 0, 0)
         {
         }
 
@@ -27,6 +27,11 @@ namespace Melbenex.TriaLink.IPTunnel.Packets
         /// The response reuses this request's addressing and connection, with the given source and
         /// error.
         /// </summary>
+        private KeepAliveIPTunnelPacket(KeepAliveIPTunnelPacket request, TriaLinkEndPoint source, IPTunnelError error)
+            : base(request, source, error: error)
+        {
+        }
+
         internal KeepAliveIPTunnelPacket CreateResponse(TriaLinkEndPoint source, IPTunnelError error)
         {
             return new KeepAliveIPTunnelPacket(this, source, error);

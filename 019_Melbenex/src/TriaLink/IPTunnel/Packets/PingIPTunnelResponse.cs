@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using Melbenex.TriaLink.IPTunnel;
+using Melbenex.TriaLink.Packets;
 
 namespace Melbenex.TriaLink.IPTunnel.Packets {
 
@@ -10,6 +11,30 @@ namespace Melbenex.TriaLink.IPTunnel.Packets {
 
 		internal PingIPTunnelResponse(TamValue32[] data)
 			: base(data) {
+		}
+
+		/// <summary>
+		/// Constructs the response to <paramref name="request"/>: the largest fragment the host takes
+		/// goes into the fragment field, and up to four ports with their protocols into words 2 to 4,
+		/// as <see cref="AvailablePorts"/> reads them.
+		/// </summary>
+		internal PingIPTunnelResponse(PingIPTunnelRequest request, TriaLinkEndPoint sourceEndPoint, byte maxFragmentSize, IPTunnelPortProtocol[] availablePorts)
+			: base(request, sourceEndPoint, fragment: maxFragmentSize) {
+			uint protocols = 0;
+			uint word3 = 0;
+			uint word4 = 0;
+			for (var i = 0; i < availablePorts.Length && i < 4; i++) {
+				var port = availablePorts[i];
+				protocols |= ((uint)port.Protocol & 0b11) << (2 * i);
+				var number = (uint)port.Port & 0xFFFF;
+				if (i < 2)
+					word3 |= number << (16 * i);
+				else
+					word4 |= number << (16 * (i - 2));
+			}
+			this[2] = protocols;
+			this[3] = word3;
+			this[4] = word4;
 		}
 
 		/// <summary>

@@ -175,16 +175,6 @@ namespace Melbenex.Tam.Registers.Esi {
 	[SerializableAttribute()]
 	[DebuggerStepThroughAttribute()]
 	[DesignerCategoryAttribute("code")]
-	[XmlTypeAttribute(AnonymousType=true)]
-	[EditorBrowsableAttribute(EditorBrowsableState.Never)]
-	public partial class SubItemTypeFlagsAccess : AccessType {
-	}
-
-	/// <remarks/>
-	[GeneratedCodeAttribute("xsd", "4.0.30319.33440")]
-	[SerializableAttribute()]
-	[DebuggerStepThroughAttribute()]
-	[DesignerCategoryAttribute("code")]
 	[EditorBrowsableAttribute(EditorBrowsableState.Never)]
 	public partial class DataTypeType {
 	    

@@ -110,7 +110,7 @@ namespace Melbenex.Tama.Compiler.MSBuild {
 															select type;
 			var directory = Path.GetDirectoryName(assemblyFile);
 			assemblies = tamaAssemblyTypes
-				.Select(type => Path.Combine(directory, TamaProgram.GetBinaryFileName(type)))
+				.Select(type => Path.Combine(directory, global::Melbenex.Tama.TamaProgram.GetBinaryFileName(type)))
 				.ToArray();
 			// Each assembler listing has the same path as its binary, with the extension replaced
 			// by "asm".

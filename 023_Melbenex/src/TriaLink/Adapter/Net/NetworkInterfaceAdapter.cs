@@ -373,7 +373,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
 
         #region ITriaLinkAdapter Members
 
-        TriaLinkRole ITriaLinkAdapter.Role => Enabled ? TriaLinkRole.All : TriaLinkRole.Off;
+        TriaLinkRole ITriaLinkAdapter.Role => Enabled ? TriaLinkRole.Unknown : TriaLinkRole.Untouched;
 
         public event EventHandler<TriaLinkHotPlugEventArgs> HotPlug;
 
@@ -381,7 +381,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
 
         int ITriaLinkAdapter.DefaultTimeout => 1200;
 
-        IReadOnlyList<ITriaLink> ITriaLinkAdapter.Links => _hosts.AsReadOnly();
+        System.Collections.Generic.IReadOnlyList<ITriaLink> ITriaLinkAdapter.Links => _hosts.AsReadOnly();
 
         // the first open host is proposed
         ITriaLink ITriaLinkAdapter.Link {
@@ -402,7 +402,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
 
         object ITriaLinkAdapter.Site => _site;
 
-        public DataLinkLayers PhysicalLayer => DataLinkLayers.Ethernet;
+        public DataLinkLayers PhysicalLayer => DataLinkLayers.Network;
 
         string ITriaLinkAdapter.Name => _nic.Name;
 
@@ -422,7 +422,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
             // optionally disable the adapter
             bool isEnabled;
             if (Enabled) {
-                if (role == TriaLinkRole.Off) {
+                if (role == TriaLinkRole.Untouched) {
                     // Turning a NIC off is saved first and then its hosts are freed; a failed save
                     // throws before any host is disposed.
                     EnsureEnabledProperty(false);
@@ -431,7 +431,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
                 } else {
                     isEnabled = true;
                 }
-            } else if (role == TriaLinkRole.All) {
+            } else if (role == TriaLinkRole.Unknown) {
                 EnsureEnabledProperty(true);
                 isEnabled = true;
             } else {
@@ -458,10 +458,10 @@ namespace Melbenex.TriaLink.Adapter.Net {
         }
 
         void ITriaLinkAdapter.Reset() {
-            Reset(TriaLinkRole.All);
+            Reset(TriaLinkRole.Unknown);
         }
 
-        void ITriaLinkAdapter.SurpriseRemove() {
+        void SurpriseRemove() {
             Dispose();
         }
 

@@ -26,7 +26,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
 
             public override string Name => ((TriaLinkNetAdapter) Adapter).HostName;
 
-            public override DataLinkLayers DataLinkLayer => DataLinkLayers.Ethernet;
+            public override DataLinkLayers DataLinkLayer => DataLinkLayers.Network;
 
             public override BootManager CreateBootManager(ITriaLinkBootProtocol protocol) {
                 return new TsdBootManager(protocol, false);

@@ -1,0 +1,24 @@
+namespace Melbenex.TriaLink.Sessions {
+
+	using Melbenex.TriaLink.Packets;
+
+	internal sealed partial class StatusSession {
+
+		/// <summary>
+		/// Reports a received response. A status request sent to a group gets one response from
+		/// each member: the first one is stored and wakes the waiting threads, each further one
+		/// replaces the stored response and is reported to the claimant as well.
+		/// </summary>
+		internal void ReportResponseOrFurther(StatusPacket responsePacket) {
+			lock (this) {
+				if (_response == null) {
+					ReportResponse(responsePacket);
+					return;
+				}
+				_response = responsePacket;
+			}
+			if (Claimant != null && IsActive)
+				HandleResponse();
+		}
+	}
+}

@@ -1,0 +1,6 @@
+using System.Reflection;
+
+[assembly: AssemblyTitle("Tam.UI")]
+
+// Tam.Modules (014) builds on the chart wrappers, the settings and the timers of this assembly, which are internal.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tam.Modules")]

@@ -1,0 +1,53 @@
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using Xunit;
+
+namespace Melbenex.Tests {
+	/// <summary>Runs the Tama compiler as its users do: on a C# source against Tama and a register layout.</summary>
+	public class TamacTests {
+		static readonly string OutputFolder = System.AppDomain.CurrentDomain.BaseDirectory;
+
+		static int RunTamac(string source, out string folder, out string errors) {
+			folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(folder);
+			var sourcePath = Path.Combine(folder, "Program.cs");
+			File.WriteAllText(sourcePath, source);
+			var info = new ProcessStartInfo("mono") {
+				Arguments = string.Join(" ", new[] { "tamac.exe", "Tama.dll", "RegisterLayout.3.dll" }
+					.Select(file => "\"" + (file.EndsWith(".exe") ? "" : "/reference:") + Path.Combine(OutputFolder, file) + "\"")) + " \"" + sourcePath + "\"",
+				UseShellExecute = false,
+				RedirectStandardOutput = true,
+				RedirectStandardError = true,
+			};
+			using (var process = Process.Start(info)) {
+				process.StandardOutput.ReadToEnd();
+				errors = process.StandardError.ReadToEnd();
+				process.WaitForExit();
+				return process.ExitCode;
+			}
+		}
+
+		const string Header = "using Melbenex.Tama.Rlid3; using Melbenex.Tama.Vmid5;\nnamespace T { [Tama] public static class P {\n";
+
+		[Fact]
+		public void CompilesRegisterCopyToBinaryAndListing() {
+			var exitCode = RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Copy() { while (true) { Register.Tama.Variables.GenPurposeVar1 = Register.Tama.Variables.GenPurposeVar0; } } } }", out var folder, out var errors);
+			Assert.True(exitCode == 0, errors);
+			Assert.True(new FileInfo(Path.Combine(folder, "Program.T.P.tama")).Length > 0);
+			var listing = File.ReadAllText(Path.Combine(folder, "Program.T.P.asm"));
+			Assert.Contains("RLID): 0x00000003", listing);
+			Assert.Matches(@"rld\s+0x00000b04\s+# get Register.Tama.Variables.GenPurposeVar0", listing);
+			Assert.Matches(@"rst\s+0x00000b05\s+# set Register.Tama.Variables.GenPurposeVar1", listing);
+			Assert.Matches(@"br\s+0x0000000", listing);
+		}
+
+		[Fact]
+		public void RejectsAConstructTheMachineLacks() {
+			var exitCode = RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Run() { object o = new object(); Register.Tama.Variables.GenPurposeVar1 = o.GetHashCode(); } } }", out var folder, out var errors);
+			Assert.Equal(1, exitCode);
+			Assert.Contains("error TAMAC0004: Virtual calls are not supported.", errors);
+			Assert.False(File.Exists(Path.Combine(folder, "Program.T.P.tama")));
+		}
+	}
+}
