@@ -4,3 +4,6 @@ using System.Reflection;
 
 // Tam.Modules (014) builds on the chart wrappers, the settings and the timers of this assembly, which are internal.
 [assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tam.Modules")]
+
+// The settings whose preferences the preferences dialog shows.
+[assembly: Melbenex.Configuration.Preferences(typeof(Melbenex.Tam.UI.Properties.Settings))]

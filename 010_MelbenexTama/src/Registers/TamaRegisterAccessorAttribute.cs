@@ -66,6 +66,19 @@ namespace Melbenex.Tama.Registers {
 		public uint Offset {
 			get; set;
 		}
+		/// <summary>The number of bits a load from a bit field takes, from <see cref="Offset"/> on.</summary>
+		public uint Width {
+			get; set;
+		}
+	}
+
+	/// <summary>
+	/// Marks a class as a bit field: its properties are the bits of one 32-bit register, and the offset of
+	/// their load attributes is a bit position.
+	/// </summary>
+	[AttributeUsage(AttributeTargets.Class, Inherited = false, AllowMultiple = false)]
+	[EditorBrowsable(EditorBrowsableState.Never)]
+	public sealed class TamaRegisterBitFieldAttribute : Attribute {
 	}
 
 	/// <summary>

@@ -92,7 +92,7 @@ namespace Melbenex.Configuration {
 		}
 
 		/// <summary>
-		/// A string DefaultValue is converted through a non-public framework method to the
+		/// A string DefaultValue is converted through a non-public framework method (or, where the framework lacks it, the public deserialization) to the
 		/// property's real type and serialization; any other value is returned as it is.
 		/// </summary>
 		internal static object GetDefaultValue(this SettingsProperty property) {
@@ -102,7 +102,10 @@ namespace Melbenex.Configuration {
 			var method = typeof(SettingsPropertyValue).GetMethod("GetObjectFromString", BindingFlags.Static | BindingFlags.NonPublic);
 			var value = property.DefaultValue;
 			if (value is string) {
-				value = method.Invoke(null, new object[] { property.PropertyType, property.SerializeAs, value });
+				// Mono's framework lacks the non-public method; its public deserialization does the same.
+				value = method != null
+					? method.Invoke(null, new object[] { property.PropertyType, property.SerializeAs, value })
+					: new SettingsPropertyValue(property) { SerializedValue = value }.PropertyValue;
 			}
 			return value;
 		}

@@ -102,6 +102,32 @@ namespace Melbenex.Configuration {
 			}
 		}
 
+		/// <summary>
+		/// Returns the argument right after the first "/configuration" switch, or null if the switch
+		/// is missing or is the last argument, in the way of the "/workspace" switch. For example,
+		/// "app.exe /simulate /configuration D:\cfg\a.TAMcfg" yields "D:\cfg\a.TAMcfg".
+		/// </summary>
+		public static string ConfigurationFromCommandLine {
+			get {
+				var args = GetCommandLineArgs();
+				var index = Array.IndexOf(args, "/configuration");
+				return index >= 0 && index + 1 < args.Length ? args[index + 1] : null;
+			}
+		}
+
+		/// <summary>The folders that a new workspace gets, relative to its TAM folder.</summary>
+		static readonly List<string> defaultFolders = new List<string>();
+
+		/// <summary>
+		/// Registers a folder, relative to the TAM folder, that is created with each new workspace.
+		/// </summary>
+		/// <param name="folder">The relative path of the folder.</param>
+		public static void RegisterDefaultFolder(string folder) {
+			lock (defaultFolders) {
+				if (!defaultFolders.Contains(folder)) { defaultFolders.Add(folder); }
+			}
+		}
+
 		readonly string filePath;
 
 		/// <summary>The current workspace.</summary>
@@ -295,6 +321,9 @@ namespace Melbenex.Configuration {
 				// A new workspace file gets the default content from the resources. An existing
 				// file is never overwritten.
 				File.WriteAllBytes(filePath, DefaultWorkspaceFile);
+				lock (defaultFolders) {
+					foreach (var folder in defaultFolders) { Directory.CreateDirectory(Path.Combine(TamWorkspacePath, folder)); }
+				}
 			}
 		}
 

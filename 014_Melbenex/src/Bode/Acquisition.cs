@@ -3,6 +3,7 @@ using System.Linq;
 using System.Numerics;
 using Melbenex.Collections;
 using Melbenex.TamMath;
+using Vector = Melbenex.TamMath.Vector;
 
 namespace Melbenex.Bode {
   /// <summary>

@@ -11,6 +11,7 @@ using NationalInstruments.UI;
 using Melbenex.Acquisitions;
 using Melbenex.IO;
 using Melbenex.TamMath;
+using Vector = Melbenex.TamMath.Vector;
 
 namespace Melbenex.Bode {
     /// <summary>
@@ -436,7 +437,7 @@ namespace Melbenex.Bode {
                 }
 
                 // An empty data section leaves the range as MaxValue to MinValue and zero steps.
-                pars.FrequencyRange = new Range(fmin, fmax);
+                pars.FrequencyRange = new NationalInstruments.UI.Range(fmin, fmax);
                 pars.FrequencySteps = frequencies.Count;
 
                 // make it logarithmic only when clearly not linear

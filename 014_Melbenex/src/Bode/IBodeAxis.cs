@@ -92,14 +92,14 @@ namespace Melbenex.Bode {
     /// Create the test signal emitter as required.
     /// </summary>
     /// <returns>The test signal emitter.</returns>
-    TestSignalEmitter CreateTestSignalEmitter();
+    ITestSignalEmitter CreateTestSignalEmitter();
 
     /// <summary>
     /// Throws a measurement failed exception.
     /// </summary>
     /// <param name="errorMessage">The error message.</param>
     /// <param name="innerException">The inner exception.</param>
-    void ThrowError(String errorMessage, Exception innerException);
+    void ThrowError(String errorMessage = null, Exception innerException = null);
 
     /// <summary>
     /// Performs actions needed by hardware to finilize a measurement and inhibits the axis.

@@ -154,6 +154,39 @@ namespace Melbenex.Acquisitions {
 			return TimeSpan.FromTicks(multiplicand.Ticks * multiplier);
 		}
 
+		/// <summary>
+		/// The time the samples of <paramref name="variable"/> cover: its sampling time times its sample count.
+		/// </summary>
+		public static TimeSpan Duration(this IVariableSegment variable) {
+			return variable.SamplingTime.Multiply(variable.Count);
+		}
+
 		#endregion TimeSpan
+
+		#region Cast
+
+		/// <summary>
+		/// The same acquisition with its variables seen as <typeparamref name="TVariableOut"/>; each variable must
+		/// be one.
+		/// </summary>
+		/// <exception cref="InvalidCastException">A variable is no <typeparamref name="TVariableOut"/>.</exception>
+		public static IAcquisition<TVariableOut> Cast<TVariableIn, TVariableOut>(this IAcquisition<TVariableIn> acquisition)
+			where TVariableIn : IVariable
+			where TVariableOut : IVariable {
+			return new CastAcquisition<TVariableIn, TVariableOut>(acquisition);
+		}
+
+		/// <summary>
+		/// The same prolonging acquisition with its variables seen as <typeparamref name="TVariableOut"/>; each
+		/// variable must be one.
+		/// </summary>
+		/// <exception cref="InvalidCastException">A variable is no <typeparamref name="TVariableOut"/>.</exception>
+		public static IProlongingAcquisition<TVariableOut> Cast<TVariableIn, TVariableOut>(this IProlongingAcquisition<TVariableIn> acquisition)
+			where TVariableIn : IVariable
+			where TVariableOut : IVariable {
+			return new ProlongingCastAcquisition<TVariableIn, TVariableOut>(acquisition);
+		}
+
+		#endregion Cast
 	}
 }

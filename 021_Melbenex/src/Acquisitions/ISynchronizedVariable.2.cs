@@ -3,7 +3,7 @@ namespace Melbenex.Acquisitions
     /// <summary>
     /// A variable whose samples carry the synchronization given by SyncInfo.
     /// </summary>
-    interface ISynchronizedVariable<T> : IVariable<T>
+    partial interface ISynchronizedVariable<T> : IVariable<T>
     {
         /// <summary>
         /// Gets the synchronization.

@@ -4,7 +4,7 @@ namespace Melbenex.Acquisitions
     /// Indicates a synchronized variable with regular segments.
     /// </summary>
     /// <typeparam name="T">Type of the individual variable elements.</typeparam>
-    public interface ISynchronizedVariable<T>
+    partial interface ISynchronizedVariable<T>
         : IVariable<T>
     {
     }

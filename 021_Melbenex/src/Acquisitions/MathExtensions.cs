@@ -73,7 +73,7 @@ namespace Melbenex.Acquisitions
                 for (int i = 0; i < buff.Length; i++)
                     buff[i] = (periodVariable[i] - average) * window[i];
 
-                Fourier.BluesteinForward(buff, FourierOptions.NoScaling);
+                Fourier.Forward(buff, FourierOptions.NoScaling);
 
                 // Hamming window has power of ✳0.5398✳ = +20 * Math.Log10(✳0.5298✳) = 5.3535 dB
                 // We normalize the amplitude spectral density which has a unit of √(1/Hz) independell of the fixed window length.
@@ -237,7 +237,7 @@ namespace Melbenex.Acquisitions
                 for (int i = 0; i < buff.Length; i++)
                     buff[i] = (acceleration[i] - average) * window[i];
 
-                Fourier.BluesteinForward(buff, FourierOptions.NoScaling);
+                Fourier.Forward(buff, FourierOptions.NoScaling);
 
                 // Σw and Σw² of the window are needed for the PSD normalisation that follows.
                 double sum = 0, sumSqr = 0;

@@ -28,6 +28,8 @@ namespace Melbenex.Acquisitions {
 			this.Acquisition.Disable();
 		}
 
+		public void Dispose() => this.Acquisition.Dispose();
+
 		public event PropertyChangedEventHandler PropertyChanged;
 	}
 }

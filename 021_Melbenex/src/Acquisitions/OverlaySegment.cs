@@ -25,6 +25,8 @@ namespace Melbenex.Acquisitions {
 		/// </summary>
 		public int Count => this.Original.Count;
 
+		public IEnumerator<T> GetEnumerator() => this.Original.GetEnumerator();
+
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => this.GetEnumerator();
 	}
 }

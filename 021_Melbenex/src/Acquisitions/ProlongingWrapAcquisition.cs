@@ -29,7 +29,7 @@ namespace Melbenex.Acquisitions {
 		/// Re-implemented so the IProlongingAcquisition interface map also resolves the indexer to
 		/// the snapshot.
 		/// </summary>
-		TVariableOut IReadOnlyList<TVariableOut>.this[int index] {
+		TVariableOut System.Collections.Generic.IReadOnlyList<TVariableOut>.this[int index] {
 			get {
 				return Items[index];
 			}

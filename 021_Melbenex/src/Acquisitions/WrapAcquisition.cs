@@ -48,7 +48,7 @@ namespace Melbenex.Acquisitions {
 			Data.Dispose();
 		}
 
-		TVariableOut IReadOnlyList<TVariableOut>.this[int index] {
+		TVariableOut System.Collections.Generic.IReadOnlyList<TVariableOut>.this[int index] {
 			get {
 				return Items[index];
 			}

@@ -311,7 +311,7 @@ namespace Melbenex.Collections {
         /// Returns the browsable values as an object[] in Enum.GetNames order. Values that share a
         /// number parse to the same value and appear twice.
         /// </summary>
-        internal static object GetBrowsableEnumValues(Type enumType)
+        internal static object GetBrowsableEnumValues(this Type enumType)
             => Enum.GetNames(enumType)
                 .Where(fieldName => IsEnumBrowsable(enumType, fieldName))
                 .Select(fieldName => Enum.Parse(enumType, fieldName))

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using Product = Melbenex.Tam.TamFullAdapter;
 
 namespace Melbenex.Tam {
    /// <summary>

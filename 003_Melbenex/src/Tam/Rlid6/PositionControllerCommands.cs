@@ -22,7 +22,7 @@ namespace Melbenex.Tam.Rlid6 {
 			this.shadow = actualCreate ? shadow : this;
 
 			var childCommand285 = this.AddTamRegister<System.Boolean>(actualCreate ? shadow.CommitParameter : null, actualCreate, access & RegisterAccess.ReadWriteNonPersistent, EditorBrowsableState.Always, "CommitParameter", "-", "Commit prepared parameters and calc internal parameters (commitGroup=PositionController)", new RegisterTagAttribute("CommitSwitch", "PositionController"));
-			var childCommand287 = this.AddComponent(PositionControllerTestSignalCommands.CreatePositionControllerTestSignalCommands(this, actualCreate ? shadow.TestSignal : null, actualCreate, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "TestSignal", "-", "Testsignal generator commands"));
+			this.AddComponent(PositionControllerTestSignalCommands.CreatePositionControllerTestSignalCommands(this, actualCreate ? shadow.TestSignal : null, actualCreate, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "TestSignal", "-", "Testsignal generator commands"));
 		}
 
 		internal static PositionControllerCommands CreatePositionControllerCommands(RegisterComposite parent, PositionControllerCommands shadow, bool needsShadow, uint offset, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)

@@ -22,6 +22,7 @@ using Melbenex.Telemetry;
 using Melbenex.TriaLink.Adapter;
 using Melbenex.Windows.Forms;
 using Settings = Melbenex.Tam.UI.Explorer.Properties.Settings;
+using ConfigurationException = System.Configuration.ConfigurationException;
 
 namespace Melbenex.Tam.UI
 {
@@ -183,7 +184,7 @@ namespace Melbenex.Tam.UI
         {
             // An exception on the UI thread is treated as recoverable, and the report status tells
             // the dialog whether telemetry already sent it.
-            ShowInternalFailureMessage(e.Exception, true, TelemetrySettings.Instance.ReportFailure(e.Exception) == TelemetryCrashFeedback.Silent ? CrashReportStatus.ReportedOnCurrentSession : CrashReportStatus.NotReported);
+            ShowInternalFailureMessage(e.Exception, true, TelemetrySettings.Instance.ReportFailure(e.Exception) == TelemetryCrashFeedback.Silent ? CrashReportStatus.Reported : CrashReportStatus.NotReported);
         }
 
         static void CreateSystems(TamTopology topology)

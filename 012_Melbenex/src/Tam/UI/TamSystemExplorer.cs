@@ -120,7 +120,7 @@ namespace Melbenex.Tam.UI {
             }
         }
 
-        public Task BootAsync(TriaLinkBootMode bootMode, bool skipResetAllFaults, bool doConfirm) =>
+        public Task BootAsync(TriaLinkBootMode bootMode, bool skipResetAllFaults, bool doConfirm = false) =>
             _tamExplorerControl.TreeView.BootAsync(bootMode, skipResetAllFaults, doConfirm);
 
         protected override void OnKeyDown(KeyEventArgs e) {
@@ -148,7 +148,7 @@ namespace Melbenex.Tam.UI {
                 HandleException);
 
             void HandleException(Exception ex, bool fromPreviousSession) {
-                Program.ShowInternalFailureMessage(ex, isFatal: true, fromPreviousSession ?
+                Program.ShowInternalFailureMessage(ex, recoverable: false, fromPreviousSession ?
                     CrashReportStatus.ReportedFromPreviousSession : CrashReportStatus.Reported);
             }
         }

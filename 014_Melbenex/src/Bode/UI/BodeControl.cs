@@ -122,7 +122,7 @@ namespace Melbenex.Bode.UI
 				{
 					axis.MeasurementMethod = newMethod;
 				}
-				catch (TimeoutException exception)
+				catch (Tam.TimeoutException exception)
 				{
 					this.ShowFailure("Changing Measurement Method", exception, false, false);
 				}

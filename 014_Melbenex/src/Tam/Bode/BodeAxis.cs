@@ -836,8 +836,7 @@ namespace Melbenex.Tam.Bode {
                     throw new BodeException("Failed to read axis state.", e);
                 }
                 switch (state) {
-                    case AxisState.DriveHalted:
-                    case AxisState.ReadyToSwitchOn:
+                    case AxisState.Disabled:
                         try {
                             EnableAxis();
                         } catch (TamException e) {
@@ -851,9 +850,9 @@ namespace Melbenex.Tam.Bode {
                         // were already running are left as found.
                         _enabledByBode = true;
                         break;
-                    case AxisState.OperationEnabled:
-                    case AxisState.SwitchedOn:
-                    case AxisState.ShutDown:
+                    case AxisState.Ready:
+                    case AxisState.Standstill:
+                    case AxisState.Standby:
                         break;
                     default:
                         throw new BodeException(FormattableString.Invariant($"Bode is not supported with {state} axis."));
@@ -878,7 +877,7 @@ namespace Melbenex.Tam.Bode {
         /// <summary>
         /// Creates a test signal emitter.
         /// </summary>
-        public TestSignalEmitter CreateTestSignalEmitter() {
+        public ITestSignalEmitter CreateTestSignalEmitter() {
             return TestSignalEmitter.Create(this);
         }
 

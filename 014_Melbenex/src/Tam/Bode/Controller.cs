@@ -5,6 +5,7 @@ namespace Melbenex.Tam.Bode
   using System.Linq;
   using Melbenex.Bode;
   using Melbenex.TamMath;
+  using Vector = Melbenex.TamMath.Vector;
   using Melbenex.Tam.Registers;
   using System.Numerics;
 
@@ -183,7 +184,7 @@ namespace Melbenex.Tam.Bode
     /// Remarks: z = exp(i \omega Ts) = \cos(\omega Ts) + i \sin(\omega Ts)
     /// </returns>
     protected Vector CreateZVector(Vector frequencies) {
-      Vector omega = Constants.TwoPi * frequencies;
+      Vector omega = 2 * Math.PI * frequencies;
       double cycleTime = CycleTime;
       // z = exp(i·2πf·Ts); at the Nyquist frequency f = 0.5 / Ts, z equals -1.
       return (Complex.ImaginaryOne * omega * cycleTime).Exp();

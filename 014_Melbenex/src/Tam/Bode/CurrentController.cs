@@ -3,6 +3,7 @@ using System.Numerics;
 using Melbenex.Bode;
 using Melbenex.Tam.Registers;
 using Melbenex.TamMath;
+using Vector = Melbenex.TamMath.Vector;
 
 namespace Melbenex.Tam.Bode {
 
@@ -17,7 +18,7 @@ namespace Melbenex.Tam.Bode {
 		readonly ITamReadonlyRegister<float> _tnDRegister;
 
 		internal CurrentController(TamAxis axis)
-			: base(TamRegisterBase<float>.Read(((ITamDevice)axis.Drive).Register, "GeneralParameters.CycleTime", "CurrentController")) {
+			: base(((ITamDevice)axis.Drive).Register.Read<float>("GeneralParameters.CycleTime", "CurrentController")) {
 			_krQRegister = axis.FindReadonlyRegister<float>("AxisParameters.CurrentControllerKrQ");
 			_tnQRegister = axis.FindReadonlyRegister<float>("AxisParameters.CurrentControllerTnQ");
 			_krDRegister = axis.FindReadonlyRegister<float>("AxisParameters.CurrentControllerKrD");

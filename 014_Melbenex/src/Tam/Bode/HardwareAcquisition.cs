@@ -15,7 +15,7 @@ namespace Melbenex.Tam.Bode {
   /// </summary>
   internal sealed class HardwareAcquisition : Acquisition {
 
-    readonly TestSignalEmitter _emitter;
+    readonly ITestSignalEmitter _emitter;
     readonly IAcquisition<IVariable<double>> _acquisition;
 
     IAcquisitionSignals _results;

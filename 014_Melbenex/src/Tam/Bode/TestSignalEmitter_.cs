@@ -39,7 +39,7 @@ namespace Melbenex.Tam.Bode
 			var zero = TimeSpan.Zero;
 			// Frequency and amplitude of 1.0 with zero wait only fill the request; the NoGenerator
 			// command is what stops the generator.
-			SendRequest(new TestSignalParameters(1.0, 1.0, zero, zero), CurrentControllerTestSignalCommand.NoGenerator);
+			SendRequest(new TestSignalParameters(1.0, 1.0, zero, zero), CurrentControllerTestSignalCommand.Stop);
 		}
 
 		protected TestSignalEmitter() { }
@@ -56,7 +56,7 @@ namespace Melbenex.Tam.Bode
 				throw new ObjectDisposedException(typeof(TestSignalEmitter).Name);
 
 			try {
-				SendRequest(testRequestData, CurrentControllerTestSignalCommand.StartPositive);
+				SendRequest(testRequestData, CurrentControllerTestSignalCommand.SignalActive);
 			}
 			catch (TamException ex) {
 				// Drive-level failures are rethrown as BodeException so callers of the measurement
@@ -76,7 +76,7 @@ namespace Melbenex.Tam.Bode
 				StopGenerator();
 			}
 			catch (TamException ex) {
-				Diagnostics.Log.Complain("Failure during disposing of the acquisition.", ex);
+				Melbenex.Diagnostics.Log.Complain("Failure during disposing of the acquisition.", ex);
 			}
 			// Set only after the stop attempt, because StopGenerator itself refuses to run once
 			// disposed.

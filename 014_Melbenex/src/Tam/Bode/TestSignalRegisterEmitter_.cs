@@ -32,10 +32,10 @@ namespace Melbenex.Tam.Bode
 			parameters.Write(writeBuffer);
 
 			// start generator
-			var commandCode = command != CurrentControllerTestSignalCommand.StartPositive ? TestSignalCommand.StopGenerator
+			var commandCode = command != CurrentControllerTestSignalCommand.SignalActive ? TestSignalCommand.Stop
 				: (axis.AddToInput
-				? TestSignalCommand.StartAddPositive
-				: TestSignalCommand.StartSubPositive);
+				? TestSignalCommand.StartCurrentSine
+				: TestSignalCommand.StartVoltageSine);
 			this.command.Write(commandCode);
 		}
 	}

@@ -246,7 +246,7 @@ namespace Melbenex.Tam.Modules {
 		/// Specifies the type of axis where simple motors are considered. This type
 		/// is solely used for the human interpretation of parameters.
 		/// </summary>
-		[TamParameter(Name = ParameterNameAxisType, Category = "Behavior", Description = "The principal type of the axis." +
+		[TamParameter("-", Name = ParameterNameAxisType, Category = "Behavior", Description = "The principal type of the axis." +
 			"Parameters that are measured in a physical unit based on 'm or rad' have to be interpreted using this parameter.",
 			MinLevel = 0, MaxLevel = 0)]
 		[Browsable(false)]
@@ -466,7 +466,7 @@ namespace Melbenex.Tam.Modules {
 		void OnDisabled(bool canceled, Exception ex) {
 			// The drive is switched off only when no axis reports a state above ControlActive, so
 			// one axis being disabled does not power down another one still running.
-			if (!canceled && ex == null && Enumerable.Range(0, Drive.Axes.Count).All(axisIndex => Listener.States.GetAxisState(axisIndex) <= AxisState.ControlActive))
+			if (!canceled && ex == null && Enumerable.Range(0, Drive.Axes.Count).All(axisIndex => Listener.States.GetAxisState(axisIndex) <= AxisState.Standstill))
 				_scheduler.Post(_switchOffSequence.GetEnumerator(), _sequenceContinuation);
 			_sequenceContinuation(canceled, ex);
 		}
@@ -662,7 +662,7 @@ namespace Melbenex.Tam.Modules {
 				_scheduler.Post(_resetAxisErrorSequence.GetEnumerator(), _sequenceContinuation);
 			else if (hasMovesToCancel)
 				_stateMachine = _mainStateMachine;
-			else if (AxisState.ControlActive.Equals(State))
+			else if (AxisState.Standstill.Equals(State))
 				Disable();
 			else
 				_scheduler.Post(_resetListenerSequence.GetEnumerator(), _sequenceContinuation);
@@ -780,7 +780,7 @@ namespace Melbenex.Tam.Modules {
 		public bool OmitHoming {
 			get => HomingEngine == HomingEngine.None;
 			// Setting this obsolete flag to false chooses the FPGA engine.
-			set => HomingEngine = value ? HomingEngine.None : HomingEngine.Fpga;
+			set => HomingEngine = value ? HomingEngine.None : HomingEngine.IsochronousTama;
 		}
 
 		/// <summary>

@@ -97,12 +97,12 @@ namespace Melbenex.Tam.Modules {
                 // returns Coupled or SubscriptionEstablished; the next read shows the new state.
                 var state = _state;
                 lock (_lockObject) {
-                    // Only the two states that hold a live subscription are checked. Off is
-                    // accepted as well as Coupled, because a Tama-style coupling leaves the slave
-                    // axis Off while coupled (see Decouple).
+                    // Only the two states that hold a live subscription are checked. Tama coupled
+                    // motion is accepted as well as direct coupled motion, because a Tama-style
+                    // coupling moves the slave axis by the Tama program (see Decouple).
                     if (state == CouplingState.Coupled || state == CouplingState.SubscriptionEstablished) {
                         var slaveState = SlaveAxis.Listener.States.GetAxisState(SlaveAxis.AxisIndex);
-                        if (slaveState != AxisState.Coupled && slaveState != AxisState.Off) {
+                        if (slaveState != AxisState.DirectCoupledMotion && slaveState != AxisState.TamaCoupledMotion) {
                             try {
                                 Decouple();
                             } catch (TamException tamException) {
@@ -505,7 +505,7 @@ namespace Melbenex.Tam.Modules {
                 bool result;
                 lock (_lockObject) {
                     result = _state == CouplingState.Decoupled &&
-                        MasterAxis is Axis axis && (axis.State.Equals(AxisState.Holding) || axis.State.Equals(TamaControlState.Enabled));
+                        MasterAxis is Axis axis && (axis.State.Equals(AxisState.Standstill) || axis.State.Equals(TamaControlState.Enabled));
                 }
                 return result;
             }
@@ -687,7 +687,7 @@ namespace Melbenex.Tam.Modules {
                     try {
                         // The machine is initialized only from Idle; otherwise it is enabled as it
                         // stands and then verified.
-                        if (Device.TamaManager.IsochronousVM.StateRegister.Read() == TamaVirtualMachineState.Idle) {
+                        if (Device.TamaManager.IsochronousVM.StateRegister.Read() == TamaVirtualMachineState.NoStack) {
                             Device.TamaManager.IsochronousVM.Initialize();
                         }
 
@@ -772,9 +772,9 @@ namespace Melbenex.Tam.Modules {
                 // Stop the slave axis.
                 var slaveState = SlaveAxis.Listener.States.GetAxisState(SlaveAxis.AxisIndex);
                 // The slave is stopped only when it is in the state its coupling style leaves it
-                // in: Coupled for Direct, Off for Tama.
-                if ((_coupling == CouplingStyle.Direct && slaveState == AxisState.Coupled) ||
-                    (_coupling == CouplingStyle.Tama && slaveState == AxisState.Off)) {
+                // in: direct coupled motion for Direct, Tama coupled motion for Tama.
+                if ((_coupling == CouplingStyle.Direct && slaveState == AxisState.DirectCoupledMotion) ||
+                    (_coupling == CouplingStyle.Tama && slaveState == AxisState.TamaCoupledMotion)) {
                     try {
                         // The stop timeout is the link's maximum roundtrip in whole milliseconds,
                         // with the fraction truncated; a roundtrip of 20.7 ms gives 20.

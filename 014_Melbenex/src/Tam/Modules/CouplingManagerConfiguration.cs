@@ -7,6 +7,7 @@ using Melbenex.Firmware;
 using Melbenex.Tam;
 using Melbenex.Tam.Registers;
 using Melbenex.Tam.Subscriptions;
+using Melbenex.TriaLink;
 
 namespace Melbenex.Tam.Modules {
   /// <summary>

@@ -7,21 +7,30 @@ using Melbenex.TriaLink;
 namespace Melbenex.Tam.Modules {
     internal sealed class TamAxisStateMachine : IModuleStateMachine {
         /// <summary>
-        /// Maps each axis state to an activity level: 0 before initialization, 1 when powered or
-        /// motor missing, 2 for any operating state.
+        /// Maps each axis state to an activity level: 0 before initialization (not configured), 1
+        /// when configured but disabled, 2 for any enabled or operating state.
         /// </summary>
         private static readonly IDictionary<AxisState, int> Levels = new Dictionary<AxisState, int> {
-            { AxisState.Uninitialized, 0 },
+            { AxisState.Inactive, 0 },
             { AxisState.Initializing, 0 },
-            { AxisState.NoPower, 1 },
-            { AxisState.NoMotor, 1 },
-            { AxisState.TamaDisabled, 2 },
-            { AxisState.TamaHomed, 2 },
-            { AxisState.NormalOperation, 2 },
-            { AxisState.ExternalStepGenerator, 2 },
-            { AxisState.WaitingStepGenerator, 2 },
-            { AxisState.StepGeneratorReady, 2 },
-            { AxisState.StepGenerator, 2 },
+            { AxisState.Disabled, 1 },
+            { AxisState.Disabling, 1 },
+            { AxisState.Enabling, 2 },
+            { AxisState.Blocked, 2 },
+            { AxisState.Ready, 2 },
+            { AxisState.Standstill, 2 },
+            { AxisState.Standby, 2 },
+            { AxisState.MotionPending, 2 },
+            { AxisState.DiscreteMotion, 2 },
+            { AxisState.ContinuousMotion, 2 },
+            { AxisState.DirectCoupledMotion, 2 },
+            { AxisState.TamaCoupledMotion, 2 },
+            { AxisState.Arrival, 2 },
+            { AxisState.Locked, 2 },
+            { AxisState.Disconnect, 2 },
+            { AxisState.Stopping, 2 },
+            { AxisState.Stop, 2 },
+            { AxisState.ErrorStopping, 2 },
         };
 
         private readonly int _axisIndex;
@@ -38,7 +47,7 @@ namespace Melbenex.Tam.Modules {
                 var axisState = states.GetAxisState(_axisIndex);
                 // An uninitialized axis reports the device state instead, so the caller sees why
                 // the axis has not started.
-                if (axisState == AxisState.Uninitialized) {
+                if (axisState == AxisState.Inactive) {
                     return _listener.States.DeviceState;
                 }
                 return axisState;

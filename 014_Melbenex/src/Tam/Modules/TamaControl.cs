@@ -39,7 +39,7 @@ namespace Melbenex.Tam.Modules {
                 lock (_stateRetriever) {
                     switch (_state) {
                         case TamaControlState.Enabled:
-                            if (_listener.States.GetAxisState(_axisIndex) < AxisState.NoMotor)
+                            if (_listener.States.GetAxisState(_axisIndex) < AxisState.Enabling)
                                 _state = TamaControlState.Done;
                             break;
                         case TamaControlState.Homing:
@@ -61,13 +61,13 @@ namespace Melbenex.Tam.Modules {
         public void PassControl(int command) {
             const int MaxWaitingTimeInMilliseconds = 500;
             var enabledState = _vm.StateRegister.Read();
-            if (enabledState == TamaVirtualMachineState.Disabled) {
+            if (enabledState == TamaVirtualMachineState.NoCode) {
                 Log.Warn("Didn't actually home because no Tama program was loaded.");
                 _state = TamaControlState.Done;
             } else {
                 // Only an Enabled machine is initialized first; any other non-disabled state goes
                 // straight to EnableAndVerify.
-                if (enabledState == TamaVirtualMachineState.Enabled)
+                if (enabledState == TamaVirtualMachineState.NoStack)
                     _vm.Initialize();
                 _vm.EnableAndVerify();
                 lock(_stateRetriever){

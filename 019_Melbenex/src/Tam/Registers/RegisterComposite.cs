@@ -401,6 +401,13 @@ namespace Melbenex.Tam.Registers
         }
 
         /// <summary>
+        /// Reads the one register below this composite that carries the given tag.
+        /// </summary>
+        /// <exception cref="TamException">Not exactly one register has the tag.</exception>
+        public T Read<T>(string key, string value = null) where T : struct, IConvertible =>
+            ((ITamReadonlyRegister<T>)FindTaggedComponent(key, value)).Read();
+
+        /// <summary>
         /// Recursively collects all descendant components that are tagged with matching tag
         /// </summary>
         public override void FindTaggedComponents(object key, object value, ICollection<IRegisterComponent> foundComponents)

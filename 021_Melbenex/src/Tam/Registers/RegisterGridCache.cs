@@ -143,7 +143,7 @@ namespace Melbenex.Tam.Registers {
         }
 
         internal static bool CanBePrepared(IRegisterComponent register) {
-            return register.IsCommittable && (register.Access & TamRegisterAccess.Write) != 0;
+            return register.IsCommittable && (register.Access & RegisterAccess.Write) != 0;
         }
 
         /// <summary>

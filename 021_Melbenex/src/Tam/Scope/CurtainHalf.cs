@@ -4,6 +4,7 @@ using JetBrains.Annotations;
 using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using Melbenex.TamMath;
+using Range = NationalInstruments.UI.Range;
 
 namespace Melbenex.Tam.Scope {
 	[DebuggerDisplay("{" + nameof(Name) + "}")]
@@ -17,6 +18,27 @@ namespace Melbenex.Tam.Scope {
 		/// </summary>
 		private readonly bool _right;
 		private Scale? _xScale;
+
+		/// <summary>
+		/// Creates the left (<paramref name="right"/> false) or right half of the curtain of <paramref name="graph"/>:
+		/// it shades the time axis outside the first or second cursor and follows the cursor, its replacement
+		/// and the time axis range.
+		/// </summary>
+		public CurtainHalf(GraphControl graph, bool right)
+			: base(graph.TimeAxis, graph.YAxes[0], GetRange(graph, right)) {
+			_right = right;
+			InitializeComponent();
+			if (right) {
+				graph.SecondCursorChanging += OnCursorChanging;
+				graph.SecondCursorChanged += OnCursorChanged;
+			} else {
+				graph.FirstCursorChanging += OnCursorChanging;
+				graph.FirstCursorChanged += OnCursorChanged;
+			}
+			ListenToCursor(GetCursor(graph, right));
+			_xScale = graph.TimeAxis;
+			_xScale.RangeChanged += OnXAxisRangeChanged;
+		}
 
 		protected override void Dispose(bool disposing) {
 			if (disposing) {

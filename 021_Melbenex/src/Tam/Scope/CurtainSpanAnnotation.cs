@@ -21,6 +21,24 @@ namespace Melbenex.Tam.Scope {
 		private string? _numberFormat;
 		private SizeF _captionSize;
 
+		/// <summary>
+		/// Creates the band at the top of the value axis of <paramref name="graph"/> between its two cursors,
+		/// captioned with their distance; it follows the cursors, their replacements, the axes and the plot area.
+		/// </summary>
+		public CurtainSpanAnnotation(GraphControl graph)
+			: base(graph.TimeAxis, graph.YAxes[0], graph.YAxes[0].Range) {
+			InitializeComponent();
+			graph.PlotAreaBoundsChanged += OnPlotAreaBoundsChanged;
+			graph.SecondCursorChanging += OnSecondCursorChanging;
+			graph.SecondCursorChanged += OnSecondCursorChanged;
+			graph.FirstCursorChanging += OnFirstCursorChanging;
+			graph.FirstCursorChanged += OnFirstCursorChanged;
+			ListenToCursor(graph.FirstCursor);
+			ListenToCursor(graph.SecondCursor);
+			_yScale = YAxis;
+			_yScale.RangeChanged += OnYAxisRangeChanged;
+		}
+
 		protected override void Dispose(bool disposing) {
 			if (disposing) {
 				var canvas = (GraphControl?)Owner;

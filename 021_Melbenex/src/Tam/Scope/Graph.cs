@@ -17,6 +17,7 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using NationalInstruments.UI;
+using Action = System.Action;
 
 namespace Melbenex.Tam.Scope {
 
@@ -840,7 +841,7 @@ namespace Melbenex.Tam.Scope {
 						Thread.Sleep(_owner.RefreshTime - _duration);
 					if (_trigger.Active) {
 						_triggerAcquisition.Disable();
-						TriggerVariable.Trigger.Target.Reset();
+						((ITrigger)TriggerVariable.Trigger.Target).Reset();
 					}
 					_done = false;
 					// Leaving strip charting restarts the curves from a new origin on the next

@@ -4,6 +4,7 @@ using System.Linq;
 using NationalInstruments.UI;
 using Melbenex.Acquisitions;
 using Melbenex.TamMath;
+using Range = NationalInstruments.UI.Range;
 
 namespace Melbenex.Tam.Scope {
     internal sealed class GraphBlockSourceBehavior : GraphSourceBehavior {

@@ -7,11 +7,8 @@ using System.Linq;
 using System.Windows.Forms;
 using Melbenex.Acquisitions;
 using Melbenex.Collections;
-using Melbenex.DesignSupport;
 using Melbenex.Tam.Registers;
-using Melbenex.Tam.Scope.Properties;
 using Melbenex.Tam.Subscriptions;
-using Melbenex.WinFormsSupport;
 
 namespace Melbenex.Tam.Scope {
 	/// <summary>

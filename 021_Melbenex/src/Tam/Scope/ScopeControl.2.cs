@@ -515,7 +515,7 @@ namespace Melbenex.Tam.Scope
 				reason = "Drag a register";
 			}
 			if (reason != null)
-				DropTargetHelper.OnDragEnterEx(this, e, reason);
+				DropTargetHelper.OnDragEnterEx(this, e, reason, null);
 			else
 				DropTargetHelper.OnDragEnterEx(this, e);
 			base.OnDragEnter(e);

@@ -1,13 +1,10 @@
 using Melbenex.Acquisitions;
 using Melbenex.Collections;
 using Melbenex.Configuration;
-using Melbenex.FileSystem;
 using Melbenex.Tam.Acquisitions;
-using Melbenex.Tam.Communications;
 using Melbenex.Tam.Registers;
 using Melbenex.Tam.Scope.Configuration;
 using Melbenex.Tam.UI;
-using Melbenex.Tam.UI.Configuration.Controls;
 using Melbenex.Tam.UI.Properties;
 using Melbenex.Windows.Forms;
 using NationalInstruments.UI;
@@ -35,7 +32,7 @@ namespace Melbenex.Tam.Scope {
 		[Description("Occurs when data was loaded into the control.")]
 		public event EventHandler<DataLoadedEventArgs> DataLoaded;
 
-		public ToolStrip MainMenu {
+		public System.Windows.Forms.ToolStrip MainMenu {
 			get;
 			set;
 		}
@@ -493,10 +490,10 @@ namespace Melbenex.Tam.Scope {
 			}
 			if (scopeForm != null) {
 				// Loading waits for the form's Load so the new control is fully created first.
-				scopeForm.Load += (s, a) => scopeToShow.ShowData(files, extension, replace != 0, radios.SelectedIndex == 0);
+				scopeForm.Load += (s, a) => scopeToShow.ShowData(files, extension, replace, radios.SelectedIndex == 0);
 				scopeForm.Show();
 			} else {
-				scopeToShow.ShowData(files, extension, replace != 0, radios.SelectedIndex == 0);
+				scopeToShow.ShowData(files, extension, replace, radios.SelectedIndex == 0);
 			}
 		}
 

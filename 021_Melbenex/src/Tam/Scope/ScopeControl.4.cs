@@ -19,17 +19,13 @@ using Microsoft.Win32;
 using Melbenex.Acquisitions;
 using Melbenex.Configuration;
 using Melbenex.Diagnostics;
-using Melbenex.Linq;
-using Melbenex.Motion;
-using Melbenex.Tam.Properties;
 using Melbenex.Tam.Registers;
-using Melbenex.Tam.References;
 using Melbenex.Tam.UI;
-using Melbenex.Tam.UI.Editors;
 using Melbenex.Tam.UI.Properties;
 using Melbenex.Telemetry;
 using Melbenex.Windows.Forms;
 using static System.Math;
+using Action = System.Action;
 
 namespace Melbenex.Tam.Scope
 {
@@ -758,7 +754,7 @@ namespace Melbenex.Tam.Scope
 
 		private void OnPlotGridDataError(object sender, DataGridViewDataErrorEventArgs e)
 		{
-			Log.Warn("Plot legend issue: {0}", e.Exception.FullMessage());
+			Melbenex.Diagnostics.Log.Warn("Plot legend issue: {0}", e.Exception.FullMessage());
 		}
 
 		private void OnPlotGridCellMouseEnter(object sender, DataGridViewCellEventArgs e)

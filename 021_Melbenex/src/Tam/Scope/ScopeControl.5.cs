@@ -104,7 +104,7 @@ namespace Melbenex.Tam.Scope {
             }
         }
 
-        void Synchronize(TamScope scope, bool show) {
+        void Synchronize(Configuration.TamScope scope, bool show) {
             // Reassigning the same object would make the property grid rebuild and lose its
             // expansion and scroll state.
             if (!_graphPropertyGrid.IsDisposed && _graphPropertyGrid.SelectedObject != scope) {

@@ -11,6 +11,7 @@ using NationalInstruments.UI.WindowsForms;
 using Melbenex.TamMath;
 using Melbenex.TriaLink;
 using static System.FormattableString;
+using Range = NationalInstruments.UI.Range;
 
 namespace Melbenex.Tam.Scope {
 	/// <summary>

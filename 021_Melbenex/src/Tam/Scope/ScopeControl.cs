@@ -85,7 +85,7 @@ namespace Melbenex.Tam.Scope {
         private readonly MenuItemGroup _panningItemGroup;
         private object _mostRecentlySelectedTemplateTarget;
         private ITamPropertyPages _detailPages;
-        private TamScope _propertyView;
+        private Configuration.TamScope _propertyView;
         private DataGridViewCellStyle _hotTrackCellStyle;
         private DataGridViewCellStyle _invisiblePlotCellStyle;
         private DataGridViewCellStyle _invisiblePlotValueCellStyle;
@@ -171,8 +171,8 @@ namespace Melbenex.Tam.Scope {
             InitializeComponent();
             Graph graph = _graphControl.Graph;
             Tag = new TamScope(graph);
-            _zoomItemGroup = new MenuItemGroup(_menuItemZoomXY, _menuItemZoomX, _menuItemZoomY);
-            _panningItemGroup = new MenuItemGroup(_menuItemPanXY, _menuItemPanX, _menuItemPanY);
+            _zoomItemGroup = new MenuItemGroup(new[] { _menuItemZoomXY, _menuItemZoomX, _menuItemZoomY });
+            _panningItemGroup = new MenuItemGroup(new[] { _menuItemPanXY, _menuItemPanX, _menuItemPanY });
             graph.RunningStateChanged += OnRunningStateChanged;
             graph.ScopeChartingChanged += OnScopeChartingChanged;
             graph.AutoSaveEnabledChanged += OnAutoSaveEnabledChanged;

@@ -1,6 +1,8 @@
 using NationalInstruments.UI;
 using Melbenex.Tam.UI.Properties;
 using System;
+using System.Collections.Generic;
+using Melbenex.Acquisitions;
 using System.Drawing;
 using System.Linq;
 
@@ -39,6 +41,15 @@ namespace Melbenex.Tam.Scope {
 		}
 
 		internal static void AddAxis(this YAxisCollection axes, YAxis axis) => axes.Add(axis);
+
+		/// <summary>
+		/// The variables of <paramref name="acquisition"/>, each named after the plot identity at the same place
+		/// of <paramref name="identities"/>, so that a stream of them can be related to the plots again.
+		/// </summary>
+		internal static IEnumerable<IVariable<double>> Rename(this IEnumerable<IVariable<double>> acquisition, IEnumerable<PlotIdentity> identities) =>
+			acquisition.Zip(identities, (variable, identity) => identity == null
+				? variable
+				: new SurrogateVariable<double>(variable, new VariableInfo(identity.Serialize(), variable.Info.Unit, variable.Info.Address)));
 
 		internal static double GetMinYSpaceVirtual(this GraphControl graph, int minimumSize = 1) {
 			// Converts the configured spacing in pixels, DPI-scaled and never below minimumSize,

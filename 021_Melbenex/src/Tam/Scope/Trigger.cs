@@ -45,7 +45,7 @@ namespace Melbenex.Tam.Scope {
 			_labelDisplayDelayer = new LabelDisplayDelayer(this);
 		}
 
-		internal ITrigger TriggerInstance => Acquisitions.Trigger.Create(_slope, Level);
+		internal ITrigger TriggerInstance => Melbenex.Acquisitions.Trigger.Create(_slope, Level);
 
 		/// <summary>
 		/// Get whether this trigger is armed.

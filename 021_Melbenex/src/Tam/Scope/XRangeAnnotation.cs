@@ -39,7 +39,7 @@ namespace Melbenex.Tam.Scope {
 			}
 		}
 
-		void AssignValueAxis(YAxis newValueAxis) {
+		void AssignValueAxis(NationalInstruments.UI.YAxis newValueAxis) {
 			newValueAxis.RangeChanged += OnValueAxisRangeChanged;
 			newValueAxis.Disposed += OnValueAxisDisposed;
 			YAxis = newValueAxis;
@@ -47,7 +47,7 @@ namespace Melbenex.Tam.Scope {
 			YRange = newValueAxis.Range;
 		}
 
-		void AssignDomainAxis(XAxis newDomainAxis) {
+		void AssignDomainAxis(NationalInstruments.UI.XAxis newDomainAxis) {
 			newDomainAxis.Disposed += OnDomainAxisDisposed;
 			XAxis = newDomainAxis;
 		}
@@ -120,6 +120,17 @@ namespace Melbenex.Tam.Scope {
 		}
 
 		#region Constructor
+
+		/// <summary>
+		/// Creates an annotation over <paramref name="domainRange"/> of the domain axis that spans the whole
+		/// range of the value axis and follows it.
+		/// </summary>
+		public XRangeAnnotation(NationalInstruments.UI.XAxis domainAxis, NationalInstruments.UI.YAxis valueAxis, Range domainRange) {
+			InitializeComponent();
+			AssignDomainAxis(domainAxis);
+			AssignValueAxis(valueAxis);
+			XRange = domainRange;
+		}
 
 		void InitializeComponent() {
 			ArrowVisible = false;

@@ -63,7 +63,7 @@ namespace Melbenex.Tam.Scope {
         /// Subscribes before assigning, so disposal of the new axis is always observed while it is
         /// in use.
         /// </summary>
-        private void AssignValueAxis(YAxis newValueAxis) {
+        private void AssignValueAxis(NationalInstruments.UI.YAxis newValueAxis) {
             newValueAxis.Disposed += OnValueAxisDisposed;
             YAxis = newValueAxis;
         }
@@ -72,7 +72,7 @@ namespace Melbenex.Tam.Scope {
         /// The range is copied on assignment and again on every RangeChanged, so the annotation
         /// always spans the whole domain axis.
         /// </summary>
-        private void AssignDomainAxis(XAxis newDomainAxis) {
+        private void AssignDomainAxis(NationalInstruments.UI.XAxis newDomainAxis) {
             newDomainAxis.RangeChanged += OnDomainAxisRangeChanged;
             newDomainAxis.Disposed += OnDomainAxisDisposed;
             XAxis = newDomainAxis;
@@ -176,6 +176,17 @@ namespace Melbenex.Tam.Scope {
         #endregion Event Handling
 
         #region Initialization
+
+        /// <summary>
+        /// Creates an annotation over <paramref name="valueRange"/> of the value axis that spans the whole
+        /// range of the domain axis and follows it.
+        /// </summary>
+        public YRangeAnnotation(NationalInstruments.UI.XAxis domainAxis, NationalInstruments.UI.YAxis valueAxis, Range valueRange) {
+            InitializeComponent();
+            AssignDomainAxis(domainAxis);
+            AssignValueAxis(valueAxis);
+            YRange = valueRange;
+        }
 
         /// <summary>
         /// Makes the range a passive shaded band with no arrow, caption, border line or user

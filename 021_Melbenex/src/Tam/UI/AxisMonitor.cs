@@ -38,7 +38,7 @@ namespace Melbenex.Tam.UI {
 		/// </summary>
 		/// <value>this.<see cref="Topology"/></value>
 		private TamTopology _topology;
-		private TreeHandler _tamListener;
+		private Melbenex.Collections.TreeHandler _tamListener;
 		private bool _blinkToggle;
 
 		private const string ImageKeyDisabled = null;
@@ -369,7 +369,7 @@ namespace Melbenex.Tam.UI {
 						}
 					}
 					if (value != null) {
-						var tamListener = new TreeHandler(value);
+						var tamListener = new Melbenex.Collections.TreeHandler(value);
 						tamListener.AddChangeHandlers(null, OnNodeNodesChanged);
 						_tamListener = tamListener;
 						// Every device already in the new topology is subscribed at once. Later
@@ -413,7 +413,7 @@ namespace Melbenex.Tam.UI {
 		private static DeviceErrorKind CanResetFault(DeviceState deviceState, DeviceErrorIdentification deviceErrorIdentification) {
 			// A device error always needs acknowledging. An active device needs it only for the
 			// errors TamDevice says must be acknowledged while active.
-			if (deviceState == DeviceState.DeviceError || deviceState == DeviceState.Active && TamDevice.ErrorNeedsToBeAcknowledgedWhileActive(deviceErrorIdentification)) {
+			if (deviceState == DeviceState.FaultPending || deviceState == DeviceState.Operational && TamDevice.ErrorNeedsToBeAcknowledgedWhileActive(deviceErrorIdentification)) {
 				return DeviceErrorKind.Device;
 			}
 			return DeviceErrorKind.None;
@@ -429,7 +429,7 @@ namespace Melbenex.Tam.UI {
 		private static TamaVmStatus CreateTamaVmStatus(bool updateStates, TamaVirtualMachineState state) {
 			if(updateStates) { 
 				switch(state) {
-					case TamaVirtualMachineState.NoProgram:
+					case TamaVirtualMachineState.NoCode:
 						return TamaVmStatus.NoProgram;
 					case TamaVirtualMachineState.Operational:
 						return TamaVmStatus.Operational;

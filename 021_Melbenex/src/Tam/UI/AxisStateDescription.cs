@@ -25,16 +25,9 @@ namespace Melbenex.Tam.UI {
 					switch (axisState) {
 					case Melbenex.TriaLink.AxisState.Initializing:
 						switch (state) {
-						case Melbenex.TriaLink.DeviceState.EncoderCommTesting:
-						case Melbenex.TriaLink.DeviceState.Initializing:
-						case Melbenex.TriaLink.DeviceState.Helper:
+						case Melbenex.TriaLink.DeviceState.StartUp:
 							Text = FormattingHelper.EnumToString(state);
 							Signal = Signal.Inactive;
-							break;
-						case Melbenex.TriaLink.DeviceState.EcatRequestOprtnlState:
-							// Reports the device as still testing encoder communication while it
-							// waits for the operational state.
-							Text = Melbenex.TriaLink.DeviceState.EncoderCommTesting.ToString();
 							break;
 						default:
 							Text = FormatEnum(state, listener.StateConverter);
@@ -64,8 +57,7 @@ namespace Melbenex.Tam.UI {
 				}
 			} else {
 				Text = FormatEnum(errors.DeviceError, listener.ErrorConverter);
-				// A device error during boot fallback is shown as caution rather than error.
-				Signal = state == Melbenex.TriaLink.DeviceState.BootFallback ? Signal.Caution : Signal.Error;
+				Signal = Signal.Caution;
 			}
 		}
 

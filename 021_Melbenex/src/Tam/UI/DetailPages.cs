@@ -506,7 +506,7 @@ namespace Melbenex.Tam.UI {
 				_parametersNameLabel.Text = String.Empty;
 				_parametersLabel.Text = String.Empty;
 			} else {
-				if (newModule.ActivityLevel == ActivityLevel.Disconnected) {
+				if (newModule.ActivityState == ActivityState.Inactive) {
 					_parametersNameLabel.Text = string.Format(CultureInfo.CurrentCulture, ParametersNameLabelFormat, newModule.Name, newModule.ActivityState);
 				} else {
 					_parametersNameLabel.Text = string.Format(CultureInfo.CurrentCulture, ParametersNameLabelActiveFormat, newModule.Name, newModule.ActivityState, newModule.ActivityLevel);
@@ -773,7 +773,7 @@ namespace Melbenex.Tam.UI {
 
 		void RefreshParameterState(ModuleComponentActivityStateChangedEventArgs e) {
 			if (e.Component != null) {
-				if (e.ActivityLevel == ActivityLevel.Disconnected) {
+				if (e.ActivityState == ActivityState.Inactive) {
 					_parametersNameLabel.Text = string.Format(CultureInfo.CurrentCulture, ParametersNameLabelFormat, e.Component.Name, e.ActivityState);
 				} else {
 					_parametersNameLabel.Text = string.Format(CultureInfo.CurrentCulture, ParametersNameLabelActiveFormat, e.Component.Name, e.ActivityState, e.ActivityLevel);

@@ -472,8 +472,8 @@ namespace Melbenex.Tam.UI {
 				// A start flag can be offered only for a VM that is not offline. Both flags are
 				// forced false below when their box is disabled, so an offline VM is never set to
 				// auto-start.
-				checkBoxStartAsynchronousTamaVM.Enabled = TamaVMState.Offline != tamaManager.AsynchronousVM.StateRegister.Read();
-				checkBoxStartIsochronousTamaVM.Enabled = TamaVMState.Offline != tamaManager.IsochronousVM.StateRegister.Read();
+				checkBoxStartAsynchronousTamaVM.Enabled = TamaVirtualMachineState.NoStack != tamaManager.AsynchronousVM.StateRegister.Read();
+				checkBoxStartIsochronousTamaVM.Enabled = TamaVirtualMachineState.NoStack != tamaManager.IsochronousVM.StateRegister.Read();
 				_startupSettings.StartIsochronousTamaVM = _startupSettings.StartIsochronousTamaVM && checkBoxStartIsochronousTamaVM.Enabled;
 				_startupSettings.StartAsynchronousTamaVM = _startupSettings.StartAsynchronousTamaVM && checkBoxStartAsynchronousTamaVM.Enabled;
 

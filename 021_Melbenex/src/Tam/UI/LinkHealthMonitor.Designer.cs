@@ -102,11 +102,10 @@ namespace Melbenex.Tam.UI {
 			var station = _monitors![e.RowIndex];
 			var row = _grid.Rows[e.RowIndex];
 			switch (station.CounterState) {
-			case StationHealthCounterState.Nominal:
+			case StationHealthCounterState.Normal:
 				if (row.HasDefaultCellStyle) row.DefaultCellStyle = null;
 				break;
-			case StationHealthCounterState.ModerateLoss:
-			case StationHealthCounterState.ExcessiveLoss:
+			case StationHealthCounterState.Error:
 				if (row.DefaultCellStyle != WarningStyle) row.DefaultCellStyle = WarningStyle;
 				break;
 			default:

@@ -355,7 +355,7 @@ namespace Melbenex.Tam.UI {
 					_progressDialog.Log(baseException.StackTrace, TraceEventType.Error);
 				_progressDialog.Fail();
 			} else {
-				Diagnostics.Log.Inform("Loaded {0} from {1}.", typeof(TConfiguration).Name, _path);
+				Melbenex.Diagnostics.Log.Inform("Loaded {0} from {1}.", typeof(TConfiguration).Name, _path);
 				_progressDialog.Done(false);
 			}
 		}

@@ -512,7 +512,7 @@ namespace Melbenex.Tam.UI {
 					File.Delete(reportDirectory);
 					Directory.CreateDirectory(reportDirectory);
 					string zipFileName = Path.Combine(reportDirectory, Workspace.AddDateTime("Report") + @".zip");
-					compressor.Compress(logPath, zipFileName);
+					compressor.Compress(logPath, zipFileName, null);
 				} catch (IOException ex) {
 					this.ShowFailure("Creating Report", ex);
 					return;

@@ -8,7 +8,7 @@ namespace Melbenex.Tam.UI {
 	using System.Threading;
 	using System.Windows.Forms;
 	using Configuration;
-	using Diagnostics;
+	using Melbenex.Diagnostics;
 	using Ookii.Dialogs.WinForms;
 	using Registers;
 	using TriaLink;
@@ -206,7 +206,7 @@ namespace Melbenex.Tam.UI {
 				if (state != DeviceState.Operational) {
 					// Pulsing the external-error tag and then resetting the fault makes the device
 					// show a fault and clear it again, which appears as blinking.
-					var transition = (ITamRegister<bool>)((RegisterComponent)device.Register).FindTaggedComponent("InternalTags." + nameof(DeviceActionState.InternalTags.ExternalError));
+					var transition = (ITamRegister<bool>)((RegisterComponent)device.Register).FindTaggedComponent("InternalTags.ExternalError");
 					// The loop ends when blinking is switched off, another row is selected, or
 					// this row's target changes; each pass takes about 100 ms plus register access
 					// time.

@@ -284,7 +284,7 @@ namespace Melbenex.Tam.UI {
 			// Empty or null text is never passed to the application log, although it still adds an
 			// empty line to the text box.
 			if (!string.IsNullOrEmpty(text) && log) {
-				Diagnostics.Log.Talk(type, text);
+				Melbenex.Diagnostics.Log.Talk(type, text);
 			}
 		}
 

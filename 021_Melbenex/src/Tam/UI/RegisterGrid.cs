@@ -683,7 +683,7 @@ internal sealed partial class RegisterGrid: UserControl
 
 			// A writable register gets an editable cell. This is the prepare cell for preparable
 			// registers and the actual cell otherwise.
-			if ((register.Access & RegisterAccessMode.Write) != 0)
+			if ((register.Access & RegisterAccess.Write) != 0)
 			{
 				DataGridViewCell actualCell;
 				if (converter == null)

@@ -95,8 +95,8 @@ namespace Melbenex.Tam.UI {
 			var isAnyProtected = true;
 			var isAnyUnprotected = true;
 			foreach (var device in TamEnumerable.AsDepthFirstLeavesReflexive<ITamDevice>(Tree.RootNode)) {
-				var protection = device.Protection;
-				if (protection.SupportsSetupProtection) {
+				var protection = device as ITamProtection;
+				if (protection?.SupportsSetupProtection == true) {
 					isSupported = true;
 					if (protection.IsSetupInitiallyProtected) isAnyUnprotected = false;
 					else isAnyProtected = false;
@@ -126,8 +126,8 @@ namespace Melbenex.Tam.UI {
 				// Unlike the menu refresh, this walk uses the non-reflexive leaves, so a root that
 				// is itself a device is not changed here.
 				foreach (var device in TamEnumerable.AsDepthFirstLeaves<ITamDevice>(Tree.RootNode)) {
-					var protection = device.Protection;
-					if (protection.SupportsSetupProtection) {
+					var protection = device as ITamProtection;
+					if (protection?.SupportsSetupProtection == true) {
 						bool succeeded;
 						try {
 							succeeded = action(protection)(password);

@@ -151,7 +151,7 @@ namespace Melbenex.Tam.UI {
         /// </summary>
         private void OnManagerProgressChanged(object sender, System.ComponentModel.ProgressChangedEventArgs e) {
             if (_downloadForm.Visible) {
-                _downloadForm.Log(e.UserState.ToString());
+                _downloadForm.Log(e.UserState.ToString(), TraceEventType.Information);
                 _downloadForm.ProgressPercentage = e.ProgressPercentage;
             }
         }

@@ -275,15 +275,14 @@ namespace Melbenex.Tam.UI {
 			var monitor = _monitors[e.RowIndex];
 			var row = _grid.Rows[e.RowIndex];
 			switch (monitor.CounterState) {
-				case StationHealthCounterState.Clear:
+				case StationHealthCounterState.Normal:
 					// CellFormatting fires for every cell, so the style is assigned only when it
 					// changes, not on each call.
 					if (row.HasDefaultCellStyle) {
 						row.DefaultCellStyle = null;
 					}
 					break;
-				case StationHealthCounterState.NonFatal:
-				case StationHealthCounterState.Unknown:
+				case StationHealthCounterState.Error:
 					// Unknown is shown like a non-fatal state. Every other state gets the error
 					// colour.
 					if (!ReferenceEquals(row.DefaultCellStyle, WarningStyle)) {

@@ -72,7 +72,7 @@ namespace Melbenex.Tam.UI {
                         converter.SetFormatType(formatType);
                     } catch (TimeoutException exception) {
                         success = false;
-                        Diagnostics.Log.Complain("Failed to set universal register format type.", exception);
+                        Melbenex.Diagnostics.Log.Complain("Failed to set universal register format type.", exception);
                     }
                     if (success) {
                         SetValue(columns, row, converter, RawColumnIndex, rawValue);

@@ -247,7 +247,7 @@ namespace Melbenex.Tam.UI {
                             link => Task.Run(
                                 async () => link.IsClosed &&
                                     await link.AnyAsync(station =>
-                                        Task.Run(() => station.Device?.Module != null && station.Ping() && station.Device.Module.CountDescending(ActivityState.Busy, true) > 0)
+                                        Task.Run(() => station.Device?.Module != null && station.Ping() && station.Device.Module.CountDescending(ActivityState.Active, true) > 0)
                                     ).ConfigureAwait(false)
                             )
                         ).ConfigureAwait(true);

@@ -59,7 +59,7 @@ namespace Melbenex.Windows.Forms {
 			return control.Descenders(FirstChild, NextSibling);
 		}
 
-		internal static bool Merge(this ToolStrip source, ToolStrip target) {
+		internal static bool Merge(this System.Windows.Forms.ToolStrip source, System.Windows.Forms.ToolStrip target) {
 			AdjustForMerge(source.Items, target.Items);
 			return ToolStripManager.Merge(source, target);
 		}
@@ -220,7 +220,7 @@ namespace Melbenex.Windows.Forms {
 		/// <param name="suppressLog">if set to <c>true</c> [suppress log]. </param>
 		public static void ShowFailure(this IWin32Window control, string title, Exception failure, bool fatal = false, bool suppressLog = false) {
 			// The message is passed as the format string with no arguments.
-			control.ShowLogMessage(suppressLog ? (TraceEventType)TraceEventTypeEx.NoLog : fatal ? TraceEventType.Critical : TraceEventType.Error,
+			control.ShowLogMessage(suppressLog ? TraceEventType.Transfer : fatal ? TraceEventType.Critical : TraceEventType.Error,
 				title, failure.FullMessage());
 		}
 

@@ -384,7 +384,7 @@ namespace Melbenex.Windows.Forms {
 				{ '\t', false }, { ';', false }, { ',', false }, { ' ', false }
 			};
 			var other = string.Empty;
-			foreach (var c in _tableImporter.GetColumnDelimiters()) {
+			foreach (char c in _tableImporter.GetColumnDelimiters()) {
 				if (used.ContainsKey(c))
 					used[c] = true;
 				else

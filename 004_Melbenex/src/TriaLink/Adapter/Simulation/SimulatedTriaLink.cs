@@ -384,7 +384,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 		public bool LocalBusAccessIsCpuBound => true;
 
 		public BootManager CreateBootManager(ITriaLinkBootProtocol protocol) {
-			return new TriaLinkBootManager(protocol);
+			return new SimulationBootManager(protocol);
 		}
 
 		string ITriaLink.Name => "Simulation (.NET CLR)";

@@ -156,7 +156,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			{
 				var registerLayoutFactory = LayoutManager.Instance.GetRegisterLayoutFactory(RegisterLayoutId);
 				supportsSelf = registerLayoutFactory is IEsiProvider;
-				RegisterLayout = registerLayoutFactory.CreateRegisterLayout(null);
+				RegisterLayout = registerLayoutFactory.CreateRegisterLayout(new FakeDevice(RegisterLayoutId));
 			}
 			catch (TamException exception)
 			{

@@ -31,7 +31,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 			GroupManager.ClaimStation(
 				null,
 				adapterStationAddress,
-				Port.Local);
+				Port.PciUsb);
 		}
 
 		/// <summary>

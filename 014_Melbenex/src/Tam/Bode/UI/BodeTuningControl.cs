@@ -97,8 +97,8 @@ namespace Melbenex.Tam.Bode.UI {
 			var fileDialog = new Windows.Forms.AppendOpenFileDialog {
 				Owner = owner,
 				Title = "Open Bode Plot(s)",
-				InitialDirectory = settings.GetLastPath(Configuration.Workspace.MeasurementArtifactType),
-				DefaultDirectory = Configuration.Workspace.Current.MeasurementPath,
+				InitialDirectory = settings.GetLastPath(Melbenex.Configuration.Workspace.MeasurementArtifactType),
+				DefaultDirectory = Melbenex.Configuration.Workspace.Current.MeasurementPath,
 				Filter = "Comma-Separated Values Files | *.csv",
 				AppendEnabled = tuning.Spectra.Count > 0,
 				DefaultReplace = replace,
@@ -121,7 +121,7 @@ namespace Melbenex.Tam.Bode.UI {
 				}
 				// The folder of the first chosen file is remembered even when some files failed to
 				// load.
-				settings.SetLastPath(Configuration.Workspace.MeasurementArtifactType, System.IO.Path.GetDirectoryName(paths.First()));
+				settings.SetLastPath(Melbenex.Configuration.Workspace.MeasurementArtifactType, System.IO.Path.GetDirectoryName(paths.First()));
 				if (warnings != null) {
 					owner.ShowLogMessage(TraceEventType.Error, "Loading Bode Plot", warnings.ToString());
 					return false;

@@ -22,6 +22,7 @@ namespace Melbenex.Tam.Bode.UI {
 	using Melbenex.Tam.Registers;
 	using Melbenex.Tam.Subscriptions;
 	using Melbenex.TamMath;
+	using Vector = Melbenex.TamMath.Vector;
 	using Melbenex.Tam.Configuration;
 	using Melbenex.TriaLink;
 	using Melbenex.UI;
@@ -147,7 +148,7 @@ namespace Melbenex.Tam.Bode.UI {
 
 		/// <summary>
 		/// Values equal the FilterType numbers so casts between the two enums keep their meaning.
-		/// Notch2 is stored as FilterType.Notch1.
+		/// Notch2 is stored as FilterType.Notch2.
 		/// </summary>
 		private enum SimpleFilterType {
 			[Description("No filtering")]
@@ -160,7 +161,7 @@ namespace Melbenex.Tam.Bode.UI {
 			Lowpass2 = (int)FilterType.Lowpass2,
 
 			[Description("Simple 2nd order notch filter with fixed damping ratio")]
-			Notch2 = (int)FilterType.Notch1
+			Notch2 = (int)FilterType.Notch2
 		}
 
 		internal BodeTuningForm(BodeTuning tuning) {
@@ -400,11 +401,11 @@ namespace Melbenex.Tam.Bode.UI {
 		}
 
 		void UpdateFilterCoefficientAvailability() {
-			// A missing value is treated as PIInverse, which falls into the default branch and
+			// A missing value is treated as no filter type, which falls into the default branch and
 			// greys out all coefficients.
-			var type = (FilterType)(_filterTypeRegisterView.Value ?? FilterType.PIInverse);
+			var type = (FilterType)(_filterTypeRegisterView.Value ?? (FilterType)(-1));
 			switch (type) {
-				case FilterType.Bypass:
+				case FilterType.Bypassed:
 				case FilterType.Lowpass1:
 					_fdTamRegisterView.ForeColor = Color.Empty;
 					_ddTamRegisterView.ForeColor = SystemColors.GrayText;
@@ -413,14 +414,13 @@ namespace Melbenex.Tam.Bode.UI {
 					break;
 
 				case FilterType.Lowpass2:
-				case FilterType.Lowpass2_Omega_g:
 					_fdTamRegisterView.ForeColor = Color.Empty;
 					_ddTamRegisterView.ForeColor = SystemColors.GrayText;
 					_fnTamRegisterView.ForeColor = Color.Empty;
 					_dnTamRegisterView.ForeColor = SystemColors.GrayText;
 					break;
 
-				case FilterType.Notch1:
+				case FilterType.Notch2:
 				case FilterType.LeadLag1:
 					_fdTamRegisterView.ForeColor = Color.Empty;
 					_ddTamRegisterView.ForeColor = Color.Empty;
@@ -428,12 +428,6 @@ namespace Melbenex.Tam.Bode.UI {
 					_dnTamRegisterView.ForeColor = SystemColors.GrayText;
 					break;
 
-				case FilterType.LimitedIntegrator:
-					_fdTamRegisterView.ForeColor = Color.Empty;
-					_ddTamRegisterView.ForeColor = Color.Empty;
-					_fnTamRegisterView.ForeColor = Color.Empty;
-					_dnTamRegisterView.ForeColor = Color.Empty;
-					break;
 				default:
 					_fdTamRegisterView.ForeColor = SystemColors.GrayText;
 					_ddTamRegisterView.ForeColor = SystemColors.GrayText;
@@ -450,7 +444,7 @@ namespace Melbenex.Tam.Bode.UI {
 
 			// In simple mode a notch keeps fn and Dn tied to f and D.
 			if (_filterTypeRegisterView.Register is SimpleFilterTypeRegister &&
-					type == FilterType.Notch1) {
+					type == FilterType.Notch2) {
 				ApplySimpleNotchFilter();
 			}
 		}
@@ -1707,7 +1701,7 @@ namespace Melbenex.Tam.Bode.UI {
 			// 
 			// _filterTypeRegisterView
 			// 
-			this._filterTypeRegisterView.Appearance = Melbenex.Tam.UI.RegisterViewFlavor.ChildView;
+			this._filterTypeRegisterView.Appearance = Melbenex.Tam.UI.RegisterViewFlavor.ListBox;
 			this._filterTypeRegisterView.DisplayName = "Type";
 			this._filterTypeRegisterView.Location = new System.Drawing.Point(6, 19);
 			this._filterTypeRegisterView.Name = "_filterTypeRegisterView";
@@ -2400,7 +2394,7 @@ namespace Melbenex.Tam.Bode.UI {
 			// 
 			// _filterSelectTamRegisterView
 			// 
-			this._filterSelectTamRegisterView.Appearance = Melbenex.Tam.UI.RegisterViewFlavor.TreeNode;
+			this._filterSelectTamRegisterView.Appearance = Melbenex.Tam.UI.RegisterViewFlavor.DropDown;
 			this._filterSelectTamRegisterView.DisplayName = "&Select Filter";
 			this._filterSelectTamRegisterView.Location = new System.Drawing.Point(12, 299);
 			this._filterSelectTamRegisterView.Name = "_filterSelectTamRegisterView";
@@ -2517,11 +2511,11 @@ namespace Melbenex.Tam.Bode.UI {
 				if (value is FilterType) {
 					var type = (FilterType)value;
 					switch (type) {
-						case FilterType.Bypass:
+						case FilterType.Bypassed:
 						case FilterType.Lowpass1:
 						case FilterType.Lowpass2:
 							return true;
-						case FilterType.Notch1:
+						case FilterType.Notch2:
 							return
 								object.Equals(_fnTamRegisterView.Value, _fdTamRegisterView.Value)
 								&& (((Single)_ddTamRegisterView.Value) * 0.1F).Equals(_dnTamRegisterView.Value);
@@ -2553,7 +2547,7 @@ namespace Melbenex.Tam.Bode.UI {
 			_dnTamRegisterView.Visible = advanced;
 			var type = (FilterType)_filterTypeRegisterView.Value;
 			if (!advanced && !IsSimpleFilter) {
-				_filterTypeRegisterView.Value = FilterType.Bypass;
+				_filterTypeRegisterView.Value = FilterType.Bypassed;
 			}
 
 			var filterTypeRegister = _filterTypeRegisterView.Register;

@@ -30,7 +30,7 @@ namespace Melbenex.Tam.Modules.UI {
         /// _scaling stays null until the first ScaleControl call.
         /// </summary>
         SizeF? _scaling;
-        readonly Periphery.EndatControl _endat;
+        readonly EndatControl _endat;
         /// <summary>
         /// _stoodStill records whether the axis has been Ready at least once since this control was
         /// created.
@@ -93,7 +93,7 @@ namespace Melbenex.Tam.Modules.UI {
             this.Axis = axis ?? throw new ArgumentNullException(nameof(axis));
             // The EnDat helper is built from the drive's own axis entry at AxisIndex, so it
             // addresses the same physical axis as this panel.
-            _endat = new Periphery.EndatControl(axis.Drive.Axes[axis.AxisIndex]);
+            _endat = new EndatControl(axis.Drive.Axes[axis.AxisIndex]);
 
             var supported = _numericUpDownTorqueLimit.Visible = _checkBoxTorqueLimit.Visible = _labelTorqueLimit.Visible = axis.CachedTamAxis.TorqueLimiter.IsSupported;
 
@@ -155,21 +155,23 @@ namespace Melbenex.Tam.Modules.UI {
             switch (state) {
             case DeviceState deviceState:
                 switch (deviceState) {
-                case DeviceState.Unknown:
+                case DeviceState.StartUp:
                     signal = Signal.Unknown;
                     break;
-                case DeviceState.Offline:
+                case DeviceState.ReadyToSwitchOn:
+                case DeviceState.Operational:
                     attached = true;
                     setPosition = true;
                     // An offline device only offers Reset when the listener reports an error for
                     // this axis.
                     hasError = deviceStateListener.Errors.GetAxisError(axisIndex) != 0u;
                     break;
-                case DeviceState.Initializing:
+                case DeviceState.NotReadyToSwitchOn:
                     hasError = true;
                     signal = Signal.Warning;
                     break;
-                case DeviceState.Failed:
+                case DeviceState.FaultReactionActive:
+                case DeviceState.FaultPending:
                     hasError = true;
                     signal = Signal.Unknown;
                     break;
@@ -178,7 +180,7 @@ namespace Melbenex.Tam.Modules.UI {
                 break;
             case AxisState axisState:
                 switch (axisState) {
-                case AxisState.Offline:
+                case AxisState.Disabled:
                     attached = true;
                     setPosition = true;
                     hasError = true;
@@ -187,18 +189,23 @@ namespace Melbenex.Tam.Modules.UI {
                     if (deviceStateListener.Errors.GetAxisError(axisIndex) != 0) signal = Signal.Unknown;
                     break;
                 case AxisState.Initializing:
+                case AxisState.Enabling:
                     attached = true;
                     enabling = true;
                     doBlink = true;
                     break;
-                case AxisState.Homing:
+                case AxisState.Disabling:
                     doBlink = true;
-                    // Homing blinks and otherwise shows the same buttons as Offline.
-                    goto case AxisState.Offline;
+                    // Disabling blinks and otherwise shows the same buttons as Disabled.
+                    goto case AxisState.Disabled;
                 case AxisState.Ready:
-                    // A Ready axis that is still busy is shown like Failed: stop and moves are
+                case AxisState.Standstill:
+                case AxisState.Standby:
+                case AxisState.Arrival:
+                case AxisState.Stop:
+                    // A ready axis that is still busy is shown like a moving one: stop and moves are
                     // allowed, but setting the position is not.
-                    if (axis.IsBusy) goto case AxisState.Failed;
+                    if (axis.IsBusy) goto case AxisState.DiscreteMotion;
                     attached = true;
                     canHome = true;
                     canMove = true;
@@ -217,26 +224,30 @@ namespace Melbenex.Tam.Modules.UI {
                         }
                     }
                     break;
-                case AxisState.Failed:
-                case AxisState.HomeFailed:
+                case AxisState.MotionPending:
+                case AxisState.DiscreteMotion:
+                case AxisState.ContinuousMotion:
+                case AxisState.DirectCoupledMotion:
+                case AxisState.TamaCoupledMotion:
                     hasStop = true;
                     canMove = true;
                     setPosition = false;
                     activity = true;
                     signal = Signal.OkReady;
                     break;
-                case AxisState.Fault:
+                case AxisState.Blocked:
+                case AxisState.ErrorStopping:
                     hasError = true;
                     activity = true;
                     signal = Signal.OkReady;
                     break;
-                case AxisState.Logging:
+                case AxisState.Locked:
+                case AxisState.Disconnect:
                     hasError = true;
                     activity = true;
                     signal = Signal.Warning;
                     break;
-                case AxisState.CancelingHoming:
-                case AxisState.StoppingMove:
+                case AxisState.Stopping:
                     hasStop = true;
                     activity = true;
                     signal = Signal.OkReady;
@@ -270,7 +281,7 @@ namespace Melbenex.Tam.Modules.UI {
                 signal = Signal.OkReady;
 
                 switch (couplingState) {
-                case CouplingState.Attached:
+                case CouplingState.Coupled:
                 case CouplingState.Decoupling:
                 case CouplingState.Decoupled:
                     hasStop = true;
@@ -306,7 +317,7 @@ namespace Melbenex.Tam.Modules.UI {
             // take care on order of actions
             _buttonReset.Enabled = hasError;
             _buttonEnable.Enabled = attached;
-            _buttonHoming.Enabled = canHome && axis.HomingEngine != HomingEngineType.None;
+            _buttonHoming.Enabled = canHome && axis.HomingEngine != HomingEngine.None;
             _buttonStop.Enabled = hasStop;
 
             // toplevel groupbox
@@ -464,7 +475,7 @@ namespace Melbenex.Tam.Modules.UI {
         }
 
         void OnLimitTorqueCheckedChanged(Object sender, EventArgs e) {
-            Axis.CachedTamAxis.TorqueLimiter.SetMode(((CheckBox)sender).Checked ? TorqueLimitMode.Active : TorqueLimitMode.Inactive);
+            Axis.CachedTamAxis.TorqueLimiter.SetMode(((CheckBox)sender).Checked ? TorqueLimitMode.MoveLimited : TorqueLimitMode.Off);
         }
 
         void OnTorqueLimitValueChanged(Object sender, EventArgs e) {

@@ -217,9 +217,9 @@ namespace Melbenex.Tam.Modules.UI {
 				if (InvokeRequired) {
 					BeginInvoke(new EventHandler<ModuleComponentActivityStateChangedEventArgs>(OnModuleComponentActivityStateChanged), sender, e);
 				} else {
-					// Settings are editable only while the component is Unconfigured. Any other
+					// Settings are editable only while the component is Inactive. Any other
 					// state locks the panel.
-					bool sensitive = e.ActivityState == ActivityState.Unconfigured;
+					bool sensitive = e.ActivityState == ActivityState.Inactive;
 					comboBoxMaster.Enabled = sensitive;
 					groupBoxCoupling.Enabled = sensitive;
 					comboBoxPosition.Enabled = sensitive;

@@ -106,12 +106,12 @@ namespace Melbenex.Tam.Modules.UI {
             var disableEnabled = false;
             // Any state not listed leaves both buttons disabled.
             switch (axisState) {
+                case AxisState.Inactive:
                 case AxisState.Disabled:
-                case AxisState.Configured:
                     enableEnabled = true;
                     break;
 
-                case AxisState.Enabled:
+                case AxisState.Standstill:
                     disableEnabled = true;
                     break;
             }

@@ -180,7 +180,7 @@ namespace Melbenex.Tam.Modules.UI
                     BeginInvoke(new EventHandler<ModuleComponentActivityStateChangedEventArgs>(OnEncoderActivityStateChanged), new[] { sender, e });
                 }
                 else {
-                    _groupBoxEncoderParameter.Enabled = !(e.ActivityState == ActivityState.Disabled);
+                    _groupBoxEncoderParameter.Enabled = !(e.ActivityState == ActivityState.Locked);
                 }
             }
         }

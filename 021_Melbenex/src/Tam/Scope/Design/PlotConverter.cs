@@ -7,6 +7,7 @@ using NationalInstruments.UI;
 using Melbenex.Acquisitions;
 using Melbenex.Tam.UI.Properties;
 using Melbenex.Tam.Scope.Configuration;
+using PlotConfiguration = Melbenex.Tam.Scope.Configuration.Plot;
 
 namespace Melbenex.Tam.Scope.Design {
     internal class PlotConverter : ControlEntityConverter {

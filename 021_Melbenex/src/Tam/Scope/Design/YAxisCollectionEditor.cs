@@ -45,7 +45,7 @@ namespace Melbenex.Tam.Scope.Design {
         private string[] GetReferences(YAxis axis) {
             var references = new List<string>();
             if (Context.Instance is Scope.Configuration.TamScope tamScope) {
-                foreach (var plot in tamScope.Plots) {
+                foreach (Scope.Plot plot in tamScope.Plots) {
                     // Compared by reference, so only the same wrapper instance counts.
                     if (plot.YAxis == axis)
                         references.Add(plot.ToString());

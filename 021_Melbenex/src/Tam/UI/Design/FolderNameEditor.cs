@@ -4,6 +4,8 @@ using System.IO;
 using System.Windows.Forms.Design;
 
 namespace Melbenex.Tam.UI.Design {
+    using Configuration = Melbenex.Configuration;
+
     /// <summary>
     /// Modal editor that lets the user pick a folder; the chosen path replaces the value only when
     /// the dialog is confirmed.

@@ -8,6 +8,8 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 
 namespace Melbenex.Tam.UI.Design {
+    using Configuration = Melbenex.Configuration;
+
     internal class DropDownEditor : UITypeEditor {
         public override System.Drawing.Design.UITypeEditorEditStyle GetEditStyle(System.ComponentModel.ITypeDescriptorContext context) {
             return System.Drawing.Design.UITypeEditorEditStyle.DropDown;
