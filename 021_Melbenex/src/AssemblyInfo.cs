@@ -7,3 +7,6 @@ using System.Reflection;
 
 // The settings whose preferences the preferences dialog shows.
 [assembly: Melbenex.Configuration.Preferences(typeof(Melbenex.Tam.UI.Properties.Settings))]
+
+// The tests drive the scope through its internal graph.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tam.Tests")]

@@ -12,14 +12,25 @@ namespace Ookii.Dialogs.WinForms {
 	public class ExtendedForm : Form {
 		bool _useSystemFont;
 
-		/// <summary>Whether the form uses the system message box font.</summary>
+		/// <summary>Whether the form uses the system message box font; it is applied when the form loads
+		/// (or at once on a loaded form), so that the controls of the form exist when the font changes.</summary>
 		[DefaultValue(false)]
 		public bool UseSystemFont {
 			get => _useSystemFont;
 			set {
 				_useSystemFont = value;
-				if (value && SystemFonts.MessageBoxFont != null) Font = SystemFonts.MessageBoxFont;
+				if (IsHandleCreated) ApplySystemFont();
 			}
+		}
+
+		/// <inheritdoc />
+		protected override void OnLoad(EventArgs e) {
+			ApplySystemFont();
+			base.OnLoad(e);
+		}
+
+		void ApplySystemFont() {
+			if (_useSystemFont && SystemFonts.MessageBoxFont != null) Font = SystemFonts.MessageBoxFont;
 		}
 	}
 

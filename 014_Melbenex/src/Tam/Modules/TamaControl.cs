@@ -14,7 +14,7 @@ namespace Melbenex.Tam.Modules {
 
         public TamaControl(TamaVirtualMachine vm, int axisIndex, Requests.DeviceStateListener listener) {
             var virtualMachine = vm.ParentNode;
-            var device = virtualMachine.Device;
+            var device = ((ITamDeviceComponent)virtualMachine).Device;
             var registers = device.Register;
             _vm = vm;
             _axisIndex = axisIndex;

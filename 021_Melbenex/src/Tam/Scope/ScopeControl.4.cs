@@ -402,7 +402,9 @@ namespace Melbenex.Tam.Scope
 
 		private Plot GetPlotFromGridRow(DataGridViewRow row)
 		{
-			return (Plot) row.Cells[_plotGridImageColumn.Name].Value;
+			// Read from the bound data row: Mono's grid leaves the cells of columns whose DataPropertyName is set
+			// after the data source (as the designer code does) without values.
+			return GetPlotFromDataRow(((DataRowView) row.DataBoundItem).Row);
 		}
 
 		private static Plot GetSelectedPlot(BindingSource plotSource)

@@ -356,6 +356,7 @@ namespace Melbenex.Tam.UI {
 			this._propertiesTabControl.Controls.Add(this._registersTabPage);
 			this._propertiesTabControl.Controls.Add(this._moduleTabPage);
 			this._propertiesTabControl.Controls.Add(this._logTabPage);
+			this._propertiesTabControl.ImageList = this._tabImageList;
 			this._propertiesTabControl.Location = new System.Drawing.Point(0, 0);
 			this._propertiesTabControl.Margin = new System.Windows.Forms.Padding(0);
 			this._propertiesTabControl.Multiline = true;

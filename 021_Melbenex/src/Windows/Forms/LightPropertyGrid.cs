@@ -12,7 +12,7 @@ namespace Melbenex.Windows.Forms {
 		/// Reads the default value declared on PropertyGrid.LineColor once per type, and starts
 		/// every instance with it.
 		/// </summary>
-		private static readonly Color DefaultLineColor = (Color)typeof(PropertyGrid).GetProperty(nameof(LineColor)).GetCustomAttribute<DefaultValueAttribute>().Value;
+		private static readonly Color DefaultLineColor = typeof(PropertyGrid).GetProperty(nameof(LineColor)).GetCustomAttribute<DefaultValueAttribute>()?.Value is Color color ? color : SystemColors.InactiveBorder;
 
 		public LightPropertyGrid() {
 			LineColor = DefaultLineColor;

@@ -108,6 +108,7 @@ namespace Melbenex.Tam.Modules.UI {
             switch (axisState) {
                 case AxisState.Inactive:
                 case AxisState.Disabled:
+                case AxisState.Stop:
                     enableEnabled = true;
                     break;
 

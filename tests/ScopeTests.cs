@@ -1,0 +1,39 @@
+using System;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using Melbenex.Acquisitions;
+using Melbenex.Tam.Scope;
+using Xunit;
+
+namespace Melbenex.Tests {
+	/// <summary>The scope, shown in a window under Xvfb, plots a recorded acquisition.</summary>
+	public class ScopeTests {
+		[Fact]
+		public void ScopePlotsTheSamplesOfARecordedVariable() {
+			using (var form = new Form()) {
+				var scope = new ScopeControl { Dock = DockStyle.Fill };
+				form.Controls.Add(scope);
+				form.Show();
+				Application.DoEvents();
+				var samples = Enumerable.Range(0, 30).Select(i => i * i * 0.1).ToArray();
+				var variable = new BufferVariable<double>(new VariableInfo("square", "mm", null), TimeSpan.FromMilliseconds(2));
+				variable.Append(new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc), samples);
+
+				var graph = scope.Scope.Graph;
+				AssociableColdPlot.Add(graph, variable, null);
+				graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
+				graph.StartCapture();
+				var deadline = DateTime.Now.AddSeconds(20);
+				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+
+				var plot = graph.Owner.Plots[0];
+				Assert.Equal(samples, plot.GetYData());
+				Assert.Equal(new[] { 0.0, 2.0 }, plot.GetXData().Take(2));
+			}
+		}
+	}
+}
