@@ -4,3 +4,6 @@ using System.Reflection;
 
 // ModuleManager registers the TamModule types only of assemblies that carry this attribute once.
 [assembly: Melbenex.Tam.Modules.TamModuleCatalog]
+
+// The tests run a Bode measurement through the internal response definitions.
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("Tam.Tests")]

@@ -124,7 +124,7 @@ namespace Melbenex.Properties {
         [global::System.Configuration.SettingsDescriptionAttribute("Gets the paths relative to the application startup directory where modules are fo" +
             "und.")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
-        [global::System.Configuration.DefaultSettingValueAttribute("ModuleCatalog.dll;RC")]
+        [global::System.Configuration.DefaultSettingValueAttribute("Tam.Modules.dll;RC")]
         public string ModulePath {
             get {
                 return ((string)(this["ModulePath"]));
@@ -290,6 +290,22 @@ namespace Melbenex.Properties {
             }
             set {
                 this["RemoteHost"] = value;
+            }
+        }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Configuration.SettingsProvider(typeof(Melbenex.Configuration.WorkspaceSettingsProvider))]
+        [global::System.Configuration.SettingsDescriptionAttribute("The IP addresses, separated by semicolon, to which the search for Tria-Link Ethern" +
+            "et hosts sends its discovery request through each network interface card. 255.25" +
+            "5.255.255 reaches the whole local network.")]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("255.255.255.255")]
+        public string DiscoveryAddresses {
+            get {
+                return ((string)(this["DiscoveryAddresses"]));
+            }
+            set {
+                this["DiscoveryAddresses"] = value;
             }
         }
         

@@ -196,9 +196,9 @@ namespace Melbenex.Tam.Modules
 		public IList<Exception> Refresh()
 		{
 			static bool notNull(Exception ex) => ex != null;
-			// Settings may list several entries separated by the platform path separator; empty
-			// entries resolve to the base directory itself.
-			var modulePaths = ModulePath.Split(new[] { Path.PathSeparator }, StringSplitOptions.None);
+			// Settings may list several entries separated by ';' (the default's separator) or the
+			// platform path separator; empty entries resolve to the base directory itself.
+			var modulePaths = ModulePath.Split(new[] { ';', Path.PathSeparator }, StringSplitOptions.None);
 
 			var errors = new List<Exception>();
 			foreach (var modulePath in modulePaths)

@@ -2316,6 +2316,7 @@ namespace Melbenex.TriaLink.Packets {
 
 			// common payload
 			result.FillStartupControlData(isStartupRangeDeleted, isStartupActive, isStartupRangeLoaded, startupSettings);
+			result[1] = (TamValue32)((uint)result[1] | (uint)ServiceResponseCommand.ControlStartup);
 			return result;
 		}
 
@@ -2373,6 +2374,7 @@ namespace Melbenex.TriaLink.Packets {
 
 			// common payload
 			result.FillAddressControlData(addressControlCommand, hardwareId, uniqueDeviceId, address, bus);
+			result[1] = (TamValue32)((uint)result[1] | (uint)ServiceResponseCommand.AddressControl);
 			return result;
 		}
 
@@ -2626,6 +2628,7 @@ namespace Melbenex.TriaLink.Packets {
 			result[ServiceIndex.Data0] = (TamValue32)index0;
 			result[ServiceIndex.Data1] = (TamValue32)index1;
 			result[ServiceIndex.Data2] = (TamValue32)index2;
+			result[1] = (TamValue32)((uint)result[1] | (uint)ServiceResponseCommand.UriWrite);
 
 			return result;
 		}

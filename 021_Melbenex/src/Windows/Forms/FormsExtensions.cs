@@ -77,10 +77,11 @@ namespace Melbenex.Windows.Forms {
 			}
 			{
 				// The caret goes to the end with an empty selection, so the font and color apply
-				// only to the appended text. Both are restored inside the using block, before
-				// newFont is disposed.
+				// only to the appended text. Both are restored afterwards. The new font is not
+				// disposed: Mono's RichTextBox keeps drawing the appended text with it.
 				var oldFont = box.Font;
-				using (var newFont = new Font(oldFont, fontStyle)) {
+				{
+					var newFont = new Font(oldFont, fontStyle);
 					box.SelectionFont = newFont;
 					box.SelectionStart = box.TextLength;
 					box.SelectionLength = 0;

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace Melbenex.Windows.Forms {
@@ -12,8 +13,12 @@ namespace Melbenex.Windows.Forms {
 
 		private void SetLastColumnAutoSized() {
 			_isAutoResizing = true;
-			// Assumes at least one column.
-			Columns[Columns.Count - 1].AutoResize(ColumnHeaderAutoResizeStyle.HeaderSize);
+			// Assumes at least one column. Like AutoResize(HeaderSize) on the last column: it fills the
+			// remaining width, but never gets narrower than its header. (Mono's AutoResize reads the items,
+			// which a virtual list does not hand out.)
+			var last = Columns[Columns.Count - 1];
+			var othersWidth = Columns.Cast<ColumnHeader>().Where(column => column != last).Sum(column => column.Width);
+			last.Width = Math.Max(ClientSize.Width - othersWidth, TextRenderer.MeasureText(last.Text, Font).Width + 2 * SystemInformation.Border3DSize.Width);
 			_isAutoResizing = false;
 		}
 

@@ -46,14 +46,20 @@ namespace Melbenex.TriaLink.Adapter.Net
 		}
 
 		/// <summary>
-		/// Yields one broadcast channel per supported card, or just for the given card; each binds
+		/// Yields one discovery channel per supported card, or just for the given card, and per address
+		/// of the DiscoveryAddresses setting; each binds
 		/// to that card's first IPv4 address with port 0 and a round trip time of 0, so its ping
 		/// timeout is the 100 ms floor.
 		/// </summary>
 		internal static NetworkChannel[] CreateBroadcast(
 			NetworkInterface nic, int remotePort)
 		{
-			var remoteEndPoint = new IPEndPoint(IPAddress.Broadcast, remotePort);
+			// The search goes to the addresses of the setting; the broadcast address is taken as the
+			// IPAddress.Broadcast instance, by which a channel knows that it broadcasts.
+			var remoteEndPoints = Melbenex.Properties.Settings.Instance.DiscoveryAddresses.Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries)
+				.Select(address => IPAddress.Parse(address.Trim()))
+				.Select(address => new IPEndPoint(address.Equals(IPAddress.Broadcast) ? IPAddress.Broadcast : address, remotePort))
+				.ToArray();
 
 			NetworkInterface[] nics;
 
@@ -75,8 +81,8 @@ namespace Melbenex.TriaLink.Adapter.Net
 
 			// IsSupportedInterface guarantees an IPv4 address exists, so First cannot throw here.
 			return nics.Where(IsSupportedInterface)
-				.Select(
-					nic2 => new FastNetworkChannel(
+				.SelectMany(nic2 => remoteEndPoints,
+					(nic2, remoteEndPoint) => new FastNetworkChannel(
 						remoteEndPoint,
 						new IPEndPoint(
 							nic2.GetIPProperties().UnicastAddresses
