@@ -60,7 +60,7 @@ namespace Melbenex.Tam.Rlid16
             RegisterAccess access = RegisterAccess.ReadWrite;
             var General = Rlid16.General.CreateGeneral(this, needsClone ? shadow.General : null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "General", "-", "General registers used for the whole drive");
             AddComponent(General);
-            var Axes = AxisArray.CreateAxisArray(this, needsClone ? shadow.Axes : null, needsClone, this.ComponentOffset, 2, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Axes", "-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.Inherit));
+            var Axes = AxisArray.CreateAxisArray(this, needsClone ? shadow.Axes : null, needsClone, this.ComponentOffset, 2, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Axes", "-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.None));
             AddComponent(Axes);
             var Tama = Rlid16.Tama.CreateTama(this, needsClone ? shadow.Tama : null, needsClone, this.ComponentOffset, access & RegisterAccess.ReadWrite, EditorBrowsableState.Always, "Tama", "-", "Tama area (Tama control and memory for Tama object code) " + "");
             AddComponent(Tama);

@@ -48,7 +48,7 @@ namespace Melbenex.Tam.Rlid6 {
         "General", @"-", "General registers used for the whole drive");
       AddComponent (component_General);
       var component_Axes = AxisArray.CreateAxisArray (this, isShadowRequired ? shadow.Axes : null, isShadowRequired, ComponentOffset, 2, localAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
-        "Axes", @"-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.Inherit));
+        "Axes", @"-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.None));
       AddComponent (component_Axes);
       var component_Tama = Melbenex.Tam.Rlid6.Tama.CreateTama (this, isShadowRequired ? shadow.Tama : null, isShadowRequired, ComponentOffset, localAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always,
         "Tama", @"-", "Tama area (Tama control and memory for Tama object code) ");

@@ -13,7 +13,7 @@ namespace Melbenex.Tam.Rlid17 {
 			var rapidLinkAccess = RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent;
 			var general = Melbenex.Tam.Rlid17.General.CreateGeneral(this, fromShadow ? shadow.General : null, fromShadow, ComponentOffset, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "General", "-", "General registers used for the whole drive");
 			AddComponent(general);
-			var axes = AxisArray.CreateAxisArray(this, fromShadow ? shadow.Axes : null, fromShadow, ComponentOffset, (int)MaximumNumberOfAxesOnThisDriveType, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Axes", "-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.Inherit));
+			var axes = AxisArray.CreateAxisArray(this, fromShadow ? shadow.Axes : null, fromShadow, ComponentOffset, (int)MaximumNumberOfAxesOnThisDriveType, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Axes", "-", "Array of axis registers", new RegisterTagAttribute("Axes", null, RegisterTagInheritance.None));
 			AddComponent(axes);
 			var application = Melbenex.Tam.Rlid17.Application.CreateApplication(this, fromShadow ? shadow.Application : null, fromShadow, ComponentOffset, rapidLinkAccess & (RegisterAccess.Read | RegisterAccess.Write | RegisterAccess.Persistent), EditorBrowsableState.Always, "Application", "-", "Application Specific ");
 			AddComponent(application);

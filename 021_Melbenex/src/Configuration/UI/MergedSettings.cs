@@ -8,6 +8,11 @@ namespace Melbenex.Configuration.UI {
 	/// Shows the preferences of several settings classes as the properties of one object, for
 	/// instance in a <see cref="System.Windows.Forms.PropertyGrid"/>.
 	/// </summary>
+	/// <remarks>
+	/// Each preference is shown through a <see cref="MergedPreference"/>, whose component is this object
+	/// and which reads and writes the settings that own the preference. So the merged settings are the
+	/// owner of every property (Mono's property grid takes the owner of the first property for all).
+	/// </remarks>
 	sealed class MergedSettings : ICustomTypeDescriptor, IDisposable {
 		readonly IPreferences[] _settings;
 
@@ -77,13 +82,12 @@ namespace Melbenex.Configuration.UI {
 		#region ICustomTypeDescriptor
 
 		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties() =>
-			new PropertyDescriptorCollection(GetPreferences().ToArray<PropertyDescriptor>(), true);
+			new PropertyDescriptorCollection(GetPreferences().Select(preference => (PropertyDescriptor)new MergedPreference(preference)).ToArray(), true);
 
 		PropertyDescriptorCollection ICustomTypeDescriptor.GetProperties(Attribute[] attributes) =>
 			((ICustomTypeDescriptor)this).GetProperties();
 
-		object ICustomTypeDescriptor.GetPropertyOwner(PropertyDescriptor pd) =>
-			(pd as SettingsPreferenceDescriptor)?.Owner ?? (object)this;
+		object ICustomTypeDescriptor.GetPropertyOwner(PropertyDescriptor pd) => this;
 
 		AttributeCollection ICustomTypeDescriptor.GetAttributes() => TypeDescriptor.GetAttributes(this, true);
 
@@ -104,5 +108,31 @@ namespace Melbenex.Configuration.UI {
 		EventDescriptorCollection ICustomTypeDescriptor.GetEvents(Attribute[] attributes) => EventDescriptorCollection.Empty;
 
 		#endregion ICustomTypeDescriptor
+
+		/// <summary>
+		/// A preference as a property of the merged settings: whatever component it is given, it works on
+		/// the settings that own the preference.
+		/// </summary>
+		sealed class MergedPreference : SettingsPreferenceDescriptor {
+			readonly SettingsPreferenceDescriptor _preference;
+
+			public MergedPreference(SettingsPreferenceDescriptor preference) : base(preference.Owner, preference.Name) {
+				_preference = preference;
+			}
+
+			public override AttributeCollection Attributes => _preference.Attributes;
+			public override string DisplayName => _preference.DisplayName;
+			public override string Category => _preference.Category;
+			public override bool IsReadOnly => _preference.IsReadOnly;
+			public override Type PropertyType => _preference.PropertyType;
+			public override Type ComponentType => typeof(MergedSettings);
+			public override TypeConverter Converter => _preference.Converter;
+			public override object GetValue(object component) => _preference.GetValue(Owner);
+			public override void SetValue(object component, object value) => _preference.SetValue(Owner, value);
+			public override bool CanResetValue(object component) => _preference.CanResetValue(Owner);
+			public override void ResetValue(object component) => _preference.ResetValue(Owner);
+			public override bool ShouldSerializeValue(object component) => _preference.ShouldSerializeValue(Owner);
+			public override object GetEditor(Type editorBaseType) => _preference.GetEditor(editorBaseType);
+		}
 	}
 }

@@ -563,7 +563,7 @@ namespace Melbenex.Tam.Scope
 				// Merge _mainStrip into MainMenu if one is given.
 				if (MainMenu != null)
 				{
-					ToolStripManager.Merge(_mainStrip, MainMenu);
+					_mainStrip.Merge(MainMenu);
 				}
 			}
 			base.OnLoad(e);

@@ -309,7 +309,7 @@ namespace Melbenex.Tam.UI {
 				Melbenex.Diagnostics.Log.Add(_listener);
 				_timer.Start();
 				if (MainMenu != null) {
-					ToolStripManager.Merge(_menuStrip, MainMenu);
+					_menuStrip.Merge(MainMenu);
 				}
 			}
 		}

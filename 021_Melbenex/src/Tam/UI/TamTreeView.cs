@@ -46,7 +46,6 @@ namespace Melbenex.Tam.UI {
 		readonly ImageList _stateImageList = new ImageList();
 		readonly Label _splash = new Label();
 		readonly ContextMenuStrip _contextMenu;
-		readonly System.Windows.Forms.MenuStrip _prefaceMenu = new System.Windows.Forms.MenuStrip();
 		readonly System.Windows.Forms.MenuStrip _menu = new System.Windows.Forms.MenuStrip();
 		readonly WorkspaceMenus _workspaceMenus;
 		readonly SetupProtector _setupProtector;
@@ -102,7 +101,6 @@ namespace Melbenex.Tam.UI {
 				Topology = null;
 				_components.Dispose();
 				_splash.Dispose();
-				_prefaceMenu.Dispose();
 				_menu.Dispose();
 			}
 			base.Dispose(disposing);
@@ -209,10 +207,8 @@ namespace Melbenex.Tam.UI {
 				}
 				_mainMenu = value;
 				if (value != null) {
-					// "New" is offered first so that the workspace menus find it to merge into.
-					ToolStripManager.Merge(_prefaceMenu, value);
 					_workspaceMenus.Merge(value);
-					ToolStripManager.Merge(_menu, value);
+					_menu.Merge(value);
 					_setupProtector.MenuHost = value;
 				}
 			}
@@ -557,7 +553,7 @@ namespace Melbenex.Tam.UI {
 
 		/// <summary>
 		/// Boots all systems of the topology and, if <see cref="AutoLoadTamConfiguration"/>, loads the
-		/// TAM configuration afterwards.
+		/// TAM configuration into the booted topology.
 		/// </summary>
 		/// <param name="bootMode">How to boot the links.</param>
 		/// <param name="skipResetAllFaults">Whether to skip acknowledging the faults.</param>
@@ -589,24 +585,24 @@ namespace Melbenex.Tam.UI {
 				HideSplash();
 			}
 			if (failure != null) {
+				// The configuration is loaded only into a booted topology.
 				ShowFailureOnUiThread("Boot Failure", failure);
+				OnConfigurationLoaded(true, true);
+				throw failure;
 			}
 			if (AutoLoadTamConfiguration && Topology == topology) {
 				await LoadConfigurationAfterBootAsync(topology).ConfigureAwait(true);
 			}
-			if (failure != null) {
-				throw failure;
-			}
 		}
 
 		/// <summary>
-		/// Loads the TAM configuration of the preferences into the topology, if there is one, and
-		/// reports the load.
+		/// Loads the TAM configuration given on the command line (/configuration), else the one of the
+		/// preferences, into the topology, if there is one, and reports the load.
 		/// </summary>
 		async Task LoadConfigurationAfterBootAsync(TamTopology topology) {
 			string path;
 			try {
-				path = TamTopologyConfiguration.TamConfigurationPath;
+				path = Melbenex.Configuration.Workspace.ConfigurationFromCommandLine ?? TamTopologyConfiguration.TamConfigurationPath;
 			} catch (TamException exception) {
 				ShowFailureOnUiThread("Loading TAM Configuration", exception);
 				OnConfigurationLoaded(true, true);
@@ -793,12 +789,6 @@ namespace Melbenex.Tam.UI {
 				_triaLinkMonitorMenu, _linkHealthMonitorMenu,
 			});
 
-			// File | New, which the workspace menus merge into.
-			var prefaceFile = new ToolStripMenuItem("&File") { MergeAction = MergeAction.MatchOnly };
-			var newMenu = new ToolStripMenuItem("&New") { MergeAction = MergeAction.Insert, MergeIndex = 0 };
-			prefaceFile.DropDownItems.Add(newMenu);
-			_prefaceMenu.Items.Add(prefaceFile);
-
 			// File | Load and save configuration, before the closing separator of the file menu.
 			var file = new ToolStripMenuItem("&File") { MergeAction = MergeAction.MatchOnly };
 			var loadTopology = CreateMenuItem("&Load TAM Configuration…", () => Resources.Open, (s, a) => {
@@ -816,17 +806,23 @@ namespace Melbenex.Tam.UI {
 
 			// Tools
 			var tools = new ToolStripMenuItem("&Tools") { MergeAction = MergeAction.Insert, MergeIndex = 1 };
+			// The module manager assigns the module of a device: the selected one, or the one the selected node belongs to.
+			var modules = CreateMenuItem("Assign &Module…", () => Resources.Modules, (s, a) => {
+				var device = FindAncestorOrSelf<ITamDevice>(SelectedTamNode);
+				if (device != null) {
+					using (var form = new ModuleManagerForm()) {
+						form.SelectModule(device);
+					}
+				}
+			});
+			tools.DropDownOpening += (s, a) => modules.Enabled = FindAncestorOrSelf<ITamDevice>(SelectedTamNode) != null;
 			tools.DropDownItems.AddRange(new ToolStripItem[] {
 				CreateMenuItem("&Boot All", () => Resources.Start, async (s, a) => await BootFromMenuAsync(TriaLinkBootMode.Initialize).ConfigureAwait(true)),
 				CreateMenuItem("&Emergency Stop All Axes", () => Resources.EmergencyStop, (s, a) => {
 					if (RootNode != null) EmergencyController.GetInstance(RootNode).EmergencyStopAllAxes();
 				}),
 				new ToolStripSeparator(),
-				CreateMenuItem("&Modules…", () => Resources.Modules, (s, a) => {
-					using (var form = new ModuleManagerForm()) {
-						form.SelectModule(SelectedTamNode as ITamDevice);
-					}
-				}),
+				modules,
 				CreateMenuItem("&Preferences…", () => Resources.Preferences, (s, a) => {
 					using (var dialog = new PreferencesDialog()) {
 						dialog.ShowDialog(FindForm());

@@ -59,8 +59,17 @@ namespace Melbenex.Windows.Forms {
 			return control.Descenders(FirstChild, NextSibling);
 		}
 
+		/// <summary>
+		/// Mono lets only one strip merge into a target: it marks the target as merged and refuses the
+		/// next. The mark is cleared before merging, so that several strips merge into one target as on
+		/// .NET (a revert then undoes the last merge only).
+		/// </summary>
+		static readonly System.Reflection.PropertyInfo MonoIsCurrentlyMerged = Type.GetType("Mono.Runtime") == null ? null :
+			typeof(System.Windows.Forms.ToolStrip).GetProperty("IsCurrentlyMerged", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
 		internal static bool Merge(this System.Windows.Forms.ToolStrip source, System.Windows.Forms.ToolStrip target) {
 			AdjustForMerge(source.Items, target.Items);
+			MonoIsCurrentlyMerged?.SetValue(target, false, null);
 			return ToolStripManager.Merge(source, target);
 		}
 

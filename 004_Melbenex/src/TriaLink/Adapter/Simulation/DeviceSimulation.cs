@@ -29,8 +29,8 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				return Array.Empty<ITriaLinkAdapter>();
 			}
 
-			using (var deserializer = new Deserializer()) {
-				var result = deserializer.Load(configurationPath);
+			using (var deserializer = new Deserializer())
+			using (var result = deserializer.Load(configurationPath)) {
 				if (result.Errors != null) {
 					failures.Add(new TriaLinkAdapterException("Could not load the simulated system from " + configurationPath + ": " + result, result.Errors[0]));
 					return Array.Empty<ITriaLinkAdapter>();

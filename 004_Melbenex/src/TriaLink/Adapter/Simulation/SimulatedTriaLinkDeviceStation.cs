@@ -1066,7 +1066,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 						response = ExecuteTamaControlCommand(request);
 						break;
 					case ServiceRequestCommand.MoveFloat:
-						response = ExecuteMoveCommand(request);
+						response = ExecuteMoveCommand((IMoveFloatRequest)request);
+						break;
+					case ServiceRequestCommand.MoveDouble:
+						response = ExecuteMoveCommand((IMoveDoubleRequest)request);
 						break;
 					case ServiceRequestCommand.TestSignal:
 						response = ExecuteTestSignalCommand(request);
@@ -1257,6 +1260,13 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 		/// <param name="request">A command specifying a movement.</param>
 		/// <returns>The response status.</returns>
 		protected virtual IMoveResponse ExecuteMoveCommand(IMoveFloatRequest request) => null;
+
+		/// <summary>
+		/// Executes the <see cref="ServiceRequestCommand.MoveDouble"/> command.
+		/// </summary>
+		/// <param name="request">A command specifying a movement with a double precision position.</param>
+		/// <returns>The response status.</returns>
+		protected virtual IMoveResponse ExecuteMoveCommand(IMoveDoubleRequest request) => null;
 
 		/// <summary>
 		/// Executes the <see cref="ServiceRequestCommand.TestSignal"/> command.

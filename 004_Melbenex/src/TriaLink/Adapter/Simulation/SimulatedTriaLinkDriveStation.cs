@@ -547,8 +547,34 @@ namespace Melbenex.TriaLink.Adapter.Simulation
         /// </returns>
         protected override IMoveResponse ExecuteMoveCommand(IMoveFloatRequest request)
         {
-            var numbersReached = (int)request.AxisNumbers;
-            var axisRequestTime = default(Timestamp);
+            var numbersReached = Move(request.AxisNumbers, request.TamRequest, request.PathPlannerCommand, request.PathPlannerDirection, request.Velocity, request.PositionOrDistance, out var axisRequestTime);
+            return request.CreateResponse(StationAddress, Port.Dsp, numbersReached, request.PathPlannerCommand, request.PathPlannerDirection, false, axisRequestTime);
+        }
+
+        /// <summary>
+        /// Executes the specified move request with a double precision position and creates the
+        /// appropriate response; the response has the layout of the single precision one.
+        /// </summary>
+        /// <param name="request">
+        /// The request to be executed.
+        /// </param>
+        /// <returns>
+        /// The ecevution result response of the request.
+        /// </returns>
+        protected override IMoveResponse ExecuteMoveCommand(IMoveDoubleRequest request)
+        {
+            var numbersReached = Move(request.AxisNumbers, request.TamRequest, request.PathPlannerCommand, request.PathPlannerDirection, request.Velocity, request.PositionOrDistance, out var axisRequestTime);
+            return ((IMoveFloatRequest)request).CreateResponse(StationAddress, Port.Dsp, numbersReached, request.PathPlannerCommand, request.PathPlannerDirection, false, axisRequestTime);
+        }
+
+        /// <summary>
+        /// Hands a move to the path planners of the selected axes in use.
+        /// </summary>
+        /// <returns>The selected axes that took the move.</returns>
+        private AxisNumbers Move(AxisNumbers axisNumbers, TamValue32 tamRequest, PathPlannerCommand pathPlannerCommand, PathPlannerDirection pathPlannerDirection, float velocity, double positionOrDistance, out Timestamp axisRequestTime)
+        {
+            var numbersReached = (int)axisNumbers;
+            axisRequestTime = default(Timestamp);
             var numberOfAxes = _numberOfAxesInUse;
             for (var axisNumber = 0; axisNumber < _axes.Length; axisNumber++)
             {
@@ -558,23 +584,23 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     if (useAxis)
                     {
                         var axis = _axes[axisNumber];
-                        axis.AxisRequestCommand = request.TamRequest;
+                        axis.AxisRequestCommand = tamRequest;
                         axis.PathPlanner.Command = PathPlannerCommand.NoCommand;
-                        axis.PathPlanner.Direction = request.PathPlannerDirection;
-                        switch (request.PathPlannerCommand)
+                        axis.PathPlanner.Direction = pathPlannerDirection;
+                        switch (pathPlannerCommand)
                         {
                             case PathPlannerCommand.MoveVelocity:
                             case PathPlannerCommand.MoveVelocity_Acc:
-                                axis.PathPlanner.NewVelocity = request.Velocity;
+                                axis.PathPlanner.NewVelocity = velocity;
                                 break;
                             default:
                                 // A velocity of 0 on a position move is read as unlimited and
                                 // replaced by 1e30 before the planner sees it.
-                                axis.PathPlanner.NewVelocity = request.Velocity == 0 ? 1e30f : request.Velocity;
-                                axis.PathPlanner.NewPosition = request.PositionOrDistance;
+                                axis.PathPlanner.NewVelocity = velocity == 0 ? 1e30f : velocity;
+                                axis.PathPlanner.NewPosition = positionOrDistance;
                                 break;
                         }
-                        axis.DoTransition(AxisEvent.SetControlParameters, (int)request.PathPlannerCommand);
+                        axis.DoTransition(AxisEvent.SetControlParameters, (int)pathPlannerCommand);
                         axis.WaitTransitionDone();
                         axisRequestTime = axis.AxisRequestTime;
                     }
@@ -583,7 +609,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     numbersReached &= ~(1 << axisNumber);
             }
 
-            return request.CreateResponse(StationAddress, Port.Dsp, (AxisNumbers)numbersReached, request.PathPlannerCommand, request.PathPlannerDirection, false, axisRequestTime);
+            return (AxisNumbers)numbersReached;
         }
 
         /// <summary>

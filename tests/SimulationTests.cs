@@ -1,0 +1,45 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Melbenex.Tam;
+using Melbenex.Tam.Configuration;
+using Melbenex.Tam.Registers;
+using Melbenex.TriaLink;
+using Melbenex.TriaLink.Adapter.Simulation;
+using Xunit;
+
+namespace Melbenex.Tests {
+	/// <summary>The shipped simulated system, connected as the explorer's simulated start does, boots and keeps register values.</summary>
+	public class SimulationTests {
+		static readonly string Configuration = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Simulation.TAMcfg");
+
+		[Fact]
+		public void BootedSimulatedDriveReadsBackAWrittenRegister() {
+			using (var topology = new TamTopology(null))
+			using (var deserializer = new Deserializer { TamReference = topology }) {
+				Assert.Null(deserializer.Load(Configuration).Errors);
+				var groups = SimulationFactory.FromConfiguration(deserializer.Configuration).ToList();
+				foreach (var group in groups) {
+					topology.ConnectTo(group.Key, group.ToArray());
+				}
+				var system = topology.Systems.Single();
+				system.Boot(TriaLinkBootMode.Initialize, true);
+
+				var device = system.Adapters.Single().Links.Single().Stations.SelectMany(station => station.Devices).OfType<TamDevice>().Single();
+				Assert.Equal(17u, device.RegisterLayoutId);
+				var found = new List<IRegisterComponent>();
+				device.Register.FindTaggedComponents("AxisParameters.PathPlannerVelocityMaximum", null, found);
+				var register = (ITamRegister<float>)found[0];
+				register.Write(1.25f);
+				found[0].Commit();
+				// The drive takes the committed shadow value over in its next cycle.
+				for (var i = 0; i < 50 && register.Read() != 1.25f; i++) {
+					System.Threading.Thread.Sleep(20);
+				}
+				Assert.Equal(1.25f, register.Read());
+				var drive = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)groups.Single().Single().Link)[0];
+				Assert.Equal(1.25f, drive.ReadRegister(found[0].Offset).AsSingle);
+			}
+		}
+	}
+}
