@@ -60,8 +60,8 @@ namespace Melbenex.Tests {
 					Assert.DoesNotContain(Chain(failure), IsLoadFailure);
 					// The factory passes over a library it cannot find without a word, so each must have been loaded,
 					// and the simulation, given no configuration, says that it has none.
-					var loaded = AppDomain.CurrentDomain.GetAssemblies().Select(assembly => assembly.GetName().Name).ToList();
-					Assert.Subset(new HashSet<string>(loaded), new HashSet<string> { "TriaLink.PCI", "TriaLink.USB", "TriaLink.Simulation" });
+					var loaded = new HashSet<string>(AppDomain.CurrentDomain.GetAssemblies().Select(assembly => assembly.GetName().Name));
+					Assert.Subset(loaded, new HashSet<string> { "TriaLink.PCI", "TriaLink.USB", "TriaLink.Simulation" });
 					Assert.Contains(Chain(failure), exception => exception.Message == "A TAM configuration file specifying the simulated system is needed.");
 					// Network cards stand as adapters; no adapter has a link.
 					Assert.All(Assert.Single(topology.Systems).Adapters, adapter => Assert.Empty(adapter.Links));

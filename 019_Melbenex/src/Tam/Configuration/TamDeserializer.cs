@@ -89,6 +89,14 @@ namespace Melbenex.Tam.Configuration {
     public sealed class Deserializer : TamDeserializer<TamTopologyConfiguration> {
 
         /// <summary>
+        /// Registers the resolver that brings a device configuration saved with an older register
+        /// layout to the layout of the device it is loaded onto.
+        /// </summary>
+        static Deserializer() {
+            Melbenex.Configuration.ConfigurationResolver.Register(new Melbenex.Tam.Registers.Configuration.Resolving.RlidResolver());
+        }
+
+        /// <summary>
         /// Creates an instance.
         /// </summary>
         public Deserializer() {

@@ -596,13 +596,13 @@ namespace Melbenex.Tam.UI {
 		}
 
 		/// <summary>
-		/// Loads the TAM configuration given on the command line (/configuration), else the one of the
-		/// preferences, into the topology, if there is one, and reports the load.
+		/// Loads the TAM configuration of the preferences (Startup | TAM configuration file) into the
+		/// topology, if there is one, and reports the load.
 		/// </summary>
 		async Task LoadConfigurationAfterBootAsync(TamTopology topology) {
 			string path;
 			try {
-				path = Melbenex.Configuration.Workspace.ConfigurationFromCommandLine ?? TamTopologyConfiguration.TamConfigurationPath;
+				path = TamTopologyConfiguration.TamConfigurationPath;
 			} catch (TamException exception) {
 				ShowFailureOnUiThread("Loading TAM Configuration", exception);
 				OnConfigurationLoaded(true, true);

@@ -250,7 +250,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 			{
 				_disposed = true;
 
-				_ipTunnelRedirector.Dispose();
+				_ipTunnelRedirector?.Dispose();
 			}
 		}
 
