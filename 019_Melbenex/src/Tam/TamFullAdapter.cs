@@ -65,7 +65,9 @@ namespace Melbenex.Tam {
                         // fallback when it returns null.
                         _productName = ProductConfiguration.GetLegacyProductName(unversionedType, db);
                         if (_productName == null) {
-                            _productName = ProductType.Deserialize(unversionedType);
+                            // As for stations, a product known only by its name (a simulated one) is an ad-hoc product.
+                            var adhoc = ProductSpec.QueryAdhoc(unversionedType);
+                            _productName = adhoc != ProductSpec.Default ? adhoc.Name : ProductType.Deserialize(unversionedType);
                         }
                     }
                     SetName(_productName, true);

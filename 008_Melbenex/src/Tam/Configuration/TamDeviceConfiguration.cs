@@ -152,6 +152,9 @@ namespace Melbenex.Tam.Configuration
             Registers?.ApplyComposite(matchResult);
             TamaNode?.Apply(matchResult);
             TamModule?.Apply(matchResult);
+            // The module that its configuration built (or kept) becomes the module of the device.
+            if (TamModule?.TargetModule != null)
+                TargetNode.Module = TamModule.TargetModule;
         }
 
         #region IConfigurationComposite Members

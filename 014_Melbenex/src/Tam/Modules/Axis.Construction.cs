@@ -31,7 +31,8 @@ namespace Melbenex.Tam.Modules {
 		Axis(ITamModule parentModule, string parentPropertyName, ITamDrive parentDrive, int axisIndex)
 			: base((IModuleComponentParent)parentModule ?? (IModuleComponentParent)parentDrive,
 				parentPropertyName ?? nameof(TamDevice.Module),
-				parentDrive.Axes[axisIndex].Name,
+				// As the module of the drive it stands beside the axis nodes, so it cannot take the axis name there.
+				parentModule == null ? nameof(Axis) : parentDrive.Axes[axisIndex].Name,
 				"Tune and test move the axis") {
 			AxisIndex = axisIndex;
 			CachedTamAxis = parentDrive.Axes[axisIndex];
