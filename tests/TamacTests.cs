@@ -43,6 +43,41 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void MSBuildTaskCompilesTheBuiltAssembly() {
+			// A user's project as Mono's xbuild runs it: Csc builds the program, its references are
+			// copied beside it, and the Tamac task from tamac.exe compiles it.
+			var folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(folder);
+			File.WriteAllText(Path.Combine(folder, "Program.cs"), Header + "[TamaTask(Task.AsynchronousMain)] static void Copy() { while (true) { Register.Tama.Variables.GenPurposeVar1 = Register.Tama.Variables.GenPurposeVar0; } } } }");
+			File.WriteAllText(Path.Combine(folder, "build.proj"), $@"<Project DefaultTargets=""Build"" xmlns=""http://schemas.microsoft.com/developer/msbuild/2003"">
+  <UsingTask TaskName=""Melbenex.Tama.Compiler.MSBuild.Tamac"" AssemblyFile=""{Path.Combine(OutputFolder, "tamac.exe")}"" />
+  <ItemGroup><Reference Include=""{Path.Combine(OutputFolder, "Tama.dll")};{Path.Combine(OutputFolder, "RegisterLayout.3.dll")}"" /></ItemGroup>
+  <Target Name=""Build"">
+    <Csc Sources=""Program.cs"" References=""@(Reference)"" TargetType=""library"" OutputAssembly=""Program.dll"" />
+    <Copy SourceFiles=""@(Reference)"" DestinationFolder=""$(MSBuildProjectDirectory)"" />
+    <Tamac Assembly=""$(MSBuildProjectDirectory)/Program.dll"">
+      <Output TaskParameter=""Assemblies"" ItemName=""TamaBinary"" />
+      <Output TaskParameter=""AssemblerSources"" ItemName=""TamaListing"" />
+    </Tamac>
+    <Message Importance=""high"" Text=""Tama outputs: @(TamaBinary);@(TamaListing)"" />
+  </Target>
+</Project>");
+			var info = new ProcessStartInfo("xbuild", "/nologo build.proj") { WorkingDirectory = folder, UseShellExecute = false, RedirectStandardOutput = true };
+			using (var process = Process.Start(info)) {
+				var output = process.StandardOutput.ReadToEndAsync();
+				if (!process.WaitForExit(120000)) {
+					process.Kill();
+				}
+				Assert.True(process.HasExited && process.ExitCode == 0, output.Result);
+				var binary = Path.Combine(folder, "Program.T.P.tama");
+				var listing = Path.Combine(folder, "Program.T.P.asm");
+				Assert.Contains("Tama outputs: " + binary + ";" + listing, output.Result);
+				Assert.True(new FileInfo(binary).Length > 0);
+				Assert.Matches(@"rst\s+0x00000b05\s+# set Register.Tama.Variables.GenPurposeVar1", File.ReadAllText(listing));
+			}
+		}
+
+		[Fact]
 		public void RejectsAConstructTheMachineLacks() {
 			var exitCode = RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Run() { object o = new object(); Register.Tama.Variables.GenPurposeVar1 = o.GetHashCode(); } } }", out var folder, out var errors);
 			Assert.Equal(1, exitCode);

@@ -254,7 +254,7 @@ namespace Melbenex.TriaLink.Packets {
 		IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
 
 		/// <summary>
-		/// Drops all packets and stops notification.
+		/// Stops receiving and notification; the buffered packets stay readable (an ended acquisition reads them).
 		/// </summary>
 		public void Dispose() {
 			Timer timer;
@@ -263,7 +263,6 @@ namespace Melbenex.TriaLink.Packets {
 					return;
 				_disposed = true;
 				_enqueueEnabled = false;
-				RemoveFront(_count);
 				timer = _timer;
 				_timer = null;
 			}

@@ -237,7 +237,7 @@ namespace Melbenex.Tam.UI {
 			this._grid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			dataGridViewCellStyle1.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
 			dataGridViewCellStyle1.NullValue = "n/a";
-			this._grid.DefaultCellStyle = dataGridViewCellStyle1;
+			this._grid.DefaultCellStyle.ApplyStyle(dataGridViewCellStyle1);
 			this._grid.Location = new System.Drawing.Point(3, 3);
 			this._grid.Name = "_grid";
 			this._grid.ReadOnly = true;

@@ -596,13 +596,13 @@ namespace Melbenex.Tam.UI {
 		}
 
 		/// <summary>
-		/// Loads the TAM configuration of the preferences (Startup | TAM configuration file) into the
-		/// topology, if there is one, and reports the load.
+		/// Loads the TAM configuration named on the command line, else the one of the preferences
+		/// (Startup | TAM configuration file), into the topology, if there is one, and reports the load.
 		/// </summary>
 		async Task LoadConfigurationAfterBootAsync(TamTopology topology) {
 			string path;
 			try {
-				path = TamTopologyConfiguration.TamConfigurationPath;
+				path = Melbenex.Configuration.Workspace.ConfigurationFromCommandLine ?? TamTopologyConfiguration.TamConfigurationPath;
 			} catch (TamException exception) {
 				ShowFailureOnUiThread("Loading TAM Configuration", exception);
 				OnConfigurationLoaded(true, true);
@@ -856,6 +856,11 @@ namespace Melbenex.Tam.UI {
 		}
 
 		void OnContextMenuOpening(object sender, CancelEventArgs e) {
+			// The menu acts on the node under the mouse; it may open before the click selected it.
+			var clicked = GetNodeAt(PointToClient(MousePosition));
+			if (clicked != null && clicked != SelectedNode) {
+				SelectedNode = clicked;
+			}
 			var node = SelectedTamNode;
 			if (node == null) {
 				e.Cancel = true;

@@ -138,7 +138,7 @@ namespace Melbenex.Tam.UI {
 			_grid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
 			cellStyle.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleRight;
 			cellStyle.NullValue = "n/a";
-			_grid.DefaultCellStyle = cellStyle;
+			_grid.DefaultCellStyle.ApplyStyle(cellStyle);
 			_grid.Location = new System.Drawing.Point(3, 3);
 			_grid.Name = "_grid";
 			_grid.ReadOnly = true;

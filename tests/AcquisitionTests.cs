@@ -1,0 +1,159 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Melbenex.Tam;
+using Melbenex.Tam.Acquisitions;
+using Melbenex.Tam.Configuration;
+using Melbenex.Tam.Registers;
+using Melbenex.TriaLink;
+using Melbenex.TriaLink.Adapter.Simulation;
+using Xunit;
+
+namespace Melbenex.Tests {
+	/// <summary>Acquisitions of registers of the shipped simulated drive, recorded as the scope records live signals.</summary>
+	public class AcquisitionTests {
+		static readonly string Configuration = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulation.TAMcfg");
+
+		/// <summary>Connects and boots the shipped simulated system as the explorer's simulated start does; returns its drive.</summary>
+		static ITamDrive Boot(TamTopology topology) {
+			using (var deserializer = new Deserializer { TamReference = topology }) {
+				Assert.Null(deserializer.Load(Configuration).Errors);
+				foreach (var group in SimulationFactory.FromConfiguration(deserializer.Configuration).ToList()) {
+					topology.ConnectTo(group.Key, group.ToArray());
+				}
+			}
+			var system = topology.Systems.Single();
+			system.Boot(TriaLinkBootMode.Initialize, true);
+			return system.Adapters.Single().Links.Single().Stations.SelectMany(station => station.Devices).OfType<ITamDrive>().Single();
+		}
+
+		static T Find<T>(IRegisterComponent root, string tag) {
+			var found = new List<IRegisterComponent>();
+			root.FindTaggedComponents(tag, null, found);
+			return (T)found[0];
+		}
+
+		/// <summary>Writes and commits a parameter, and waits until the drive has taken it over.</summary>
+		static void Set<T>(ITamRegister<T> register, T value) where T : struct, IConvertible {
+			register.Write(value);
+			((IRegisterComponent)register).Commit();
+			for (var i = 0; i < 50 && !register.Read().Equals(value); i++) {
+				Thread.Sleep(20);
+			}
+			Assert.Equal(value, register.Read());
+		}
+
+		/// <summary>The drive's time register counts one up each link tick, so a record of it shows each sample's distance.</summary>
+		static void AssertSteps(uint step, uint[] values) =>
+			Assert.Equal(Enumerable.Range(0, values.Length).Select(i => values[0] + (uint)i * step), values);
+
+		[Fact]
+		public void RecordsTheDriveTimeAtTheBasePeriod() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var variable = Find<ITamReadonlyRegister<uint>>(drive.Register, "Timestamp").CreateVariable();
+				using (var acquisition = TamAcquisition.Create(variable)) {
+					acquisition.Acquire(TimeSpan.FromMilliseconds(50), null);
+
+					Assert.Equal(drive.IsochronousBasePeriod, variable.SamplingTime);
+					Assert.Equal(TimeSpan.FromMilliseconds(50).Ticks / drive.IsochronousBasePeriod.Ticks, variable.Count);
+					AssertSteps(1, variable.ToArray());
+				}
+			}
+		}
+
+		/// <summary>The short form disposes its acquisition before it reads the samples out.</summary>
+		[Fact]
+		public void RegisterAcquireReturnsTheRecordedSamples() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var values = Find<ITamReadonlyRegister<uint>>(drive.Register, "Timestamp").Acquire(TimeSpan.FromMilliseconds(20));
+
+				Assert.Equal(TimeSpan.FromMilliseconds(20).Ticks / drive.IsochronousBasePeriod.Ticks, values.Length);
+				AssertSteps(1, values);
+			}
+		}
+
+		[Fact]
+		public void LongerSamplingTimeDownsamplesTheRecord() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var sampling = TimeSpan.FromMilliseconds(2);
+				var variable = Find<ITamReadonlyRegister<uint>>(drive.Register, "Timestamp").CreateVariable(sampling);
+				using (var acquisition = TamAcquisition.Create(variable)) {
+					acquisition.Acquire(TimeSpan.FromMilliseconds(40), null);
+
+					Assert.Equal(sampling, variable.SamplingTime);
+					Assert.Equal(20, variable.Count);
+					AssertSteps((uint)(sampling.Ticks / drive.Station.Link.TickPeriod.Ticks), variable.ToArray());
+				}
+			}
+		}
+
+		/// <summary>The stimulus writes the trigger register after the acquisition is armed; the record begins once it is above the level.</summary>
+		[Fact]
+		public void TriggeredRecordStartsWhenTheWrittenRegisterRisesAboveTheLevel() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var velocity = Find<ITamRegister<float>>(drive.Axes[0].Register, "AxisParameters.PathPlannerVelocityMaximum");
+				Set(velocity, 1f);
+				var trigger = new TamTrigger(velocity, PublicationCommand.AboveLevel, (TamValue32)2f, () => {
+					velocity.Write(3f);
+					((IRegisterComponent)velocity).Commit();
+				}, TimeSpan.FromSeconds(5));
+				var variable = velocity.CreateVariable();
+				using (var acquisition = TamAcquisition.Create(variable)) {
+					acquisition.Acquire(TimeSpan.FromMilliseconds(10), trigger);
+
+					Assert.Equal(Enumerable.Repeat(3f, 20), variable);
+				}
+			}
+		}
+
+		/// <summary>A double is published in two words; the record joins them again.</summary>
+		[Fact]
+		public void DoubleRegisterIsRecordedFromBothWords() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var modulo = Find<ITamRegister<double>>(drive.Axes[0].Register, "AxisParameters.PathPlannerModuloPositionMaximum");
+				Set(modulo, 1234.5678);
+				var variable = modulo.CreateVariable();
+				using (var acquisition = TamAcquisition.Create(variable)) {
+					acquisition.Acquire(TimeSpan.FromMilliseconds(10), null);
+
+					Assert.Equal(Enumerable.Repeat(1234.5678, 20), variable);
+				}
+			}
+		}
+
+		/// <summary>
+		/// A prolonging acquisition (the scope's rolling capture) hands on, at each call, the samples that followed the last.
+		/// The simulated link runs its ticks in bursts of 100 ms, so a call may find no new samples yet.
+		/// </summary>
+		[Fact]
+		public void ProlongingAcquisitionContinuesWhereTheLastCallEnded() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var variable = Find<ITamReadonlyRegister<uint>>(drive.Register, "Timestamp").CreateVariable();
+				using (var acquisition = variable.StartAcquiring(TimeSpan.FromSeconds(1))) {
+					uint[] Next() {
+						var values = new uint[0];
+						for (var i = 0; i < 100 && values.Length == 0; i++) {
+							Thread.Sleep(20);
+							acquisition.Acquire(TimeSpan.Zero);
+							values = variable.ToArray();
+						}
+						Assert.NotEmpty(values);
+						return values;
+					}
+					var first = Next();
+					var second = Next();
+
+					AssertSteps(1, first.Concat(second).ToArray());
+				}
+			}
+		}
+	}
+}

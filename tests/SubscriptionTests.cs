@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Melbenex.Tam;
+using Melbenex.Tam.Configuration;
+using Melbenex.Tam.Registers;
+using Melbenex.Tam.Subscriptions;
+using Melbenex.TriaLink;
+using Melbenex.TriaLink.Adapter.Simulation;
+using Xunit;
+
+namespace Melbenex.Tests {
+	/// <summary>Subscriptions to registers of the shipped simulated drive: the drive publishes, the client receives.</summary>
+	public class SubscriptionTests {
+		static readonly string Configuration = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulation.TAMcfg");
+
+		/// <summary>Connects and boots the shipped simulated system as the explorer's simulated start does; returns its drive.</summary>
+		static ITamDrive Boot(TamTopology topology) {
+			using (var deserializer = new Deserializer { TamReference = topology }) {
+				Assert.Null(deserializer.Load(Configuration).Errors);
+				foreach (var group in SimulationFactory.FromConfiguration(deserializer.Configuration).ToList()) {
+					topology.ConnectTo(group.Key, group.ToArray());
+				}
+			}
+			var system = topology.Systems.Single();
+			system.Boot(TriaLinkBootMode.Initialize, true);
+			return system.Adapters.Single().Links.Single().Stations.SelectMany(station => station.Devices).OfType<ITamDrive>().Single();
+		}
+
+		static T Find<T>(IRegisterComponent root, string tag) {
+			var found = new List<IRegisterComponent>();
+			root.FindTaggedComponents(tag, null, found);
+			return (T)found[0];
+		}
+
+		static void WaitFor(Func<bool> condition) {
+			for (var i = 0; i < 250 && !condition(); i++) {
+				Thread.Sleep(20);
+			}
+			Assert.True(condition());
+		}
+
+		[Fact]
+		public void SubscribedTimeCounterArrivesOnceEveryLinkTick() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var time = Find<ITamReadonlyRegister<uint>>(drive.Register, "Timestamp");
+				var publisher = new Publisher(time);
+				using (var subscription = drive.Station.Link.SubscriptionManager.Subscribe(publisher)) {
+					subscription.Enable();
+					WaitFor(() => subscription.PacketSender.AvailableCount >= 20);
+					subscription.Disable(true);
+
+					var index = publisher.GetValueIndex(time);
+					var values = subscription.PacketSender.Dequeue(20).Select(packet => packet[index].AsUInt32).ToArray();
+					// The drive counts its time register up by one each link tick and publishes it every tick.
+					Assert.Equal(Enumerable.Range(0, 20).Select(i => values[0] + (uint)i), values);
+				}
+			}
+		}
+
+		/// <summary>Event tracking, as the device state observer subscribes: a packet for each change of the trigger register.</summary>
+		[Fact]
+		public void EventSubscriptionPublishesEachWrittenChangeOnce() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var velocity = Find<ITamRegister<float>>(drive.Axes[0].Register, "AxisParameters.PathPlannerVelocityMaximum");
+				var publisher = new Publisher(velocity);
+				using (var subscription = drive.Station.Link.SubscriptionManager.SubscribeEvent(publisher)) {
+					subscription.Enable(PublicationCommand.AnyEdgeEvent, velocity, (TamValue32)0f);
+					var written = new[] { 1.5f, 2.5f };
+					for (var i = 0; i < written.Length; i++) {
+						velocity.Write(written[i]);
+						((IRegisterComponent)velocity).Commit();
+						WaitFor(() => subscription.PacketSender.AvailableCount > i);
+					}
+					// The simulated link runs its ticks in bursts of 100 ms: a further packet would be there by now.
+					Thread.Sleep(150);
+
+					var index = publisher.GetValueIndex(velocity);
+					Assert.Equal(written, subscription.PacketSender.Dequeue(10).Select(packet => packet[index].AsSingle));
+				}
+			}
+		}
+
+		/// <summary>A boot replaces the stations, so it unsubscribes and disposes what the link's manager holds.</summary>
+		[Fact]
+		public void RebootDisposesTheSubscriptionsOfTheLink() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var manager = drive.Station.Link.SubscriptionManager;
+				var time = Find<ITamReadonlyRegister<uint>>(drive.Register, "Timestamp");
+				var enabled = manager.Subscribe(new Publisher(time));
+				enabled.Enable();
+				var subscribed = manager.SubscribeEvent(new Publisher(time));
+
+				topology.Systems.Single().Boot(TriaLinkBootMode.Initialize, true);
+
+				Assert.Equal(SubscriptionState.Disposed, enabled.State);
+				Assert.Equal(SubscriptionState.Disposed, subscribed.State);
+				Assert.Empty(manager.Subscriptions);
+			}
+		}
+	}
+}
