@@ -305,7 +305,7 @@ namespace Melbenex.Tam.Modules {
         /// <param name="currentLevel">The current level value.</param>
         protected override void OnRetrieveActivityLevel(int currentLevel) {
             AxisState axisState = ParentAxis.Listener.States.GetAxisState(ParentAxis.AxisIndex);
-            if (axisState != AxisState.Inactive && axisState != AxisState.Initializing) {
+            if (axisState > AxisState.Initializing) {
                 if (currentLevel != ActiveLevel)
                     Activate(ActiveLevel);
             } else {

@@ -47,7 +47,7 @@ namespace Melbenex.Tam.Modules
             Description = descriptionAttribute == null ? string.Empty : descriptionAttribute.Description;
             var toolboxBitmapAttribute = (ToolboxBitmapAttribute)attributes[typeof(ToolboxBitmapAttribute)];
             // Types without a ToolboxBitmapAttribute get the shared default image.
-            TamModuleImage = toolboxBitmapAttribute == null ? Resources.ModuleComponent : toolboxBitmapAttribute.GetImage(moduleComponentType);
+            TamModuleImage = toolboxBitmapAttribute == null ? Resources.ModuleComponent : toolboxBitmapAttribute.GetImage(moduleComponentType) ?? Resources.ModuleComponent;
             var parameterInfo = new List<TamParameterInfo>();
             var childComponentInfo = new List<ModuleComponentInfo>();
             ParameterInfo = parameterInfo;

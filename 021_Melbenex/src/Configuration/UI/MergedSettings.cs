@@ -129,7 +129,8 @@ namespace Melbenex.Configuration.UI {
 			public override TypeConverter Converter => _preference.Converter;
 			public override object GetValue(object component) => _preference.GetValue(Owner);
 			public override void SetValue(object component, object value) => _preference.SetValue(Owner, value);
-			public override bool CanResetValue(object component) => _preference.CanResetValue(Owner);
+			// Mono's property grid shows every value that can be reset in bold, so only a value other than the default can.
+			public override bool CanResetValue(object component) => _preference.CanResetValue(Owner) && _preference.ShouldSerializeValue(Owner);
 			public override void ResetValue(object component) => _preference.ResetValue(Owner);
 			public override bool ShouldSerializeValue(object component) => _preference.ShouldSerializeValue(Owner);
 			public override object GetEditor(Type editorBaseType) => _preference.GetEditor(editorBaseType);

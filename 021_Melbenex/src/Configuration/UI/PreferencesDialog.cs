@@ -47,6 +47,8 @@ namespace Melbenex.Configuration.UI {
 			if (item != null) {
 				foreach (GridItem i in item.GridItems) {
 					if (i.GridItemType == GridItemType.Category && i.Label == categoryName) {
+						// Mono's grid keeps showing the editor of a selected item whose category collapses, so the category is selected first.
+						i.Select();
 						i.Expanded = false;
 						break; // quit, no need to go on
 					}

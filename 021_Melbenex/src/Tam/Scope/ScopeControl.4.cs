@@ -230,6 +230,9 @@ namespace Melbenex.Tam.Scope
 			// then merges the whole context menu into this drop-down. OnMenuScopeClosed undoes
 			// these steps in reverse order.
 			OnContextMenuStripOpening(sender, null);
+			// Mono keeps the items a strip had when it was first merged and fails to revert the template
+			// entries created anew for each opening; it is made to take the present items.
+			typeof(System.Windows.Forms.ToolStrip).GetField("pre_merge_items", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(_contextMenuStrip, null);
 			ToolStripManager.Merge(_contextMenuStrip, (sender as ToolStripDropDownItem).DropDown);
 		}
 
@@ -736,8 +739,13 @@ namespace Melbenex.Tam.Scope
 				if (n > 0)
 				{
 					// This keeps one row selected whenever the grid has rows, by choosing the last
-					// one.
-					rows[n - 1].Selected = true;
+					// one. Posted, because Mono raises this event while it removes or binds anew the
+					// rows, and a row selected then stays selected after its removal.
+					BeginInvoke((Action)(() =>
+					{
+						if (plotGrid.SelectedRows.Count == 0 && rows.Count > 0)
+							rows[rows.Count - 1].Selected = true;
+					}));
 				}
 			}
 			else

@@ -940,7 +940,8 @@ namespace Melbenex.Tam.Scope {
             this._plotGrid.DataSource = this._plotBindingSource;
             dataGridViewCellStyle2.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle2.BackColor = System.Drawing.SystemColors.Control;
-            this._plotGrid.DefaultCellStyle = dataGridViewCellStyle2;
+            // Applied onto the grid's own default style: Mono takes a set style as it is, without the font and colors .NET fills in.
+            this._plotGrid.DefaultCellStyle.ApplyStyle(dataGridViewCellStyle2);
             this._plotGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this._plotGrid.GridColor = System.Drawing.SystemColors.Control;
             this._plotGrid.Location = new System.Drawing.Point(0, 25);

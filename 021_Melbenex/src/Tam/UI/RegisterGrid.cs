@@ -102,9 +102,10 @@ internal sealed partial class RegisterGrid: UserControl
 
 		/// <summary>
 		/// Builds the nine default styles by layering: a base numeric style, then alignment, then a
-		/// back color. owner supplies the font size for the monospaced variants.
+		/// back color. owner supplies the font size for the monospaced variants: that of the font its
+		/// cells are drawn with, which Mono keeps at the default size when the control font grows.
 		/// </summary>
-		public ValueCellStyleProvider(Control owner)
+		public ValueCellStyleProvider(DataGridView owner)
 		{
 			Lazy<DataGridViewCellStyle> CreateCellStyle(DataGridViewCellStyle cellStyle) => new Lazy<DataGridViewCellStyle>(() => cellStyle);
 
@@ -116,7 +117,7 @@ internal sealed partial class RegisterGrid: UserControl
 			// The size is read from owner when a tabular style is first requested, not at
 			// construction. A later font change on owner does not reach a style that was already
 			// created.
-			Font CreateTabularFont() => new Font("Consolas", owner.Font.SizeInPoints);
+			Font CreateTabularFont() => new Font("Consolas", owner.DefaultCellStyle.Font.SizeInPoints);
 
 			var numericCellStyleWritable = new DataGridViewCellStyle(numericCellStyle)
 			{
@@ -343,7 +344,7 @@ internal sealed partial class RegisterGrid: UserControl
 	public RegisterGrid()
 	{
 		InitializeComponent();
-		_valueCellStyleProvider = new ValueCellStyleProvider(this);
+		_valueCellStyleProvider = new ValueCellStyleProvider(_gridView);
 	}
 
 	#endregion Constructors

@@ -480,14 +480,21 @@ namespace Melbenex.Tam.UI
 			}
 		}
 
+		/// <summary>
+		/// The control the error icon goes to; the radio buttons of array elements share the flow
+		/// panel's, because Mono's error provider puts its icon window among the parent's controls,
+		/// where only the buttons may stand.
+		/// </summary>
+		private Control ErrorControl => ElementContainer ?? _valueControl;
+
 		void SetError(Exception ex)
 		{
-			_errorProvider.SetError(_valueControl, ex.Message);
+			_errorProvider.SetError(ErrorControl, ex.Message);
 		}
 
 		void ResetError()
 		{
-			_errorProvider.SetError(_valueControl, null);
+			_errorProvider.SetError(ErrorControl, null);
 		}
 
 		void DeferChanges(bool defer)
@@ -1275,8 +1282,8 @@ namespace Melbenex.Tam.UI
 			// control; for radio buttons it becomes the flow panel or the selected button.
 			// Docked-fill controls get a negative padding so the error icon sits inside the
 			// control's bounds.
-			_errorProvider.SetIconAlignment(_valueControl, ErrorIconAlignment.MiddleLeft);
-			_errorProvider.SetIconPadding(_valueControl, _valueControl.Dock == DockStyle.Fill ? -18 : 2);
+			_errorProvider.SetIconAlignment(ErrorControl, ErrorIconAlignment.MiddleLeft);
+			_errorProvider.SetIconPadding(ErrorControl, ErrorControl.Dock == DockStyle.Fill ? -18 : 2);
 			ResumeLayout();
 		}
 

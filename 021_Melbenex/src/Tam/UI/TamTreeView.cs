@@ -361,7 +361,7 @@ namespace Melbenex.Tam.UI {
 			treeNode.Tag = node;
 			treeNode.ToolTipText = node.ShortDescription;
 			if (DetailPages.IsNodeEffectivelyComposite(node)) {
-				treeNode.Nodes.Add(new TreeNode { Name = PlaceholderKey });
+				treeNode.Nodes.Add(new TamExplorerTreeNode { Name = PlaceholderKey });
 			}
 			return treeNode;
 		}
@@ -406,7 +406,7 @@ namespace Melbenex.Tam.UI {
 					}
 				}
 				if (children.Count == 0 && DetailPages.IsNodeEffectivelyComposite(node) && treeNode.Nodes.Count == 0) {
-					treeNode.Nodes.Add(new TreeNode { Name = PlaceholderKey });
+					treeNode.Nodes.Add(new TamExplorerTreeNode { Name = PlaceholderKey });
 				}
 			} finally {
 				EndUpdate();
@@ -443,7 +443,7 @@ namespace Melbenex.Tam.UI {
 				if (IsPopulated(treeNode)) {
 					SynchronizeChildren(treeNode);
 				} else if (treeNode.Nodes.Count == 0 && DetailPages.IsNodeEffectivelyComposite(e.Sender)) {
-					treeNode.Nodes.Add(new TreeNode { Name = PlaceholderKey });
+					treeNode.Nodes.Add(new TamExplorerTreeNode { Name = PlaceholderKey });
 				}
 				// The new systems, adapters and links of a topology are shown right away.
 				if (!(e.Sender is TamStation) && !(e.Sender is ITamDevice) && FindAncestorOrSelf<TamStation>(e.Sender) == null) {
@@ -670,7 +670,14 @@ namespace Melbenex.Tam.UI {
 		}
 
 		void LoadConfiguration(ITamNode node) {
-			var loaded = LoadSurveyor.Load(node, false, FindForm());
+			bool loaded;
+			try {
+				loaded = LoadSurveyor.Load(node, false, FindForm());
+			} catch (TamException exception) {
+				// A file that does not load or match surfaces as a TamException once the dialog closed.
+				this.ShowFailure("Loading TAM Configuration", exception);
+				return;
+			}
 			if (loaded) {
 				OnConfigurationLoaded(false, false);
 			}
@@ -851,6 +858,10 @@ namespace Melbenex.Tam.UI {
 			} catch (TamException exception) {
 				this.ShowFailure("Downloading Firmware", exception);
 				return;
+			}
+			// Without a downloader (a simulated link has none) the dialog only tells so.
+			if (_firmwareDownloadController.FirmwareDownloader == null) {
+				_firmwareDownloadController.WriteLog($"No firmware can be downloaded to {area.Address} over its link.", System.Diagnostics.TraceEventType.Warning);
 			}
 			_firmwareDownloadController.ShowDownloadDialog(false);
 		}

@@ -2394,7 +2394,7 @@ namespace Melbenex.Tam.Bode.UI {
 			// 
 			// _filterSelectTamRegisterView
 			// 
-			this._filterSelectTamRegisterView.Appearance = Melbenex.Tam.UI.RegisterViewFlavor.DropDown;
+			this._filterSelectTamRegisterView.Appearance = Melbenex.Tam.UI.RegisterViewFlavor.RadioButtons;
 			this._filterSelectTamRegisterView.DisplayName = "&Select Filter";
 			this._filterSelectTamRegisterView.Location = new System.Drawing.Point(12, 299);
 			this._filterSelectTamRegisterView.Name = "_filterSelectTamRegisterView";
