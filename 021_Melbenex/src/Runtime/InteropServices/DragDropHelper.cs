@@ -21,7 +21,9 @@ namespace Melbenex.Runtime.InteropServices
         {
             try
             {
-                var type = Type.GetTypeFromCLSID(DragDropHelperClassId, false);
+                // Mono hands out a COM type for any class id, and creating it aborts the runtime (no
+                // catchable exception), so the shell is asked only on Windows.
+                var type = Environment.OSVersion.Platform == PlatformID.Win32NT ? Type.GetTypeFromCLSID(DragDropHelperClassId, false) : null;
                 _shellHelper = type == null ? null : Activator.CreateInstance(type) as IDropTargetHelper;
             }
             catch (Exception e) when (e is COMException || e is DllNotFoundException || e is EntryPointNotFoundException || e is NotSupportedException || e is NotImplementedException)
