@@ -10,31 +10,11 @@ using Melbenex.Tam.Registers;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Adapter.Simulation;
 using Xunit;
+using static Melbenex.Tests.SimulatedSystem;
 
 namespace Melbenex.Tests {
 	/// <summary>Acquisitions of registers of the shipped simulated drive, recorded as the scope records live signals.</summary>
 	public class AcquisitionTests {
-		static readonly string Configuration = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulation.TAMcfg");
-
-		/// <summary>Connects and boots the shipped simulated system as the explorer's simulated start does; returns its drive.</summary>
-		static ITamDrive Boot(TamTopology topology) {
-			using (var deserializer = new Deserializer { TamReference = topology }) {
-				Assert.Null(deserializer.Load(Configuration).Errors);
-				foreach (var group in SimulationFactory.FromConfiguration(deserializer.Configuration).ToList()) {
-					topology.ConnectTo(group.Key, group.ToArray());
-				}
-			}
-			var system = topology.Systems.Single();
-			system.Boot(TriaLinkBootMode.Initialize, true);
-			return system.Adapters.Single().Links.Single().Stations.SelectMany(station => station.Devices).OfType<ITamDrive>().Single();
-		}
-
-		static T Find<T>(IRegisterComponent root, string tag) {
-			var found = new List<IRegisterComponent>();
-			root.FindTaggedComponents(tag, null, found);
-			return (T)found[0];
-		}
-
 		/// <summary>Writes and commits a parameter, and waits until the drive has taken it over.</summary>
 		static void Set<T>(ITamRegister<T> register, T value) where T : struct, IConvertible {
 			register.Write(value);

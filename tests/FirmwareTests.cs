@@ -7,12 +7,11 @@ using Melbenex.Tam.Configuration;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Adapter.Simulation;
 using Xunit;
+using static Melbenex.Tests.SimulatedSystem;
 
 namespace Melbenex.Tests {
 	/// <summary>Firmware queries against the shipped database (Resources/firmware.sqlite beside Tam.dll), whose tables are empty.</summary>
 	public class FirmwareTests {
-		static readonly string Configuration = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulation.TAMcfg");
-
 		/// <summary>
 		/// The simulated drive runs the release its configuration names (DspFirmwareId). The device describes its firmware
 		/// from the database: it knows no firmware type and no family of the simulated product, so the firmware is named
@@ -22,7 +21,7 @@ namespace Melbenex.Tests {
 		public void BootedDriveReportsTheConfiguredFirmwareRelease() {
 			using (var topology = new TamTopology(null)) {
 				using (var deserializer = new Deserializer { TamReference = topology }) {
-					Assert.Null(deserializer.Load(Configuration).Errors);
+					Assert.Null(deserializer.Load(ConfigurationPath).Errors);
 					var device = (TamDeviceConfiguration)deserializer.Configuration.Children.Single().Children.Single().Children.Single().Children.Single().Children.Single();
 					device.SerializedCpuRelease = "4.8.1";
 					foreach (var group in SimulationFactory.FromConfiguration(deserializer.Configuration).ToList()) {

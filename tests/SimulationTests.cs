@@ -7,17 +7,16 @@ using Melbenex.Tam.Registers;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Adapter.Simulation;
 using Xunit;
+using static Melbenex.Tests.SimulatedSystem;
 
 namespace Melbenex.Tests {
 	/// <summary>The shipped simulated system, connected as the explorer's simulated start does, boots and keeps register values.</summary>
 	public class SimulationTests {
-		static readonly string Configuration = Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Simulation.TAMcfg");
-
 		[Fact]
 		public void BootedSimulatedDriveReadsBackAWrittenRegister() {
 			using (var topology = new TamTopology(null))
 			using (var deserializer = new Deserializer { TamReference = topology }) {
-				Assert.Null(deserializer.Load(Configuration).Errors);
+				Assert.Null(deserializer.Load(ConfigurationPath).Errors);
 				var groups = SimulationFactory.FromConfiguration(deserializer.Configuration).ToList();
 				foreach (var group in groups) {
 					topology.ConnectTo(group.Key, group.ToArray());

@@ -10,31 +10,11 @@ using Melbenex.Tam.Subscriptions;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Adapter.Simulation;
 using Xunit;
+using static Melbenex.Tests.SimulatedSystem;
 
 namespace Melbenex.Tests {
 	/// <summary>Subscriptions to registers of the shipped simulated drive: the drive publishes, the client receives.</summary>
 	public class SubscriptionTests {
-		static readonly string Configuration = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Simulation.TAMcfg");
-
-		/// <summary>Connects and boots the shipped simulated system as the explorer's simulated start does; returns its drive.</summary>
-		static ITamDrive Boot(TamTopology topology) {
-			using (var deserializer = new Deserializer { TamReference = topology }) {
-				Assert.Null(deserializer.Load(Configuration).Errors);
-				foreach (var group in SimulationFactory.FromConfiguration(deserializer.Configuration).ToList()) {
-					topology.ConnectTo(group.Key, group.ToArray());
-				}
-			}
-			var system = topology.Systems.Single();
-			system.Boot(TriaLinkBootMode.Initialize, true);
-			return system.Adapters.Single().Links.Single().Stations.SelectMany(station => station.Devices).OfType<ITamDrive>().Single();
-		}
-
-		static T Find<T>(IRegisterComponent root, string tag) {
-			var found = new List<IRegisterComponent>();
-			root.FindTaggedComponents(tag, null, found);
-			return (T)found[0];
-		}
-
 		static void WaitFor(Func<bool> condition) {
 			for (var i = 0; i < 250 && !condition(); i++) {
 				Thread.Sleep(20);
