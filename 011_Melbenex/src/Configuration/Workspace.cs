@@ -392,7 +392,7 @@ namespace Melbenex.Configuration {
 				update = eventArgs.Update;
 			}
 
-			// The new version is written only when the chosen update is None. A write IOException
+			// The new version is written only when the chosen update is Full. A write IOException
 			// is collected and reported through Updated rather than thrown.
 			if (update == WorkspaceUpdate.Full) {
 				try {
@@ -403,7 +403,7 @@ namespace Melbenex.Configuration {
 			}
 
 			// Updated is raised only when an earlier version existed. Its Canceled flag is true
-			// when the chosen update is anything other than None.
+			// when the chosen update is anything other than Full.
 			if (oldVersion != null)
 				OnUpdated(new WorkspaceEventArgs(update != WorkspaceUpdate.Full, failures.Combine()));
 		}

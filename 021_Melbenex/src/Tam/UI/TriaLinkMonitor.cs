@@ -283,7 +283,7 @@ namespace Melbenex.Tam.UI {
 					}
 					break;
 				case StationHealthCounterState.Error:
-					// Unknown is shown like a non-fatal state. Every other state gets the error
+					// Receive errors get the warning colour. Every other state gets the error
 					// colour.
 					if (!ReferenceEquals(row.DefaultCellStyle, WarningStyle)) {
 						row.DefaultCellStyle = WarningStyle;

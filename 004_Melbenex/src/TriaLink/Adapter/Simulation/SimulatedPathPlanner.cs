@@ -250,7 +250,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				Axis.Drive.WriteRegister(_commitSwitchOffset, (TamValue32)0);
 			}
 
-			// Relies on the AxisState ordering: every state from DriveOperational upward runs the
+			// Relies on the AxisState ordering: every state from Standstill upward runs the
 			// planner.
 			if (state >= AxisState.Standstill) {
 				_targetPosition = TargetPosition;

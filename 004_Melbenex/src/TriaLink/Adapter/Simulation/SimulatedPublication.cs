@@ -102,8 +102,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
         public TriaLinkEndpointType EndpointType
         {
-            // The register stores 1 - value; reading computes Downstream minus the register value,
-            // so the two agree only when Downstream equals 1.
+            // The register stores 1 - value; reading computes Two (1) minus the register value.
             get => (TriaLinkEndpointType)((int)TriaLinkEndpointType.Two - Device.ReadRegister(_endpointOneOffset).AsInt32);
             set => Device.WriteRegister(_endpointOneOffset, 1 - (int)value);
         }
