@@ -44,6 +44,24 @@ namespace Melbenex.TriaLink
             return new UniqueDeviceId(bigInteger[0], bigInteger[1], bigInteger[2], bigInteger[3]);
         }
 
+        /// <summary>
+        /// Parses <paramref name="value"/> as <see cref="Parse"/> does, without throwing; on failure
+        /// <paramref name="result"/> is the default ID.
+        /// </summary>
+        public static bool TryParse(string value, out UniqueDeviceId result)
+        {
+            try
+            {
+                result = Parse(value);
+                return true;
+            }
+            catch (FormatException)
+            {
+                result = default(UniqueDeviceId);
+                return false;
+            }
+        }
+
         internal uint Word1 { get; }
         internal uint Word2 { get; }
         internal uint Word3 { get; }

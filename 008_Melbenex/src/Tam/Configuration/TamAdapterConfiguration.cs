@@ -67,7 +67,7 @@ namespace Melbenex.Tam.Configuration {
       // TryParse leaves, so a malformed attribute does not stop deserialization.
       set {
         _hardwareSerialNumberString = value;
-        _hardwareSerialNumber = TryParse(value);
+        UniqueDeviceId.TryParse(value, out _hardwareSerialNumber);
       }
     }
 
@@ -119,19 +119,6 @@ namespace Melbenex.Tam.Configuration {
       if (Peripherals != null && tamNode is IPeripheryLayoutOwner owner)
         PeripheryConfiguration.Match(Peripherals, owner, this, resultAccumulator);
       return base.Match(tamNode, nameMatching, resultAccumulator);
-    }
-
-    /// <summary>
-    /// A serial number that is not a number is kept as text only.
-    /// </summary>
-    internal static UniqueDeviceId TryParse(string value) {
-      try {
-        return string.IsNullOrEmpty(value) ? default(UniqueDeviceId) : UniqueDeviceId.Parse(value);
-      } catch (FormatException) {
-        return default(UniqueDeviceId);
-      } catch (OverflowException) {
-        return default(UniqueDeviceId);
-      }
     }
 
     #region Deprecated

@@ -78,7 +78,7 @@ namespace Melbenex.Tam.Configuration {
       // save and load unchanged.
       set {
         _hardwareSerialNumberString = value;
-        _hardwareSerialNumber = TamAdapterConfiguration.TryParse(value);
+        UniqueDeviceId.TryParse(value, out _hardwareSerialNumber);
       }
     }
 

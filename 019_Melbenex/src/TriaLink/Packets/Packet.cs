@@ -142,14 +142,6 @@ namespace Melbenex.TriaLink.Packets {
 		}
 
 		/// <summary>
-		/// Logs a received packet when verbose tracing is on.
-		/// </summary>
-		internal static void LogRxIfVerbose(TamValue32[] data, TriaLinkEndpointType endPoint) {
-			if (Endpoint.Verbose)
-				Log.Talk(TraceEventType.Verbose, Format(data, endPoint, false));
-		}
-
-		/// <summary>
 		/// Formats the words of a packet in hex, prefixed by the endpoint and the direction.
 		/// </summary>
 		internal static string Format(TamValue32[] data, TriaLinkEndpointType endPoint, bool tx) {

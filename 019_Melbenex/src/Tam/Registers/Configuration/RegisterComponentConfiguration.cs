@@ -72,11 +72,7 @@ namespace Melbenex.Tam.Registers.Configuration {
                 return;
             try {
                 register.WriteFromObject(register.Parse(Value, CultureInfo.InvariantCulture));
-            } catch (FormatException exc) {
-                matchResult.AddWarning(new ConfigurationException(string.Format(CultureInfo.InvariantCulture, "Could not apply {0} = {1}: {2}", PersistedAddress, Value, exc.Message), exc));
-            } catch (OverflowException exc) {
-                matchResult.AddWarning(new ConfigurationException(string.Format(CultureInfo.InvariantCulture, "Could not apply {0} = {1}: {2}", PersistedAddress, Value, exc.Message), exc));
-            } catch (ArgumentException exc) {
+            } catch (Exception exc) when (exc is FormatException || exc is OverflowException || exc is ArgumentException) {
                 matchResult.AddWarning(new ConfigurationException(string.Format(CultureInfo.InvariantCulture, "Could not apply {0} = {1}: {2}", PersistedAddress, Value, exc.Message), exc));
             }
         }
