@@ -425,7 +425,7 @@ namespace NationalInstruments.UI.WindowsForms {
 
 		internal override void Render(Graphics g, Rectangle bounds, bool onScreen) {
 			RenderFrame(g, bounds);
-			var area = ComputeLayout(g, bounds, onScreen);
+			var area = ComputeLayout(g, bounds, onScreen, out var axisAreas);
 			if (onScreen) SetPlotAreaBounds(area);
 			if (area.Width <= 0 || area.Height <= 0) return;
 			using (var brush = new SolidBrush(PlotAreaColor)) g.FillRectangle(brush, area);
@@ -450,11 +450,14 @@ namespace NationalInstruments.UI.WindowsForms {
 					g.DrawRectangle(pen, area.Left, area.Top, area.Width - 1, area.Height - 1);
 				}
 			}
-			DrawAxes(g, area);
+			DrawAxes(g, area, axisAreas);
 		}
 
 		/// <summary>Lays out the axes around the plot area; with <paramref name="onScreen"/> the axes keep their areas for hit tests.</summary>
-		internal override Rectangle ComputeLayout(Graphics g, Rectangle bounds, bool onScreen) {
+		internal override Rectangle ComputeLayout(Graphics g, Rectangle bounds, bool onScreen) => ComputeLayout(g, bounds, onScreen, out _);
+
+		/// <summary>Lays out the axes around the plot area and gives the areas of the visible axes; with <paramref name="onScreen"/> the axes keep their areas for hit tests.</summary>
+		Rectangle ComputeLayout(Graphics g, Rectangle bounds, bool onScreen, out List<KeyValuePair<Axis, Rectangle>> axisAreas) {
 			var inner = Rectangle.FromLTRB(bounds.Left, bounds.Top, bounds.Right, bounds.Bottom);
 			if (Border != Border.None) inner.Inflate(-2, -2);
 			if (CaptionVisible && Caption.Length > 0) {
@@ -475,28 +478,33 @@ namespace NationalInstruments.UI.WindowsForms {
 			var top = inner.Top + (tops.Length > 0 ? topHeights.Sum() : pad);
 			var bottom = inner.Bottom - (bottoms.Length > 0 ? bottomHeights.Sum() : pad);
 			var area = Rectangle.FromLTRB(left, top, Math.Max(left, right), Math.Max(top, bottom));
+			axisAreas = new List<KeyValuePair<Axis, Rectangle>>();
+			var x = area.Left;
+			for (var i = 0; i < lefts.Length; i++) {
+				x -= leftWidths[i];
+				axisAreas.Add(new KeyValuePair<Axis, Rectangle>(lefts[i], new Rectangle(x, area.Top, leftWidths[i], area.Height)));
+			}
+			x = area.Right;
+			for (var i = 0; i < rights.Length; i++) {
+				axisAreas.Add(new KeyValuePair<Axis, Rectangle>(rights[i], new Rectangle(x, area.Top, rightWidths[i], area.Height)));
+				x += rightWidths[i];
+			}
+			var y = area.Bottom;
+			for (var i = 0; i < bottoms.Length; i++) {
+				axisAreas.Add(new KeyValuePair<Axis, Rectangle>(bottoms[i], new Rectangle(area.Left, y, area.Width, bottomHeights[i])));
+				y += bottomHeights[i];
+			}
+			y = area.Top;
+			for (var i = 0; i < tops.Length; i++) {
+				y -= topHeights[i];
+				axisAreas.Add(new KeyValuePair<Axis, Rectangle>(tops[i], new Rectangle(area.Left, y, area.Width, topHeights[i])));
+			}
 			if (onScreen) {
 				foreach (var axis in YAxes) axis.LayoutBounds = Rectangle.Empty;
 				foreach (var axis in XAxes) axis.LayoutBounds = Rectangle.Empty;
-				var x = area.Left;
-				for (var i = 0; i < lefts.Length; i++) {
-					lefts[i].LayoutBounds = new Rectangle(x - leftWidths[i], area.Top, leftWidths[i], area.Height);
-					x -= leftWidths[i];
-				}
-				x = area.Right;
-				for (var i = 0; i < rights.Length; i++) {
-					if (rights[i].LayoutBounds.IsEmpty) rights[i].LayoutBounds = new Rectangle(x, area.Top, rightWidths[i], area.Height);
-					x += rightWidths[i];
-				}
-				var y = area.Bottom;
-				for (var i = 0; i < bottoms.Length; i++) {
-					bottoms[i].LayoutBounds = new Rectangle(area.Left, y, area.Width, bottomHeights[i]);
-					y += bottomHeights[i];
-				}
-				y = area.Top;
-				for (var i = 0; i < tops.Length; i++) {
-					tops[i].LayoutBounds = new Rectangle(area.Left, y - topHeights[i], area.Width, topHeights[i]);
-					y -= topHeights[i];
+				// An axis shown on both sides keeps the area of its left side for hit tests.
+				foreach (var pair in axisAreas) {
+					if (pair.Key.LayoutBounds.IsEmpty) pair.Key.LayoutBounds = pair.Value;
 				}
 			}
 			return area;
@@ -745,44 +753,13 @@ namespace NationalInstruments.UI.WindowsForms {
 			}
 		}
 
-		void DrawAxes(Graphics g, Rectangle area) {
-			var onScreenLayout = ComputeAxisAreas(g, area);
-			foreach (var pair in onScreenLayout) {
+		void DrawAxes(Graphics g, Rectangle area, List<KeyValuePair<Axis, Rectangle>> axisAreas) {
+			foreach (var pair in axisAreas) {
 				var axis = pair.Key;
 				var box = pair.Value;
 				if (axis is YAxis yAxis) DrawYAxis(g, area, yAxis, box);
 				else DrawXAxis(g, area, (XAxis)axis, box);
 			}
-		}
-
-		/// <summary>The areas of the visible axes around <paramref name="area"/>, measured again for the given graphics.</summary>
-		List<KeyValuePair<Axis, Rectangle>> ComputeAxisAreas(Graphics g, Rectangle area) {
-			var result = new List<KeyValuePair<Axis, Rectangle>>();
-			var x = area.Left;
-			foreach (var axis in YAxes.Where(a => a.Visible && a.Position != YAxisPosition.Right)) {
-				var width = YAxisWidth(g, axis);
-				result.Add(new KeyValuePair<Axis, Rectangle>(axis, new Rectangle(x - width, area.Top, width, area.Height)));
-				x -= width;
-			}
-			x = area.Right;
-			foreach (var axis in YAxes.Where(a => a.Visible && a.Position != YAxisPosition.Left)) {
-				var width = YAxisWidth(g, axis);
-				result.Add(new KeyValuePair<Axis, Rectangle>(axis, new Rectangle(x, area.Top, width, area.Height)));
-				x += width;
-			}
-			var y = area.Bottom;
-			foreach (var axis in XAxes.Where(a => a.Visible && a.Position == XAxisPosition.Bottom)) {
-				var height = XAxisHeight(g, axis);
-				result.Add(new KeyValuePair<Axis, Rectangle>(axis, new Rectangle(area.Left, y, area.Width, height)));
-				y += height;
-			}
-			y = area.Top;
-			foreach (var axis in XAxes.Where(a => a.Visible && a.Position == XAxisPosition.Top)) {
-				var height = XAxisHeight(g, axis);
-				result.Add(new KeyValuePair<Axis, Rectangle>(axis, new Rectangle(area.Left, y - height, area.Width, height)));
-				y -= height;
-			}
-			return result;
 		}
 
 		static void DrawYAxis(Graphics g, Rectangle area, YAxis axis, Rectangle box) {
