@@ -1,0 +1,93 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Reflection;
+using System.Threading;
+using Melbenex.Tam;
+using Melbenex.Tam.Configuration;
+using Melbenex.Tam.Modules;
+using Melbenex.Tam.Registers;
+using Melbenex.TriaLink;
+using Melbenex.TriaLink.Adapter.Simulation;
+using Xunit;
+using static Melbenex.Tests.SimulatedSystem;
+
+namespace Melbenex.Tests {
+	/// <summary>
+	/// The shipped simulated system, booted and configured as the explorer does, moved through its Axis module, and
+	/// a drive-level fault that must wait until every axis has stopped.
+	/// </summary>
+	public class AxisTests {
+		static readonly TimeSpan Timeout = TimeSpan.FromSeconds(5);
+
+		[Fact]
+		public void AxisModuleMovesTheSimulatedAxisToItsTarget() {
+			using (var topology = new TamTopology(null)) {
+				var module = BootConfiguredAxis(topology, out var device);
+				var errors = new List<Exception>();
+				module.ErrorOccurred += (sender, e) => errors.Add(e.GetException());
+
+				// The Module tab's Move button: at the configured 2 units/s the move of 2 units takes a second.
+				module.MoveAbsolute(2);
+				Assert.True(PollUntil(module, () => AxisState.Standstill.Equals(module.State) && module.ActualPosition == 2),
+					$"The axis is {module.State} at {module.ActualPosition}.");
+				Assert.Empty(errors);
+			}
+		}
+
+		[Fact]
+		public void DriveFaultWaitsUntilEveryAxisHasStopped() {
+			using (var topology = new TamTopology(null)) {
+				var module = BootConfiguredAxis(topology, out var device);
+				var adapter = device.Station.Link.Adapter;
+				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(adapter);
+				var axis = ((SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0])[0];
+				// The drive's path planner command does not stop an axis that a Tama program moves.
+				SetState(axis, AxisState.TamaCoupledMotion);
+
+				// The fault event as the host writes it into the drive's event register.
+				var found = new List<IRegisterComponent>();
+				device.Register.FindTaggedComponents("InternalTags.Event", "Drive", found);
+				((ITamRegister<DeviceEvent>)found[0]).Write(DeviceEvent.FaultOff);
+				Thread.Sleep(200);
+				Assert.Equal(DeviceState.Operational, device.ReadDeviceState());
+
+				SetState(axis, AxisState.Stop);
+				Assert.True(PollUntil(module, () => device.ReadDeviceState() == DeviceState.FaultPending), $"The drive is {device.ReadDeviceState()}.");
+			}
+		}
+
+		/// <summary>Boots the shipped system, applies its configuration and enables axis 0 with its Axis module, as the explorer's Module tab does.</summary>
+		static Axis BootConfiguredAxis(TamTopology topology, out ITamDrive device) {
+			device = Boot(topology);
+			using (var deserializer = new Deserializer { TamReference = topology })
+			using (var loadResult = deserializer.Load(ConfigurationPath))
+			using (var matchResult = loadResult.Match(topology)) {
+				Assert.True(matchResult.Success, matchResult.ToString());
+				matchResult.Apply();
+			}
+			var module = Assert.IsType<Axis>(device.Module);
+			module.Enable();
+			Assert.True(PollUntil(module, () => AxisState.Standstill.Equals(module.State)), $"The axis is {module.State}.");
+			return module;
+		}
+
+		/// <summary>Polls the module's state listener, as the explorer's axis state reader does, until the condition holds or the timeout passes.</summary>
+		static bool PollUntil(Axis module, Func<bool> condition) {
+			var stopwatch = Stopwatch.StartNew();
+			do {
+				Thread.Sleep(20);
+				module.Listener.Listen();
+			} while (!condition() && stopwatch.Elapsed < Timeout);
+			return condition();
+		}
+
+		/// <summary>Sets a simulated axis state under the drive's register lock, so that the axis's own cycle does not write over it.</summary>
+		static void SetState(SimulatedTriaLinkAxis axis, AxisState state) {
+			var registerLock = typeof(SimulatedTriaLinkDeviceStation).GetProperty("RegisterLock", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(axis.Drive);
+			lock (registerLock) {
+				axis.State = state;
+			}
+		}
+	}
+}
