@@ -40,6 +40,10 @@ namespace Melbenex.Tam.UI {
 		private TamTopology _topology;
 		private Melbenex.Collections.TreeHandler _tamListener;
 		private bool _blinkToggle;
+		// Mono ends an edit cancelled in BeforeLabelEdit itself, running the queued calls and then
+		// raising AfterLabelEdit; there the edit is restarted from AfterLabelEdit.
+		private static readonly bool EndsCancelledLabelEdit = Type.GetType("Mono.Runtime") != null;
+		private ListViewItem _restartLabelEditItem;
 
 		private const string ImageKeyDisabled = null;
 		private const string ImageKeyEnabled = "Operational";
@@ -884,7 +888,11 @@ namespace Melbenex.Tam.UI {
 				if (listViewItem.Text != stationName) {
 					e.CancelEdit = true;
 					listViewItem.Text = stationName;
-					BeginInvoke(new Action(listViewItem.BeginEdit));
+					if (EndsCancelledLabelEdit) {
+						_restartLabelEditItem = listViewItem;
+					} else {
+						BeginInvoke(new Action(listViewItem.BeginEdit));
+					}
 				}
 			}
 		}
@@ -892,6 +900,11 @@ namespace Melbenex.Tam.UI {
 		private void OnListViewAfterLabelEdit(object sender, LabelEditEventArgs e) {
 			var listView = (ListView)sender;
 			var listViewItem = listView.Items[e.Item];
+			if (_restartLabelEditItem == listViewItem) {
+				_restartLabelEditItem = null;
+				BeginInvoke(new Action(listViewItem.BeginEdit));
+				return;
+			}
 			var device = FindDevice(listViewItem);
 			if (device is ITamDrive drive && drive.Axes[0].CanEditName) {
 				// The axis index is the item's position in the device's item array, which matches
