@@ -89,8 +89,7 @@ namespace Melbenex.Tam.UI
     {
       base.OnFontChanged(e);
       // The change log uses a fixed-width font so the 7-space indent of wrapped lines lines up.
-      using (var fontFamily = new System.Drawing.FontFamily("Consolas"))
-        textBoxChangeLog.ScaleFont(fontFamily, 1, System.Drawing.FontStyle.Regular);
+      textBoxChangeLog.ScaleFont(new System.Drawing.FontFamily("Consolas"), 1, System.Drawing.FontStyle.Regular);
       headerLabel.ScaleFont(2.25f, System.Drawing.FontStyle.Bold);
     }
   }
