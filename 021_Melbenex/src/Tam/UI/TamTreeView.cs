@@ -544,7 +544,18 @@ namespace Melbenex.Tam.UI {
 				SelectedNode.BeginEdit();
 				e.Handled = true;
 			}
-			base.OnKeyDown(e);
+			// Numpad * expands all below the selected node, populating node by node. Mono's tree
+			// recounts every shown node for each expansion unless the update is held until the end.
+			if (e.KeyCode != Keys.Multiply) {
+				base.OnKeyDown(e);
+				return;
+			}
+			BeginUpdate();
+			try {
+				base.OnKeyDown(e);
+			} finally {
+				EndUpdate();
+			}
 		}
 
 		#endregion
