@@ -966,6 +966,13 @@ internal sealed partial class RegisterGrid: UserControl
 
 	internal void OnGridViewDataError(Object sender, DataGridViewDataErrorEventArgs e)
 	{
+		// Mono parses an edited value before it raises CellValidating and reports a value it cannot
+		// parse only here, so such an edit is validated here.
+		var gridView = (DataGridView)sender;
+		if (gridView.IsCurrentCellInEditMode && !ValidateCell(gridView, IsEditableValueColumn, e.ColumnIndex, e.RowIndex, gridView.CurrentCell.EditedFormattedValue))
+		{
+			return;
+		}
 		ShowError(new Exception($"Issue in {((Control)sender).Name} at row {e.RowIndex}, column {e.ColumnIndex}.", e.Exception));
 	}
 
@@ -1064,31 +1071,45 @@ internal sealed partial class RegisterGrid: UserControl
 	/// </summary>
 	internal static void ValidateCell(DataGridView gridView, Func<DataGridView, Int32, Boolean> valueColumnChecker, DataGridViewCellValidatingEventArgs e)
 	{
-		var cell = gridView[e.ColumnIndex, e.RowIndex];
-		if (valueColumnChecker(gridView, e.ColumnIndex) && cell.IsInEditMode)
+		if (!ValidateCell(gridView, valueColumnChecker, e.ColumnIndex, e.RowIndex, e.FormattedValue))
+		{
+			e.Cancel = true;
+		}
+	}
+
+	/// <summary>
+	/// Validates a formatted value of a cell as <see cref="ValidateCell(DataGridView, Func{DataGridView, Int32, Boolean}, DataGridViewCellValidatingEventArgs)"/>
+	/// does; returns whether it may be committed.
+	/// </summary>
+	internal static Boolean ValidateCell(DataGridView gridView, Func<DataGridView, Int32, Boolean> valueColumnChecker, Int32 columnIndex, Int32 rowIndex, Object formattedValue)
+	{
+		var isValid = true;
+		var cell = gridView[columnIndex, rowIndex];
+		if (valueColumnChecker(gridView, columnIndex) && cell.IsInEditMode)
 		{
 			var style = cell.InheritedStyle;
 			// Primitive value cells may not be left empty.
-			if (DetailPages.IsPrimitive(cell.ValueType) && e.FormattedValue.Equals(style.NullValue))
+			if (DetailPages.IsPrimitive(cell.ValueType) && formattedValue.Equals(style.NullValue))
 			{
 				MessageBox.Show(gridView, "Please enter a non empty value", "Entering Register Value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-				e.Cancel = true;
+				isValid = false;
 			}
-			if (gridView.Rows[e.RowIndex].Tag is IRegisterComponent component && component.Converter is RegisterValueConverter converter)
+			if (gridView.Rows[rowIndex].Tag is IRegisterComponent component && component.Converter is RegisterValueConverter converter)
 			{
 				try
 				{
 					// The converter checks the parsed value. Format and argument errors cancel the
 					// edit and keep the cell in edit mode.
-					converter.CheckValue(cell.ParseFormattedValue(e.FormattedValue, style, null, null));
+					converter.CheckValue(cell.ParseFormattedValue(formattedValue, style, null, null));
 				}
 				catch (Exception ex) when (ex is FormatException || ex is ArgumentException)
 				{
 					MessageBox.Show(gridView, ex.Message, "Entering Register Value", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-					e.Cancel = true;
+					isValid = false;
 				}
 			}
 		}
+		return isValid;
 	}
 
 	/// <summary>
