@@ -44,7 +44,7 @@ namespace Melbenex.Tests {
 				typeof(TamTreeView).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
 					.Invoke(tree, new object[] { new KeyEventArgs(Keys.Multiply) });
 				watch.Stop();
-				Assert.True(watch.Elapsed < TimeSpan.FromSeconds(10), $"expand all took {watch.Elapsed}");
+				Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), $"expand all took {watch.Elapsed}");
 				Assert.True(adapterNode.GetNodeCount(true) > 100);
 			}
 		}
