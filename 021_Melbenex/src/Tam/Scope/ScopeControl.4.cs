@@ -724,6 +724,10 @@ namespace Melbenex.Tam.Scope
 
 		private void OnPlotGridSelectionChanged(object sender, EventArgs e)
 		{
+			// BeginInvoke needs a window handle: Mono's grid clears its selection when disposed,
+			// after the window handles are gone.
+			if (!IsHandleCreated)
+				return;
 			var plotGrid = (DataGridView)sender;
 			var plots = plotGrid.SelectedRows;
 			if (plots.Count > 1)
