@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Melbenex.Acquisitions;
@@ -34,6 +35,25 @@ namespace Melbenex.Tests {
 				Assert.Equal(samples, plot.GetYData());
 				Assert.Equal(new[] { 0.0, 2.0 }, plot.GetXData().Take(2));
 			}
+		}
+
+		/// <summary>Clear Scope leaves a legend that formats, and the Data Viewer closes while it holds plots.</summary>
+		[Fact]
+		public void DataViewerClearedAndClosedWhileHoldingPlotsRaisesNothing() {
+			var form = new ScopeForm(null);
+			form.Show();
+			var variable = new BufferVariable<double>(new VariableInfo("sine", "mm", null), TimeSpan.FromMilliseconds(1));
+			variable.Append(new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc), new[] { 0.0, 1.0, 0.0 });
+			AssociableColdPlot.Add(form.Scope.Scope.Graph, variable, null);
+			Application.DoEvents();
+			const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+			typeof(ScopeControl).GetMethod("OnTemplateEmptyClick", Private).Invoke(form.Scope, new object[] { null, EventArgs.Empty });
+			var legend = (DataGridView)typeof(ScopeControl).GetField("_plotGrid", Private).GetValue(form.Scope);
+			Assert.All(legend.Rows.Cast<DataGridViewRow>(), row => Assert.Null(Record.Exception(() => row.Cells[0].FormattedValue)));
+
+			AssociableColdPlot.Add(form.Scope.Scope.Graph, variable, null);
+			Application.DoEvents();
+			form.Dispose();
 		}
 	}
 }
