@@ -26,9 +26,8 @@ namespace Melbenex.Tam.Scope {
 				));
 				return bitmap;
 			}
-			// Null, non-legend values and disposed plots fall through here. A disposed plot goes on as
-			// null: .NET shows its error image for either, while Mono throws converting a plot.
-			return base.GetFormattedValue(value is ILegendItemSource ? null : value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
+			// Null, non-legend values and disposed plots fall through here.
+			return base.GetFormattedValue(value, rowIndex, ref cellStyle, valueTypeConverter, formattedValueTypeConverter, context);
 		}
 	}
 }
