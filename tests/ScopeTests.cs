@@ -37,7 +37,7 @@ namespace Melbenex.Tests {
 			}
 		}
 
-		/// <summary>Clear Scope leaves a legend that formats, and the Data Viewer closes while it holds plots.</summary>
+		/// <summary>Clear Scope empties the legend, and the Data Viewer closes while it holds plots.</summary>
 		[Fact]
 		public void DataViewerClearedAndClosedWhileHoldingPlotsRaisesNothing() {
 			var form = new ScopeForm(null);
@@ -49,7 +49,7 @@ namespace Melbenex.Tests {
 			const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
 			typeof(ScopeControl).GetMethod("OnTemplateEmptyClick", Private).Invoke(form.Scope, new object[] { null, EventArgs.Empty });
 			var legend = (DataGridView)typeof(ScopeControl).GetField("_plotGrid", Private).GetValue(form.Scope);
-			Assert.All(legend.Rows.Cast<DataGridViewRow>(), row => Assert.Null(Record.Exception(() => row.Cells[0].FormattedValue)));
+			Assert.Equal(0, legend.Rows.Count);
 
 			AssociableColdPlot.Add(form.Scope.Scope.Graph, variable, null);
 			Application.DoEvents();

@@ -71,8 +71,11 @@ namespace NationalInstruments.UI {
 		protected override void ClearItems() {
 			var old = ToArray();
 			base.ClearItems();
-			foreach (var item in old) Detach(item);
-			OnChanged(new CollectionChangeEventArgs(CollectionChangeAction.Refresh, null));
+			// Callers follow single removals, so a clear reports each item it removed.
+			foreach (var item in old) {
+				Detach(item);
+				OnChanged(new CollectionChangeEventArgs(CollectionChangeAction.Remove, item));
+			}
 		}
 
 		/// <summary>Called after an item joined the collection.</summary>
