@@ -464,7 +464,7 @@ namespace Melbenex.Tam.Modules {
 		/// <param name="canceled"><see langword="true"/> if canceled.</param>
 		/// <param name="ex">An exception or <see langword="null"/>.</param>
 		void OnDisabled(bool canceled, Exception ex) {
-			// The drive is switched off only when no axis reports a state above ControlActive, so
+			// The drive is switched off only when no axis reports a state above Standstill, so
 			// one axis being disabled does not power down another one still running.
 			if (!canceled && ex == null && Enumerable.Range(0, Drive.Axes.Count).All(axisIndex => Listener.States.GetAxisState(axisIndex) <= AxisState.Standstill))
 				_scheduler.Post(_switchOffSequence.GetEnumerator(), _sequenceContinuation);
