@@ -7,13 +7,14 @@ using Melbenex.TriaLink;
 namespace Melbenex.Tam.Modules {
     internal sealed class TamAxisStateMachine : IModuleStateMachine {
         /// <summary>
-        /// Maps each axis state to an activity level: 0 before initialization (not configured), 1
-        /// when configured but disabled, 2 for any enabled or operating state.
+        /// Maps each axis state to an activity level: 0 up to Initializing (disabled as after
+        /// power-up, not in use or being initialized), as the Encoder module reads it, 1 while being
+        /// disabled, 2 for any enabled or operating state.
         /// </summary>
         private static readonly IDictionary<AxisState, int> Levels = new Dictionary<AxisState, int> {
             { AxisState.Inactive, 0 },
             { AxisState.Initializing, 0 },
-            { AxisState.Disabled, 1 },
+            { AxisState.Disabled, 0 },
             { AxisState.Disabling, 1 },
             { AxisState.Enabling, 2 },
             { AxisState.Blocked, 2 },
