@@ -836,9 +836,12 @@ namespace Melbenex.Tam.UI {
 		void OnTamConfigurationLoaded(object sender, ConfigurationLoadedEventArgs e) {
 			_peripheralDataGridView.Invalidate();
 			// After a configuration load the stored format and read-only flags may differ, so
-			// every row's value style is rebuilt.
+			// every filled row's value style is rebuilt. Under Mono the rows that the grid gets
+			// before it was first shown hold no values until it binds them on creating its handle.
 			for (int i = 0; i < _peripheralDataGridView.RowCount; i++) {
-				UpdatePeripheralValueCellStyle(i);
+				if (_peripheralDataGridView[_peripheryReadonlyGridViewColumn.Index, i].Value is bool) {
+					UpdatePeripheralValueCellStyle(i);
+				}
 			}
 			_peripheralDataGridView.AutoResizeColumns();
 		}
