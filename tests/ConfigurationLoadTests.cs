@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Threading.Tasks;
+using System.Windows.Forms;
+using Melbenex.Tam;
+using Melbenex.Tam.Modules;
+using Melbenex.Tam.Registers;
+using Melbenex.Tam.UI;
+using Xunit;
+using static Melbenex.Tests.SimulatedSystem;
+
+namespace Melbenex.Tests {
+	/// <summary>
+	/// The explorer's control on a form, as the explorer shows it, loads into the booted simulated system a TAM
+	/// configuration that it saved while the Axis module was attached.
+	/// </summary>
+	public class ConfigurationLoadTests {
+		const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		const string VelocityMaximum = "AxisParameters.PathPlannerVelocityMaximum";
+
+		/// <summary>Sets a preference for the test and gives back a way to restore it.</summary>
+		static Action Prefer(Type settingsType, string name, object value) {
+			var settings = settingsType.GetProperty("Instance", Any).GetValue(null);
+			var property = settingsType.GetProperty(name, Any);
+			var previous = property.GetValue(settings);
+			property.SetValue(settings, value);
+			return () => property.SetValue(settings, previous);
+		}
+
+		[Fact]
+		public void SavedConfigurationLoadsBackWithTheAxisModuleAttached() {
+			var tamSettings = typeof(TamTopology).Assembly.GetType("Melbenex.Properties.Settings", true);
+			var savedPath = Path.Combine(Path.GetTempPath(), "cfgload-" + Guid.NewGuid().ToString("N") + ".TAMcfg");
+			// The scope would load the newest scope configuration auto-saved in the shared workspace after each load.
+			var restoreScope = Prefer(typeof(Melbenex.Tam.UI.Properties.Settings), "ScopeAutoLoadEnabled", false);
+			var restorePath = Prefer(tamSettings, "TamConfigurationPath", ConfigurationPath);
+			string failedLoad = null;
+			using (var topology = new TamTopology(null))
+			using (var form = new Form())
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill })
+			using (var watch = new Timer { Interval = 100 }) {
+				// A load that fails leaves its progress dialog open for the user; its log is kept and the dialog closed.
+				watch.Tick += (s, a) => {
+					foreach (var dialog in Application.OpenForms.OfType<ProgressDialog>().ToList()) {
+						var log = ((RichTextBox)typeof(ProgressDialog).GetField("_richTextBox", Any).GetValue(dialog)).Text;
+						if (log.Contains("The operation failed.")) {
+							failedLoad = log;
+							dialog.Close();
+						}
+					}
+				};
+				watch.Start();
+				try {
+					var device = Boot(topology);
+					form.Controls.Add(explorer);
+					form.Show();
+					explorer.Topology = topology;
+					Application.DoEvents();
+					var tree = explorer.TreeView;
+					// TamTreeView.LoadConfigurationAfterBootAsync: the explorer's load of the preferred configuration file.
+					Action<string> load = path => {
+						Prefer(tamSettings, "TamConfigurationPath", path);
+						((Task)typeof(TamTreeView).GetMethod("LoadConfigurationAfterBootAsync", Any).Invoke(tree, new object[] { topology })).GetAwaiter().GetResult();
+						Assert.True(failedLoad == null, failedLoad);
+					};
+					load(ConfigurationPath);
+					var module = Assert.IsType<Axis>(device.Module);
+					// The station is selected, so its periphery fills the detail pages while they show its general page.
+					tree.SelectedTamNode = device.Station;
+					Application.DoEvents();
+
+					topology.Save(savedPath);
+					var velocityMaximum = Find<ITamRegister<float>>(device.Axes[0].Register, VelocityMaximum);
+					var saved = velocityMaximum.Read();
+					velocityMaximum.Write(saved + 1);
+					velocityMaximum.Commit();
+					load(savedPath);
+
+					Assert.Equal(saved, velocityMaximum.Read());
+					Assert.Same(module, device.Module);
+					Assert.Contains(module, device.Nodes.OfType<TamModule>());
+				} finally {
+					explorer.Topology = null;
+					restorePath();
+					restoreScope();
+					File.Delete(savedPath);
+				}
+			}
+		}
+	}
+}
