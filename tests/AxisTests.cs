@@ -58,7 +58,7 @@ namespace Melbenex.Tests {
 		}
 
 		/// <summary>Boots the shipped system, applies its configuration and enables axis 0 with its Axis module, as the explorer's Module tab does.</summary>
-		static Axis BootConfiguredAxis(TamTopology topology, out ITamDrive device) {
+		internal static Axis BootConfiguredAxis(TamTopology topology, out ITamDrive device) {
 			device = Boot(topology);
 			using (var deserializer = new Deserializer { TamReference = topology })
 			using (var loadResult = deserializer.Load(ConfigurationPath))

@@ -6,11 +6,9 @@ using System.Threading;
 using System.Windows.Forms;
 using Melbenex.Configuration;
 using Melbenex.Tam;
-using Melbenex.Tam.Configuration;
 using Melbenex.Tam.UI;
 using Ookii.Dialogs.WinForms;
 using Xunit;
-using static Melbenex.Tests.SimulatedSystem;
 
 namespace Melbenex.Tests {
 	/// <summary>File > New > Workspace… after the folder is chosen: the change that the explorer's workspace menus confirm.</summary>
@@ -23,13 +21,8 @@ namespace Melbenex.Tests {
 			var file = Path.Combine(folder, Workspace.DefaultWorkspaceFileName);
 			try {
 				using (var topology = new TamTopology(null)) {
-					// The simulated system with its axis module active, as the explorer has it after the start.
-					Boot(topology);
-					using (var deserializer = new Deserializer { TamReference = topology })
-					using (var loadResult = deserializer.Load(ConfigurationPath))
-					using (var matchResult = loadResult.Match(topology)) {
-						matchResult.Apply();
-					}
+					// The simulated system with its axis enabled, so that its Axis module is active.
+					AxisTests.BootConfiguredAxis(topology, out _);
 					using (var owner = new Form())
 					using (var menus = new WorkspaceMenus(owner, null, () => topology))
 					using (var answer = new System.Windows.Forms.Timer { Interval = 50 }) {
