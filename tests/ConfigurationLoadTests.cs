@@ -9,6 +9,7 @@ using Melbenex.Tam.Modules;
 using Melbenex.Tam.Registers;
 using Melbenex.Tam.UI;
 using Xunit;
+using static Melbenex.Tests.ExplorerTests;
 using static Melbenex.Tests.SimulatedSystem;
 
 namespace Melbenex.Tests {
@@ -20,22 +21,12 @@ namespace Melbenex.Tests {
 		const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		const string VelocityMaximum = "AxisParameters.PathPlannerVelocityMaximum";
 
-		/// <summary>Sets a preference for the test and gives back a way to restore it.</summary>
-		static Action Prefer(Type settingsType, string name, object value) {
-			var settings = settingsType.GetProperty("Instance", Any).GetValue(null);
-			var property = settingsType.GetProperty(name, Any);
-			var previous = property.GetValue(settings);
-			property.SetValue(settings, value);
-			return () => property.SetValue(settings, previous);
-		}
-
 		[Fact]
 		public void SavedConfigurationLoadsBackWithTheAxisModuleAttached() {
-			var tamSettings = typeof(TamTopology).Assembly.GetType("Melbenex.Properties.Settings", true);
 			var savedPath = Path.Combine(Path.GetTempPath(), "cfgload-" + Guid.NewGuid().ToString("N") + ".TAMcfg");
 			// The scope would load the newest scope configuration auto-saved in the shared workspace after each load.
-			var restoreScope = Prefer(typeof(Melbenex.Tam.UI.Properties.Settings), "ScopeAutoLoadEnabled", false);
-			var restorePath = Prefer(tamSettings, "TamConfigurationPath", ConfigurationPath);
+			var restoreScope = Prefer(typeof(TamTreeView).Assembly, "Melbenex.Tam.UI.Properties.Settings", "ScopeAutoLoadEnabled", false);
+			var restorePath = Prefer(typeof(TamTopology).Assembly, "Melbenex.Properties.Settings", "TamConfigurationPath", ConfigurationPath);
 			string failedLoad = null;
 			using (var topology = new TamTopology(null))
 			using (var form = new Form())
@@ -61,7 +52,7 @@ namespace Melbenex.Tests {
 					var tree = explorer.TreeView;
 					// TamTreeView.LoadConfigurationAfterBootAsync: the explorer's load of the preferred configuration file.
 					Action<string> load = path => {
-						Prefer(tamSettings, "TamConfigurationPath", path);
+						Prefer(typeof(TamTopology).Assembly, "Melbenex.Properties.Settings", "TamConfigurationPath", path);
 						((Task)typeof(TamTreeView).GetMethod("LoadConfigurationAfterBootAsync", Any).Invoke(tree, new object[] { topology })).GetAwaiter().GetResult();
 						Assert.True(failedLoad == null, failedLoad);
 					};

@@ -12,7 +12,7 @@ namespace Melbenex.Tests {
 		const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 
 		/// <summary>Sets a preference for the test and gives back a way to restore it.</summary>
-		static Action Prefer(Assembly assembly, string settingsType, string name, object value) {
+		internal static Action Prefer(Assembly assembly, string settingsType, string name, object value) {
 			var type = assembly.GetType(settingsType, true);
 			var settings = type.GetProperty("Instance", Any).GetValue(null);
 			var property = type.GetProperty(name);
