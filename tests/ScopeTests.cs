@@ -37,13 +37,14 @@ namespace Melbenex.Tests {
 			}
 		}
 
-		/// <summary>Clear Scope empties the legend, and the Data Viewer closes while it holds plots.</summary>
+		/// <summary>Clear Scope empties a shown legend of two plots, and the Data Viewer closes while it holds plots.</summary>
 		[Fact]
 		public void DataViewerClearedAndClosedWhileHoldingPlotsRaisesNothing() {
 			var form = new ScopeForm(null);
 			form.Show();
 			var variable = new BufferVariable<double>(new VariableInfo("sine", "mm", null), TimeSpan.FromMilliseconds(1));
 			variable.Append(new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc), new[] { 0.0, 1.0, 0.0 });
+			AssociableColdPlot.Add(form.Scope.Scope.Graph, variable, null);
 			AssociableColdPlot.Add(form.Scope.Scope.Graph, variable, null);
 			Application.DoEvents();
 			const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;

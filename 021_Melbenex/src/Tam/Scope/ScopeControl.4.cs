@@ -406,8 +406,9 @@ namespace Melbenex.Tam.Scope
 		private Plot GetPlotFromGridRow(DataGridViewRow row)
 		{
 			// Read from the bound data row: Mono's grid leaves the cells of columns whose DataPropertyName is set
-			// after the data source (as the designer code does) without values.
-			return GetPlotFromDataRow(((DataRowView) row.DataBoundItem).Row);
+			// after the data source (as the designer code does) without values. While a data row is deleted, Mono's
+			// grid selects a neighbour of its row before removing it, and its last row then has no bound item: no plot.
+			return row.DataBoundItem is DataRowView view ? GetPlotFromDataRow(view.Row) : null;
 		}
 
 		private static Plot GetSelectedPlot(BindingSource plotSource)
