@@ -40,8 +40,9 @@ namespace Melbenex.Tam.UI {
 		private TamTopology _topology;
 		private Melbenex.Collections.TreeHandler _tamListener;
 		private bool _blinkToggle;
-		// Mono ends an edit cancelled in BeforeLabelEdit itself, running the queued calls and then
-		// raising AfterLabelEdit; there the edit is restarted from AfterLabelEdit.
+		// Mono ends an edit cancelled in BeforeLabelEdit at once, pumping the queued messages, so a
+		// quick click's release is handled inside its own press; there the edit is left running and
+		// the restarted edit ends it, its AfterLabelEdit passed over.
 		private static readonly bool EndsCancelledLabelEdit = Type.GetType("Mono.Runtime") != null;
 		private ListViewItem _restartLabelEditItem;
 
@@ -886,13 +887,12 @@ namespace Melbenex.Tam.UI {
 			if (device is ITamDrive drive && !drive.Axes[0].CanEditName) {
 				var stationName = device.Station.Name;
 				if (listViewItem.Text != stationName) {
-					e.CancelEdit = true;
+					e.CancelEdit = !EndsCancelledLabelEdit;
 					listViewItem.Text = stationName;
 					if (EndsCancelledLabelEdit) {
 						_restartLabelEditItem = listViewItem;
-					} else {
-						BeginInvoke(new Action(listViewItem.BeginEdit));
 					}
+					BeginInvoke(new Action(listViewItem.BeginEdit));
 				}
 			}
 		}
@@ -902,7 +902,6 @@ namespace Melbenex.Tam.UI {
 			var listViewItem = listView.Items[e.Item];
 			if (_restartLabelEditItem == listViewItem) {
 				_restartLabelEditItem = null;
-				BeginInvoke(new Action(listViewItem.BeginEdit));
 				return;
 			}
 			var device = FindDevice(listViewItem);
