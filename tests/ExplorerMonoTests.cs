@@ -48,5 +48,44 @@ namespace Melbenex.Tests {
 				Assert.True(adapterNode.GetNodeCount(true) > 100);
 			}
 		}
+
+		[Fact]
+		public void QuickClickOnTheSelectedAxisRowStartsTheStationRename() {
+			const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+			var winForms = typeof(Control).Assembly;
+			var post = winForms.GetType("System.Windows.Forms.XplatUI", true).GetMethod("PostMessage", Any, null, new[] { typeof(IntPtr), winForms.GetType("System.Windows.Forms.Msg", true), typeof(IntPtr), typeof(IntPtr) }, null);
+			Exception failure = null;
+			ThreadExceptionEventHandler record = (sender, e) => failure = failure ?? e.Exception;
+			Application.ThreadException += record;
+			try {
+				using (var topology = new TamTopology(null))
+				using (var form = new Form()) {
+					var drive = SimulatedSystem.Boot(topology);
+					var monitor = new AxisMonitor { Dock = DockStyle.Fill };
+					// The explorer's status strip, which the monitor merges its own into.
+					form.Controls.Add(new StatusStrip { Name = "mainStatusStrip" });
+					form.Controls.Add(monitor);
+					form.Show();
+					monitor.Topology = topology;
+					Application.DoEvents();
+					var listView = (ListView)typeof(AxisMonitor).GetField("_listView", Any).GetValue(monitor);
+					var item = listView.Items[0];
+					item.Selected = true;
+					Application.DoEvents();
+					// A quick click: the button's release is queued before its press is handled.
+					var items = (Control)typeof(ListView).GetField("item_control", Any).GetValue(listView);
+					var label = item.GetBounds(ItemBoundsPortion.Label);
+					var at = (IntPtr)((label.Y + label.Height / 2) << 16 | (label.X + 5));
+					post.Invoke(null, new object[] { items.Handle, 0x201, (IntPtr)1, at });
+					post.Invoke(null, new object[] { items.Handle, 0x202, IntPtr.Zero, at });
+					Application.DoEvents();
+					Application.DoEvents();
+					Assert.Null(failure);
+					Assert.Equal(drive.Station.Name, item.Text);
+				}
+			} finally {
+				Application.ThreadException -= record;
+			}
+		}
 	}
 }
