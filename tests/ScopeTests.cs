@@ -42,6 +42,8 @@ namespace Melbenex.Tests {
 		public void DataViewerClearedAndClosedWhileHoldingPlotsRaisesNothing() {
 			var form = new ScopeForm(null);
 			form.Show();
+			// The Data Viewer's load of plot data gives its graph the block source, whose Clear Scope auto-saves nothing.
+			form.Scope.Scope.Graph.SourceBehavior = new GraphBlockSourceBehavior(form.Scope.Scope.Graph);
 			var variable = new BufferVariable<double>(new VariableInfo("sine", "mm", null), TimeSpan.FromMilliseconds(1));
 			variable.Append(new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc), new[] { 0.0, 1.0, 0.0 });
 			AssociableColdPlot.Add(form.Scope.Scope.Graph, variable, null);
