@@ -1,5 +1,6 @@
 using System.IO;
 using System.Linq;
+using Melbenex.Tam;
 using Melbenex.Tam.Configuration;
 using Xunit;
 
@@ -30,6 +31,31 @@ namespace Melbenex.Tests {
 					var station = Assert.Single(Assert.Single(loadedAdapter.Children).Children);
 					Assert.Equal("Drive", station.ProductName);
 				}
+			} finally {
+				File.Delete(path);
+			}
+		}
+
+		static TamDeviceConfiguration LoadDevice(string path) {
+			using (var deserializer = new Deserializer()) {
+				Assert.Null(deserializer.Load(path).Errors);
+				return (TamDeviceConfiguration)deserializer.Configuration.Children.Single().Children.Single().Children.Single().Children.Single().Children.Single();
+			}
+		}
+
+		[Fact]
+		public void SavedConfigurationOfTheSimulatedSystemKeepsItsCycleTimes() {
+			var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".TAMcfg");
+			try {
+				using (var topology = new TamTopology(null)) {
+					SimulatedSystem.Boot(topology);
+					// The tree view's Save Configuration of the topology node.
+					topology.Save(path);
+				}
+				var booted = LoadDevice(SimulatedSystem.ConfigurationPath);
+				var saved = LoadDevice(path);
+				Assert.Equal(booted.SuperFastTaskCycleTime, saved.SuperFastTaskCycleTime);
+				Assert.Equal(booted.FastTaskCycleTime, saved.FastTaskCycleTime);
 			} finally {
 				File.Delete(path);
 			}

@@ -24,7 +24,7 @@ namespace Melbenex.Tam.Configuration
         ITamConfigurationComposite
     {
         /// <summary>
-        /// Captures the identification, the registers, the Tama program and the module of <paramref name="configuredDevice"/>.
+        /// Captures the identification, the cycle times, the registers, the Tama program and the module of <paramref name="configuredDevice"/>.
         /// </summary>
         internal TamDeviceConfiguration(ITamConfigurationComposite parent, TamDevice configuredDevice, TamSerializer serializer)
             : base(parent, configuredDevice, (serializer ?? throw new ArgumentNullException(nameof(serializer))).IsCovered(configuredDevice))
@@ -33,6 +33,10 @@ namespace Melbenex.Tam.Configuration
             TamaVirtualMachineId = configuredDevice.TamaVirtualMachineId;
             CpuRelease = configuredDevice.FirmwareInfo.Release;
             var registers = configuredDevice.Register;
+            FastTaskCycleTime = configuredDevice.FastTaskPeriod;
+            var superFastTaskPeriod = registers?.FindTaggedComponent<ITamReadonlyRegister<float>>("GeneralParameters.CycleTime", "CurrentController");
+            if (superFastTaskPeriod != null)
+                SuperFastTaskCycleTime = new TimeSpan((long)Math.Round(superFastTaskPeriod.Read() * TimeSpan.TicksPerSecond));
             if (registers != null && serializer.IsIncluded(registers))
                 Registers = (RegisterCompositeConfiguration)registers.CreateConfiguration(serializer);
             var tamaNode = configuredDevice.TamaManager;
