@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
@@ -85,6 +87,47 @@ namespace Melbenex.Tests {
 				}
 			} finally {
 				Application.ThreadException -= record;
+			}
+		}
+
+		[Fact]
+		public void EmptiedModuleParameterValueAsksForAValue() {
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+			var shown = new List<string>();
+			using (var topology = new TamTopology(null))
+			// Large enough that Mono's grid shows the rows when it scrolls to the current cell.
+			using (var form = new Form { Width = 1200, Height = 900 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill })
+			using (var watch = new System.Windows.Forms.Timer { Interval = 100 }) {
+				// Closes the message box that the modal edit shows.
+				watch.Tick += (sender, e) => {
+					foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
+						shown.Add(box.Text);
+						box.Close();
+					}
+				};
+				watch.Start();
+				var module = AxisTests.BootConfiguredAxis(topology, out _);
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				try {
+					explorer.TreeView.SelectedTamNode = module;
+					Application.DoEvents();
+					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+					((TabControl)typeof(DetailPages).GetField("_moduleTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_parametersTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					var grid = (DataGridView)typeof(DetailPages).GetField("_parametersDataGridView", Any).GetValue(pages);
+					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => "maximum velocity".Equals(r.Cells[0].Value));
+					grid.CurrentCell = row.Cells["_valueCol"];
+					grid.BeginEdit(true);
+					grid.EditingControl.Text = "";
+					Assert.False(grid.EndEdit());
+					Assert.Equal(new[] { "Entering Register Value" }, shown);
+					Assert.True(grid.IsCurrentCellInEditMode);
+				} finally {
+					explorer.Topology = null;
+				}
 			}
 		}
 	}

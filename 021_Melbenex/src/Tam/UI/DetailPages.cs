@@ -927,7 +927,7 @@ namespace Melbenex.Tam.UI {
 		#endregion Module View management
 
 		#region Periphery View management
-		void OnDataGridViewDataError(object sender, DataGridViewDataErrorEventArgs e) => _registerGrid.OnGridViewDataError(sender, e);
+		void OnDataGridViewDataError(object sender, DataGridViewDataErrorEventArgs e) => _registerGrid.OnGridViewDataError(sender, e, IsEditableValueColumn);
 
 		void OnRefreshTimerRead(object sender, EventArgs e) {
 			var peripheryStore = CurrentPeripheryStore;

@@ -964,12 +964,14 @@ internal sealed partial class RegisterGrid: UserControl
 		}
 	}
 
-	internal void OnGridViewDataError(Object sender, DataGridViewDataErrorEventArgs e)
+	internal void OnGridViewDataError(Object sender, DataGridViewDataErrorEventArgs e) => OnGridViewDataError(sender, e, IsEditableValueColumn);
+
+	internal void OnGridViewDataError(Object sender, DataGridViewDataErrorEventArgs e, Func<DataGridView, Int32, Boolean> valueColumnChecker)
 	{
 		// Mono parses an edited value before it raises CellValidating and reports a value it cannot
 		// parse only here, so such an edit is validated here.
 		var gridView = (DataGridView)sender;
-		if (gridView.IsCurrentCellInEditMode && !ValidateCell(gridView, IsEditableValueColumn, e.ColumnIndex, e.RowIndex, gridView.CurrentCell.EditedFormattedValue))
+		if (gridView.IsCurrentCellInEditMode && !ValidateCell(gridView, valueColumnChecker, e.ColumnIndex, e.RowIndex, gridView.CurrentCell.EditedFormattedValue))
 		{
 			return;
 		}
