@@ -91,6 +91,45 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void ReadOnlyPeripheryValuesCannotBeEdited() {
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+			using (var topology = new TamTopology(null))
+			using (var form = new Form())
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				var drive = SimulatedSystem.Boot(topology);
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+				var grid = (DataGridView)typeof(DetailPages).GetField("_peripheralDataGridView", Any).GetValue(pages);
+				try {
+					Action selectStation = () => {
+						explorer.TreeView.SelectedTamNode = drive.Station;
+						Application.DoEvents();
+					};
+					Action assertReadOnlyValues = () => {
+						var readOnlyRows = grid.Rows.Cast<DataGridViewRow>().Where(row => true.Equals(row.Cells["_peripheryReadonlyGridViewColumn"].Value)).ToList();
+						Assert.NotEmpty(readOnlyRows);
+						Assert.All(readOnlyRows, row => Assert.True(row.Cells["_peripheryValueGridViewColumn"].ReadOnly));
+					};
+					// The station's periphery, then the Registers tab that shows it.
+					selectStation();
+					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_registersTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					assertReadOnlyValues();
+					// Selected anew while shown.
+					explorer.TreeView.SelectedTamNode = drive.Station.Link;
+					selectStation();
+					assertReadOnlyValues();
+				} finally {
+					// Mono commits the edit that the grid opens on entering a cell into the list the topology's removal empties.
+					grid.CancelEdit();
+					explorer.Topology = null;
+				}
+			}
+		}
+
+		[Fact]
 		public void EmptiedModuleParameterValueAsksForAValue() {
 			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 			var shown = new List<string>();

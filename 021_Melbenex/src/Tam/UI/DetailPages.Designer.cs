@@ -442,6 +442,7 @@ namespace Melbenex.Tam.UI {
 			this._peripheralDataGridView.CellValueChanged += this.OnPeripheryDataGridViewCellValueChanged;
 			this._peripheralDataGridView.DataError += this.OnDataGridViewDataError;
 			this._peripheralDataGridView.RowsAdded += this.OnPeripheralDataGridViewRowsAdded;
+			this._peripheralDataGridView.DataBindingComplete += this.OnPeripheralDataGridViewDataBindingComplete;
 			// 
 			// _peripheryDeviceGridViewColumn
 			// 

@@ -551,6 +551,9 @@ namespace Melbenex.Tam.UI {
 					_peripheryDeviceGridViewColumn.DataSource = devices;
 					_peripheryDeviceGridViewColumn.DisplayMember = nameof(PeripheryDevice.Name);
 					_peripheralBindingSource.DataSource = PeripheryValueTypeConverter.Instance.CreateView(CurrentPeripheryStore);
+					// Mono binds rows without raising RowsAdded, so they are styled here and again
+					// when it binds them anew on creating the grid's handle (DataBindingComplete).
+					UpdatePeripheralValueCellStyles();
 				}
 			} else if (selectedTamNode == null) {
 				_peripheryOwnerLabel.Text = null;
@@ -836,14 +839,19 @@ namespace Melbenex.Tam.UI {
 		void OnTamConfigurationLoaded(object sender, ConfigurationLoadedEventArgs e) {
 			_peripheralDataGridView.Invalidate();
 			// After a configuration load the stored format and read-only flags may differ, so
-			// every filled row's value style is rebuilt. Under Mono the rows that the grid gets
-			// before it was first shown hold no values until it binds them on creating its handle.
+			// every filled row's value style is rebuilt.
+			UpdatePeripheralValueCellStyles();
+			_peripheralDataGridView.AutoResizeColumns();
+		}
+
+		void UpdatePeripheralValueCellStyles() {
+			// Only filled rows: under Mono the rows that the grid gets before it was first shown
+			// hold no values until it binds them on creating its handle.
 			for (int i = 0; i < _peripheralDataGridView.RowCount; i++) {
 				if (_peripheralDataGridView[_peripheryReadonlyGridViewColumn.Index, i].Value is bool) {
 					UpdatePeripheralValueCellStyle(i);
 				}
 			}
-			_peripheralDataGridView.AutoResizeColumns();
 		}
 
 		#region Module View management
@@ -1000,6 +1008,8 @@ namespace Melbenex.Tam.UI {
 				UpdatePeripheralValueCellStyle(e.RowIndex + i);
 			}
 		}
+
+		void OnPeripheralDataGridViewDataBindingComplete(object sender, DataGridViewBindingCompleteEventArgs e) => UpdatePeripheralValueCellStyles();
 
 		void OnPeripheryDataGridViewCellValidated(object sender, DataGridViewCellEventArgs e) {
 			if (e.ColumnIndex == _peripheryValueGridViewColumn.Index) {
