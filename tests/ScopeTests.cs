@@ -10,8 +10,11 @@ using Xunit;
 namespace Melbenex.Tests {
 	/// <summary>The scope, shown in a window under Xvfb, plots a recorded acquisition.</summary>
 	public class ScopeTests {
-		[Fact]
-		public void ScopePlotsTheSamplesOfARecordedVariable() {
+		/// <summary>A further capture (F5 again, or the next take in repeat mode) plots the samples at the same x as the first.</summary>
+		[Theory]
+		[InlineData(1)]
+		[InlineData(2)]
+		public void ScopePlotsTheSamplesOfARecordedVariable(int captures) {
 			using (var form = new Form()) {
 				var scope = new ScopeControl { Dock = DockStyle.Fill };
 				form.Controls.Add(scope);
@@ -24,11 +27,13 @@ namespace Melbenex.Tests {
 				var graph = scope.Scope.Graph;
 				AssociableColdPlot.Add(graph, variable, null);
 				graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
-				graph.StartCapture();
-				var deadline = DateTime.Now.AddSeconds(20);
-				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
-					Application.DoEvents();
-					Thread.Sleep(10);
+				for (var capture = 0; capture < captures; capture++) {
+					graph.StartCapture();
+					var deadline = DateTime.Now.AddSeconds(20);
+					while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
+						Application.DoEvents();
+						Thread.Sleep(10);
+					}
 				}
 
 				var plot = graph.Owner.Plots[0];

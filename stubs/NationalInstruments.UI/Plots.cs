@@ -211,8 +211,8 @@ namespace NationalInstruments.UI {
 		double _defaultIncrement = 1;
 		WaveformTiming _defaultTiming;
 
-		/// <summary>The x value of the first point when data is plotted without one.</summary>
-		public double DefaultStart { get => _defaultStart; set => Set(ref _defaultStart, value); }
+		/// <summary>The x value of the first point when data is plotted without one; setting it clears the points, so the next append starts there.</summary>
+		public double DefaultStart { get => _defaultStart; set { Set(ref _defaultStart, value); lock (SyncRoot) History.Clear(); OnDataChanged(); } }
 
 		/// <summary>The x distance between points when data is plotted without one.</summary>
 		public double DefaultIncrement { get => _defaultIncrement; set => Set(ref _defaultIncrement, value); }
