@@ -10,11 +10,9 @@ using Xunit;
 namespace Melbenex.Tests {
 	/// <summary>The scope, shown in a window under Xvfb, plots a recorded acquisition.</summary>
 	public class ScopeTests {
-		/// <summary>A further capture (F5 again, or the next take in repeat mode) plots the samples at the same x as the first.</summary>
-		[Theory]
-		[InlineData(1)]
-		[InlineData(2)]
-		public void ScopePlotsTheSamplesOfARecordedVariable(int captures) {
+		/// <summary>Each capture (F5 again, or the next take in repeat mode) plots the samples at the same x as the first.</summary>
+		[Fact]
+		public void ScopePlotsTheSamplesOfARecordedVariable() {
 			using (var form = new Form()) {
 				var scope = new ScopeControl { Dock = DockStyle.Fill };
 				form.Controls.Add(scope);
@@ -27,7 +25,7 @@ namespace Melbenex.Tests {
 				var graph = scope.Scope.Graph;
 				AssociableColdPlot.Add(graph, variable, null);
 				graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
-				for (var capture = 0; capture < captures; capture++) {
+				for (var capture = 0; capture < 2; capture++) {
 					graph.StartCapture();
 					var deadline = DateTime.Now.AddSeconds(20);
 					while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
