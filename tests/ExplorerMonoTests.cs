@@ -169,5 +169,46 @@ namespace Melbenex.Tests {
 				}
 			}
 		}
+
+		[Fact]
+		public void ScopeMenuClosedWhileAnAxisTemplateMenuIsOpenKeepsTheTemplates() {
+			Exception failure = null;
+			ThreadExceptionEventHandler record = (sender, e) => failure = failure ?? e.Exception;
+			Application.ThreadException += record;
+			try {
+				using (var topology = new TamTopology(null))
+				using (var form = new Form())
+				using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+					SimulatedSystem.Boot(topology);
+					var menu = new MenuStrip();
+					explorer.MainMenu = menu;
+					form.Controls.Add(explorer);
+					form.Controls.Add(menu);
+					form.Controls.Add(new StatusStrip { Name = "mainStatusStrip" });
+					form.Show();
+					explorer.Topology = topology;
+					Application.DoEvents();
+					var scope = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Scope");
+					Func<ToolStripMenuItem> openAxisTemplates = () => {
+						scope.ShowDropDown();
+						var axis = scope.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text.StartsWith("&Load for "));
+						axis.ShowDropDown();
+						Application.DoEvents();
+						return axis;
+					};
+					openAxisTemplates();
+					// The scope menu closes while the axis templates are open, as Mono's Right key in them does.
+					scope.HideDropDown();
+					Application.DoEvents();
+					var reopened = openAxisTemplates();
+					scope.HideDropDown();
+					explorer.Topology = null;
+					Assert.Null(failure);
+					Assert.Contains(reopened.DropDownItems.Cast<ToolStripItem>(), i => i.Available);
+				}
+			} finally {
+				Application.ThreadException -= record;
+			}
+		}
 	}
 }

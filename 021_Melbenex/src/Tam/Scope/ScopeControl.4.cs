@@ -244,6 +244,9 @@ namespace Melbenex.Tam.Scope
 		private void OnMenuScopeClosed(object sender, EventArgs e)
 		{
 			_menuItemDummy.Visible = true;
+			// Mono raises this before it closes the open submenus and then closes only those still in the
+			// menu; an axis template submenu left open would outlive its disposed entry and keep the templates merged.
+			(sender as ToolStripDropDownItem).DropDownItems.OfType<ToolStripDropDownItem>().ToList().ForEach(i => i.HideDropDown());
 			ToolStripManager.RevertMerge((sender as ToolStripDropDownItem).DropDown, _contextMenuStrip);
 			OnContextMenuStripClosed(sender, null);
 		}
