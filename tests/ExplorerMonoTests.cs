@@ -121,9 +121,9 @@ namespace Melbenex.Tests {
 					explorer.TreeView.SelectedTamNode = drive.Station.Link;
 					selectStation();
 					assertReadOnlyValues();
+					// The adapter's periphery replaces the station's while the grid edits a cell.
+					explorer.TreeView.SelectedTamNode = drive.Station.Link.Adapter;
 				} finally {
-					// Mono commits the edit that the grid opens on entering a cell into the list the topology's removal empties.
-					grid.CancelEdit();
 					explorer.Topology = null;
 				}
 			}

@@ -541,7 +541,9 @@ namespace Melbenex.Tam.UI {
 			if (selectedPeripheryLayoutOwner != null) {
 				_peripheryOwnerLabel.Text = selectedPeripheryLayoutOwner.Name;
 				// The data source is cleared first so the grid drops bound rows before the device
-				// column list changes; owners other than stations and adapters leave it empty.
+				// column list changes; owners other than stations and adapters leave it empty. An
+				// open cell edit is cancelled before, since Mono commits it into the emptied list.
+				_peripheralDataGridView.CancelEdit();
 				_peripheralBindingSource.DataSource = null;
 				if (selectedPeripheryLayoutOwner is TamStation || selectedPeripheryLayoutOwner is TamAdapter) {
 					var devices = selectedPeripheryLayoutOwner.Periphery.ToList();
@@ -557,6 +559,7 @@ namespace Melbenex.Tam.UI {
 				}
 			} else if (selectedTamNode == null) {
 				_peripheryOwnerLabel.Text = null;
+				_peripheralDataGridView.CancelEdit();
 				_peripheralBindingSource.DataSource = null;
 				_peripheryDeviceGridViewColumn.DataSource = null;
 			}
