@@ -45,6 +45,7 @@ namespace Melbenex.Tests {
 				watch.Start();
 				try {
 					var device = Boot(topology);
+					var pathPlannerCommit = Find<ITamReadonlyRegister<bool>>(device.Axes[0].Register, "CommitSwitch", "PathPlanner");
 					form.Controls.Add(explorer);
 					form.Show();
 					explorer.Topology = topology;
@@ -55,6 +56,9 @@ namespace Melbenex.Tests {
 						Prefer(typeof(TamTopology).Assembly, "Melbenex.Properties.Settings", "TamConfigurationPath", path);
 						((Task)typeof(TamTreeView).GetMethod("LoadConfigurationAfterBootAsync", Any).Invoke(tree, new object[] { topology })).GetAwaiter().GetResult();
 						Assert.True(failedLoad == null, failedLoad);
+						// The load's commit handshake passes over the path planner's commit switch: the drive takes the loaded path planner parameters
+						// over in its next cycle (up to 100 ms later in the simulation) and then resets it; a save before that holds the old values.
+						SubscriptionTests.WaitFor(() => !pathPlannerCommit.Read());
 					};
 					load(ConfigurationPath);
 					var module = Assert.IsType<Axis>(device.Module);

@@ -27,9 +27,9 @@ namespace Melbenex.Tests {
 			return system.Adapters.Single().Links.Single().Stations.SelectMany(station => station.Devices).OfType<ITamDrive>().Single();
 		}
 
-		public static T Find<T>(IRegisterComponent root, string tag) {
+		public static T Find<T>(IRegisterComponent root, string tag, string value = null) {
 			var found = new List<IRegisterComponent>();
-			root.FindTaggedComponents(tag, null, found);
+			root.FindTaggedComponents(tag, value, found);
 			return (T)found[0];
 		}
 	}

@@ -15,7 +15,7 @@ using static Melbenex.Tests.SimulatedSystem;
 namespace Melbenex.Tests {
 	/// <summary>Subscriptions to registers of the shipped simulated drive: the drive publishes, the client receives.</summary>
 	public class SubscriptionTests {
-		static void WaitFor(Func<bool> condition) {
+		internal static void WaitFor(Func<bool> condition) {
 			for (var i = 0; i < 250 && !condition(); i++) {
 				Thread.Sleep(20);
 			}
