@@ -769,8 +769,9 @@ namespace Melbenex.Tam.Scope {
 				else
 					_duration = _totalDuration;
 				// Each completed take starts the next one until AcquireC reports completion, which
-				// disposes this acquisition.
-				_acquisition.AcquireAsync(_duration, (hasMore, ex) => { if (!AcquireC(hasMore, ex)) AcquireB(); else Dispose(); });
+				// disposes this acquisition. A take that comes in after the disable callback has
+				// marked the acquisition done is dropped, so it cannot follow Stopped with FirstTake.
+				_acquisition.AcquireAsync(_duration, (hasMore, ex) => { if (_done) return; if (!AcquireC(hasMore, ex)) AcquireB(); else Dispose(); });
 			}
 
 			bool AcquireC(bool hasMore, AcquisitionException ex) {
