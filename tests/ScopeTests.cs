@@ -2,8 +2,11 @@ using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Melbenex.Acquisitions;
+using Melbenex.Tam;
+using Melbenex.Tam.Registers;
 using Melbenex.Tam.Scope;
 using Xunit;
 
@@ -54,6 +57,43 @@ namespace Melbenex.Tests {
 			AssociableColdPlot.Add(form.Scope.Scope.Graph, variable, null);
 			Application.DoEvents();
 			form.Dispose();
+		}
+
+		/// <summary>
+		/// Disposing the topology, as the explorer's exit does, ends while one scope holds a capture that was stopped off the UI
+		/// thread (as a link boot or reset stops it) before its last take came in, and another scope holds a running capture.
+		/// </summary>
+		[Fact]
+		public void TopologyDisposesWhileScopesHoldAStoppedAndARunningCapture() {
+			var topology = new TamTopology(null);
+			var register = SimulatedSystem.Find<ITamReadonlyRegister<uint>>(SimulatedSystem.Boot(topology).Register, "Timestamp");
+			using (var form = new Form()) {
+				var scopes = new[] { new ScopeControl { Dock = DockStyle.Left }, new ScopeControl { Dock = DockStyle.Fill } };
+				form.Controls.AddRange(scopes);
+				form.Show();
+				foreach (var scope in scopes) {
+					scope.Scope.AddRegister(register);
+					scope.Scope.Graph.ScopeCharting = scope == scopes[1];
+					scope.Scope.Graph.StartCapture();
+				}
+				var stopped = scopes[0].Scope.Graph;
+				// The first take completes meanwhile, but its completion waits for this thread to pump.
+				Thread.Sleep(500);
+				Task.Run(() => stopped.StopCapture(true)).Wait();
+				Assert.True(SpinWait.SpinUntil(() => stopped.State == RunningState.Stopped, 10000));
+				// So the take's completion comes in only after the stop was reported.
+				for (var i = 0; i < 50; i++) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+
+				var dispose = Task.Run(topology.Dispose);
+				for (var i = 0; i < 1000 && !dispose.IsCompleted; i++) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+				Assert.True(dispose.IsCompleted, "the topology's dispose waits for a scope to stop");
+			}
 		}
 	}
 }
