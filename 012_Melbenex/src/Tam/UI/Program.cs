@@ -423,6 +423,11 @@ namespace Melbenex.Tam.UI
                 };
             };
             Application.Run(explorer);
+            // Windows left open, such as Data Viewers, are disposed before the runtime finalizes them at
+            // exit: under Mono a finalized tool strip host disposes its control (the scope's LED) while
+            // that control's double buffer is finalized too (NullReferenceException, restart).
+            foreach (var form in Application.OpenForms.Cast<Form>().ToArray())
+                form.Dispose();
         }
 
         #endregion
