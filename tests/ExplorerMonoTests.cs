@@ -210,5 +210,35 @@ namespace Melbenex.Tests {
 				Application.ThreadException -= record;
 			}
 		}
+
+		[Fact]
+		public void ScopeMenuClosedByAClickElsewhereAndOpenedAgainListsEachAxisOnce() {
+			using (var topology = new TamTopology(null))
+			using (var form = new Form())
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				var drive = SimulatedSystem.Boot(topology);
+				var menu = new MenuStrip();
+				explorer.MainMenu = menu;
+				form.Controls.Add(explorer);
+				form.Controls.Add(menu);
+				form.Controls.Add(new StatusStrip { Name = "mainStatusStrip" });
+				form.Show();
+				explorer.Topology = topology;
+				Application.DoEvents();
+				var scope = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Scope");
+				scope.ShowDropDown();
+				Application.DoEvents();
+				// Mono's message loop closes the menu on a click elsewhere by dismissing the strip that has the keyboard;
+				// on a click on the Scope header it then opens the menu again within the same click.
+				var capture = typeof(Application).GetProperty("KeyboardCapture", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+				typeof(ToolStrip).GetMethod("Dismiss", BindingFlags.Instance | BindingFlags.NonPublic, null, Type.EmptyTypes, null).Invoke(capture, null);
+				scope.ShowDropDown();
+				Application.DoEvents();
+				var entries = scope.DropDownItems.Cast<ToolStripItem>().Where(i => i.Text.StartsWith("&Load for ")).Select(i => i.Text).ToList();
+				scope.HideDropDown();
+				explorer.Topology = null;
+				Assert.Equal(drive.Axes.Select(axis => "&Load for " + axis.ShortDescription), entries);
+			}
+		}
 	}
 }

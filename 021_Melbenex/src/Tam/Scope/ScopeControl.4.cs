@@ -88,6 +88,9 @@ namespace Melbenex.Tam.Scope
 
 		private void OnContextMenuStripOpening(object sender, CancelEventArgs e)
 		{
+			// Mono closes the Scope menu and opens it again within one click on its header, before the removal
+			// deferred by that closing has run; the earlier opening's entries are removed first, or they would stay.
+			RemoveTemplateItems();
 			if (_graphControl.Graph.SourceBehavior.GetType() == typeof(GraphTopologySourceBehavior))
 			{
 				var items = _contextMenuStrip.Items;
@@ -150,31 +153,6 @@ namespace Melbenex.Tam.Scope
 			ToolStripManager.RevertMerge(_menuItemZoom.DropDown, _buttonZoomStyle.DropDown);
 			ToolStripManager.RevertMerge(_menuItemPan.DropDown, _buttonPanStyle.DropDown);
 
-			void RemoveItems()
-			{
-				_contextMenuStrip.Items
-					.OfType<ToolStripDropDownItem>()
-					.Where(i => i.Name == AxisTemplateMenuKey)
-					.ToList()
-					.ForEach(i =>
-					{
-						i.DropDownOpening -= OnTemplateMenuDropDownOpening;
-						i.DropDownClosed -= OnTemplateMenuDropDownClosed;
-						i.Dispose();
-					});
-
-				// remove device templates
-				_contextMenuStrip.Items
-					.OfType<ToolStripDropDownItem>()
-					.Where(i => i.Name == DeviceTemplateMenuKey)
-					.ToList()
-					.ForEach(i =>
-					{
-						i.Click -= OnLoadConfigurationDeviceTemplateClick;
-						i.Dispose();
-					});
-			}
-
 			// Removal is deferred unless an application click closed the menu: the template items'
 			// own Click handlers still have to run, and disposing the items first would drop those
 			// clicks. A null argument, as passed from OnMenuScopeClosed, counts as CloseCalled and
@@ -183,12 +161,37 @@ namespace Melbenex.Tam.Scope
 			{
 				// do not remove right away unless triggered by an app click;
 				// the click events of the child menus need to be processed first
-				BeginInvoke((Action)RemoveItems);
+				BeginInvoke((Action)RemoveTemplateItems);
 			}
 			else
 			{
-				RemoveItems();
+				RemoveTemplateItems();
 			}
+		}
+
+		private void RemoveTemplateItems()
+		{
+			_contextMenuStrip.Items
+				.OfType<ToolStripDropDownItem>()
+				.Where(i => i.Name == AxisTemplateMenuKey)
+				.ToList()
+				.ForEach(i =>
+				{
+					i.DropDownOpening -= OnTemplateMenuDropDownOpening;
+					i.DropDownClosed -= OnTemplateMenuDropDownClosed;
+					i.Dispose();
+				});
+
+			// remove device templates
+			_contextMenuStrip.Items
+				.OfType<ToolStripDropDownItem>()
+				.Where(i => i.Name == DeviceTemplateMenuKey)
+				.ToList()
+				.ForEach(i =>
+				{
+					i.Click -= OnLoadConfigurationDeviceTemplateClick;
+					i.Dispose();
+				});
 		}
 
 		#endregion
