@@ -111,7 +111,7 @@ namespace Microsoft.WindowsAPICodePack.Dialogs {
 			using (var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Padding = new Padding(10), WrapContents = false }) {
 				var commits = new List<System.Action>();
 				foreach (var control in Controls) panel.Controls.Add(control.CreateControl(commits));
-				var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.LeftToRight, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink };
+				var buttons = new FlowLayoutPanel { FlowDirection = FlowDirection.LeftToRight, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, WrapContents = false };
 				var ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
 				var cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
 				buttons.Controls.Add(ok);
@@ -164,7 +164,8 @@ namespace Microsoft.WindowsAPICodePack.Dialogs.Controls {
 
 		internal override Control CreateControl(List<System.Action> commits) {
 			var box = new GroupBox { Text = Text, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Enabled = Enabled };
-			var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Dock = DockStyle.Fill, WrapContents = false };
+			// Placed, not docked: Mono sizes a group box by its filling child's bounds, so the box grew by its caption on each layout.
+			var panel = new FlowLayoutPanel { FlowDirection = FlowDirection.TopDown, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Location = box.DisplayRectangle.Location, WrapContents = false };
 			foreach (var item in Items) panel.Controls.Add(item.CreateControl(commits));
 			box.Controls.Add(panel);
 			return box;
