@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
@@ -63,6 +66,43 @@ namespace Melbenex.Tests {
 			AssociableColdPlot.Add(form.Scope.Scope.Graph, variable, null);
 			Application.DoEvents();
 			form.Dispose();
+		}
+
+		/// <summary>Load Plot Data asks its options (Data, Align) in a form that ends close below the last choice of each group and below OK and Cancel.</summary>
+		[Fact]
+		public void LoadPlotDataOptionsFormIsAsHighAsItsChoices() {
+			var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".csv");
+			File.WriteAllText(file, "");
+			var gaps = new List<int>();
+			var okHeight = 0;
+			using (var form = new ScopeForm(null))
+			using (var watch = new System.Windows.Forms.Timer { Interval = 100 }) {
+				Func<Control, IEnumerable<Control>> all = null;
+				all = c => c.Controls.Cast<Control>().SelectMany(child => new[] { child }.Concat(all(child)));
+				Func<Control, Control, int> bottomIn = (c, outer) => outer.PointToClient(c.PointToScreen(new Point(0, c.Height))).Y;
+				// Picks the file in Mono's file dialog, then measures the options form and cancels it.
+				watch.Tick += (sender, e) => {
+					foreach (var open in Application.OpenForms.Cast<Form>().ToList()) {
+						var openButton = open.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Open");
+						if (openButton != null) {
+							open.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;
+							openButton.PerformClick();
+						} else if (open.Text == "Open Data") {
+							foreach (var box in all(open).OfType<GroupBox>()) gaps.Add(box.Height - all(box).OfType<RadioButton>().Max(r => bottomIn(r, box)));
+							var buttons = all(open).OfType<Button>().ToList();
+							gaps.AddRange(buttons.Select(b => open.ClientSize.Height - bottomIn(b, open)));
+							okHeight = buttons.Single(b => b.Text == "OK").Height;
+							buttons.Single(b => b.Text == "Cancel").PerformClick();
+						}
+					}
+				};
+				form.Show();
+				watch.Start();
+				((ToolStripItem)typeof(ScopeControl).GetField("_menuItemLoadData", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form.Scope)).PerformClick();
+			}
+			File.Delete(file);
+			Assert.Equal(4, gaps.Count);
+			Assert.All(gaps, gap => Assert.InRange(gap, 0, 2 * okHeight));
 		}
 
 		/// <summary>
