@@ -78,6 +78,18 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void AProgramRejectedByTheInstructionGeneratorLeavesNoOutputForTheNextCompilation() {
+			// A task defined twice is reported by the instruction generator, not by the IL conversion.
+			var exitCode = RunTamac(Header.Replace("class P", "class Q") + "[TamaTask(Task.AsynchronousMain)] static void A() { Register.Tama.Variables.GenPurposeVar1 = 1; } [TamaTask(Task.AsynchronousMain)] static void B() { Register.Tama.Variables.GenPurposeVar1 = 2; } } }", out _, out var errors);
+			Assert.Equal(1, exitCode);
+			Assert.Contains("error TAMAC0018: The task AsynchronousMain is defined more than once.", errors);
+
+			Assert.Equal(0, RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Run() { Register.Tama.Variables.GenPurposeVar1 = 1; } } }", out var folder, out errors));
+			Assert.True(File.Exists(Path.Combine(folder, "Program.T.P.tama")));
+			Assert.False(File.Exists(Path.Combine(folder, "Program.T.Q.tama")));
+		}
+
+		[Fact]
 		public void RejectsAConstructTheMachineLacks() {
 			var exitCode = RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Run() { object o = new object(); Register.Tama.Variables.GenPurposeVar1 = o.GetHashCode(); } } }", out var folder, out var errors);
 			Assert.Equal(1, exitCode);

@@ -269,7 +269,7 @@ namespace Melbenex.Tama.Compiler
 				path.Pop();
 
 				// program finished: write the output file if no errors occured.
-				if (!primaryErrorsEncountered) {
+				if (!primaryErrorsEncountered && !generator.ErrorsReported) {
 					secondaryErrors.ForEach(error => host.ReportError(error));
 					var anyError = secondaryErrors.Any(error => !error.IsWarning);
 					if (!anyError) {

@@ -55,8 +55,15 @@ namespace Melbenex.Tama.Compiler {
 
         #region internal Methods
 
+        /// <summary>
+        /// Whether an error (not a warning) was reported for the current program, which then gets no output.
+        /// </summary>
+        internal bool ErrorsReported { get; private set; }
+
         void ReportError(ILocation location, ErrorCode errorCode, params Object[] args) {
-            host.ReportError(new TamaCompilerErrorMessage(host.SourceLocationProvider, this, new ILocation[] { location }, errorCode, args));
+            var message = new TamaCompilerErrorMessage(host.SourceLocationProvider, this, new ILocation[] { location }, errorCode, args);
+            ErrorsReported |= !message.IsWarning;
+            host.ReportError(message);
         }
 
         /// <summary>
@@ -124,6 +131,7 @@ namespace Melbenex.Tama.Compiler {
             this.forwardOperations.Clear();
             this.operations.Clear();
             this.methodStack.Clear();
+            this.ErrorsReported = false;
             this.currentProgram = new TamaProgram(sourceLocation, this.host.Vmid);
         }
 
