@@ -40,5 +40,21 @@ namespace Melbenex.Tests {
 				Assert.Equal(1.25f, drive.ReadRegister(found[0].Offset).AsSingle);
 			}
 		}
+
+		static T At<T>(ITamDrive drive, string address) =>
+			(T)address.Split('/').Aggregate((IRegisterComponent)drive.Register, (composite, name) => ((RegisterComposite)composite)[name]);
+
+		[Fact]
+		public void RegisterArraysReadBackWrittenFloatsAndDoubles() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var floats = At<TamArray<float>>(drive, "Application/Variables/Floats");
+				floats.Write(1, 1.5f, -2.25f);
+				Assert.Equal(new[] { 0f, 1.5f, -2.25f, 0f }, floats.ReadRange(0, 4));
+				var doubles = At<TamArray<double>>(drive, "Application/Variables/Doubles");
+				doubles[2].Write(42.125);
+				Assert.Equal(new[] { 0, 0, 42.125, 0, 0, 0, 0, 0 }, doubles.Read());
+			}
+		}
 	}
 }

@@ -29,16 +29,12 @@ namespace Melbenex.Tam.Registers
         [Browsable(false)]
         public Func<ITamReadonlyRegister<T>, RegisterValueConverter> ElementConverterFactory { get; set; }
         private readonly uint _padding;
-        private readonly Type _conversionType;
         private int _childrenToCreate;
 
         protected TamRegisterArrayBase(RegisterComposite parent, bool hasShadow, uint offset, int length, RegisterAccess access, EditorBrowsableState browsableState, string name, string unit, string description, params RegisterTagAttribute[] tags)
             : base(parent, TamRegisterBase<T>.Pad(offset), access, browsableState, name, unit, description, tags)
         {
             _padding = TamRegisterBase<T>.GetPadding(offset);
-            _conversionType = typeof(T);
-            if (_conversionType.IsEnum)
-                _conversionType = Enum.GetUnderlyingType(_conversionType);
             // Shadowed arrays start with zero pending elements, so their length must be set
             // through SetLength before any elements exist.
             _childrenToCreate = hasShadow ? 0 : length;
@@ -48,20 +44,27 @@ namespace Melbenex.Tam.Registers
         {
             var array = (T[])clientData;
             for (var i = 0; i < (int)rangeLength; i++)
-                array[startIndex + i] = (T)Convert.ChangeType(values[i].AsInt32, _conversionType, CultureInfo.InvariantCulture);
+                array[startIndex + i] = TamRegisterBase<T>.ConverterFactory(i, false)(values, null);
         }
 
         /// <inheritdoc cref="ITamRegisterArray.ReadRange(int, int)"/>
         public T[] ReadRange(uint startIndex, uint rangeLength)
         {
             var array = new T[rangeLength];
-            // Five or fewer values are read in one call with a fixed range length. Longer ranges
-            // are read through a callback that fills the array chunk by chunk.
-            if (rangeLength <= 5)
+            // Values are converted from their words as the elements convert them. A register range
+            // counts single words, so two-word values (double) are read element by element. Five
+            // or fewer values are read in one call with a fixed range length. Longer ranges are
+            // read through a callback that fills the array chunk by chunk.
+            if (TamRegisterBase<T>.RegisterSingleSize > 4)
+            {
+                for (var i = 0; i < rangeLength; i++)
+                    array[i] = ((ITamReadonlyRegister<T>)this[(int)startIndex + i]).Read();
+            }
+            else if (rangeLength <= 5)
             {
                 var result = Device.Station.ReadRegisterRange(this, (int)startIndex, (RegisterRangeLength)(int)rangeLength);
                 for (var i = 0; i < rangeLength; i++)
-                    array[i] = (T)Convert.ChangeType(result[i].AsInt32, _conversionType, CultureInfo.InvariantCulture);
+                    array[i] = TamRegisterBase<T>.ConverterFactory(i, false)(result, null);
             }
             else
                 Device.Station.ReadRegisterRange(this, (int)startIndex, (int)rangeLength, FillRange, array);
