@@ -56,5 +56,15 @@ namespace Melbenex.Tests {
 				Assert.Equal(new[] { 0, 0, 42.125, 0, 0, 0, 0, 0 }, doubles.Read());
 			}
 		}
+
+		/// <summary>Ranges longer than the five words of one request are read in chunks from where the range starts.</summary>
+		[Fact]
+		public void RegisterArrayReadsALongRangeFromItsStart() {
+			using (var topology = new TamTopology(null)) {
+				var integers = At<TamArray<int>>(Boot(topology), "Application/Parameters/Integers");
+				integers.Write(Enumerable.Range(100, 16).ToArray());
+				Assert.Equal(Enumerable.Range(103, 10), integers.ReadRange(3, 10));
+			}
+		}
 	}
 }

@@ -1046,17 +1046,18 @@ namespace Melbenex.Tam
             var rangeLength5 = RegisterRangeLength.Length5;
             // The range is split into full blocks of five followed by one shorter block. Example:
             // a length of 12 reads at start, start+5, and then two registers at start+10.
+            // The consumer gets each chunk's index within the range.
             var maximalStartIndex = (rangeLength / 5) * 5;
-            for (; startIndex < maximalStartIndex; startIndex += 5)
+            for (var index = 0; index < maximalStartIndex; index += 5)
             {
-                rangeConsumer(clientData, startIndex, rangeLength5, ReadRegisterRange(registerArray, startIndex, rangeLength5));
+                rangeConsumer(clientData, index, rangeLength5, ReadRegisterRange(registerArray, startIndex + index, rangeLength5));
             }
             // Casting the remainder to RegisterRangeLength relies on its values 1 to 4 matching
             // their enum counterparts; a remainder of zero sends nothing more.
             var remaining = (RegisterRangeLength)(rangeLength % 5);
             if (remaining > 0)
             {
-                rangeConsumer(clientData, startIndex, remaining, ReadRegisterRange(registerArray, startIndex, remaining));
+                rangeConsumer(clientData, maximalStartIndex, remaining, ReadRegisterRange(registerArray, startIndex + maximalStartIndex, remaining));
             }
         }
 
