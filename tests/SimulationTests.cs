@@ -66,5 +66,16 @@ namespace Melbenex.Tests {
 				Assert.Equal(Enumerable.Range(103, 10), integers.ReadRange(3, 10));
 			}
 		}
+
+		/// <summary>Doubles go in two words each, so a write of more than two of them takes several requests.</summary>
+		[Fact]
+		public void DoubleArrayWriteReachesEachElement() {
+			using (var topology = new TamTopology(null)) {
+				var doubles = At<TamArray<double>>(Boot(topology), "Application/Variables/Doubles");
+				var written = new[] { 1.5, 2.5, 3.5, 4.5, 5.5, 6.5, 7.5, 8.5 };
+				doubles.Write(written);
+				Assert.Equal(written, Enumerable.Range(0, written.Length).Select(i => doubles[i].Read()));
+			}
+		}
 	}
 }

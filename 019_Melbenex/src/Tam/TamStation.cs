@@ -1129,11 +1129,11 @@ namespace Melbenex.Tam
                 var subRange = new ArraySegment<TamValue32>(convertedValues, packetIndex * 5, Math.Min(5, convertedValues.Length - packetIndex * 5));
                 subRanges[packetIndex] = new TamValue32[subRange.Count];
                 Array.Copy(subRange.Array, subRange.Offset, subRanges[packetIndex], 0, subRange.Count);
-                // The element index is taken from the word offset within the converted buffer, so
-                // for two-word types the index advances by the number of words, not by the number
-                // of values.
-                var element = registerArray[startIndex + subRange.Offset];
-                offsets[packetIndex] = ((Registers.IRegisterComponent)element).Offset;
+                // The packet starts at the element holding its first word; for two-word types a
+                // packet may start at the high word of a value, one word past the element offset.
+                var wordsPerValue = convertedValues.Length / values.Length;
+                var element = registerArray[startIndex + subRange.Offset / wordsPerValue];
+                offsets[packetIndex] = ((Registers.IRegisterComponent)element).Offset + (uint)(subRange.Offset % wordsPerValue) * 4;
             }
             var sessions = new IRegisterRangeSession[packetCount];
             try
