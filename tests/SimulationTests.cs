@@ -40,5 +40,42 @@ namespace Melbenex.Tests {
 				Assert.Equal(1.25f, drive.ReadRegister(found[0].Offset).AsSingle);
 			}
 		}
+
+		static T At<T>(ITamDrive drive, string address) =>
+			(T)address.Split('/').Aggregate((IRegisterComponent)drive.Register, (composite, name) => ((RegisterComposite)composite)[name]);
+
+		[Fact]
+		public void RegisterArraysReadBackWrittenFloatsAndDoubles() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var floats = At<TamArray<float>>(drive, "Application/Variables/Floats");
+				floats.Write(1, 1.5f, -2.25f);
+				Assert.Equal(new[] { 0f, 1.5f, -2.25f, 0f }, floats.ReadRange(0, 4));
+				var doubles = At<TamArray<double>>(drive, "Application/Variables/Doubles");
+				doubles[2].Write(42.125);
+				Assert.Equal(new[] { 0, 0, 42.125, 0, 0, 0, 0, 0 }, doubles.Read());
+			}
+		}
+
+		/// <summary>Ranges longer than the five words of one request are read in chunks from where the range starts.</summary>
+		[Fact]
+		public void RegisterArrayReadsALongRangeFromItsStart() {
+			using (var topology = new TamTopology(null)) {
+				var integers = At<TamArray<int>>(Boot(topology), "Application/Parameters/Integers");
+				integers.Write(Enumerable.Range(100, 16).ToArray());
+				Assert.Equal(Enumerable.Range(103, 10), integers.ReadRange(3, 10));
+			}
+		}
+
+		/// <summary>Doubles go in two words each, so a write of more than two of them takes several requests.</summary>
+		[Fact]
+		public void DoubleArrayWriteReachesEachElement() {
+			using (var topology = new TamTopology(null)) {
+				var doubles = At<TamArray<double>>(Boot(topology), "Application/Variables/Doubles");
+				var written = new[] { 1.5, 2.5, 3.5, 4.5, 5.5, 6.5, 7.5, 8.5 };
+				doubles.Write(written);
+				Assert.Equal(written, Enumerable.Range(0, written.Length).Select(i => doubles[i].Read()));
+			}
+		}
 	}
 }

@@ -1046,17 +1046,18 @@ namespace Melbenex.Tam
             var rangeLength5 = RegisterRangeLength.Length5;
             // The range is split into full blocks of five followed by one shorter block. Example:
             // a length of 12 reads at start, start+5, and then two registers at start+10.
+            // The consumer gets each chunk's index within the range.
             var maximalStartIndex = (rangeLength / 5) * 5;
-            for (; startIndex < maximalStartIndex; startIndex += 5)
+            for (var index = 0; index < maximalStartIndex; index += 5)
             {
-                rangeConsumer(clientData, startIndex, rangeLength5, ReadRegisterRange(registerArray, startIndex, rangeLength5));
+                rangeConsumer(clientData, index, rangeLength5, ReadRegisterRange(registerArray, startIndex + index, rangeLength5));
             }
             // Casting the remainder to RegisterRangeLength relies on its values 1 to 4 matching
             // their enum counterparts; a remainder of zero sends nothing more.
             var remaining = (RegisterRangeLength)(rangeLength % 5);
             if (remaining > 0)
             {
-                rangeConsumer(clientData, startIndex, remaining, ReadRegisterRange(registerArray, startIndex, remaining));
+                rangeConsumer(clientData, maximalStartIndex, remaining, ReadRegisterRange(registerArray, startIndex + maximalStartIndex, remaining));
             }
         }
 
@@ -1128,11 +1129,11 @@ namespace Melbenex.Tam
                 var subRange = new ArraySegment<TamValue32>(convertedValues, packetIndex * 5, Math.Min(5, convertedValues.Length - packetIndex * 5));
                 subRanges[packetIndex] = new TamValue32[subRange.Count];
                 Array.Copy(subRange.Array, subRange.Offset, subRanges[packetIndex], 0, subRange.Count);
-                // The element index is taken from the word offset within the converted buffer, so
-                // for two-word types the index advances by the number of words, not by the number
-                // of values.
-                var element = registerArray[startIndex + subRange.Offset];
-                offsets[packetIndex] = ((Registers.IRegisterComponent)element).Offset;
+                // The packet starts at the element holding its first word; for two-word types a
+                // packet may start at the high word of a value, one word past the element offset.
+                var wordsPerValue = convertedValues.Length / values.Length;
+                var element = registerArray[startIndex + subRange.Offset / wordsPerValue];
+                offsets[packetIndex] = ((Registers.IRegisterComponent)element).Offset + (uint)(subRange.Offset % wordsPerValue) * 4;
             }
             var sessions = new IRegisterRangeSession[packetCount];
             try
