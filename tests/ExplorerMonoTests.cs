@@ -6,6 +6,9 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Melbenex.Tam;
+using Melbenex.Tam.Configuration;
+using Melbenex.Tam.Modules;
+using Melbenex.Tam.Modules.UI;
 using Melbenex.Tam.UI;
 using Xunit;
 
@@ -164,6 +167,52 @@ namespace Melbenex.Tests {
 					Assert.False(grid.EndEdit());
 					Assert.Equal(new[] { "Entering Register Value" }, shown);
 					Assert.True(grid.IsCurrentCellInEditMode);
+				} finally {
+					explorer.Topology = null;
+				}
+			}
+		}
+
+		[Fact]
+		public void EncoderWizardFitsTheGrownFrameAndItsOkShowsTheAppliedType() {
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+			using (var topology = new TamTopology(null))
+			using (var form = new Form { Width = 900, Height = 700 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				// The configured system with its axis disabled, as the explorer starts it.
+				var device = SimulatedSystem.Boot(topology);
+				using (var deserializer = new Deserializer { TamReference = topology })
+				using (var loadResult = deserializer.Load(SimulatedSystem.ConfigurationPath))
+				using (var matchResult = loadResult.Match(topology)) {
+					matchResult.Apply();
+				}
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				try {
+					explorer.TreeView.SelectedTamNode = ((Axis)device.Module).EncoderModule;
+					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					// The window grows (maximized) while the encoder's first page is shown.
+					form.Size = new System.Drawing.Size(1400, 880);
+					Application.DoEvents();
+					var frame = ((TabPage)typeof(DetailPages).GetField("_moduleControlTabPage", Any).GetValue(pages)).Controls.OfType<EncoderControlFrame>().Single();
+					var first = frame.Controls.Find("EncoderControl", false).Single();
+					((Button)first.GetType().GetField("_buttonEncoderParameters", Any).GetValue(first)).PerformClick();
+					Application.DoEvents();
+					// The parameter page with its OK and Cancel lies above the frame's status strip.
+					var page = frame.Controls.Find("EncoderParameterControl", false).Single();
+					var strip = frame.Controls.OfType<StatusStrip>().Single();
+					Assert.True(page.Visible);
+					Assert.Equal(new System.Drawing.Rectangle(0, 0, frame.ClientSize.Width, strip.Top), page.Bounds);
+
+					((ComboBox)page.GetType().GetField("_comboBoxType", Any).GetValue(page)).SelectedItem = Melbenex.Tam.Modules.EncoderType.Analog;
+					((NavigatorControl)page.GetType().GetField("navigatorControl", Any).GetValue(page)).ButtonOk.PerformClick();
+					Application.DoEvents();
+					// OK applies the type and goes back to the first page, which shows it.
+					Assert.True(first.Visible);
+					Assert.Equal("Analog", ((Label)first.GetType().GetField("_labelType", Any).GetValue(first)).Text);
 				} finally {
 					explorer.Topology = null;
 				}

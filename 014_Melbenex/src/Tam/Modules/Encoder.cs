@@ -205,6 +205,8 @@ namespace Melbenex.Tam.Modules {
             if ( _encoderControlFrame.ActiveControl != null )
                 _encoderControlFrame.ActiveControl.Hide();
             _encoderControlFrame.ActiveControl = _encoderControlFrame.Controls.Find( controlName, false )[0];
+            // Mono does not anchor hidden pages while the frame resizes, so the page is fitted to the frame again.
+            AdaptChildControl( _encoderControlFrame.ActiveControl );
             _encoderControlFrame.ActiveControl.Show();
         }
 
