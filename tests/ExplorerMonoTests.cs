@@ -9,6 +9,7 @@ using Melbenex.Tam;
 using Melbenex.Tam.Configuration;
 using Melbenex.Tam.Modules;
 using Melbenex.Tam.Modules.UI;
+using Melbenex.Tam.Registers;
 using Melbenex.Tam.UI;
 using Xunit;
 
@@ -167,6 +168,41 @@ namespace Melbenex.Tests {
 					Assert.False(grid.EndEdit());
 					Assert.Equal(new[] { "Entering Register Value" }, shown);
 					Assert.True(grid.IsCurrentCellInEditMode);
+				} finally {
+					explorer.Topology = null;
+				}
+			}
+		}
+
+		[Fact]
+		public void RefreshedModuleParametersShowTheLimitWrittenToTheDrive() {
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+			using (var topology = new TamTopology(null))
+			using (var form = new Form { Width = 1200, Height = 900 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				var module = AxisTests.BootConfiguredAxis(topology, out var device);
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				try {
+					explorer.TreeView.SelectedTamNode = module;
+					Application.DoEvents();
+					var pages = (DetailPages)typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
+					((TabControl)typeof(DetailPages).GetField("_moduleTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_parametersTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					// The path planner's velocity limit, written and committed as a loaded configuration writes it.
+					var velocityMaximum = SimulatedSystem.Find<ITamRegister<float>>(device.Axes[0].Register, "AxisParameters.PathPlannerVelocityMaximum");
+					var limit = velocityMaximum.Read() + 1;
+					velocityMaximum.Write(limit);
+					velocityMaximum.Commit();
+					SubscriptionTests.WaitFor(() => velocityMaximum.Read() == limit);
+					// The refresh that follows a configuration load (and the tree's Refresh menu).
+					pages.RefreshGrids();
+					var grid = (DataGridView)typeof(DetailPages).GetField("_parametersDataGridView", Any).GetValue(pages);
+					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => "maximum velocity".Equals(r.Cells[0].Value));
+					Assert.Equal(limit, row.Cells["_appliedCol"].Value);
+					Assert.Equal(limit, row.Cells["_valueCol"].Value);
 				} finally {
 					explorer.Topology = null;
 				}

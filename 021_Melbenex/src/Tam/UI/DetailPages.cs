@@ -336,7 +336,7 @@ namespace Melbenex.Tam.UI {
 		/// Refreshes the grid of the currently selected page.
 		/// </summary>
 		public void RefreshGrids() {
-			if (_propertiesTabControl.SelectedTab == _parametersTabPage) {
+			if (_propertiesTabControl.SelectedTab == _moduleTabPage && _moduleTabControl.SelectedTab == _parametersTabPage) {
 				_parametersRefreshButton.PerformClick();
 			} else if (_propertiesTabControl.SelectedTab == _registersTabPage) {
 				_registerGrid.RefreshRegisterRows();
@@ -733,6 +733,7 @@ namespace Melbenex.Tam.UI {
 					var appliedValue = parameter.AppliedValueAsObject;
 					// Rows are addressed by ParameterColumn, so that enum must stay in the same
 					// order as the designer's column list.
+					row.Cells[(int)ParameterColumn.AppliedValueColumn].Value = appliedValue;
 					var actualCell = row.Cells[(int)ParameterColumn.ActualValueColumn];
 					actualCell.Value = value;
 					isModified |= RefreshActualParameterValueCellColor(parameter, actualCell, appliedValue);
