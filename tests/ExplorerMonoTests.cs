@@ -134,6 +134,42 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void UnitListOfATamaIntegerOpensAndShowsItsValueInHex() {
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+			using (var topology = new TamTopology(null))
+			using (var form = new Form { Width = 1200, Height = 900 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				var device = SimulatedSystem.Boot(topology);
+				var integers = ((Melbenex.Tam.Rlid17.Register)device.Register).Application.Variables.Integers;
+				integers[1].Write(255);
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				try {
+					explorer.TreeView.SelectedTamNode = integers;
+					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_registersTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					var registerGrid = typeof(DetailPages).GetField("_registerGrid", Any).GetValue(pages);
+					var grid = (DataGridView)registerGrid.GetType().GetField("_gridView", Any).GetValue(registerGrid);
+					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == integers[1]);
+					var unit = row.Cells["unitCol"];
+					// The mouse enters the unit cell, then clicks it.
+					typeof(DataGridView).GetMethod("OnCellMouseEnter", Any).Invoke(grid, new object[] { new DataGridViewCellEventArgs(unit.ColumnIndex, row.Index) });
+					grid.CurrentCell = unit;
+					Application.DoEvents();
+					Assert.True(grid.IsCurrentCellInEditMode);
+					((ComboBox)grid.EditingControl).SelectedItem = UniversalRegisterType.Hex;
+					grid.EndEdit();
+					Application.DoEvents();
+					Assert.Equal("0x000000FF", row.Cells["_actualCol"].FormattedValue);
+				} finally {
+					explorer.Topology = null;
+				}
+			}
+		}
+
+		[Fact]
 		public void EmptiedModuleParameterValueAsksForAValue() {
 			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 			var shown = new List<string>();

@@ -51,7 +51,6 @@ namespace Melbenex.Tam.UI
 			// 
 			unitCol.HeaderText = "Unit";
 			unitCol.Name = "unitCol";
-			unitCol.ReadOnly = true;
 			unitCol.SortMode = System.Windows.Forms.DataGridViewColumnSortMode.NotSortable;
 			unitCol.ToolTipText = "The physical unit of the register";
 			// 

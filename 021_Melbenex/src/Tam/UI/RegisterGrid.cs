@@ -745,6 +745,9 @@ internal sealed partial class RegisterGrid: UserControl
 			var descriptionCell = new DataGridViewTextBoxCell { Value = register.Description };
 
 			rowEntries.Cells.AddRange(unitCell, descriptionCell);
+			// Read-only per cell rather than per column: Mono keeps a cell of a read-only column
+			// read-only, so the universal unit cell could not open its list.
+			unitCell.ReadOnly = true;
 
 			var rowIndex = _gridView.Rows.Add(rowEntries);
 			if (register == selectedComponent)
