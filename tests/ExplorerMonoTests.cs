@@ -6,6 +6,10 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Melbenex.Tam;
+using Melbenex.Tam.Configuration;
+using Melbenex.Tam.Modules;
+using Melbenex.Tam.Modules.UI;
+using Melbenex.Tam.Registers;
 using Melbenex.Tam.UI;
 using Xunit;
 
@@ -130,6 +134,42 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void UnitListOfATamaIntegerOpensAndShowsItsValueInHex() {
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+			using (var topology = new TamTopology(null))
+			using (var form = new Form { Width = 1200, Height = 900 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				var device = SimulatedSystem.Boot(topology);
+				var integers = ((Melbenex.Tam.Rlid17.Register)device.Register).Application.Variables.Integers;
+				integers[1].Write(255);
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				try {
+					explorer.TreeView.SelectedTamNode = integers;
+					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_registersTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					var registerGrid = typeof(DetailPages).GetField("_registerGrid", Any).GetValue(pages);
+					var grid = (DataGridView)registerGrid.GetType().GetField("_gridView", Any).GetValue(registerGrid);
+					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == integers[1]);
+					var unit = row.Cells["unitCol"];
+					// The mouse enters the unit cell, then clicks it.
+					typeof(DataGridView).GetMethod("OnCellMouseEnter", Any).Invoke(grid, new object[] { new DataGridViewCellEventArgs(unit.ColumnIndex, row.Index) });
+					grid.CurrentCell = unit;
+					Application.DoEvents();
+					Assert.True(grid.IsCurrentCellInEditMode);
+					((ComboBox)grid.EditingControl).SelectedItem = UniversalRegisterType.Hex;
+					grid.EndEdit();
+					Application.DoEvents();
+					Assert.Equal("0x000000FF", row.Cells["_actualCol"].FormattedValue);
+				} finally {
+					explorer.Topology = null;
+				}
+			}
+		}
+
+		[Fact]
 		public void EmptiedModuleParameterValueAsksForAValue() {
 			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 			var shown = new List<string>();
@@ -164,6 +204,87 @@ namespace Melbenex.Tests {
 					Assert.False(grid.EndEdit());
 					Assert.Equal(new[] { "Entering Register Value" }, shown);
 					Assert.True(grid.IsCurrentCellInEditMode);
+				} finally {
+					explorer.Topology = null;
+				}
+			}
+		}
+
+		[Fact]
+		public void RefreshedModuleParametersShowTheLimitWrittenToTheDrive() {
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+			using (var topology = new TamTopology(null))
+			using (var form = new Form { Width = 1200, Height = 900 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				var module = AxisTests.BootConfiguredAxis(topology, out var device);
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				try {
+					explorer.TreeView.SelectedTamNode = module;
+					Application.DoEvents();
+					var pages = (DetailPages)typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
+					((TabControl)typeof(DetailPages).GetField("_moduleTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_parametersTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					// The path planner's velocity limit, written and committed as a loaded configuration writes it.
+					var velocityMaximum = SimulatedSystem.Find<ITamRegister<float>>(device.Axes[0].Register, "AxisParameters.PathPlannerVelocityMaximum");
+					var limit = velocityMaximum.Read() + 1;
+					velocityMaximum.Write(limit);
+					velocityMaximum.Commit();
+					SubscriptionTests.WaitFor(() => velocityMaximum.Read() == limit);
+					// The refresh that follows a configuration load (and the tree's Refresh menu).
+					pages.RefreshGrids();
+					var grid = (DataGridView)typeof(DetailPages).GetField("_parametersDataGridView", Any).GetValue(pages);
+					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => "maximum velocity".Equals(r.Cells[0].Value));
+					Assert.Equal(limit, row.Cells["_appliedCol"].Value);
+					Assert.Equal(limit, row.Cells["_valueCol"].Value);
+				} finally {
+					explorer.Topology = null;
+				}
+			}
+		}
+
+		[Fact]
+		public void EncoderWizardFitsTheGrownFrameAndItsOkShowsTheAppliedType() {
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+			using (var topology = new TamTopology(null))
+			using (var form = new Form { Width = 900, Height = 700 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				// The configured system with its axis disabled, as the explorer starts it.
+				var device = SimulatedSystem.Boot(topology);
+				using (var deserializer = new Deserializer { TamReference = topology })
+				using (var loadResult = deserializer.Load(SimulatedSystem.ConfigurationPath))
+				using (var matchResult = loadResult.Match(topology)) {
+					matchResult.Apply();
+				}
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				try {
+					explorer.TreeView.SelectedTamNode = ((Axis)device.Module).EncoderModule;
+					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					// The window grows (maximized) while the encoder's first page is shown.
+					form.Size = new System.Drawing.Size(1400, 880);
+					Application.DoEvents();
+					var frame = ((TabPage)typeof(DetailPages).GetField("_moduleControlTabPage", Any).GetValue(pages)).Controls.OfType<EncoderControlFrame>().Single();
+					var first = frame.Controls.Find("EncoderControl", false).Single();
+					((Button)first.GetType().GetField("_buttonEncoderParameters", Any).GetValue(first)).PerformClick();
+					Application.DoEvents();
+					// The parameter page with its OK and Cancel lies above the frame's status strip.
+					var page = frame.Controls.Find("EncoderParameterControl", false).Single();
+					var strip = frame.Controls.OfType<StatusStrip>().Single();
+					Assert.True(page.Visible);
+					Assert.Equal(new System.Drawing.Rectangle(0, 0, frame.ClientSize.Width, strip.Top), page.Bounds);
+
+					((ComboBox)page.GetType().GetField("_comboBoxType", Any).GetValue(page)).SelectedItem = Melbenex.Tam.Modules.EncoderType.Analog;
+					((NavigatorControl)page.GetType().GetField("navigatorControl", Any).GetValue(page)).ButtonOk.PerformClick();
+					Application.DoEvents();
+					// OK applies the type and goes back to the first page, which shows it.
+					Assert.True(first.Visible);
+					Assert.Equal("Analog", ((Label)first.GetType().GetField("_labelType", Any).GetValue(first)).Text);
 				} finally {
 					explorer.Topology = null;
 				}
