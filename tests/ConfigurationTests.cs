@@ -1,3 +1,5 @@
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using Melbenex.Tam;
@@ -32,6 +34,36 @@ namespace Melbenex.Tests {
 					Assert.Equal("Drive", station.ProductName);
 				}
 			} finally {
+				File.Delete(path);
+			}
+		}
+
+		sealed class Recorder : TraceListener {
+			public readonly List<string> Informations = new List<string>();
+			public override void Write(string message) { }
+			public override void WriteLine(string message) { }
+			public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType eventType, int id, string message) {
+				if (eventType == TraceEventType.Information) Informations.Add(message);
+			}
+			public override void TraceEvent(TraceEventCache eventCache, string source, TraceEventType eventType, int id, string format, params object[] args) =>
+				TraceEvent(eventCache, source, eventType, id, args == null ? format : string.Format(format, args));
+		}
+
+		[Fact]
+		public void SavingAConfigurationIsReportedToTheLogListeners() {
+			var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".TAMcfg");
+			// The explorer's log viewer and log files listen to the log as this recorder does.
+			var recorder = new Recorder();
+			Melbenex.Diagnostics.Log.Add(recorder);
+			try {
+				using (var topology = new TamTopology(null)) {
+					SimulatedSystem.Boot(topology);
+					// The tree view's Save Configuration of the topology node.
+					topology.Save(path);
+				}
+				Assert.Contains($"Saved TamTopologyConfiguration to {path}.", recorder.Informations);
+			} finally {
+				Melbenex.Diagnostics.Log.Remove(recorder);
 				File.Delete(path);
 			}
 		}

@@ -225,7 +225,8 @@ namespace Melbenex.Diagnostics {
 		/// <param name="format">The format.</param>
 		[Conditional("DEBUG")]
 		public static void Tweet(string format) {
-			Source.TraceInformation(format);
+			// TraceEvent as TraceInformation does on .NET: Mono's TraceInformation traces nothing.
+			Source.TraceEvent(TraceEventType.Information, 0, format);
 		}
 
 		/// <summary>
@@ -235,7 +236,7 @@ namespace Melbenex.Diagnostics {
 		/// <param name="args">The arguments.</param>
 		[Conditional("DEBUG")]
 		public static void Tweet(string format, params object[] args) {
-			Source.TraceInformation(format, args);
+			Source.TraceEvent(TraceEventType.Information, 0, format, args);
 		}
 
 		/// <summary>
@@ -244,7 +245,7 @@ namespace Melbenex.Diagnostics {
 		/// <param name="format">The format.</param>
 		[Conditional("TRACE")]
 		public static void Inform(string format) {
-			Source.TraceInformation(format);
+			Source.TraceEvent(TraceEventType.Information, 0, format);
 		}
 
 		/// <summary>
@@ -254,7 +255,7 @@ namespace Melbenex.Diagnostics {
 		/// <param name="args">The arguments.</param>
 		[Conditional("TRACE")]
 		public static void Inform(string format, params object[] args) {
-			Source.TraceInformation(format, args);
+			Source.TraceEvent(TraceEventType.Information, 0, format, args);
 		}
 
 		/// <summary>
