@@ -77,5 +77,20 @@ namespace Melbenex.Tests {
 				Assert.Equal(written, Enumerable.Range(0, written.Length).Select(i => doubles[i].Read()));
 			}
 		}
+
+		/// <summary>A committed register array (the axis name) is taken over as the drive's single registers are.</summary>
+		[Fact]
+		public void CommittedRegisterArrayIsTakenOver() {
+			using (var topology = new TamTopology(null)) {
+				var name = At<TamArray<int>>(Boot(topology), "Axes/Axes[0]/Parameters/Environment/AxisName");
+				var written = new[] { 0x41424344, 0x45, 0, 0 };
+				name.Write(written);
+				name.Commit();
+				for (var i = 0; i < 50 && name.Read()[0] != written[0]; i++) {
+					System.Threading.Thread.Sleep(20);
+				}
+				Assert.Equal(written, name.Read());
+			}
+		}
 	}
 }

@@ -490,8 +490,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 				container.FindTaggedComponents("commitGroup", commitGroupName, commitRegisters);
 			}
 
+			// Register arrays are composites too, but the search yields them, not their elements,
+			// so they are taken over as one register of all their words.
 			var commitGroup = commitRegisters
-				.Where(reg => !RegisterComponent.IsComposite(reg))
+				.Where(reg => !RegisterComponent.IsComposite(reg) || reg.IsArray)
 				.SelectMany(reg => {
 					var offset = reg.Offset;
 					return Enumerable
