@@ -11,6 +11,7 @@ using Melbenex.Acquisitions;
 using Melbenex.Tam;
 using Melbenex.Tam.Registers;
 using Melbenex.Tam.Scope;
+using Melbenex.Tam.UI;
 using Xunit;
 
 namespace Melbenex.Tests {
@@ -66,6 +67,37 @@ namespace Melbenex.Tests {
 			AssociableColdPlot.Add(form.Scope.Scope.Graph, variable, null);
 			Application.DoEvents();
 			form.Dispose();
+		}
+
+		/// <summary>In the explorer's scope, Save Configuration, clearing the plots (as Clear Scope does) and Load Configuration give the plots the line colours they were saved with.</summary>
+		[Fact]
+		public void LoadedConfigurationRestoresTheSavedLineColours() {
+			const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+			var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".TAMsco");
+			using (var topology = new TamTopology(null))
+			using (var form = new Form())
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				var signals = SimulatedSystem.Boot(topology).Axes[0].Register;
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				try {
+					var scope = (ScopeControl)typeof(TamExplorerControl).GetField("_scopeControl", Private).GetValue(explorer);
+					var plots = scope.Scope.Graph.Owner.Plots;
+					scope.Scope.AddRegister(SimulatedSystem.Find<ITamReadonlyRegister>(signals, "AxisSignals.PathPlannerPosition"));
+					scope.Scope.AddRegister(SimulatedSystem.Find<ITamReadonlyRegister>(signals, "AxisSignals.PathPlannerVelocity")).LineColor = Color.Orange;
+					Application.DoEvents();
+					var saved = plots.Select(plot => plot.LineColor.ToArgb()).ToArray();
+					scope.Scope.Graph.Owner.SaveConfiguration(file, true, false);
+					scope.Scope.Graph.ClearAllPlots();
+					scope.LoadConfiguration(file, false);
+					Application.DoEvents();
+					Assert.Equal(saved, plots.Select(plot => plot.LineColor.ToArgb()));
+				} finally {
+					explorer.Topology = null;
+					File.Delete(file);
+				}
+			}
 		}
 
 		/// <summary>Load Plot Data asks its options (Data, Align) in a form that ends close below the last choice of each group and below OK and Cancel.</summary>

@@ -65,7 +65,7 @@ namespace NationalInstruments.UI.WindowsForms {
 		/// <summary>The color of selections.</summary>
 		public Color SelectionColor { get => _selectionColor; set { _selectionColor = value; RequestRedraw(); } }
 
-		/// <summary>Whether plots added get a color from <see cref="PlotLineColorGenerator"/>.</summary>
+		/// <summary>Whether plots added without a line color set get a color from <see cref="PlotLineColorGenerator"/>.</summary>
 		public bool UseColorGenerator { get => _useColorGenerator; set => _useColorGenerator = value; }
 
 		/// <summary>Gives colors to added plots.</summary>
@@ -334,7 +334,7 @@ namespace NationalInstruments.UI.WindowsForms {
 			if (e.Action == CollectionChangeAction.Add && e.Element is XYPlot plot) {
 				if (plot.XAxis == null) plot.XAxis = XAxes.FirstOrDefault();
 				if (plot.YAxis == null) plot.YAxis = YAxes.FirstOrDefault();
-				if (UseColorGenerator) plot.LineColor = PlotLineColorGenerator.GetColor(_colorIndex++);
+				if (UseColorGenerator && !plot.LineColorSet) plot.LineColor = PlotLineColorGenerator.GetColor(_colorIndex++);
 			}
 			RaisePlotsChanged(e);
 			RequestAutoScale();

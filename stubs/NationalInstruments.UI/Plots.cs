@@ -32,7 +32,10 @@ namespace NationalInstruments.UI {
 		public string Name { get => _name; set => Set(ref _name, value ?? string.Empty); }
 
 		/// <summary>Line color.</summary>
-		public Color LineColor { get => _lineColor; set { if (Set(ref _lineColor, value)) OnLegendItemChanged(EventArgs.Empty); } }
+		public Color LineColor { get => _lineColor; set { LineColorSet = true; if (Set(ref _lineColor, value)) OnLegendItemChanged(EventArgs.Empty); } }
+
+		/// <summary>Whether <see cref="LineColor"/> was set, so that it wins over a graph's color generator.</summary>
+		internal bool LineColorSet { get; private set; }
 
 		/// <summary>Line style.</summary>
 		public LineStyle LineStyle { get => _lineStyle; set { if (Set(ref _lineStyle, value)) OnLegendItemChanged(EventArgs.Empty); } }
