@@ -292,6 +292,29 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void TriaLinkMonitorShowsNaForMissingCountersAndThePpmWithOneDecimal() {
+			using (var topology = new TamTopology(null)) {
+				var drive = SimulatedSystem.Boot(topology);
+				using (var form = new TriaLinkMonitorForm(drive.Station.Link)) {
+					form.Show();
+					var grid = (DataGridView)typeof(TriaLinkMonitor).GetField("_grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.Controls[0]);
+					// The monitors are refreshed, bound and their columns formatted after the form loads.
+					var watch = Stopwatch.StartNew();
+					var ppm = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DataPropertyName == "FrequencyDeviation");
+					while ((ppm == null || ppm.DefaultCellStyle.Format.Length == 0) && watch.Elapsed < TimeSpan.FromSeconds(20)) {
+						Application.DoEvents();
+						Thread.Sleep(10);
+						ppm = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DataPropertyName == "FrequencyDeviation");
+					}
+					// The adapter's row: its frequency deviation is 0, its link counters are unknown.
+					var row = grid.Rows[0];
+					Assert.Equal("0.0", row.Cells[ppm.Index].FormattedValue);
+					Assert.Equal("n/a", row.Cells[grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "LinkDown").Index].FormattedValue);
+				}
+			}
+		}
+
+		[Fact]
 		public void ScopeMenuClosedWhileAnAxisTemplateMenuIsOpenKeepsTheTemplates() {
 			Exception failure = null;
 			ThreadExceptionEventHandler record = (sender, e) => failure = failure ?? e.Exception;

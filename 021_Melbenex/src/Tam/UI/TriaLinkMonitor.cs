@@ -166,8 +166,9 @@ namespace Melbenex.Tam.UI {
 
 		#region Grid
 
-		private DataGridViewColumn NameColumn { get { return _grid.Columns["Name"]; } }
-		private DataGridViewColumn FrequencyDeviationColumn { get { return _grid.Columns["FrequencyDeviation"]; } }
+		// Found by their property: Mono names the generated columns after the display name ("Station", "PPM").
+		private DataGridViewColumn NameColumn { get { return _grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DataPropertyName == "Name"); } }
+		private DataGridViewColumn FrequencyDeviationColumn { get { return _grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DataPropertyName == "FrequencyDeviation"); } }
 
 		#endregion
 
@@ -270,6 +271,11 @@ namespace Melbenex.Tam.UI {
 		/// Set row background to warning if there were CRC errors.
 		/// </summary>
 		private void OnCellFormatting(object sender, DataGridViewCellFormattingEventArgs e) {
+			// Mono shows a missing value as an empty text, whatever the NullValue of the cell style.
+			if (e.Value == null) {
+				e.Value = _grid.DefaultCellStyle.NullValue;
+				e.FormattingApplied = true;
+			}
 			// The grid is bound directly to _monitors, so a row index is also an index into that
 			// array.
 			var monitor = _monitors[e.RowIndex];
