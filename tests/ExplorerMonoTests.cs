@@ -292,6 +292,55 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void EncoderPageShowsTheEncoderTypeOfALoadedConfiguration() {
+			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+			var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".TAMcfg");
+			using (var topology = new TamTopology(null))
+			using (var form = new Form { Width = 900, Height = 700 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				var device = SimulatedSystem.Boot(topology);
+				Action<string> load = file => {
+					using (var deserializer = new Deserializer { TamReference = topology })
+					using (var loadResult = deserializer.Load(file))
+					using (var matchResult = loadResult.Match(topology)) {
+						Assert.True(matchResult.Success, matchResult.ToString());
+						matchResult.Apply();
+					}
+				};
+				load(SimulatedSystem.ConfigurationPath);
+				// A configuration saved with an analog encoder, then the encoder set back to none.
+				var encoder = ((Axis)device.Module).EncoderModule;
+				encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.Analog;
+				encoder.ApplyParameters(false);
+				topology.Save(path);
+				encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.None;
+				encoder.ApplyParameters(false);
+				form.Controls.Add(explorer);
+				form.Show();
+				explorer.Topology = topology;
+				try {
+					explorer.TreeView.SelectedTamNode = encoder;
+					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					var frame = ((TabPage)typeof(DetailPages).GetField("_moduleControlTabPage", Any).GetValue(pages)).Controls.OfType<EncoderControlFrame>().Single();
+					var first = frame.Controls.Find("EncoderControl", false).Single();
+					var type = (Label)first.GetType().GetField("_labelType", Any).GetValue(first);
+					Assert.Equal("None", type.Text);
+
+					// File > Load TAM Configuration while the encoder's page is shown.
+					load(path);
+					Application.DoEvents();
+					Assert.Equal("Analog", type.Text);
+					Assert.Equal("Melbenex Motion AG", encoder.EncoderManufacturer);
+				} finally {
+					explorer.Topology = null;
+					System.IO.File.Delete(path);
+				}
+			}
+		}
+
+		[Fact]
 		public void ScopeMenuClosedWhileAnAxisTemplateMenuIsOpenKeepsTheTemplates() {
 			Exception failure = null;
 			ThreadExceptionEventHandler record = (sender, e) => failure = failure ?? e.Exception;

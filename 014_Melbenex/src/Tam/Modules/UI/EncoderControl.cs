@@ -67,7 +67,7 @@ namespace Melbenex.Tam.Modules.UI {
         }
 
         private void OnModuleComponentChanged(object sender, ModuleComponentChangedEventArgs e) {
-            if (e.Component != _encoderModule) {
+            if (e.Component == _encoderModule) {
                 if (InvokeRequired) {
                     BeginInvoke(new EventHandler<ModuleComponentChangedEventArgs>(OnModuleComponentChanged), sender, e);
                     return;
