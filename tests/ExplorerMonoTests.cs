@@ -16,6 +16,48 @@ using Xunit;
 namespace Melbenex.Tests {
 	/// <summary>Explorer windows as Mono's WinForms shows them under Xvfb.</summary>
 	public class ExplorerMonoTests {
+		const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
+
+		/// <summary>The value of the owner's non-public field, declared by its type or a base type.</summary>
+		static T Field<T>(object owner, string name) {
+			var type = owner.GetType();
+			while (type.GetField(name, Any) == null) type = type.BaseType;
+			return (T)type.GetField(name, Any).GetValue(owner);
+		}
+
+		/// <summary>Selects a tab of the detail pages, as a click on its header does.</summary>
+		static void ShowTab(object pages, string tabControl, string page) => Field<TabControl>(pages, tabControl).SelectedTab = Field<TabPage>(pages, page);
+
+		/// <summary>Shows the explorer on the form and gives it the topology.</summary>
+		static void Show(Form form, TamExplorerControl explorer, TamTopology topology) {
+			form.Controls.Add(explorer);
+			form.Show();
+			explorer.Topology = topology;
+		}
+
+		/// <summary>Shows the explorer with its main menu and status strip, as the explorer's main window has them; returns the menu.</summary>
+		static MenuStrip ShowWithMainMenu(Form form, TamExplorerControl explorer, TamTopology topology) {
+			var menu = new MenuStrip();
+			explorer.MainMenu = menu;
+			form.Controls.Add(explorer);
+			form.Controls.Add(menu);
+			form.Controls.Add(new StatusStrip { Name = "mainStatusStrip" });
+			form.Show();
+			explorer.Topology = topology;
+			Application.DoEvents();
+			return menu;
+		}
+
+		/// <summary>Loads, matches and applies a TAM configuration file, as File > Load TAM Configuration does.</summary>
+		static void Load(TamTopology topology, string path) {
+			using (var deserializer = new Deserializer { TamReference = topology })
+			using (var loadResult = deserializer.Load(path))
+			using (var matchResult = loadResult.Match(topology)) {
+				Assert.True(matchResult.Success, matchResult.ToString());
+				matchResult.Apply();
+			}
+		}
+
 		[Fact]
 		public void AboutBoxShowsAndCloses() {
 			var type = typeof(TamSystemExplorer).Assembly.GetType("Melbenex.Tam.UI.AboutForm", true);
@@ -47,7 +89,7 @@ namespace Melbenex.Tests {
 				var adapterNode = tree.Nodes[0].Nodes[0];
 				tree.SelectedNode = adapterNode;
 				var watch = Stopwatch.StartNew();
-				typeof(TamTreeView).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+				typeof(TamTreeView).GetMethod("OnKeyDown", Any)
 					.Invoke(tree, new object[] { new KeyEventArgs(Keys.Multiply) });
 				watch.Stop();
 				Assert.True(watch.Elapsed < TimeSpan.FromSeconds(30), $"expand all took {watch.Elapsed}");
@@ -74,12 +116,12 @@ namespace Melbenex.Tests {
 					form.Show();
 					monitor.Topology = topology;
 					Application.DoEvents();
-					var listView = (ListView)typeof(AxisMonitor).GetField("_listView", Any).GetValue(monitor);
+					var listView = Field<ListView>(monitor, "_listView");
 					var item = listView.Items[0];
 					item.Selected = true;
 					Application.DoEvents();
 					// A quick click: the button's release is queued before its press is handled.
-					var items = (Control)typeof(ListView).GetField("item_control", Any).GetValue(listView);
+					var items = Field<Control>(listView, "item_control");
 					var label = item.GetBounds(ItemBoundsPortion.Label);
 					var at = (IntPtr)((label.Y + label.Height / 2) << 16 | (label.X + 5));
 					post.Invoke(null, new object[] { items.Handle, 0x201, (IntPtr)1, at });
@@ -96,16 +138,13 @@ namespace Melbenex.Tests {
 
 		[Fact]
 		public void ReadOnlyPeripheryValuesCannotBeEdited() {
-			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 			using (var topology = new TamTopology(null))
 			using (var form = new Form())
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				var drive = SimulatedSystem.Boot(topology);
-				form.Controls.Add(explorer);
-				form.Show();
-				explorer.Topology = topology;
-				var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
-				var grid = (DataGridView)typeof(DetailPages).GetField("_peripheralDataGridView", Any).GetValue(pages);
+				Show(form, explorer, topology);
+				var pages = Field<DetailPages>(explorer, "_detailPages");
+				var grid = Field<DataGridView>(pages, "_peripheralDataGridView");
 				try {
 					Action selectStation = () => {
 						explorer.TreeView.SelectedTamNode = drive.Station;
@@ -118,7 +157,7 @@ namespace Melbenex.Tests {
 					};
 					// The station's periphery, then the Registers tab that shows it.
 					selectStation();
-					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_registersTabPage", Any).GetValue(pages);
+					ShowTab(pages, "_propertiesTabControl", "_registersTabPage");
 					Application.DoEvents();
 					assertReadOnlyValues();
 					// Selected anew while shown.
@@ -135,23 +174,19 @@ namespace Melbenex.Tests {
 
 		[Fact]
 		public void UnitListOfATamaIntegerOpensAndShowsItsValueInHex() {
-			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 			using (var topology = new TamTopology(null))
 			using (var form = new Form { Width = 1200, Height = 900 })
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				var device = SimulatedSystem.Boot(topology);
 				var integers = ((Melbenex.Tam.Rlid17.Register)device.Register).Application.Variables.Integers;
 				integers[1].Write(255);
-				form.Controls.Add(explorer);
-				form.Show();
-				explorer.Topology = topology;
+				Show(form, explorer, topology);
 				try {
 					explorer.TreeView.SelectedTamNode = integers;
-					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
-					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_registersTabPage", Any).GetValue(pages);
+					var pages = Field<DetailPages>(explorer, "_detailPages");
+					ShowTab(pages, "_propertiesTabControl", "_registersTabPage");
 					Application.DoEvents();
-					var registerGrid = typeof(DetailPages).GetField("_registerGrid", Any).GetValue(pages);
-					var grid = (DataGridView)registerGrid.GetType().GetField("_gridView", Any).GetValue(registerGrid);
+					var grid = Field<DataGridView>(Field<object>(pages, "_registerGrid"), "_gridView");
 					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Tag == integers[1]);
 					var unit = row.Cells["unitCol"];
 					// The mouse enters the unit cell, then clicks it.
@@ -171,7 +206,6 @@ namespace Melbenex.Tests {
 
 		[Fact]
 		public void EmptiedModuleParameterValueAsksForAValue() {
-			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 			var shown = new List<string>();
 			using (var topology = new TamTopology(null))
 			// Large enough that Mono's grid shows the rows when it scrolls to the current cell.
@@ -187,16 +221,14 @@ namespace Melbenex.Tests {
 				};
 				watch.Start();
 				var module = AxisTests.BootConfiguredAxis(topology, out _);
-				form.Controls.Add(explorer);
-				form.Show();
-				explorer.Topology = topology;
+				Show(form, explorer, topology);
 				try {
 					explorer.TreeView.SelectedTamNode = module;
 					Application.DoEvents();
-					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
-					((TabControl)typeof(DetailPages).GetField("_moduleTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_parametersTabPage", Any).GetValue(pages);
+					var pages = Field<DetailPages>(explorer, "_detailPages");
+					ShowTab(pages, "_moduleTabControl", "_parametersTabPage");
 					Application.DoEvents();
-					var grid = (DataGridView)typeof(DetailPages).GetField("_parametersDataGridView", Any).GetValue(pages);
+					var grid = Field<DataGridView>(pages, "_parametersDataGridView");
 					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => "maximum velocity".Equals(r.Cells[0].Value));
 					grid.CurrentCell = row.Cells["_valueCol"];
 					grid.BeginEdit(true);
@@ -212,20 +244,17 @@ namespace Melbenex.Tests {
 
 		[Fact]
 		public void RefreshedModuleParametersShowTheLimitWrittenToTheDrive() {
-			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 			using (var topology = new TamTopology(null))
 			using (var form = new Form { Width = 1200, Height = 900 })
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				var module = AxisTests.BootConfiguredAxis(topology, out var device);
-				form.Controls.Add(explorer);
-				form.Show();
-				explorer.Topology = topology;
+				Show(form, explorer, topology);
 				try {
 					explorer.TreeView.SelectedTamNode = module;
 					Application.DoEvents();
-					var pages = (DetailPages)typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
-					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
-					((TabControl)typeof(DetailPages).GetField("_moduleTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_parametersTabPage", Any).GetValue(pages);
+					var pages = Field<DetailPages>(explorer, "_detailPages");
+					ShowTab(pages, "_propertiesTabControl", "_moduleTabPage");
+					ShowTab(pages, "_moduleTabControl", "_parametersTabPage");
 					Application.DoEvents();
 					// The path planner's velocity limit, written and committed as a loaded configuration writes it.
 					var velocityMaximum = SimulatedSystem.Find<ITamRegister<float>>(device.Axes[0].Register, "AxisParameters.PathPlannerVelocityMaximum");
@@ -235,7 +264,7 @@ namespace Melbenex.Tests {
 					SubscriptionTests.WaitFor(() => velocityMaximum.Read() == limit);
 					// The refresh that follows a configuration load (and the tree's Refresh menu).
 					pages.RefreshGrids();
-					var grid = (DataGridView)typeof(DetailPages).GetField("_parametersDataGridView", Any).GetValue(pages);
+					var grid = Field<DataGridView>(pages, "_parametersDataGridView");
 					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => "maximum velocity".Equals(r.Cells[0].Value));
 					Assert.Equal(limit, row.Cells["_appliedCol"].Value);
 					Assert.Equal(limit, row.Cells["_valueCol"].Value);
@@ -247,31 +276,24 @@ namespace Melbenex.Tests {
 
 		[Fact]
 		public void EncoderWizardFitsTheGrownFrameAndItsOkShowsTheAppliedType() {
-			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 			using (var topology = new TamTopology(null))
 			using (var form = new Form { Width = 900, Height = 700 })
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				// The configured system with its axis disabled, as the explorer starts it.
 				var device = SimulatedSystem.Boot(topology);
-				using (var deserializer = new Deserializer { TamReference = topology })
-				using (var loadResult = deserializer.Load(SimulatedSystem.ConfigurationPath))
-				using (var matchResult = loadResult.Match(topology)) {
-					matchResult.Apply();
-				}
-				form.Controls.Add(explorer);
-				form.Show();
-				explorer.Topology = topology;
+				Load(topology, SimulatedSystem.ConfigurationPath);
+				Show(form, explorer, topology);
 				try {
 					explorer.TreeView.SelectedTamNode = ((Axis)device.Module).EncoderModule;
-					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
-					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
+					var pages = Field<DetailPages>(explorer, "_detailPages");
+					ShowTab(pages, "_propertiesTabControl", "_moduleTabPage");
 					Application.DoEvents();
 					// The window grows (maximized) while the encoder's first page is shown.
 					form.Size = new System.Drawing.Size(1400, 880);
 					Application.DoEvents();
-					var frame = ((TabPage)typeof(DetailPages).GetField("_moduleControlTabPage", Any).GetValue(pages)).Controls.OfType<EncoderControlFrame>().Single();
+					var frame = Field<TabPage>(pages, "_moduleControlTabPage").Controls.OfType<EncoderControlFrame>().Single();
 					var first = frame.Controls.Find("EncoderControl", false).Single();
-					((Button)first.GetType().GetField("_buttonEncoderParameters", Any).GetValue(first)).PerformClick();
+					Field<Button>(first, "_buttonEncoderParameters").PerformClick();
 					Application.DoEvents();
 					// The parameter page with its OK and Cancel lies above the frame's status strip.
 					var page = frame.Controls.Find("EncoderParameterControl", false).Single();
@@ -279,12 +301,12 @@ namespace Melbenex.Tests {
 					Assert.True(page.Visible);
 					Assert.Equal(new System.Drawing.Rectangle(0, 0, frame.ClientSize.Width, strip.Top), page.Bounds);
 
-					((ComboBox)page.GetType().GetField("_comboBoxType", Any).GetValue(page)).SelectedItem = Melbenex.Tam.Modules.EncoderType.Analog;
-					((NavigatorControl)page.GetType().GetField("navigatorControl", Any).GetValue(page)).ButtonOk.PerformClick();
+					Field<ComboBox>(page, "_comboBoxType").SelectedItem = Melbenex.Tam.Modules.EncoderType.Analog;
+					Field<NavigatorControl>(page, "navigatorControl").ButtonOk.PerformClick();
 					Application.DoEvents();
 					// OK applies the type and goes back to the first page, which shows it.
 					Assert.True(first.Visible);
-					Assert.Equal("Analog", ((Label)first.GetType().GetField("_labelType", Any).GetValue(first)).Text);
+					Assert.Equal("Analog", Field<Label>(first, "_labelType").Text);
 				} finally {
 					explorer.Topology = null;
 				}
@@ -297,7 +319,7 @@ namespace Melbenex.Tests {
 				var drive = SimulatedSystem.Boot(topology);
 				using (var form = new TriaLinkMonitorForm(drive.Station.Link)) {
 					form.Show();
-					var grid = (DataGridView)typeof(TriaLinkMonitor).GetField("_grid", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form.Controls[0]);
+					var grid = Field<DataGridView>(form.Controls[0], "_grid");
 					// The monitors are refreshed, bound and their columns formatted after the form loads.
 					var watch = Stopwatch.StartNew();
 					var ppm = grid.Columns.Cast<DataGridViewColumn>().FirstOrDefault(c => c.DataPropertyName == "FrequencyDeviation");
@@ -316,21 +338,12 @@ namespace Melbenex.Tests {
 
 		[Fact]
 		public void EncoderPageShowsTheEncoderTypeOfALoadedConfiguration() {
-			const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 			var path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), System.IO.Path.GetRandomFileName() + ".TAMcfg");
 			using (var topology = new TamTopology(null))
 			using (var form = new Form { Width = 900, Height = 700 })
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				var device = SimulatedSystem.Boot(topology);
-				Action<string> load = file => {
-					using (var deserializer = new Deserializer { TamReference = topology })
-					using (var loadResult = deserializer.Load(file))
-					using (var matchResult = loadResult.Match(topology)) {
-						Assert.True(matchResult.Success, matchResult.ToString());
-						matchResult.Apply();
-					}
-				};
-				load(SimulatedSystem.ConfigurationPath);
+				Load(topology, SimulatedSystem.ConfigurationPath);
 				// A configuration saved with an analog encoder, then the encoder set back to none.
 				var encoder = ((Axis)device.Module).EncoderModule;
 				encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.Analog;
@@ -338,21 +351,19 @@ namespace Melbenex.Tests {
 				topology.Save(path);
 				encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.None;
 				encoder.ApplyParameters(false);
-				form.Controls.Add(explorer);
-				form.Show();
-				explorer.Topology = topology;
+				Show(form, explorer, topology);
 				try {
 					explorer.TreeView.SelectedTamNode = encoder;
-					var pages = typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
-					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
+					var pages = Field<DetailPages>(explorer, "_detailPages");
+					ShowTab(pages, "_propertiesTabControl", "_moduleTabPage");
 					Application.DoEvents();
-					var frame = ((TabPage)typeof(DetailPages).GetField("_moduleControlTabPage", Any).GetValue(pages)).Controls.OfType<EncoderControlFrame>().Single();
+					var frame = Field<TabPage>(pages, "_moduleControlTabPage").Controls.OfType<EncoderControlFrame>().Single();
 					var first = frame.Controls.Find("EncoderControl", false).Single();
-					var type = (Label)first.GetType().GetField("_labelType", Any).GetValue(first);
+					var type = Field<Label>(first, "_labelType");
 					Assert.Equal("None", type.Text);
 
 					// File > Load TAM Configuration while the encoder's page is shown.
-					load(path);
+					Load(topology, path);
 					Application.DoEvents();
 					Assert.Equal("Analog", type.Text);
 					Assert.Equal("Melbenex Motion AG", encoder.EncoderManufacturer);
@@ -373,14 +384,7 @@ namespace Melbenex.Tests {
 				using (var form = new Form())
 				using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 					SimulatedSystem.Boot(topology);
-					var menu = new MenuStrip();
-					explorer.MainMenu = menu;
-					form.Controls.Add(explorer);
-					form.Controls.Add(menu);
-					form.Controls.Add(new StatusStrip { Name = "mainStatusStrip" });
-					form.Show();
-					explorer.Topology = topology;
-					Application.DoEvents();
+					var menu = ShowWithMainMenu(form, explorer, topology);
 					var scope = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Scope");
 					Func<ToolStripMenuItem> openAxisTemplates = () => {
 						scope.ShowDropDown();
@@ -410,14 +414,7 @@ namespace Melbenex.Tests {
 			using (var form = new Form())
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				var drive = SimulatedSystem.Boot(topology);
-				var menu = new MenuStrip();
-				explorer.MainMenu = menu;
-				form.Controls.Add(explorer);
-				form.Controls.Add(menu);
-				form.Controls.Add(new StatusStrip { Name = "mainStatusStrip" });
-				form.Show();
-				explorer.Topology = topology;
-				Application.DoEvents();
+				var menu = ShowWithMainMenu(form, explorer, topology);
 				var scope = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Scope");
 				scope.ShowDropDown();
 				Application.DoEvents();
