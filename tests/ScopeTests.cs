@@ -69,6 +69,31 @@ namespace Melbenex.Tests {
 			form.Dispose();
 		}
 
+		/// <summary>An Analyze entry adds a legend column that shows, in each plot's row, its value and unit.</summary>
+		[Fact]
+		public void AnalyzeColumnShowsTheValueOfEachPlot() {
+			const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+			using (var form = new ScopeForm(null)) {
+				form.Show();
+				var graph = form.Scope.Scope.Graph;
+				graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
+				var variable = new BufferVariable<double>(new VariableInfo("ramp", "mm", null), TimeSpan.FromMilliseconds(1));
+				variable.Append(new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc), Enumerable.Range(0, 100).Select(i => (double)i));
+				AssociableColdPlot.Add(graph, variable, null);
+				graph.StartCapture();
+				var deadline = DateTime.Now.AddSeconds(20);
+				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+				var analysis = (ContextMenuStrip)typeof(ScopeControl).GetField("_contextMenuAnalysis", Private).GetValue(form.Scope);
+				((ToolStripMenuItem)analysis.Items["ymax"]).PerformClick();
+				Application.DoEvents();
+				var row = ((DataGridView)typeof(ScopeControl).GetField("_plotGrid", Private).GetValue(form.Scope)).Rows[0];
+				Assert.Equal(new object[] { "99", "mm" }, new[] { row.Cells["ymax"].FormattedValue, row.Cells["Unitymax"].FormattedValue });
+			}
+		}
+
 		/// <summary>In the explorer's scope, Save Configuration, clearing the plots (as Clear Scope does) and Load Configuration give the plots the line colours they were saved with.</summary>
 		[Fact]
 		public void LoadedConfigurationRestoresTheSavedLineColours() {

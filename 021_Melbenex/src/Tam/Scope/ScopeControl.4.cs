@@ -591,6 +591,13 @@ namespace Melbenex.Tam.Scope
 				// 1. column ⇒ unit column ⇒ 2. column ⇒ ∞. unit.
 				var insertBeforeThisColumn = columnOfGrid.Count - 1 - countOfFollowingChecked * 2;
 
+				// The table columns come first: Mono's grid shows no values in a column added before its property.
+				var newTableColumn = new DataColumn(columnName);
+				newTableColumn.ExtendedProperties.Add(AggregatorDataTableProperty, menuItem.Tag);
+				// unit of dependent variable optionally added in handler of Plot.UnitChanged
+				var newUnitColumn = new DataColumn(unitColumnName);
+				columnOfTable.AddRange(new[] { newTableColumn, newUnitColumn });
+
 				#region User interface
 
 				columnOfGrid.Insert(insertBeforeThisColumn, new DataGridViewTextBoxColumn
@@ -614,12 +621,6 @@ namespace Melbenex.Tam.Scope
 				});
 
 				#endregion
-
-				var newTableColumn = new DataColumn(columnName);
-				newTableColumn.ExtendedProperties.Add(AggregatorDataTableProperty, menuItem.Tag);
-				// unit of dependent variable optionally added in handler of Plot.UnitChanged
-				var newUnitColumn = new DataColumn(unitColumnName);
-				columnOfTable.AddRange(new[] { newTableColumn, newUnitColumn });
 
 				// fill data for existing plots:
 				var keyColumn = _plotDataTable.PrimaryKey[0];
