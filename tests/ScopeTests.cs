@@ -94,6 +94,38 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>Choosing a plot in the trigger's Plot list of the Cursor page sets it; Mono's grid sets the chosen entry's text.</summary>
+		[Fact]
+		public void TriggerPlotIsChosenInTheCursorPage() {
+			const BindingFlags Private = BindingFlags.NonPublic | BindingFlags.Instance;
+			using (var form = new ScopeForm(null)) {
+				form.Show();
+				var graph = form.Scope.Scope.Graph;
+				foreach (var name in new[] { "position", "velocity" })
+					AssociableColdPlot.Add(graph, new BufferVariable<double>(new VariableInfo(name, "mm", null), TimeSpan.FromMilliseconds(1)), null);
+				Application.DoEvents();
+				var trigger = graph.Owner.Trigger;
+				// Opening the trigger menu shows the trigger in the Cursor page; a slope is picked in it.
+				var menu = (ToolStripDropDownButton)typeof(ScopeControl).GetField("_buttonTrigger", Private).GetValue(form.Scope);
+				menu.ShowDropDown();
+				menu.DropDownItems.Cast<ToolStripItem>().Single(item => (string)item.Tag == nameof(Slope.RaisingEdge)).PerformClick();
+				Application.DoEvents();
+				var page = (PropertyGrid)typeof(ScopeControl).GetField("_cursorPropertyGrid", Private).GetValue(form.Scope);
+				Assert.Same(trigger, page.SelectedObject);
+				var root = page.SelectedGridItem;
+				while (root.Parent != null) root = root.Parent;
+				Func<GridItem, IEnumerable<GridItem>> all = null;
+				all = item => item.GridItems.Cast<GridItem>().SelectMany(child => new[] { child }.Concat(all(child)));
+				var entry = all(root).Single(item => item.Label == "Plot");
+				var plot = graph.Owner.Plots[1];
+				// As the drop-down's choice is accepted: the grid entry is set to the chosen text.
+				var set = new object[] { entry.PropertyDescriptor.Converter.ConvertToString((System.ComponentModel.ITypeDescriptorContext)entry, plot), null };
+				entry.GetType().GetMethod("SetValue", new[] { typeof(object), typeof(string).MakeByRefType() }).Invoke(entry, set);
+				Assert.Null(set[1]);
+				Assert.Same(plot, trigger.Plot);
+			}
+		}
+
 		/// <summary>In the explorer's scope, Save Configuration, clearing the plots (as Clear Scope does) and Load Configuration give the plots the line colours they were saved with.</summary>
 		[Fact]
 		public void LoadedConfigurationRestoresTheSavedLineColours() {

@@ -42,6 +42,24 @@ namespace Melbenex.Tam.Scope.Design {
             return result;
         }
 
+        // Only the listed plots may be chosen, as before; the text is not typed.
+        public override bool GetStandardValuesExclusive(ITypeDescriptorContext context) => true;
+
+        public override bool CanConvertFrom(ITypeDescriptorContext context, Type sourceType)
+            => sourceType == typeof(string) || base.CanConvertFrom(context, sourceType);
+
+        /// <summary>
+        /// Mono's property grid sets the text of the chosen entry, not the entry itself, so the
+        /// text picks the listed plot (or "(none)") it was made from.
+        /// </summary>
+        public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) {
+            if (value is string text)
+                foreach (var plot in GetStandardValues(context))
+                    if (ConvertToString(context, culture, plot) == text)
+                        return plot;
+            return base.ConvertFrom(context, culture, value);
+        }
+
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) {
             var result = base.ConvertTo(context, culture, value, destinationType);
             if (destinationType == typeof(string) && value == null)
