@@ -84,5 +84,56 @@ namespace Melbenex.Tests {
 				}
 			}
 		}
+
+		[Fact]
+		public void ParametersPageOpenedAfterALoadShowsTheLoadedEncoderType() {
+			var savedPath = Path.Combine(Path.GetTempPath(), "cfgload-" + Guid.NewGuid().ToString("N") + ".TAMcfg");
+			var restoreScope = Prefer(typeof(TamTreeView).Assembly, "Melbenex.Tam.UI.Properties.Settings", "ScopeAutoLoadEnabled", false);
+			var restorePath = Prefer(typeof(TamTopology).Assembly, "Melbenex.Properties.Settings", "TamConfigurationPath", ConfigurationPath);
+			using (var topology = new TamTopology(null))
+			using (var form = new Form { Width = 1200, Height = 900 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				try {
+					var device = Boot(topology);
+					form.Controls.Add(explorer);
+					form.Show();
+					explorer.Topology = topology;
+					Application.DoEvents();
+					Action<string> load = path => {
+						Prefer(typeof(TamTopology).Assembly, "Melbenex.Properties.Settings", "TamConfigurationPath", path);
+						((Task)typeof(TamTreeView).GetMethod("LoadConfigurationAfterBootAsync", Any).Invoke(explorer.TreeView, new object[] { topology })).GetAwaiter().GetResult();
+						Application.DoEvents();
+					};
+					load(ConfigurationPath);
+					// A configuration saved with an analog encoder, then the encoder set back to none.
+					var encoder = ((Axis)device.Module).EncoderModule;
+					encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.Analog;
+					encoder.ApplyParameters(false);
+					topology.Save(savedPath);
+					encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.None;
+					encoder.ApplyParameters(false);
+					// The encoder's Module > View page is shown during the load; its Parameters page is opened after it.
+					explorer.TreeView.SelectedTamNode = encoder;
+					var pages = (DetailPages)typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
+					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
+					var moduleTabs = (TabControl)typeof(DetailPages).GetField("_moduleTabControl", Any).GetValue(pages);
+					moduleTabs.SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleControlTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+					load(savedPath);
+					moduleTabs.SelectedTab = (TabPage)typeof(DetailPages).GetField("_parametersTabPage", Any).GetValue(pages);
+					Application.DoEvents();
+
+					var grid = (DataGridView)typeof(DetailPages).GetField("_parametersDataGridView", Any).GetValue(pages);
+					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => "Encoder Type".Equals(r.Cells[0].Value));
+					Assert.Equal(Melbenex.Tam.Modules.EncoderType.Analog, row.Cells["_appliedCol"].Value);
+					Assert.Equal(Melbenex.Tam.Modules.EncoderType.Analog, row.Cells["_valueCol"].Value);
+				} finally {
+					explorer.Topology = null;
+					restorePath();
+					restoreScope();
+					File.Delete(savedPath);
+				}
+			}
+		}
 	}
 }

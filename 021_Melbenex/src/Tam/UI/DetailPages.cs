@@ -1132,6 +1132,11 @@ namespace Melbenex.Tam.UI {
 
 		void OnParametersVisibleChanged(object sender, EventArgs e) {
 			if (Visible) {
+				// Values that changed while the page was not shown and raised no event (the encoder
+				// type read from its register, after a configuration load) are read when it shows.
+				if (_splitContainer2.Visible) {
+					RefreshParameterRows();
+				}
 				if (TamTree.SelectedTamNode is IModuleComponent component && component.RequiresPolling) {
 					_parametersActivityTimer.Start();
 				}
