@@ -95,9 +95,7 @@ namespace Melbenex.Tests {
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				try {
 					var device = Boot(topology);
-					form.Controls.Add(explorer);
-					form.Show();
-					explorer.Topology = topology;
+					ExplorerMonoTests.Show(form, explorer, topology);
 					Application.DoEvents();
 					Action<string> load = path => {
 						Prefer(typeof(TamTopology).Assembly, "Melbenex.Properties.Settings", "TamConfigurationPath", path);
@@ -105,25 +103,18 @@ namespace Melbenex.Tests {
 						Application.DoEvents();
 					};
 					load(ConfigurationPath);
-					// A configuration saved with an analog encoder, then the encoder set back to none.
-					var encoder = ((Axis)device.Module).EncoderModule;
-					encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.Analog;
-					encoder.ApplyParameters(false);
-					topology.Save(savedPath);
-					encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.None;
-					encoder.ApplyParameters(false);
+					var encoder = ExplorerMonoTests.SaveWithAnalogEncoder(topology, device, savedPath);
 					// The encoder's Module > View page is shown during the load; its Parameters page is opened after it.
 					explorer.TreeView.SelectedTamNode = encoder;
-					var pages = (DetailPages)typeof(TamExplorerControl).GetField("_detailPages", Any).GetValue(explorer);
-					((TabControl)typeof(DetailPages).GetField("_propertiesTabControl", Any).GetValue(pages)).SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleTabPage", Any).GetValue(pages);
-					var moduleTabs = (TabControl)typeof(DetailPages).GetField("_moduleTabControl", Any).GetValue(pages);
-					moduleTabs.SelectedTab = (TabPage)typeof(DetailPages).GetField("_moduleControlTabPage", Any).GetValue(pages);
+					var pages = ExplorerMonoTests.Field<DetailPages>(explorer, "_detailPages");
+					ExplorerMonoTests.ShowTab(pages, "_propertiesTabControl", "_moduleTabPage");
+					ExplorerMonoTests.ShowTab(pages, "_moduleTabControl", "_moduleControlTabPage");
 					Application.DoEvents();
 					load(savedPath);
-					moduleTabs.SelectedTab = (TabPage)typeof(DetailPages).GetField("_parametersTabPage", Any).GetValue(pages);
+					ExplorerMonoTests.ShowTab(pages, "_moduleTabControl", "_parametersTabPage");
 					Application.DoEvents();
 
-					var grid = (DataGridView)typeof(DetailPages).GetField("_parametersDataGridView", Any).GetValue(pages);
+					var grid = ExplorerMonoTests.Field<DataGridView>(pages, "_parametersDataGridView");
 					var row = grid.Rows.Cast<DataGridViewRow>().Single(r => "Encoder Type".Equals(r.Cells[0].Value));
 					Assert.Equal(Melbenex.Tam.Modules.EncoderType.Analog, row.Cells["_appliedCol"].Value);
 					Assert.Equal(Melbenex.Tam.Modules.EncoderType.Analog, row.Cells["_valueCol"].Value);

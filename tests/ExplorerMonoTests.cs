@@ -19,17 +19,17 @@ namespace Melbenex.Tests {
 		const BindingFlags Any = BindingFlags.Instance | BindingFlags.NonPublic;
 
 		/// <summary>The value of the owner's non-public field, declared by its type or a base type.</summary>
-		static T Field<T>(object owner, string name) {
+		internal static T Field<T>(object owner, string name) {
 			var type = owner.GetType();
 			while (type.GetField(name, Any) == null) type = type.BaseType;
 			return (T)type.GetField(name, Any).GetValue(owner);
 		}
 
 		/// <summary>Selects a tab of the detail pages, as a click on its header does.</summary>
-		static void ShowTab(object pages, string tabControl, string page) => Field<TabControl>(pages, tabControl).SelectedTab = Field<TabPage>(pages, page);
+		internal static void ShowTab(object pages, string tabControl, string page) => Field<TabControl>(pages, tabControl).SelectedTab = Field<TabPage>(pages, page);
 
 		/// <summary>Shows the explorer on the form and gives it the topology.</summary>
-		static void Show(Form form, TamExplorerControl explorer, TamTopology topology) {
+		internal static void Show(Form form, TamExplorerControl explorer, TamTopology topology) {
 			form.Controls.Add(explorer);
 			form.Show();
 			explorer.Topology = topology;
@@ -46,6 +46,17 @@ namespace Melbenex.Tests {
 			explorer.Topology = topology;
 			Application.DoEvents();
 			return menu;
+		}
+
+		/// <summary>Saves the configuration with an analog encoder on the first axis, then sets the encoder back to none; returns the encoder.</summary>
+		internal static Encoder SaveWithAnalogEncoder(TamTopology topology, ITamDevice device, string path) {
+			var encoder = ((Axis)device.Module).EncoderModule;
+			encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.Analog;
+			encoder.ApplyParameters(false);
+			topology.Save(path);
+			encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.None;
+			encoder.ApplyParameters(false);
+			return encoder;
 		}
 
 		/// <summary>Loads, matches and applies a TAM configuration file, as File > Load TAM Configuration does.</summary>
@@ -344,13 +355,7 @@ namespace Melbenex.Tests {
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				var device = SimulatedSystem.Boot(topology);
 				Load(topology, SimulatedSystem.ConfigurationPath);
-				// A configuration saved with an analog encoder, then the encoder set back to none.
-				var encoder = ((Axis)device.Module).EncoderModule;
-				encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.Analog;
-				encoder.ApplyParameters(false);
-				topology.Save(path);
-				encoder.EncoderType = Melbenex.Tam.Modules.EncoderType.None;
-				encoder.ApplyParameters(false);
+				var encoder = SaveWithAnalogEncoder(topology, device, path);
 				Show(form, explorer, topology);
 				try {
 					explorer.TreeView.SelectedTamNode = encoder;
