@@ -90,6 +90,13 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void CompilesAnInstanceOfAClassMadeInTheStaticConstructor() {
+			var exitCode = RunTamac(Header + "static C c; static P() { c = new C(); } [TamaTask(Task.AsynchronousMain)] static void Run() { Register.Tama.Variables.GenPurposeIntVar1 = c.V; } } public class C { public int V; } }", out var folder, out var errors);
+			Assert.True(exitCode == 0, errors);
+			Assert.Matches(@"new\s+0x00000001\s+0x00000000\s+# allocate space on the heap for a new instance of class C", File.ReadAllText(Path.Combine(folder, "Program.T.P.asm")));
+		}
+
+		[Fact]
 		public void RejectsAConstructTheMachineLacks() {
 			var exitCode = RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Run() { object o = new object(); Register.Tama.Variables.GenPurposeVar1 = o.GetHashCode(); } } }", out var folder, out var errors);
 			Assert.Equal(1, exitCode);

@@ -886,7 +886,7 @@ namespace Melbenex.Tama.Compiler {
 
 				case OperationCode.Newobj:
 					this.EvaluateCall(operation);
-					this.PushEvalStack(((IMethodReference)operation.Value).Type);
+					this.PushEvalStack(((IMethodReference)operation.Value).ContainingType);
 					break;
 				case OperationCode.Newarr:
 					this.PopEvalStack(location);
