@@ -97,6 +97,16 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void AStructMethodFindsItsArgumentsAfterTheAddressOfItsInstance() {
+			// The caller pushes the address of the struct (one word), then the argument.
+			var exitCode = RunTamac(Header + "static S s; [TamaTask(Task.AsynchronousMain)] static void Run() { Register.Tama.Variables.GenPurposeIntVar1 = s.Add(1); } } public struct S { public int A, B; public int Add(int k) { return B + k; } } }", out var folder, out var errors);
+			Assert.True(exitCode == 0, errors);
+			var listing = File.ReadAllText(Path.Combine(folder, "Program.T.P.asm"));
+			Assert.Matches(@"ldfld\s+0x00000001\s+# load field B", listing);
+			Assert.Matches(@"ldloc\s+0x00000001\s+# load 0th argument k", listing);
+		}
+
+		[Fact]
 		public void RejectsAConstructTheMachineLacks() {
 			var exitCode = RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Run() { object o = new object(); Register.Tama.Variables.GenPurposeVar1 = o.GetHashCode(); } } }", out var folder, out var errors);
 			Assert.Equal(1, exitCode);

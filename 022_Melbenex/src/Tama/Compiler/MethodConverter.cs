@@ -690,10 +690,10 @@ namespace Melbenex.Tama.Compiler {
 			}
 			Task? tamaTask = programConverter.GetTamacTask(method);
 			generator.PushMethod(method, tamaTask);
-			// `this` takes the first frame words, ahead of the parameters recorded by base.Visit.
-			// For a class that is one word.
+			// `this` takes the first frame word, ahead of the parameters recorded by base.Visit:
+			// the reference of a class or the address of a struct, as the caller pushes it.
 			if (!method.IsStatic) {
-				LocalsSize += GetSizeOfType(method.ContainingType);
+				LocalsSize += 1U;
 			}
 
 			// base.Visit records the parameters, so their offsets follow `this`. The body is

@@ -583,10 +583,10 @@ namespace Melbenex.Tama.Compiler {
 				case OperationCode.Ldarg_S:
 				case OperationCode.Ldarg:
 					// A null parameter value is treated as the implicit "this", typed as the
-					// containing type.
+					// containing type; the "this" of a struct is its address.
 					var parameter = operation.Value as IParameterDefinition;
 					if (parameter == null) {
-						this.PushEvalStack(this.currentMethod.ContainingType);
+						this.PushEvalStack(this.currentMethod.ContainingType.IsValueType ? this.types.SystemIntPtr : this.currentMethod.ContainingType);
 					} else if (parameter.IsByReference) {
 						this.PushEvalStack(this.types.SystemIntPtr);
 					} else {
