@@ -414,6 +414,31 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void ScopeMenuAxisOpenedBeforeThePreviousAxisClosesShowsTheTemplates() {
+			using (var topology = new TamTopology(null))
+			using (var form = new Form())
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				SimulatedSystem.Boot(topology);
+				var menu = ShowWithMainMenu(form, explorer, topology);
+				var scope = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Scope");
+				scope.ShowDropDown();
+				var axes = scope.DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Text.StartsWith("&Load for ")).ToList();
+				axes[0].ShowDropDown();
+				Application.DoEvents();
+				var templates = axes[0].DropDownItems.Cast<ToolStripItem>().Count(i => i.Available);
+				// Pointing at the next axis, Mono opens its templates before it closes those of the axis before.
+				axes[1].ShowDropDown();
+				axes[0].HideDropDown();
+				Application.DoEvents();
+				var shown = axes[1].DropDownItems.Cast<ToolStripItem>().Count(i => i.Available);
+				scope.HideDropDown();
+				explorer.Topology = null;
+				Assert.NotEqual(0, templates);
+				Assert.Equal(templates, shown);
+			}
+		}
+
+		[Fact]
 		public void ScopeMenuClosedByAClickElsewhereAndOpenedAgainListsEachAxisOnce() {
 			using (var topology = new TamTopology(null))
 			using (var form = new Form())

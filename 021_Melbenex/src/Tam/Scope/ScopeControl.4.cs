@@ -70,6 +70,9 @@ namespace Melbenex.Tam.Scope
 			// DropDownItems[0] is the placeholder label added when the entry is built. It is
 			// hidden so that only the merged template items show.
 			item.DropDownItems[0].Visible = false;
+			// Mono raises this before it closes the axis entry pointed at before, which still holds the templates;
+			// that entry is closed first, so its closing reverts the merge and the templates can be merged here.
+			item.GetCurrentParent().Items.OfType<ToolStripDropDownItem>().Where(i => i.Name == AxisTemplateMenuKey && i.DropDown.Visible).ToList().ForEach(i => i.HideDropDown());
 			ToolStripManager.Merge(_menuItemTemplates.DropDown, item.DropDown);
 			// The opening entry's Tag, an axis, is remembered so that a template picked from the
 			// shared menu is applied to that axis.
