@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Melbenex.Tam;
 using Melbenex.Tam.Configuration;
 using Melbenex.Tam.Modules;
@@ -54,6 +55,19 @@ namespace Melbenex.Tests {
 
 				SetState(axis, AxisState.Stop);
 				Assert.True(PollUntil(module, () => device.ReadDeviceState() == DeviceState.FaultPending), $"The drive is {device.ReadDeviceState()}.");
+			}
+		}
+
+		/// <summary>The Module tab's View page of the axis offers Home on a drive whose Tama machines run the homing sequence.</summary>
+		[Fact]
+		public void AxisControlShowsHomeOnADriveWithTamaMachines() {
+			using (var topology = new TamTopology(null))
+			using (var form = new Form()) {
+				var module = BootConfiguredAxis(topology, out _);
+				Assert.True(module.SupportsHoming);
+				form.Controls.Add(module.CreateControl());
+				form.Show();
+				Assert.True(ExplorerMonoTests.Field<Button>(form.Controls[0], "_buttonHoming").Visible);
 			}
 		}
 

@@ -97,7 +97,7 @@ namespace Melbenex.Tam.Modules.UI {
 
             var supported = _numericUpDownTorqueLimit.Visible = _checkBoxTorqueLimit.Visible = _labelTorqueLimit.Visible = axis.CachedTamAxis.TorqueLimiter.IsSupported;
 
-            _buttonHoming.Visible = !axis.SupportsHoming;
+            _buttonHoming.Visible = axis.SupportsHoming;
             _buttonSaveCommOffset.Visible = _buttonRetrieveOffset.Visible = _buttonSetToInternalEncoder.Visible = _buttonSetToEndatEncoder.Visible = _buttonReadAbsPos.Visible = !(axis.EncoderModule?.SupportsDigitalEndat ?? true);
 
             // Each dynamic up-down keeps its axis setter in Tag, so one handler,
