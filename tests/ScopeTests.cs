@@ -94,6 +94,34 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>Analyze columns fit their values, whether a capture brings them to a column already shown (ȳ) or they come with the column (ymax).</summary>
+		[Fact]
+		public void AnalyzeColumnsFitTheirValues() {
+			using (var form = new ScopeForm(null)) {
+				form.Show();
+				var graph = form.Scope.Scope.Graph;
+				graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
+				var variable = new BufferVariable<double>(new VariableInfo("sine", "mm", null), TimeSpan.FromMilliseconds(1));
+				variable.Append(new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc), Enumerable.Range(0, 100).Select(i => 3 * Math.Sin(i)));
+				AssociableColdPlot.Add(graph, variable, null);
+				var analysis = ExplorerMonoTests.Field<ContextMenuStrip>(form.Scope, "_contextMenuAnalysis");
+				var grid = ExplorerMonoTests.Field<DataGridView>(form.Scope, "_plotGrid");
+				Action<string> fits = name => Assert.InRange(grid.Columns[name].Width, grid.Rows[0].Cells[name].PreferredSize.Width, int.MaxValue);
+				((ToolStripMenuItem)analysis.Items["y̅"]).PerformClick();
+				graph.StartCapture();
+				var deadline = DateTime.Now.AddSeconds(20);
+				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+				fits("y̅");
+				((ToolStripMenuItem)analysis.Items["ymax"]).PerformClick();
+				Application.DoEvents();
+				fits("ymax");
+				fits("Unitymax");
+			}
+		}
+
 		/// <summary>Choosing a plot in the trigger's Plot list of the Cursor page sets it; Mono's grid sets the chosen entry's text.</summary>
 		[Fact]
 		public void TriggerPlotIsChosenInTheCursorPage() {

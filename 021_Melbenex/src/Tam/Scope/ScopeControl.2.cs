@@ -279,6 +279,8 @@ namespace Melbenex.Tam.Scope
 						row[a.column] = aggregator.Aggregate(plot, startPosition, endPosition);
 				}
 			}
+			// Fits the columns to the new values on Mono too (see OnAnalysisMenuItemCheckedChanged).
+			_plotGrid.PerformLayout();
 		}
 
 		#endregion Cursors

@@ -633,6 +633,9 @@ namespace Melbenex.Tam.Scope
 					row[newTableColumn] = ((PlotAggregator)menuItem.Tag).Aggregate(plot, AnalysisStart, _graphControl.SecondCursor.XPosition);
 					row[newUnitColumn] = ((PlotAggregator)menuItem.Tag).TransformUnit(plot);
 				}
+				// Mono's grid fits its auto-size columns to their cells only when a column or row is
+				// added and on layout, not when a bound value changes as on .NET; these came in after.
+				_plotGrid.PerformLayout();
 			}
 			else
 			{
