@@ -35,8 +35,8 @@ namespace Melbenex.Tests {
 			explorer.Topology = topology;
 		}
 
-		/// <summary>Shows the explorer with its main menu and status strip, as the explorer's main window has them; returns the menu.</summary>
-		static MenuStrip ShowWithMainMenu(Form form, TamExplorerControl explorer, TamTopology topology) {
+		/// <summary>Shows the explorer with its main menu and status strip, as the explorer's main window has them; returns the menu's Scope entry.</summary>
+		static ToolStripMenuItem ShowWithScopeMenu(Form form, TamExplorerControl explorer, TamTopology topology) {
 			var menu = new MenuStrip();
 			explorer.MainMenu = menu;
 			form.Controls.Add(explorer);
@@ -45,7 +45,7 @@ namespace Melbenex.Tests {
 			form.Show();
 			explorer.Topology = topology;
 			Application.DoEvents();
-			return menu;
+			return menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Scope");
 		}
 
 		/// <summary>Saves the configuration with an analog encoder on the first axis, then sets the encoder back to none; returns the encoder.</summary>
@@ -389,8 +389,7 @@ namespace Melbenex.Tests {
 				using (var form = new Form())
 				using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 					SimulatedSystem.Boot(topology);
-					var menu = ShowWithMainMenu(form, explorer, topology);
-					var scope = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Scope");
+					var scope = ShowWithScopeMenu(form, explorer, topology);
 					Func<ToolStripMenuItem> openAxisTemplates = () => {
 						scope.ShowDropDown();
 						var axis = scope.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text.StartsWith("&Load for "));
@@ -419,8 +418,7 @@ namespace Melbenex.Tests {
 			using (var form = new Form())
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				SimulatedSystem.Boot(topology);
-				var menu = ShowWithMainMenu(form, explorer, topology);
-				var scope = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Scope");
+				var scope = ShowWithScopeMenu(form, explorer, topology);
 				scope.ShowDropDown();
 				var axes = scope.DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Text.StartsWith("&Load for ")).ToList();
 				axes[0].ShowDropDown();
@@ -444,8 +442,7 @@ namespace Melbenex.Tests {
 			using (var form = new Form())
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
 				var drive = SimulatedSystem.Boot(topology);
-				var menu = ShowWithMainMenu(form, explorer, topology);
-				var scope = menu.Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Scope");
+				var scope = ShowWithScopeMenu(form, explorer, topology);
 				scope.ShowDropDown();
 				Application.DoEvents();
 				// Mono's message loop closes the menu on a click elsewhere by dismissing the strip that has the keyboard;
