@@ -92,6 +92,28 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>Each call of a triggered acquisition waits for its own edge: a second call whose stimulus writes the same value records nothing.</summary>
+		[Fact]
+		public void RepeatedEdgeTriggeredAcquireWaitsForANewEdge() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var velocity = Find<ITamRegister<float>>(drive.Axes[0].Register, "AxisParameters.PathPlannerVelocityMaximum");
+				Set(velocity, 1f);
+				var trigger = new TamTrigger(velocity, PublicationCommand.RaisingEdge, (TamValue32)2f, () => {
+					velocity.Write(3f);
+					((IRegisterComponent)velocity).Commit();
+				}, TimeSpan.FromMilliseconds(100));
+				var variable = velocity.CreateVariable();
+				using (var acquisition = TamAcquisition.Create(variable)) {
+					acquisition.Acquire(TimeSpan.FromMilliseconds(10), trigger);
+					Assert.Equal(Enumerable.Repeat(3f, 20), variable);
+
+					acquisition.Acquire(TimeSpan.FromMilliseconds(10), trigger);
+					Assert.Empty(variable);
+				}
+			}
+		}
+
 		/// <summary>A double is published in two words; the record joins them again.</summary>
 		[Fact]
 		public void DoubleRegisterIsRecordedFromBothWords() {

@@ -344,7 +344,11 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                         triggerRegister = request.TriggerRegisterOffset;
                         publication.TriggerLevelOrEpsilon = triggerLevel;
                         publication.TriggerSignalOffset = triggerRegister;
-                        // Setting Activation is enough; the next tick moves the state machine.
+                        // Setting Activation is enough; the next tick moves the state machine. Off stops the slot at
+                        // once, as a drive's tick would before the next request comes: a new enable arriving before the
+                        // next simulated tick would otherwise find the slot still publishing and skip its trigger.
+                        if (enablingState == PublicationCommand.Off)
+                            publication.State = PublishState.Disabled;
                         publication.Activation = enablingState;
                         publication.TriggerSignalDataType = triggerDataType;
                         success = true;
