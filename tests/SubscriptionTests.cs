@@ -65,6 +65,23 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>Drive to drive: a subscriber skips a published value with a null destination, and the values after it still reach their registers.</summary>
+		[Fact]
+		public void SubscriberWithASkippedValueReceivesTheValuesAfterIt() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var floats = ((Melbenex.Tam.Rlid17.Register)drive.Register).Application.Variables.Floats;
+				floats[0].Write(10f);
+				floats[2].Write(12f);
+				floats[4].Write(14f);
+				using (var subscription = drive.Station.Link.SubscriptionManager.Subscribe(new Publisher(floats[0], floats[2], floats[4]), new Subscriber(null, floats[1], null, floats[3]))) {
+					subscription.Enable();
+					WaitFor(() => floats[1].Read() == 10f && floats[3].Read() == 14f);
+					subscription.Unsubscribe();
+				}
+			}
+		}
+
 		/// <summary>A boot replaces the stations, so it unsubscribes and disposes what the link's manager holds.</summary>
 		[Fact]
 		public void RebootDisposesTheSubscriptionsOfTheLink() {

@@ -34,8 +34,9 @@ namespace Melbenex.Tam.Subscriptions {
       // Counts every slot of the list, null ones included, so the index in the error messages
       // matches the caller's array position.
       var physicalIndex = 0;
-      // Sum of 32-bit words over all non-null subscribables; a 4-byte register adds 1 and an
-      // 8-byte one adds 2, so two 8-byte and one 4-byte register give 5.
+      // Sum of 32-bit words over all subscribables; a 4-byte register adds 1 and an 8-byte one
+      // adds 2, so two 8-byte and one 4-byte register give 5. A null entry (a subscriber's skipped
+      // value) keeps its word too, so the values after it keep their places.
       ushort registerCount = 0;
       foreach (var subscribable in this) {
         if (subscribable != null) {
@@ -61,6 +62,8 @@ namespace Melbenex.Tam.Subscriptions {
               "the same TAM station as other subscription registers",
               nameof(subscribables));
           }
+        } else {
+          registerCount++;
         }
         physicalIndex++;
       }
