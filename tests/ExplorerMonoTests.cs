@@ -343,6 +343,15 @@ namespace Melbenex.Tests {
 					var row = grid.Rows[0];
 					Assert.Equal("0.0", row.Cells[ppm.Index].FormattedValue);
 					Assert.Equal("n/a", row.Cells[grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "LinkDown").Index].FormattedValue);
+
+					// Tools > Boot All while the monitor is open: it binds the monitors of the booted link anew.
+					var bound = grid.DataSource;
+					topology.Systems.Single().Boot(Melbenex.TriaLink.TriaLinkBootMode.Initialize, true);
+					for (watch.Restart(); grid.DataSource == bound && watch.Elapsed < TimeSpan.FromSeconds(20); Thread.Sleep(10)) {
+						Application.DoEvents();
+					}
+					ppm = grid.Columns.Cast<DataGridViewColumn>().Single(c => c.DataPropertyName == "FrequencyDeviation");
+					Assert.Equal("0.0", grid.Rows[0].Cells[ppm.Index].FormattedValue);
 				}
 			}
 		}

@@ -57,14 +57,23 @@ namespace Melbenex.Tam.UI {
 			// After ConfigureAwait(false) this may run on a pool thread, so binding and starting
 			// the timer must go through the UI thread.
 			if (InvokeRequired) {
-				Invoke((Action)delegate {
-					_grid.DataSource = _monitors;
-					_timer.Enabled = true;
-				});
+				Invoke((Action)Bind);
 			} else {
-				_grid.DataSource = _monitors;
-				_timer.Enabled = true;
+				Bind();
 			}
+		}
+
+		/// <summary>
+		/// Binds the grid to the monitors, formats its columns and starts the timer. Mono
+		/// generates the columns anew on each binding (.NET keeps those of the same properties),
+		/// so they are formatted after each one, also after the link booted again.
+		/// </summary>
+		private void Bind() {
+			_grid.DataSource = _monitors;
+			NameColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
+			NameColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
+			FrequencyDeviationColumn.DefaultCellStyle.Format = "F1";
+			_timer.Enabled = true;
 		}
 
 		/// <summary>
@@ -178,12 +187,6 @@ namespace Melbenex.Tam.UI {
 			_link.Booted += OnLinkBooted;
 
 			await CreateMonitors().ConfigureAwait(true);
-
-			// These columns exist only once DataSource is bound, so this must come after
-			// CreateMonitors.
-			NameColumn.AutoSizeMode = DataGridViewAutoSizeColumnMode.AllCells;
-			NameColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleLeft;
-			FrequencyDeviationColumn.DefaultCellStyle.Format = "F1";
 		}
 
 		private void OnLinkBooting(object sender, BootingEventArgs e) {
