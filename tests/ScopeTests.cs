@@ -185,6 +185,29 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>Load Configuration in the explorer's scope of a configuration that a Data Viewer saved (its plots hold loaded data, no register) raises nothing and adds no plot.</summary>
+		[Fact]
+		public void DataViewerConfigurationLoadsIntoTheLiveScope() {
+			var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".TAMsco");
+			try {
+				using (var viewer = new ScopeForm(null))
+				using (var form = new Form()) {
+					viewer.Show();
+					var graph = viewer.Scope.Scope.Graph;
+					graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
+					AssociableColdPlot.Add(graph, new BufferVariable<double>(new VariableInfo("sine", "mm", null), TimeSpan.FromMilliseconds(1)), null);
+					graph.Owner.SaveConfiguration(file, true, false);
+					var scope = new ScopeControl { Dock = DockStyle.Fill };
+					form.Controls.Add(scope);
+					form.Show();
+					scope.LoadConfiguration(file, false);
+					Assert.Empty(scope.Scope.Graph.Owner.Plots);
+				}
+			} finally {
+				File.Delete(file);
+			}
+		}
+
 		/// <summary>Load Plot Data asks its options (Data, Align) in a form that ends close below the last choice of each group and below OK and Cancel.</summary>
 		[Fact]
 		public void LoadPlotDataOptionsFormIsAsHighAsItsChoices() {

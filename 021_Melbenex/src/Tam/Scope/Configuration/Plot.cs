@@ -170,7 +170,13 @@ namespace Melbenex.Tam.Scope.Configuration
         {
             var graph = configuredGraph.Graph;
             var id = PlotIdentity.Deserialize(Name);
-            if (graph.SourceBehavior.CanCreatePlots)
+            // A plot saved from loaded data (a Data Viewer's) has no register, so no live plot is
+            // created for it; like an unresolved register, it is left out with a warning.
+            if (graph.SourceBehavior.CanCreatePlots && Address == null)
+            {
+                result.AddWarning(new MatchException($"Plot {Name} has no register reference.", null, Name));
+            }
+            else if (graph.SourceBehavior.CanCreatePlots)
             {
                 // RelativeOrAbsolute accepts addresses with or without a scheme.
                 var address = new Uri(Address, UriKind.RelativeOrAbsolute);
