@@ -122,6 +122,30 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>The Analysis drop-down stays open while entries are chosen in it one after another; Mono's entry closes it on its mouse up.</summary>
+		[Fact]
+		public void AnalysisDropDownStaysOpenWhileEntriesAreChosen() {
+			using (var form = new ScopeForm(null)) {
+				form.Show();
+				var analysis = ExplorerMonoTests.Field<ContextMenuStrip>(form.Scope, "_contextMenuAnalysis");
+				analysis.Show(form.Location);
+				Application.DoEvents();
+				foreach (var name in new[] { "ymax", "σ" }) {
+					var bounds = analysis.Items[name].Bounds;
+					var at = new Point(bounds.X + 10, bounds.Y + bounds.Height / 2);
+					// The pointer is on the entry, and the drop-down gets the mouse's move, press and release there.
+					System.Windows.Forms.Cursor.Position = analysis.PointToScreen(at);
+					foreach (var handler in new[] { "OnMouseMove", "OnMouseDown", "OnMouseUp" })
+						typeof(ToolStrip).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(analysis, new object[] { new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0) });
+					Application.DoEvents();
+				}
+				var shown = analysis.Visible;
+				analysis.Close();
+				Assert.True(shown);
+				Assert.True(((ToolStripMenuItem)analysis.Items["ymax"]).Checked && ((ToolStripMenuItem)analysis.Items["σ"]).Checked);
+			}
+		}
+
 		/// <summary>Choosing a plot in the trigger's Plot list of the Cursor page sets it; Mono's grid sets the chosen entry's text.</summary>
 		[Fact]
 		public void TriggerPlotIsChosenInTheCursorPage() {

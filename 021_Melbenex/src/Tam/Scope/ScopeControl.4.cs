@@ -653,6 +653,11 @@ namespace Melbenex.Tam.Scope
 		{
 			// prevent collapsing the menu entirely when user selects an item
 			e.Cancel = e.CloseReason == ToolStripDropDownCloseReason.ItemClicked;
+			// Mono's item clicks, lets go of the keyboard and then closes its menu on mouse up (CloseCalled, the mouse
+			// still on it); shown again in place it stays open as on .NET, but not when OnMenuScopeClosed hides it.
+			if (e.CloseReason == ToolStripDropDownCloseReason.CloseCalled && _contextMenuAnalysis.Bounds.Contains(MousePosition)
+				&& (analyzeToolStripMenuItem.GetCurrentParent() ?? _contextMenuStrip) == _contextMenuStrip)
+				BeginInvoke((Action<Point>)_contextMenuAnalysis.Show, _contextMenuAnalysis.Location);
 		}
 
 		#region _plotDataTable
