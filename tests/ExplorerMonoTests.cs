@@ -457,5 +457,32 @@ namespace Melbenex.Tests {
 				Assert.Equal(drive.Axes.Select(axis => "&Load for " + axis.ShortDescription), entries);
 			}
 		}
+
+		/// <summary>Plots loaded from an axis template while the Scope tab is hidden show their whole name once the tab is shown.</summary>
+		[Fact]
+		public void ScopeTabShownAfterATemplateLoadFitsThePlotNames() {
+			using (var topology = new TamTopology(null))
+			using (var form = new Form { Width = 1400, Height = 880 })
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill }) {
+				SimulatedSystem.Boot(topology);
+				var scope = ShowWithScopeMenu(form, explorer, topology);
+				scope.ShowDropDown();
+				var axis = scope.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text.StartsWith("&Load for "));
+				axis.ShowDropDown();
+				Application.DoEvents();
+				axis.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Path Planner").PerformClick();
+				scope.HideDropDown();
+				Application.DoEvents();
+				var control = Field<Melbenex.Tam.Scope.ScopeControl>(explorer, "_scopeControl");
+				var page = Field<TabPage>(control, "_scopeTabPage");
+				((TabControl)page.Parent).SelectedTab = page;
+				Application.DoEvents();
+				var grid = Field<DataGridView>(control, "_plotGrid");
+				var name = grid.Rows[0].Cells["_plotGridNameColumn"];
+				var widths = new[] { name.OwningColumn.Width, name.PreferredSize.Width };
+				explorer.Topology = null;
+				Assert.InRange(widths[0], widths[1], int.MaxValue);
+			}
+		}
 	}
 }

@@ -184,6 +184,9 @@ namespace Melbenex.Tam.Scope {
             // they are.
             if (graph.SourceBehavior is GraphTopologySourceBehavior behavior) behavior.TamNodeProvider = ResolveNode;
             _plotGridImageColumn.CellTemplate = new PlotLegendCell();
+            // Mono's grid fits its auto-size columns to the displayed cells on layout, not when it is shown;
+            // rows that came while the Scope tab was hidden kept their names cut ("Sim…") until a refit.
+            _plotGrid.VisibleChanged += (sender, e) => _plotGrid.PerformLayout();
             // The image column is added in code with the legend-source type, so that
             // PlotLegendCell can draw the Plot stored in each row.
             _plotDataTable.Columns.Add(ImageColumnName, typeof(ILegendItemSource));
