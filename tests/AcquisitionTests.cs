@@ -25,6 +25,17 @@ namespace Melbenex.Tests {
 			Assert.Equal(value, register.Read());
 		}
 
+		/// <summary>Boots the system with axis 0's maximum velocity at 1; the trigger's stimulus writes 3 to it, the trigger level is 2.</summary>
+		static TamTrigger TriggerOnVelocityWrite(TamTopology topology, PublicationCommand command, TimeSpan timeout, out ITamVariable<float> variable) {
+			var velocity = Find<ITamRegister<float>>(Boot(topology).Axes[0].Register, "AxisParameters.PathPlannerVelocityMaximum");
+			Set(velocity, 1f);
+			variable = velocity.CreateVariable();
+			return new TamTrigger(velocity, command, (TamValue32)2f, () => {
+				velocity.Write(3f);
+				((IRegisterComponent)velocity).Commit();
+			}, timeout);
+		}
+
 		/// <summary>The drive's time register counts one up each link tick, so a record of it shows each sample's distance.</summary>
 		static void AssertSteps(uint step, uint[] values) =>
 			Assert.Equal(Enumerable.Range(0, values.Length).Select(i => values[0] + (uint)i * step), values);
@@ -76,14 +87,7 @@ namespace Melbenex.Tests {
 		[Fact]
 		public void TriggeredRecordStartsWhenTheWrittenRegisterRisesAboveTheLevel() {
 			using (var topology = new TamTopology(null)) {
-				var drive = Boot(topology);
-				var velocity = Find<ITamRegister<float>>(drive.Axes[0].Register, "AxisParameters.PathPlannerVelocityMaximum");
-				Set(velocity, 1f);
-				var trigger = new TamTrigger(velocity, PublicationCommand.AboveLevel, (TamValue32)2f, () => {
-					velocity.Write(3f);
-					((IRegisterComponent)velocity).Commit();
-				}, TimeSpan.FromSeconds(5));
-				var variable = velocity.CreateVariable();
+				var trigger = TriggerOnVelocityWrite(topology, PublicationCommand.AboveLevel, TimeSpan.FromSeconds(5), out var variable);
 				using (var acquisition = TamAcquisition.Create(variable)) {
 					acquisition.Acquire(TimeSpan.FromMilliseconds(10), trigger);
 
@@ -96,14 +100,7 @@ namespace Melbenex.Tests {
 		[Fact]
 		public void RepeatedEdgeTriggeredAcquireWaitsForANewEdge() {
 			using (var topology = new TamTopology(null)) {
-				var drive = Boot(topology);
-				var velocity = Find<ITamRegister<float>>(drive.Axes[0].Register, "AxisParameters.PathPlannerVelocityMaximum");
-				Set(velocity, 1f);
-				var trigger = new TamTrigger(velocity, PublicationCommand.RaisingEdge, (TamValue32)2f, () => {
-					velocity.Write(3f);
-					((IRegisterComponent)velocity).Commit();
-				}, TimeSpan.FromMilliseconds(100));
-				var variable = velocity.CreateVariable();
+				var trigger = TriggerOnVelocityWrite(topology, PublicationCommand.RaisingEdge, TimeSpan.FromMilliseconds(100), out var variable);
 				using (var acquisition = TamAcquisition.Create(variable)) {
 					acquisition.Acquire(TimeSpan.FromMilliseconds(10), trigger);
 					Assert.Equal(Enumerable.Repeat(3f, 20), variable);
