@@ -122,6 +122,21 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>Analyze columns checked as ymax, ymin, σ stand in the menu's order σ, ymax, ymin; σ's count of checked items after it skipped ymax (the separator counted in one index and not in the other).</summary>
+		[Fact]
+		public void AnalyzeColumnsStandInTheMenusOrder() {
+			using (var form = new ScopeForm(null)) {
+				form.Show();
+				var analysis = ExplorerMonoTests.Field<ContextMenuStrip>(form.Scope, "_contextMenuAnalysis");
+				var grid = ExplorerMonoTests.Field<DataGridView>(form.Scope, "_plotGrid");
+				foreach (var name in new[] { "ymax", "ymin", "σ" })
+					((ToolStripMenuItem)analysis.Items[name]).PerformClick();
+				Application.DoEvents();
+				var shown = grid.Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex).Select(c => c.Name).Skip(2);
+				Assert.Equal(new[] { "σ", "Unitσ", "ymax", "Unitymax", "ymin", "Unitymin", "spacer" }, shown);
+			}
+		}
+
 		/// <summary>The Analysis drop-down stays open while entries are chosen in it one after another; Mono's entry closes it on its mouse up.</summary>
 		[Fact]
 		public void AnalysisDropDownStaysOpenWhileEntriesAreChosen() {

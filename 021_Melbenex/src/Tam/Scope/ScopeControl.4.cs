@@ -588,8 +588,9 @@ namespace Melbenex.Tam.Scope
 				});
 				var siblingItems = menuItem.Owner.Items;
 				var indexOfThisItem = siblingItems.IndexOf(menuItem);
-				var countOfFollowingChecked = siblingItems.OfType<ToolStripMenuItem>()
-					.SkipWhile((_, i) => i <= indexOfThisItem)
+				// The items after this one are counted by their index in Items, before the separator is left out.
+				var countOfFollowingChecked = siblingItems.Cast<ToolStripItem>()
+					.SkipWhile((_, i) => i <= indexOfThisItem).OfType<ToolStripMenuItem>()
 					.Count(followingItem => followingItem.Checked);
 				// 1. column ⇒ unit column ⇒ 2. column ⇒ ∞. unit.
 				var insertBeforeThisColumn = columnOfGrid.Count - 1 - countOfFollowingChecked * 2;
