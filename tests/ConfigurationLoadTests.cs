@@ -126,5 +126,80 @@ namespace Melbenex.Tests {
 				}
 			}
 		}
+
+		/// <summary>
+		/// A configuration the running system lacks a part of is loaded: the resolver dialog shows once, and its answer (mark for
+		/// removal, map to the running system, remove the missing Tama binary) lets the rest of the configuration apply.
+		/// </summary>
+		[Theory]
+		[InlineData("</TamStation>", "</TamStation><TamStation Type=\"SimulatedDrive\" LocalNodeNumber=\"1\" HardwareSerialNumber=\"1002\" />", 1)]
+		[InlineData("tam://localhost/", "tam://otherhost/", 2)]
+		[InlineData("<TamModule ", "<TamaNode TamaAssemblyPath=\"missing.tama\" /><TamModule ", -1)]
+		public void ResolverDialogAnswersTheMismatchAndTheRestApplies(string part, string mismatching, int pick) {
+			var path = Path.Combine(Path.GetTempPath(), "cfgload-" + Guid.NewGuid().ToString("N") + ".TAMcfg");
+			File.WriteAllText(path, File.ReadAllText(ConfigurationPath).Replace(part, mismatching).Replace("VelocityMaximum\" Type=\"Single\" Value=\"2\"", "VelocityMaximum\" Type=\"Single\" Value=\"3\""));
+			var restoreScope = Prefer(typeof(TamTreeView).Assembly, "Melbenex.Tam.UI.Properties.Settings", "ScopeAutoLoadEnabled", false);
+			var restorePath = Prefer(typeof(TamTopology).Assembly, "Melbenex.Properties.Settings", "TamConfigurationPath", path);
+			string failedLoad = null;
+			Exception failure = null;
+			var shown = 0;
+			using (var topology = new TamTopology(null))
+			using (var form = new Form())
+			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill })
+			using (var watch = new Timer { Interval = 100 }) {
+				watch.Tick += (s, a) => {
+					foreach (var dialog in Application.OpenForms.OfType<ProgressDialog>().ToList()) {
+						var log = ((RichTextBox)typeof(ProgressDialog).GetField("_richTextBox", Any).GetValue(dialog)).Text;
+						if (log.Contains("The operation failed.")) {
+							failedLoad = log;
+							dialog.Close();
+						} else if (log.Contains("Press start to apply.")) {
+							ExplorerMonoTests.Field<Button>(dialog, "_buttonStart").PerformClick();
+						}
+					}
+					// The first resolver dialog is answered as the user does; one that comes back is cancelled.
+					var resolver = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f is MissingChildResolverForm || f is TamaResolverForm);
+					if (resolver == null || !resolver.Visible || shown++ > 0) {
+						resolver?.Close();
+						return;
+					}
+					try {
+						if (pick < 0) {
+							resolver.Controls.OfType<Button>().Single(b => b.Name == "buttonRemove").PerformClick();
+							return;
+						}
+						var grid = ExplorerMonoTests.Field<DataGridView>(resolver, "_mappingGridView");
+						grid.CurrentCell = grid[1, 0];
+						var comboBox = (ComboBox)grid.EditingControl;
+						comboBox.SelectedIndex = pick;
+						Assert.Equal(pick == 1 ? "<marked for removal>" : topology.Systems.Single().ShortDescriptionOrName, comboBox.Text);
+						var resolve = ExplorerMonoTests.Field<Button>(resolver, "_buttonResolve");
+						resolve.Focus();
+						resolve.PerformClick();
+					} catch (Exception exception) {
+						failure = exception;
+						resolver.Close();
+					}
+				};
+				watch.Start();
+				try {
+					var device = Boot(topology);
+					ExplorerMonoTests.Show(form, explorer, topology);
+					Application.DoEvents();
+					((Task)typeof(TamTreeView).GetMethod("LoadConfigurationAfterBootAsync", Any).Invoke(explorer.TreeView, new object[] { topology })).GetAwaiter().GetResult();
+
+					Assert.Null(failure);
+					Assert.True(failedLoad == null, failedLoad);
+					Assert.Equal(1, shown);
+					var velocityMaximum = Find<ITamRegister<float>>(device.Axes[0].Register, VelocityMaximum);
+					SubscriptionTests.WaitFor(() => velocityMaximum.Read() == 3);
+				} finally {
+					explorer.Topology = null;
+					restorePath();
+					restoreScope();
+					File.Delete(path);
+				}
+			}
+		}
 	}
 }

@@ -32,8 +32,9 @@ namespace Melbenex.Tam.UI
             var exception = (ChildrenMatchException)mismatch;
 
             // A dialog cannot be shown without an interactive session, so the mismatch stays
-            // unresolved.
-            if(!SystemInformation.UserInteractive)
+            // unresolved. Mono's UserInteractive is always false (its Environment.UserInteractive
+            // is a stub that never asks the session), so only .NET asks it.
+            if(!SystemInformation.UserInteractive && Type.GetType("Mono.Runtime") == null)
                 return false;
             // The first open form owns the dialog. Calls from another thread are marshalled to its
             // UI thread; with no open form the dialog is unowned.

@@ -29,6 +29,17 @@ namespace Melbenex.Tam.UI {
 
 		public MissingChildResolverForm(ChildrenMatchException mismatch) {
 			InitializeComponent();
+			// Mono's combo cell reads the grid's BindingContext whenever its Items are read, and its
+			// grid answers a new BindingContext by moving the current cell to the first column; the
+			// form's own, created on the first read in OnMappingGridViewCellBeginEdit, so took the
+			// current cell off the target cell being edited, whose choice was then never committed.
+			BindingContext = new BindingContext();
+			// Mono raises CellValidated before it stores the committed value, the item's text (its
+			// combo cells take only strings), over the Target set there; CellEndEdit follows it.
+			if (Type.GetType("Mono.Runtime") != null) {
+				_mappingGridView.CellValidated -= OnMappingGridViewCellValidated;
+				_mappingGridView.CellEndEdit += OnMappingGridViewCellValidated;
+			}
 			// Clearing the synchronizing object makes Elapsed run on a thread-pool thread, so the
 			// blocking blink loop in OnStrobeElapsed does not freeze the dialog; UI updates from
 			// there go through BeginInvoke.
@@ -61,6 +72,9 @@ namespace Melbenex.Tam.UI {
 			public Target(ITamNode node) { Node = node; }
 
 			public ITamNode Node { get; }
+
+			// Mono's combo cell ignores DisplayMember without a DataSource and shows the item's text.
+			public override string ToString() => Description;
 
 			public string Description {
 				get {
@@ -111,7 +125,10 @@ namespace Melbenex.Tam.UI {
 		private void OnMappingGridViewSelectionChanged(object sender, EventArgs e) {
 			var mappingGridView = (DataGridView)sender;
 			// The two marker entries are strings, so blinking is only offered for rows mapped to a
-			// real Target.
+			// real Target. Mono's grid clears its current cell on each change of its BindingContext
+			// (while the form is created) and raises SelectionChanged with no row selected.
+			if (mappingGridView.SelectedRows.Count == 0)
+				return;
 			_checkBoxBlink.Enabled = !(mappingGridView.SelectedRows[0].Cells[_targetColumn.Name].Value is string);
 		}
 

@@ -35,8 +35,9 @@ namespace Melbenex.Tam.UI
                 return false;
 
             // A dialog cannot be shown without an interactive session, so the mismatch stays
-            // unresolved.
-            if(!SystemInformation.UserInteractive)
+            // unresolved. Mono's UserInteractive is always false (its Environment.UserInteractive
+            // is a stub that never asks the session), so only .NET asks it.
+            if(!SystemInformation.UserInteractive && Type.GetType("Mono.Runtime") == null)
                 return false;
             // The first open form owns the dialog. When called off its UI thread, the call is
             // marshalled there; with no open form the dialog is unowned.
