@@ -21,6 +21,21 @@ namespace Melbenex.Tests {
 		const BindingFlags Any = BindingFlags.Static | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 		const string VelocityMaximum = "AxisParameters.PathPlannerVelocityMaximum";
 
+		/// <summary>Presses Start where a load's progress dialog waits for it; closes one whose load failed and returns its log.</summary>
+		static string AnswerProgressDialogs() {
+			string failedLoad = null;
+			foreach (var dialog in Application.OpenForms.OfType<ProgressDialog>().ToList()) {
+				var log = ((RichTextBox)typeof(ProgressDialog).GetField("_richTextBox", Any).GetValue(dialog)).Text;
+				if (log.Contains("The operation failed.")) {
+					failedLoad = log;
+					dialog.Close();
+				} else if (log.Contains("Press start to apply.")) {
+					ExplorerMonoTests.Field<Button>(dialog, "_buttonStart").PerformClick();
+				}
+			}
+			return failedLoad;
+		}
+
 		[Fact]
 		public void SavedConfigurationLoadsBackWithTheAxisModuleAttached() {
 			var savedPath = Path.Combine(Path.GetTempPath(), "cfgload-" + Guid.NewGuid().ToString("N") + ".TAMcfg");
@@ -33,15 +48,7 @@ namespace Melbenex.Tests {
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill })
 			using (var watch = new Timer { Interval = 100 }) {
 				// A load that fails leaves its progress dialog open for the user; its log is kept and the dialog closed.
-				watch.Tick += (s, a) => {
-					foreach (var dialog in Application.OpenForms.OfType<ProgressDialog>().ToList()) {
-						var log = ((RichTextBox)typeof(ProgressDialog).GetField("_richTextBox", Any).GetValue(dialog)).Text;
-						if (log.Contains("The operation failed.")) {
-							failedLoad = log;
-							dialog.Close();
-						}
-					}
-				};
+				watch.Tick += (s, a) => failedLoad = AnswerProgressDialogs() ?? failedLoad;
 				watch.Start();
 				try {
 					var device = Boot(topology);
@@ -148,15 +155,7 @@ namespace Melbenex.Tests {
 			using (var explorer = new TamExplorerControl { Dock = DockStyle.Fill })
 			using (var watch = new Timer { Interval = 100 }) {
 				watch.Tick += (s, a) => {
-					foreach (var dialog in Application.OpenForms.OfType<ProgressDialog>().ToList()) {
-						var log = ((RichTextBox)typeof(ProgressDialog).GetField("_richTextBox", Any).GetValue(dialog)).Text;
-						if (log.Contains("The operation failed.")) {
-							failedLoad = log;
-							dialog.Close();
-						} else if (log.Contains("Press start to apply.")) {
-							ExplorerMonoTests.Field<Button>(dialog, "_buttonStart").PerformClick();
-						}
-					}
+					failedLoad = AnswerProgressDialogs() ?? failedLoad;
 					// The first resolver dialog is answered as the user does; one that comes back is cancelled.
 					var resolver = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f is MissingChildResolverForm || f is TamaResolverForm);
 					if (resolver == null || !resolver.Visible || shown++ > 0) {
