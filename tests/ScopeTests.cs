@@ -137,6 +137,21 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>ymin unchecked while ypp, checked after it, stays leaves ypp's cells (no capture yet: N/A) and unit; Mono's grid kept ypp bound to its old property index, behind ymin's removed properties, and threw.</summary>
+		[Fact]
+		public void AnalyzeColumnUncheckedBeforeALaterOneLeavesItsValues() {
+			using (var form = new ScopeForm(null)) {
+				form.Show();
+				AssociableColdPlot.Add(form.Scope.Scope.Graph, new BufferVariable<double>(new VariableInfo("ramp", "mm", null), TimeSpan.FromMilliseconds(1)), null);
+				var analysis = ExplorerMonoTests.Field<ContextMenuStrip>(form.Scope, "_contextMenuAnalysis");
+				var grid = ExplorerMonoTests.Field<DataGridView>(form.Scope, "_plotGrid");
+				foreach (var name in new[] { "ymin", "ypp", "ymin" })
+					((ToolStripMenuItem)analysis.Items[name]).PerformClick();
+				Application.DoEvents();
+				Assert.Equal(new object[] { "N/A", "mm" }, new[] { grid.Rows[0].Cells["ypp"].FormattedValue, grid.Rows[0].Cells["Unitypp"].FormattedValue });
+			}
+		}
+
 		/// <summary>The Analysis drop-down stays open while entries are chosen in it one after another; Mono's entry closes it on its mouse up.</summary>
 		[Fact]
 		public void AnalysisDropDownStaysOpenWhileEntriesAreChosen() {

@@ -645,6 +645,13 @@ namespace Melbenex.Tam.Scope
 			{
 				columnOfTable.Remove(columnName);
 				columnOfTable.Remove(unitColumnName);
+				// Mono's grid reads a column's values by the index its property had when the column was added or the grid
+				// was bound, kept when a table column before it is removed (.NET binds its columns again then); bound anew.
+				if (Type.GetType("Mono.Runtime") != null)
+				{
+					_plotGrid.DataSource = null;
+					_plotGrid.DataSource = _plotBindingSource;
+				}
 				columnOfGrid.Remove(columnName);
 				columnOfGrid.Remove(unitColumnName);
 			}
