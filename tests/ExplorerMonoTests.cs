@@ -431,12 +431,10 @@ namespace Melbenex.Tests {
 				scope.ShowDropDown();
 				var axes = scope.DropDownItems.OfType<ToolStripMenuItem>().Where(i => i.Text.StartsWith("&Load for ")).ToList();
 				axes[0].ShowDropDown();
-				Application.DoEvents();
 				var templates = axes[0].DropDownItems.Cast<ToolStripItem>().Count(i => i.Available);
 				// Pointing at the next axis, Mono opens its templates before it closes those of the axis before.
 				axes[1].ShowDropDown();
 				axes[0].HideDropDown();
-				Application.DoEvents();
 				var shown = axes[1].DropDownItems.Cast<ToolStripItem>().Count(i => i.Available);
 				scope.HideDropDown();
 				explorer.Topology = null;
@@ -478,7 +476,6 @@ namespace Melbenex.Tests {
 				scope.ShowDropDown();
 				var axis = scope.DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text.StartsWith("&Load for "));
 				axis.ShowDropDown();
-				Application.DoEvents();
 				axis.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == "&Path Planner").PerformClick();
 				scope.HideDropDown();
 				Application.DoEvents();
