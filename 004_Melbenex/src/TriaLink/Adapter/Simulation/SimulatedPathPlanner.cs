@@ -510,6 +510,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 					Command = PathPlannerCommand.NoCommand;
 					// Obey SetPosition anyway
 					HandleSetPositionCommand();
+					Position = _desiredPosition;
 				} else {
 					// Clear move command flags
 					Command = PathPlannerCommand.NoCommand;
