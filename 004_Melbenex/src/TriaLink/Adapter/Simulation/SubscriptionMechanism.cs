@@ -302,9 +302,9 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                 case Analysis.MakeFree:
                     // Writes into the request's array, so the response carries only as many
                     // offsets as were requested; if the request has more offsets than the slot,
-                    // GetRegisterOffset is called past RegisterOffsetCount.
+                    // the offsets past RegisterOffsetCount are reported as 0.
                     for (int i = 0; i < offsets.Length; i++)
-                        offsets[i] = subscription.GetRegisterOffset(i);
+                        offsets[i] = i < subscription.RegisterOffsetCount ? subscription.GetRegisterOffset(i) : 0;
                     result = request.CreateResponse(_device.StationAddress, Port.Dsp,
                         subscription.Id, subscription.TimestampOffset, offsets);
                     break;
