@@ -98,10 +98,10 @@ namespace Melbenex.Firmware.Composition {
         public static readonly SemanticVersion MinVersion = new SemanticVersion(0, 0, 0, "proto", null);
 
         /// <summary>
-        /// The minor is taken with a shift of 10 here, while Create uses 9.
+        /// The minor is taken with a shift of 9 here, as Create uses.
         /// </summary>
         public static readonly SemanticVersion MaxVersion =
-            new SemanticVersion(FirmwareRelease.OldStyleFirmwareRelease.MaxVersion >> 20, FirmwareRelease.OldStyleFirmwareRelease.MaxVersion >> 10 & 0x7ff, 0x1ff).ToString().ParseSemanticVersion();
+            new SemanticVersion(FirmwareRelease.OldStyleFirmwareRelease.MaxVersion >> 20, FirmwareRelease.OldStyleFirmwareRelease.MaxVersion >> 9 & 0x7ff, 0x1ff).ToString().ParseSemanticVersion();
 
         /// <summary>
         /// Tells whether a version is accepted which is behind what is covered by the instance.
