@@ -23,7 +23,7 @@ namespace Melbenex.Firmware {
         public byte HardwareCompatibility { get; }
 
         /// <summary>
-        /// Release must not be null, since ToString dereferences it.
+        /// Release may be null, as for Empty; ToString then leaves the version out.
         /// </summary>
         [Description("Version of the running firmware which distinguishes it from other releases of the same development.")]
         [DisplayName("Release version")]
@@ -33,6 +33,6 @@ namespace Melbenex.Firmware {
         /// A zero HardwareCompatibility leaves out the "HW" prefix, giving for example "FW1_1.2.3"
         /// instead of "HW3_FW1_1.2.3".
         /// </summary>
-        public override string ToString() => (HardwareCompatibility != 0 ? "HW" + HardwareCompatibility + '_' : string.Empty) + Name + '_' + Release.ToString(null, CultureInfo.CurrentCulture);
+        public override string ToString() => (HardwareCompatibility != 0 ? "HW" + HardwareCompatibility + '_' : string.Empty) + Name + '_' + Release?.ToString(null, CultureInfo.CurrentCulture);
     }
 }
