@@ -66,9 +66,15 @@ namespace Melbenex.Firmware {
                 version = Create(v, family);
                 return true;
             }
-            // Hex.Parse can throw for text that is not hexadecimal, so this also may throw instead
-            // of returning false.
-            return SpecialDspFirmwareRelease.TryCreate(Melbenex.Numeric.Hex.Parse(format), family, out version);
+            // Hex.Parse can throw for text that is not hexadecimal; such text returns false.
+            int raw;
+            try {
+                raw = Melbenex.Numeric.Hex.Parse(format);
+            } catch (Exception e) when (e is FormatException || e is OverflowException || e is ArgumentException) {
+                version = null;
+                return false;
+            }
+            return SpecialDspFirmwareRelease.TryCreate(raw, family, out version);
         }
 
         /// <summary>Tells the compare order for the specified <see cref="IFirmwareRelease"/>.</summary>
