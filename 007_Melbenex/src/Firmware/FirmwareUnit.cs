@@ -17,7 +17,7 @@ namespace Melbenex.Firmware {
         public abstract string ToString(string format, IFormatProvider formatProvider);
 
         /// <summary>Gets the flash areas of this unit.</summary>
-        internal IEnumerable<IFlashArea> FlashAreas { get; }
+        internal IEnumerable<IFlashArea> FlashAreas { get; } = new List<IFlashArea>();
 
         /// <summary>Gets whether this unit is live.</summary>
         internal bool IsLive { get; }
