@@ -79,7 +79,7 @@ namespace Melbenex.Firmware {
                     }
                     break;
                 // 0.9.9 without a prerelease maps to "master", the name
-                // TryParseBackwardsCompatible turns back into an empty string.
+                // TryParseBackwardsCompatible turns back into 0.9.9.
                 case 9 when semanticVersion.Patch == 9 && semanticVersion.Prerelease is null:
                     result = "master";
                     break;
@@ -116,10 +116,10 @@ namespace Melbenex.Firmware {
             this string version,
             out SemanticVersion semanticVersion
         ) {
-            // "master" becomes an empty string, and the other inputs lose every "track" and
+            // "master" becomes 0.9.9, and the other inputs lose every "track" and
             // "locked" substring before parsing.
             if (version == "master")
-                version = string.Empty;
+                version = "0.9.9";
             else
                 version = Regex.Replace(version, "track|locked", string.Empty);
 
