@@ -61,7 +61,7 @@ namespace Melbenex.Acquisitions {
             acquirer.BeginInvoke(duration, asyncResult => {
                 try {
                     tcs.SetResult(acquirer.EndInvoke(asyncResult));
-                } catch (AcquisitionException ex) {
+                } catch (Exception ex) {
                     // The acquisition failure is rethrown to whoever awaits the task.
                     tcs.SetException(ex);
                 }
