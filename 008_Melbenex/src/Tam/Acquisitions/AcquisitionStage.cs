@@ -119,8 +119,8 @@ namespace Melbenex.Tam.Acquisitions {
         }
 
         /// <summary>
-        /// With a variable trigger this waits first for the trigger timeout and then for Duration;
-        /// otherwise it waits only for Duration.
+        /// With a variable trigger this waits first for the trigger timeout and then for the given
+        /// duration; otherwise it waits only for the given duration.
         /// </summary>
         internal void Wait(TimeSpan duration, ITamTrigger trigger, bool firstTakeAfterEnable) {
             if (duration <= TimeSpan.Zero)
@@ -155,7 +155,7 @@ namespace Melbenex.Tam.Acquisitions {
                         throw new InvalidTriggerException(trigger, string.Format(Melbenex.Tam.Properties.Resources.FormatTriggerAbsent, enableDate.ToLocalTime(), triggerDate.ToLocalTime()));
 
                     // Wait again to be sure to capture trigger position
-                    Wait(Duration, firstTakeAfterEnable);
+                    Wait(duration, firstTakeAfterEnable);
 
                     // Refresh to update start time
                     lock (Gate) {
@@ -168,7 +168,7 @@ namespace Melbenex.Tam.Acquisitions {
                         }
                     }
                 } else
-                    Wait(Duration, firstTakeAfterEnable);
+                    Wait(duration, firstTakeAfterEnable);
             }
         }
 
