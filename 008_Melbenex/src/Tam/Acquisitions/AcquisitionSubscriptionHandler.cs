@@ -132,7 +132,10 @@ namespace Melbenex.Tam.Acquisitions {
                             i = j;
                         }
 
-                        if (i < j) yield return new RawSegment(new BufferSegment(buffer, i, buffer.Closed - i));
+                        if (i < j) {
+                            yield return new RawSegment(new BufferSegment(buffer, i, buffer.Closed - i));
+                            i = buffer.Closed;
+                        }
 
                         while (i < buffer.Opened && !buffer.HasNext(i)) ++i;
                     }
