@@ -37,8 +37,8 @@ namespace Melbenex.Tam.Acquisitions {
 			// only makes sense together with PublishSpeed.ControlSpeed.
 			if(nsD <= Math.Min(usD, pD)) {
 				publishSpeed = PublishSpeed.ControlSpeed;
-				// The cast to ushort wraps silently once the cycle count exceeds 65535.
-				return (ushort)ns;
+				// The cycle count is capped at 65535, the largest divisor a ushort can hold.
+				return (ushort)Math.Min(ns, ushort.MaxValue);
 			} else if(usD <= pD) {
 				// The microsecond count is turned back into a rate. Example: 3 µs gives (int)(0.5
 				// + 333333.3) = 333333, so the rate itself is rounded a second time.
