@@ -50,8 +50,8 @@ namespace Melbenex.Tam.Acquisitions {
     internal abstract class TamVarSegment<T,TRawVariable> : IVariableSegment<T> where T:struct, IConvertible where TRawVariable : IVariableSegment<TamValue32[]> {
 
         /// <summary>
-        /// The converter gets the same raw array for both arguments, as the enumerator below calls
-        /// it that way.
+        /// The converter gets the low raw array and the matching high raw array; without a high
+        /// variable both arguments are the low array.
         /// </summary>
         protected abstract Func<TamValue32[], TamValue32[], T> GetValueConverter(int valueIndex, bool shrinkFloat40);
 
@@ -103,14 +103,14 @@ namespace Melbenex.Tam.Acquisitions {
                 yield break;
             var convert = GetValueConverter(ValueIndex, ShrinkFloat40);
 
-            // The high-word samples come after the low-word samples in one sequence.
-            var seamless = RawVariableHigh is null ? RawVariableLow : RawVariableLow.Concat(RawVariableHigh);
+            // Each low-word sample is paired with the high-word sample at the same position.
+            var seamless = RawVariableHigh is null ? RawVariableLow.Select(low => (low: low, high: low)) : RawVariableLow.Zip(RawVariableHigh, (low, high) => (low: low, high: high));
             foreach (var value in seamless) {
                 T converted;
                 try {
-                    // The low and high parts are not paired here; both arguments are the same
-                    // sample.
-                    converted = convert(value, value);
+                    // The low and high parts are paired here; without a high variable both
+                    // arguments are the same sample.
+                    converted = convert(value.low, value.high);
                 } catch (OverflowException) {
                     // A value that cannot be converted becomes default(T), which keeps the index
                     // positions.
@@ -123,7 +123,7 @@ namespace Melbenex.Tam.Acquisitions {
         }
 
         /// <summary>
-        /// Count follows the low variable only, even when a high variable is added to the sequence.
+        /// Count follows the low variable only, even when a high variable is assigned.
         /// </summary>
         public virtual int Count => RawVariableLow?.Count ?? 0;
     }
@@ -202,9 +202,9 @@ namespace Melbenex.Tam.Acquisitions {
                 // Shrinking reads both raw variables together, so the result is a single segment.
                 if (ShrinkFloat40)
                     return new[] { CreateSegment(RawVariableLow, RawVariableHigh) };
-                // Each raw segment becomes one typed segment that has no high part.
-                var wholeSegments = RawVariableHigh is null ? RawVariableLow.Segments : RawVariableLow.Segments.Concat(RawVariableHigh.Segments);
-                return wholeSegments.Select(seg => CreateSegment(seg, null));
+                // Each low raw segment becomes one typed segment, paired with the matching high segment if any.
+                var wholeSegments = RawVariableHigh is null ? RawVariableLow.Segments.Select(seg => CreateSegment(seg, null)) : RawVariableLow.Segments.Zip(RawVariableHigh.Segments, (low, high) => CreateSegment(low, high));
+                return wholeSegments;
             }
         }
 
