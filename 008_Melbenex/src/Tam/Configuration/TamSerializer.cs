@@ -145,9 +145,10 @@ namespace Melbenex.Tam.Configuration
         public static void Save(string path, object configuration)
         {
 			// The target folder is created first, so saving to a new path does not fail for a
-			// missing directory. A path without a directory part gives null here and makes
-			// CreateDirectory throw.
-			System.IO.Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
+			// missing directory. A path without a directory part needs no folder to be created.
+			var directory = System.IO.Path.GetDirectoryName(path);
+			if (!string.IsNullOrEmpty(directory))
+				System.IO.Directory.CreateDirectory(directory);
 			using (var serializer = new TamSerializer(path, configuration))
 				serializer.Save();
 		}
