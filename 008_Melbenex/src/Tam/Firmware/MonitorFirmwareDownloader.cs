@@ -47,6 +47,15 @@ namespace Melbenex.Tam.Firmware {
             return Support.ReadIsValid(destination.Address, backupDestination.Address);
         }
 
+        /// <summary>
+        /// Replaces each reported message by a fixed reading message.
+        /// </summary>
+        private sealed class ReadingProgress : IProgress<string> {
+            readonly IProgress<string> target;
+            public ReadingProgress(IProgress<string> target) { this.target = target; }
+            public void Report(string value) => target.Report(Resources.TransferProgress_Reading);
+        }
+
         #endregion private methods
 
 
@@ -85,11 +94,11 @@ namespace Melbenex.Tam.Firmware {
 
                 ulong marker;
                 using (var buffer = new MemoryStream(ReadBufferSize)) {
-                    Support.SpeedLimit = AbortSpeedLimitHere;
                     bool lastChunk;
                     // Restores the previous speed limit when this block ends, including on
                     // exceptions.
                     using (new DoOnce(abortSpeedLimit => Support.SpeedLimit = abortSpeedLimit, Support.SpeedLimit)) {
+                        Support.SpeedLimit = AbortSpeedLimitHere;
                         firmware.Position = 0;
                         firmware.Read(rawHeaderBuffer, 0, rawHeaderBuffer.Length);
                         marker = ReadNextSegment(rawHeaderBuffer, rawHeaderByteSize, out lastChunk);
@@ -113,7 +122,7 @@ namespace Melbenex.Tam.Firmware {
 
                             ReadFurtherSegments(firmware, buffer, hexByteSize, out lastChunk, out marker);
 
-                            var result = Support.WriteMessageFlasherSegments(buffer.GetBuffer(), flashable.Progress.Start, flashable.Progress.End, FirmwareProgressState.Writing, destination);
+                            var result = Support.WriteMessageFlasherSegments(buffer.ToArray(), flashable.Progress.Start, flashable.Progress.End, FirmwareProgressState.Writing, destination);
                             // Any result other than OK aborts the download and names the device
                             // from a fresh flasher info response.
                             if (result != OkCode)
@@ -153,7 +162,7 @@ namespace Melbenex.Tam.Firmware {
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods", MessageId = "1", Justification = "False positively. See task>run>lambda.")]
         public override string CheckFirmwareFile(string firmwareFile, IProgress<string> progress) {
             // Each progress message from the base check is replaced by a fixed reading message.
-            return base.CheckFirmwareFile(firmwareFile, s => progress.Report(Resources.TransferProgress_Reading));
+            return base.CheckFirmwareFile(firmwareFile, new ReadingProgress(progress));
         }
 
         /// <summary>
