@@ -48,7 +48,7 @@ namespace Melbenex.Tam.Firmware
         /// <remarks><para>This value contains the revision  and patch levels.</para>
         /// <seealso cref="FormatMinorRevision"/></remarks>
         [DisplayName("Product revision"), Description("The product revision number"), NonAdvanced]
-        public string Revision => $"{Firmware.FirmwareRelease.MajorRevision}.{((byte)FirmwareRelease.MinorRevision).ToString("X2")}.{FormatMinorRevision(FirmwareRelease.MinorRevision)}";
+        public string Revision => FirmwareRelease == null ? null : $"{Firmware.FirmwareRelease.MajorRevision}.{((byte)FirmwareRelease.MinorRevision).ToString("X2")}.{FormatMinorRevision(FirmwareRelease.MinorRevision)}";
 
 		static class Props
 		{
