@@ -68,9 +68,9 @@ namespace Melbenex.Tam.Firmware {
             DeleteFirmware(Device.Bootloader, sectoredFirmwareLength, 0f, 0.05f, progress);
 
             // Here we do no compression since the bootloader is not compressed by our compression app.
-            var block = new byte[(WriteBufferSize + FlashConstants.GeometryPacketByteSize) / FlashConstants.GeometryPacketByteSize * FlashConstants.GeometryPacketByteSize];
-            var writeByteLength = (int)Math.Min((uint)firmware.Length, (uint)WriteBufferSize);
-            firmware.Read(block, 0, writeByteLength);
+            var block = new byte[((int)firmware.Length + FlashConstants.GeometryPacketByteSize) / FlashConstants.GeometryPacketByteSize * FlashConstants.GeometryPacketByteSize];
+            var writeByteLength = (int)firmware.Length;
+            Array.Copy(firmware.ReadAllBytes(), block, writeByteLength);
             WriteImage(block, 0, 0.05f, 0.98f * (writeByteLength / (float)firmware.Length), 0, 0.05f, 1f, progress);
             Device.TamDevice.Service.CommitAssistantsCrc(Device.Bootloader.Area);
 
