@@ -192,10 +192,12 @@ namespace Melbenex.Tam.Modules {
             // Each parameter is reported as applied with its user input value before it is
             // registered; a duplicate name throws from Add.
             Lock(null, fieldInfos, p => {
+                if (filter != null && !filter(p)) return;
                 OnParameterApplied(p, p.UserInputValue);
                 parametersByName.Add(p.Name, p);
             });
             Lock(null, propertyInfos, p => {
+                if (filter != null && !filter(p)) return;
                 OnParameterApplied(p, p.UserInputValue);
                 parametersByName.Add(p.Name, p);
             });
@@ -275,7 +277,7 @@ namespace Melbenex.Tam.Modules {
             // Application is serialized on the register root, so several components sharing one
             // root do not apply at the same time.
             if (parametersByName != null)
-                lock (mappedRegisterRoot)
+                lock (mappedRegisterRoot ?? (object)parametersByName)
                     OnApplyParameters(); // Propagation to children is handled on OnModuleComponentChanged, which is raised by Apply().
             // OnApplyParameters runs before the individual parameters are applied; the result is
             // true if any Apply returned non-null.
