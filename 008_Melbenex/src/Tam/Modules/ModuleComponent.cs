@@ -284,6 +284,8 @@ namespace Melbenex.Tam.Modules
 			// value, judged by IsValueModified.
 			get
 			{
+				if (this is TamNonUserBackedParameter nonUserBacked && !nonUserBacked.HasPrepareValue)
+					return false;
 				var newValue = ValueAsObject;
 				var initial = AppliedValueAsObject;
 				return IsValueModified(newValue, initial);
@@ -400,7 +402,7 @@ namespace Melbenex.Tam.Modules
 			{
 				OnApplying();
 				var oldValue = AppliedValueAsObject;
-				AppliedValueAsObject = ValueAsObject;
+				AppliedValueAsObject = HasPrepareValue ? ValueAsObject : oldValue;
 				OnApplied(oldValue);
 
 				// The pending value is cleared only after OnApplied, so handlers still see it
