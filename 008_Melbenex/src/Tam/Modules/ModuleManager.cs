@@ -83,8 +83,8 @@ namespace Melbenex.Tam.Modules
 
 		#region methods
 		/// <summary>
-		/// Errors are collected, not thrown. An empty list means the assembly was loaded and its
-		/// module info recorded. A fatal exception still escapes.
+		/// Errors are collected, not thrown. An empty list means the assembly was loaded and any
+		/// module info it defines recorded. A fatal exception still escapes.
 		/// </summary>
 		internal IList<Exception> Load(AssemblyName assemblyName)
 		{
@@ -98,10 +98,10 @@ namespace Melbenex.Tam.Modules
 					.FirstOrDefault(a => AssemblyName.ReferenceMatchesDefinition(assemblyName, a.GetName()))
 					?? loadAndReferenceProtected(assemblyName, false);
 				var moduleInfo = new TamModuleInfo(_assemblyPaths[assemblyName]);
-				string path = moduleInfo.TamModuleInfoBaseType.FullName;
+				string path = moduleInfo.TamModuleInfoBaseType?.FullName;
 				// Modules are keyed by the full name of their base type. The first assembly seen
 				// for a key keeps it, and later ones with the same key are ignored.
-				if (!_modules.ContainsKey(path))
+				if (path != null && !_modules.ContainsKey(path))
 				{
 					_modules[path] = moduleInfo;
 					// After adding, other entries that Equal the new info are removed, so one
