@@ -1,8 +1,11 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Melbenex.Tam;
 using Melbenex.Tam.Configuration;
+using Melbenex.Tam.Periphery;
 using Melbenex.Tam.Registers;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Adapter.Simulation;
@@ -90,6 +93,18 @@ namespace Melbenex.Tests {
 					System.Threading.Thread.Sleep(20);
 				}
 				Assert.Equal(written, name.Read());
+			}
+		}
+
+		/// <summary>The encoder's three over-travel switches, all configured, count as three.</summary>
+		[Fact]
+		public void EncoderDigitalInputsCountAllConfiguredSwitches() {
+			using (var topology = new TamTopology(null)) {
+				const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+				var inputs = (EncoderDigitalInputDevice)Activator.CreateInstance(typeof(EncoderDigitalInputDevice), hidden, null, new object[] { Boot(topology).Station.Periphery, 0 }, null);
+				// The control register (6) holds two bits per switch: Signal, Monitor, Signal.
+				typeof(EncoderDigitalInputDevice).GetMethod("WriteRegister", hidden).Invoke(inputs, new object[] { 6u, 0b01_10_01u });
+				Assert.Equal(3, inputs.ControlCount);
 			}
 		}
 	}

@@ -37,17 +37,17 @@ namespace Melbenex.Tam.Periphery
 
                     case IR30Controls.Signal:
                     case IR30Controls.Monitor:
-                        return 1;
+                        break;
                 }
 
-                // Reached only for IR30 values not listed above.
+                // Reached for any IR30 value other than None.
                 switch (IR31Control)
                 {
                     case IR31Controls.None:
                         return 1;
                     case IR31Controls.Signal:
                     case IR31Controls.Monitor:
-                        return 2;
+                        break;
                 }
 
                 switch (IR32Control)
