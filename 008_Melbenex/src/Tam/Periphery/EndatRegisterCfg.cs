@@ -83,7 +83,7 @@ namespace Melbenex.Tam.Periphery {
     /// <summary>
     /// Gets data.
     /// </summary>
-    public UInt16 Data => (UInt16)(_receiveValue1 & DATA_MASK);
+    public UInt16 Data => (UInt16)(_receiveValue0 & DATA_MASK);
 
     /// <summary>
     /// Gets the address.
