@@ -205,14 +205,14 @@ namespace Melbenex.Tam.Periphery
                 try
                 {
                     // 0.001 s on a digital input gives 100 counts.
-                    var tictocs = (uint)(this._isEncoderDigIn ? value / TenNanoSeconds : value / TenMicroSeconds);
+                    var tictocs = (uint)checked((ushort)(this._isEncoderDigIn ? value / TenNanoSeconds : value / TenMicroSeconds));
                     this.rawValue &= ~DebounceTimeMask;
-                    // Values over 16 bits are masked off, not rejected; 65536 counts store as 0.
+                    // Values over 16 bits are rejected by the checked conversion above.
                     this.rawValue |= tictocs << DebounceOffset & DebounceTimeMask;
                 }
                 catch (OverflowException ex)
                 {
-                    throw new InvalidOperationException("Input debounce time is not generic across generations" + ex);
+                    throw new ArgumentException("Input debounce time is not generic across generations" + ex);
                 }
             }
         }
