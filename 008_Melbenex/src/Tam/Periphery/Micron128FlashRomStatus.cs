@@ -2,8 +2,8 @@ namespace Melbenex.Tam.Periphery {
 	using System.Diagnostics.CodeAnalysis;
 
 	/// <summary>
-	/// Same layout as the 32-Mbit status plus a mask for bit 0x40, which no property reads or
-	/// writes.
+	/// Same layout as the 32-Mbit status plus a mask for bit 0x40, which only the
+	/// ProtectedSectors getter reads.
 	/// </summary>
 	internal struct Micron128FlashRomStatus {
 		private const byte MASK_WIP = 0x01;
@@ -25,7 +25,7 @@ namespace Melbenex.Tam.Periphery {
 		public bool WriteEnabled => (this.rawValue & MASK_WEL) != 0;
 
 		public Micron128FlashRomProtection ProtectedSectors {
-			get => (Micron128FlashRomProtection)((this.rawValue & MASK_BPX) >> OFFSET_BPX);
+			get => (Micron128FlashRomProtection)(((this.rawValue & MASK_BPX) >> OFFSET_BPX) | ((this.rawValue & MASK_BP3) >> 3));
 			// Writes only bits 2 to 4. A protection value needing more than three bits overflows
 			// into bit 5, the top/bottom bit.
 			set => this.rawValue = (byte)((this.rawValue & ~MASK_BPX) | ((int)value << OFFSET_BPX));
