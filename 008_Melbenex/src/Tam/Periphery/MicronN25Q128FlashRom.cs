@@ -31,15 +31,15 @@ namespace Melbenex.Tam.Periphery {
 
 		/// <summary>
 		/// Clears the protected sectors, the top/bottom bit and the status-write lock in one write.
-		/// Bit 0x40 of the status is written back as read, so the value this driver sets only fills
-		/// the three-bit field.
+		/// Bit 0x40 of the status, the fourth block-protect bit, is cleared as well, so no sectors
+		/// stay protected.
 		/// </summary>
 		public override void Unprotect() {
 			var status = Status;
 			status.ProtectedSectors = Micron128FlashRomProtection.None;
 			status.Bottom = false;
 			status.StatusRegistersWriteDisabled = false;
-			WriteStatus(status.RawValue);
+			WriteStatus((byte)(status.RawValue & ~0x40));
 		}
 
 		/// <summary>
