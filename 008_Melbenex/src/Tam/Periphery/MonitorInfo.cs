@@ -69,8 +69,9 @@ namespace Melbenex.Tam.Periphery
 		public static MonitorInfo GetMonitorInfo(string name) {
 			// Matches by prefix, so a full assembly name such as "VO2753MC01A01IOLOG" finds
 			// "VO2753MC". A name that starts with both "VO2753MC" and "VO2753MCAddOn" matches two
-			// entries and is reported as ambiguous rather than picking the longer one.
+			// entries and resolves to the longer one.
 			var candidates = MonitorInfos.Where(mi => name.StartsWith(mi.Name, StringComparison.Ordinal)).ToArray();
+			candidates = candidates.Where(c => !candidates.Any(o => o.Name.Length > c.Name.Length)).ToArray();
 			switch (candidates.Length) {
 				case 0:
 					throw new ArgumentException($"Can't find module named '{name}'.");
@@ -89,14 +90,14 @@ namespace Melbenex.Tam.Periphery
 		/// <exception cref="ArgumentException">if no module is found.</exception>
 		public static MonitorInfo GetMonitorInfo(MonitorControllerDevice device) {
 			// The assembly name at this device's position is resolved through the same prefix
-			// lookup, so it throws when no or several modules match.
+			// lookup, so it throws when no module matches.
 			string an = device.Layout.AcquireAssemblyName(device.CluPosition, device.CpuId);
 			return GetMonitorInfo(an);
 		}
 
 		/// <summary>
 		/// The nine generated entries run from "VO0805MCA01" to "VO0805MCC03" and are all optional;
-		/// order here does not matter because lookup requires exactly one match.
+		/// order here does not matter because lookup takes the longest matching name.
 		/// </summary>
 		static readonly IEnumerable<MonitorInfo> MonitorInfos =
 			new[] {
