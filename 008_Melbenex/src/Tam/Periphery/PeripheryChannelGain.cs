@@ -20,9 +20,10 @@ namespace Melbenex.Tam.Periphery {
 		public void WriteValue(float scaledValue) {
 			// This is the inverse of ReadScaledValue: raw = (scaled + Offset) * Scale.
 			var adjustedValue = (scaledValue + Offset) * Scale;
-			// Values are clamped only at the top, to 2^Width - 1; for example, Width 8 gives 255.
-			// Negative results are not clamped, and the conversion to uint does not saturate them.
+			// Values are clamped at the top, to 2^Width - 1; for example, Width 8 gives 255.
+			// Negative results are clamped to zero before the conversion to uint.
 			adjustedValue = Math.Min(adjustedValue, MaxRegisterValue);
+			adjustedValue = Math.Max(adjustedValue, 0);
 			WriteValue((uint)adjustedValue);
 		}
 	}
