@@ -55,9 +55,9 @@ namespace Melbenex.Tam.Periphery {
         /// Writes the peripheries of all secondaries to the flash.
         /// </summary>
         public void Write() {
-            // Unlike ClearAll, this does not skip null entries.
+            // Like ClearAll, this skips null entries.
             foreach (var element in Items)
-                element.Write();
+                element?.Write();
         }
 
         /// <summary>
