@@ -21,7 +21,7 @@ namespace Melbenex.Tam.Periphery {
 		public float ReadScaledValue() {
 			// The division is done in float, which keeps the fractional part; an integer division
 			// would truncate it.
-			return (float)(ReadValue() - Offset) / Scale;
+			return (float)ReadValue() / Scale - Offset;
 		}
 	}
 }
