@@ -25,7 +25,7 @@ namespace Melbenex.Tam.Periphery {
 		public float ReadScaledValue() {
 			// The uint is promoted to float before Offset is subtracted, so the difference cannot
 			// wrap around as unsigned.
-			return (ReadValue() - Offset) / Scale;
+			return ReadValue() / Scale - Offset;
 		}
 	}
 }
