@@ -383,9 +383,8 @@ namespace Melbenex.Tam.Registers {
 		/// </summary>
 		/// <returns>This register, if it is an element of an array, or the first ancestor register being part of an array, or <see langword="null"/>.</returns>
 		public RegisterComposite FindAncestorArrayElement() {
-			// The search starts at the parent, so this component itself is never returned even
-			// when it is an array element.
-			for(var current = Parent; current != null; current = current.Parent) {
+			// The search starts at this component, so it is returned itself when it is an array element.
+			for(var current = this as RegisterComposite ?? Parent; current != null; current = current.Parent) {
 				if(current is RegisterArrayElement) {
 					return current;
 				}
@@ -403,8 +402,11 @@ namespace Melbenex.Tam.Registers {
 		/// <exception cref="ArgumentException">
 		/// .<see cref="IRegisterComponent.IsCommittable"/> == <see langword="false"/>.
 		/// </exception>
-		public void Commit() =>
-			Parent?.Commit();
+		public void Commit() {
+			foreach(var commitGroup in FindCommitGroups()) {
+				Commit(commitGroup);
+			}
+		}
 
 		/// <summary>
 		/// Commits this register, if it is committable.
@@ -610,8 +612,8 @@ namespace Melbenex.Tam.Registers {
 			configuration.HasCachedTime = true;
 			configuration.CachedTime = DateTime.Now;
 			configuration.Name = Name;
-			// RegisterOffset and TotalRegisterOffset both receive the total offset.
-			configuration.RegisterOffset = TotalOffset;
+			// RegisterOffset receives the relative offset, TotalRegisterOffset the total offset.
+			configuration.RegisterOffset = Offset;
 			configuration.TotalRegisterOffset = TotalOffset;
 			configuration.RegisterSize = Size;
 			configuration.RegisterType = GetType().ToString();
