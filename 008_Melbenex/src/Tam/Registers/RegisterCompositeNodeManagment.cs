@@ -152,7 +152,7 @@ namespace Melbenex.Tam.Registers {
 		/// Finds the child with the given name.
 		/// </summary>
 		bool ITamNodeComposite.TryGetNode(string name, out ITamNode node) {
-			// Unlike the public TryGetNode, array element aliases are not searched.
+			// Like the public TryGetNode, array element aliases are searched after direct children.
 			OnChildrenRequested();
 			var found = false;
 			ITamNode answer = null;
@@ -161,6 +161,15 @@ namespace Melbenex.Tam.Registers {
 					found = true;
 					answer = child;
 					break;
+				}
+			}
+			if(!found && this is RegisterArrayElement arrayElement) {
+				foreach(var elementArray in arrayElement.ElementArrayAliases) {
+					if(TryGetElementArrayMember(elementArray.Key, name, out IRegisterComponent member)) {
+						found = true;
+						answer = member;
+						break;
+					}
 				}
 			}
 			node = answer;
