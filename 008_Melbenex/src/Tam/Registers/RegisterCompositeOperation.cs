@@ -14,9 +14,9 @@ namespace Melbenex.Tam.Registers {
 		[Description("Indicates if at least one of the contained children is persistent.")]
 		public override bool IsPersistent {
 			get {
-				// Only direct register children are considered. Nested composites never make this
-				// true.
-				return Nodes.Any(child => child is ITamRegister register && register.IsPersistent);
+				// Direct register children and nested composites are considered.
+				return Nodes.Any(child => (child is ITamRegister register && register.IsPersistent)
+					|| (child is RegisterComposite composite && composite.IsPersistent));
 			}
 		}
 
