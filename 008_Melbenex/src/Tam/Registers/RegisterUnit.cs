@@ -35,7 +35,7 @@ namespace Melbenex.Tam.Registers {
 		/// and an optional offset. The ratio order is what decides which unit group gets which
 		/// text.
 		/// </summary>
-		static readonly Regex CompiledRegex = new Regex(@"(?'factor'[+|\-]?\d*(\.*\d+)?(e(\+|-)[0-9]+)?)(\*(?'siUnit'[\W\w]+)\/(?'registerUnit'[\W\w]+)|\*(?'registerUnit'[\W\w]+)\/(?'siUnit'[\W\w]+))?(\+?(?'offset'([-\+]+(\d*\.?\d*(e(\+|-)[0-9]+)?)|\d*\.?\d*(e(\+|-)[0-9]+)?))|\-?(?'offset'[-\+]+(\d*\.?\d*(e(\+|-)[0-9]+)?)|\d*\.?\d*(e(\+|-)[0-9]+)?))?",
+		static readonly Regex CompiledRegex = new Regex(@"^(?'factor'[+|\-]?\d*(\.*\d+)?(e(\+|-)[0-9]+)?)(\*(?'siUnit'[\W\w]+)\/(?'registerUnit'[\W\w]+)|\*(?'registerUnit'[\W\w]+)\/(?'siUnit'[\W\w]+))?(\+?(?'offset'([-\+]+(\d*\.?\d*(e(\+|-)[0-9]+)?)|\d*\.?\d*(e(\+|-)[0-9]+)?))|\-?(?'offset'[-\+]+(\d*\.?\d*(e(\+|-)[0-9]+)?)|\d*\.?\d*(e(\+|-)[0-9]+)?))?$",
 			RegexOptions.ExplicitCapture | RegexOptions.Singleline
 		);
 
