@@ -39,8 +39,8 @@ namespace Melbenex.Tam.Requests
             re.Add(Rule.Create(AxisState.MoveExecute, (mask) => (mask & AxisState.ErrorLimitReached) != 0, (axisState) => TamRequestState.Execute));
             // it may still is executing even though in a stop state: a new request overrides the current request
             re.Add(Rule.Create(AxisState.InStop | AxisState.Normal | AxisState.MotionInStop, (mask) => ((mask & AxisState.MoveMask) == AxisState.MoveExecute) || ((mask & AxisState.MoveComplyMask) == AxisState.MoveComply), (axisState) => TamRequestState.Execute));
-            // Same selector and predicate as the previous rule but yields Executed.
-            re.Add(Rule.Create(AxisState.InStop | AxisState.Normal | AxisState.MotionInStop, (mask) => ((mask & AxisState.MoveMask) == AxisState.MoveExecute) || ((mask & AxisState.MoveComplyMask) == AxisState.MoveComply), (axisState) => TamRequestState.Executed));
+            // Same selector and predicate as the previous rule and yields Execute as well.
+            re.Add(Rule.Create(AxisState.InStop | AxisState.Normal | AxisState.MotionInStop, (mask) => ((mask & AxisState.MoveMask) == AxisState.MoveExecute) || ((mask & AxisState.MoveComplyMask) == AxisState.MoveComply), (axisState) => TamRequestState.Execute));
 
             return re;
         }
