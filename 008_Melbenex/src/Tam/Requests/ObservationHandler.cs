@@ -68,8 +68,8 @@ namespace Melbenex.Tam.Requests
                                 Debug.Here($"*** Axis 9 changed: " + axisStatusOld +
                                 " ==> " + axisStatus);
                                 // packets[2] exists only when three packets were returned; with
-                                // two packets this index throws.
-                                if ((packets[2].TriggerCounter > 1) &&
+                                // two packets this check is skipped.
+                                if (packets.Length > 2 && (packets[2].TriggerCounter > 1) &&
                                     !s_axisStateChangesAllowed[axisStatusOld].Contains(axisStatus) &&
                                     (s_axisStateChangesAllowed[_lastAxisStatus[axis]].Contains(axisStatus)))
                                 {
