@@ -27,6 +27,11 @@ namespace Melbenex.Tam.Requests
             }
 
             RequestTracker tracker;
+            if (request == null)
+            {
+                return;
+            }
+
             // The lookup key is rebuilt from destination, source and session so it matches the
             // stored key.
             var ticket = new TamRequestIdentification(request.Identification.Destination, request.Identification.Session.CurrentSource.Value, request.Identification.Session);
