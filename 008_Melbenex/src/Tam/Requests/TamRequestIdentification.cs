@@ -84,7 +84,7 @@ namespace Melbenex.Tam.Requests
         /// </summary>
         public override bool Equals(object obj) => obj is TamRequestIdentification other && SessionId == other.SessionId && object.Equals(Destination, other.Destination);
 
-        public override int GetHashCode() => base.GetHashCode();
+        public override int GetHashCode() => unchecked((int)SessionId * 397) ^ (Destination?.GetHashCode() ?? 0);
         #endregion
     }
 }
