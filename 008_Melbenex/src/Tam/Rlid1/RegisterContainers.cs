@@ -59,7 +59,7 @@ namespace Melbenex.Tam.Rlid1 {
 			var registers = result.registers;
 			var i = 0;
 			registers[i++] = new TamArray<int>(result, shadow == null ? null : shadow.DeviceFunction, needsShadow, offset + 0, 4, access, browsableState, nameof(PersistentIdentifications.DeviceFunction), null, "The function of the device");
-			registers[i++] = new TamArray<int>(result, shadow == null ? null : shadow.ModuleIdentification, needsShadow, offset + 4, 4, access, browsableState, nameof(PersistentIdentifications.ModuleIdentification), null, "The identification of the module");
+			registers[i++] = new TamArray<int>(result, shadow == null ? null : shadow.ModuleIdentification, needsShadow, offset + 8, 4, access, browsableState, nameof(PersistentIdentifications.ModuleIdentification), null, "The identification of the module");
 			return result;
 		}
 
