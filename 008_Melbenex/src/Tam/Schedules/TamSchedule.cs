@@ -65,6 +65,10 @@ namespace Melbenex.Tam.Schedules
         /// <exception cref="IndexOutOfRangeException"><see cref="Count"/> is already equal to <see cref="Capacity"/>.</exception>
         public void Add(ScheduleEntry item)
         {
+            if (PrepareCount > Capacity)
+                throw new InvalidOperationException("PrepareCount is above Capacity.");
+            if (CurrentIndex >= Capacity)
+                throw new IndexOutOfRangeException("The schedule is full.");
             // The index is incremented before the commit so the device sees the new entry count.
             item.AppendTo(this, CurrentIndex++);  // must come before the next line
             if (State == ScheduleState.Execute)
