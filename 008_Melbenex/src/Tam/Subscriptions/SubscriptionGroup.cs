@@ -174,9 +174,9 @@ namespace Melbenex.Tam.Subscriptions {
                                         // the station.
                                         if (!infosByDevice.TryGetValue(key, out info)) {
                                             masterPool = new Downsampler();
-                                            master.Add(subscription.Subscribable);
+                                            info = new SubscribableGroup { subscription.Subscribable };
                                             masterPool.Enable();
-                                            infosByDevice.Add(key, master);
+                                            infosByDevice.Add(key, info);
                                         } else { // Downsampler for this device already exists.
                                             masterPool = info[0].Station.Subscriptions.Downsampling;
                                             Debug.Assert(masterPool.Enabled);
