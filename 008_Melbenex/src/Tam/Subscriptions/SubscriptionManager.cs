@@ -167,15 +167,15 @@ namespace Melbenex.Tam.Subscriptions
                 DefaultNotificationHandler);
 
         /// <summary>
-        /// bufferCapacity is not forwarded; this delegates to the chunk-size overload with the
-        /// default chunk size.
+        /// bufferCapacity is forwarded to the link manager, and the resulting group is wrapped like
+        /// the chunk-size overload does.
         /// </summary>
         public ISubscriptionGroup<THandler> Subscribe<THandler>(
             ISubscriptionHandlerFactory<THandler> subscriptionHandlerFactory,
             SubscriptionNotification notification,
             TimeSpan timeout,
             int bufferCapacity,
-            params IPublisher[] publishers) where THandler : class, ISubscriptionHandler => Subscribe(subscriptionHandlerFactory, notification, DefaultDequeueChunkSize, timeout, publishers);
+            params IPublisher[] publishers) where THandler : class, ISubscriptionHandler => new SubscriptionGroup<THandler>(notification, _linkSubscriptionManager.Subscribe(subscriptionHandlerFactory, notification, publishers, timeout, bufferCapacity, SubscriptionPurpose.Normal, null, null, DefaultNotificationHandler));
 
         public ISubscriptionGroup<THandler> Subscribe<THandler>(
             ISubscriptionHandlerFactory<THandler> subscriptionHandlerFactory,
