@@ -60,6 +60,10 @@ namespace Melbenex.Tam.Subscriptions {
             public uint Size => (uint)SubscribableFormatDatabase.GetDataSize(ValueType);
             public Type ValueType => FormattedType.Float24;
             public ISubscribable Master { get; }
+
+            public ShrunkenFloat40Subscribable(ISubscribable master) {
+                Master = master;
+            }
         }
         #endregion ISubscriptionParticipant
     }
