@@ -110,20 +110,22 @@ namespace Melbenex.Tam
         /// Forcefully sets the name.
         /// </summary>
         internal void SetName(string value, bool renameDuplicates) {
-            // The field is written before the duplicate check. If the check throws, the new name
-            // is still stored, but NameChanged is not raised.
-            name = value;
+            // The field is written after the duplicate check. If the check throws, the previous
+            // name is kept, and NameChanged is not raised.
+            var newName = value;
+            ITamNodeComposite parent = ParentNode;
             if (renameDuplicates) {
                 var index = 0;
                 // The loop skips a match on this node itself. Example: with "Axis" and "Axis_1"
                 // already taken by siblings, the new name becomes "Axis_2".
-                while (TryGetNode(name, out var node) && node != this) {
-                    name = value + "_" + ++index;
+                while (parent != null && parent.TryGetNode(newName, out var node) && node != this) {
+                    newName = value + "_" + ++index;
                 }
             }
-            else if (TryGetNode(name, out _)) {
-                throw new ArgumentException(TamMessages.NodeWithNameAlreadyExists(name), nameof(name));
+            else if (parent != null && parent.TryGetNode(newName, out var other) && other != this) {
+                throw new ArgumentException(TamMessages.NodeWithNameAlreadyExists(newName), nameof(name));
             }
+            name = newName;
 
             // NameChanged is raised here even when the value equals the previous name.
             OnNameChanged(EventArgs.Empty);
