@@ -151,7 +151,7 @@ namespace Melbenex.Tam {
 					if (NodeExists(reference.Address, out _, out var senderSystem)) {
 						yield return senderSystem;
 					} else {
-						yield return ConnectTo(reference.Address, reference.Address.AbsolutePath);
+						yield return ConnectTo(reference.Address, reference.Address.AbsolutePath, adapter);
 					}
 				}
 			}
