@@ -159,8 +159,19 @@ namespace Melbenex.TamMath {
                 throw new TamException("Matrix is not square");
 
             // A singular matrix gives 0 no matter what the diagonal holds; otherwise the result is
-            // the product of U's diagonal.
+            // the product of U's diagonal, signed by the parity of the row permutation.
             var d = IsNonsingular ? 1d : 0d;
+            if (pivotVector != null) {
+                var p = (int[])pivotVector.Clone();
+                for (var i = 0; i < p.Length; i++) {
+                    while (p[i] != i) {
+                        var t = p[p[i]];
+                        p[p[i]] = p[i];
+                        p[i] = t;
+                        d = -d;
+                    }
+                }
+            }
             for (var j = 0; j < UpperTriangularMatrixU.Row; j++) {
                 d *= UpperTriangularMatrixU[j, j];
             }
@@ -291,7 +302,11 @@ namespace Melbenex.TamMath {
                     }
                 }
             }
-            return X;
+            var rows = new int[MatrixH.Column];
+            for (var i = 0; i < rows.Length; i++) {
+                rows[i] = i;
+            }
+            return X.GetMatrix(rows, 0, nX - 1);
         }
     }
 
