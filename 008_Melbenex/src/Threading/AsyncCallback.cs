@@ -14,6 +14,10 @@ namespace Melbenex.Threading {
         /// Next index to hand out; it wraps at int.MaxValue.
         /// </summary>
         int _callbackIndex;
+        /// <summary>
+        /// Next index whose callback is due; it wraps at int.MaxValue.
+        /// </summary>
+        int _expectedCallbackIndex;
         readonly object _mutex = new object();
 
         /// <summary>
@@ -28,9 +32,9 @@ namespace Melbenex.Threading {
                 ThreadPool.RegisterWaitForSingleObject(((AsyncCallbackContext)(object)context).Result.AsyncWaitHandle, (_, timedOut) => {
                     Trace.Assert(!timedOut);
                     lock (_mutex) {
-                        // The next index due equals the next index to hand out minus the parked
-                        // count, which assumes every submitted context is either parked or done.
-                        var expectedCallbackIndex = _callbackIndex - _contexts.Count;
+                        // The next index due is tracked apart from the submit counter, since
+                        // submitted contexts may still be pending.
+                        var expectedCallbackIndex = _expectedCallbackIndex;
                         if (context.CallbackIndex > expectedCallbackIndex)
                             _contexts.Add(context);
                         else {
@@ -41,6 +45,7 @@ namespace Melbenex.Threading {
                                 // continues across the wrap.
                                 expectedCallbackIndex = (context.CallbackIndex + 1) % int.MaxValue;
                             } while (_contexts.TryGetAndRemove(c => c.CallbackIndex == expectedCallbackIndex, out context));
+                            _expectedCallbackIndex = expectedCallbackIndex;
                         }
                     }
                 }, null, -1, true);
