@@ -363,9 +363,9 @@ namespace Melbenex.TriaLink.Adapter.Net {
                         try {
                             callback(s.EndReceive(ar));
                         } catch (ObjectDisposedException) {
-                            throw new TimeoutException(string.Format("Timeout receiving data ({0}).", RemoteEndPoint));
+                            Trace.TraceInformation("Timeout receiving data ({0}).", RemoteEndPoint);
                         } catch (SocketException ex) {
-                            throw new TriaLinkAdapterException(Resources.NetworkReceivingFailedTemplate.Format(RemoteEndPoint.Address, RemoteEndPoint.Port), ex);
+                            Trace.TraceError(Resources.NetworkReceivingFailedTemplate.Format(RemoteEndPoint.Address, RemoteEndPoint.Port) + " " + ex.Message);
                         }
                     }, null);
                 }
@@ -506,7 +506,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
                     if (localSocket != null)
                         CloseSocket();
                     _localEndPointProvider = LocalEndPointProvider.Current;
-                    localSocket = CreateConnectionlessSocket(localEndPoint);
+                    LocalSocket = localSocket = CreateConnectionlessSocket(localEndPoint);
                     // Resets the remote endpoint because BeginReceiveFrom overwrites it with each
                     // sender.
                     _remoteEndPoint = _fixedRemoteEndPoint;
