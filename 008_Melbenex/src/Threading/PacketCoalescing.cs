@@ -55,10 +55,14 @@ namespace Melbenex.Threading {
                     packetsBefore = packetsAfter;
                     delayRemainder = _minDelay - watch.Elapsed;
                 }
+                int dispatched;
                 do {
+                    dispatched = 0;
                     do {
                         T nextPacket;
                         if (_queue.TryDequeue(out nextPacket)) {
+                            packetsBefore = _queue.Count;
+                            dispatched++;
                             _body(nextPacket);
 
                             watch.Restart();
@@ -76,7 +80,7 @@ namespace Melbenex.Threading {
                             throw new InvalidOperationException(Resources.PacketCoalescingInternalError);
                     }
                     while (packetsBefore > 0);
-                } while (Interlocked.Decrement(ref _dequeueing) > 0);
+                } while (Interlocked.Add(ref _dequeueing, -dispatched) > 0);
             }
         }
     }
