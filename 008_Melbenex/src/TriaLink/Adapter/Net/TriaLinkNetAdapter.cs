@@ -124,7 +124,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
             // Addresses are captured before the wait so the known set is fixed for the whole
             // discovery.
             var knownAddresses = knownHosts.Select(h => h.Address).ToArray();
-            var responses = new List<Tuple<IPAddress, string, IPAddress, int>>();
+            var responses = new ConcurrentQueue<Tuple<IPAddress, string, IPAddress, int>>();
             var watch = Stopwatch.StartNew();
 
             var channels = NetworkChannel.CreateBroadcast(nic, remoteDiscoveryPort);
@@ -135,8 +135,8 @@ namespace Melbenex.TriaLink.Adapter.Net {
                         var roundTripTime = watch.Elapsed.TotalMilliseconds.ToInt32();
                         var response = GetResponse(description, roundTripTime);
                         Debug.Assert(response.Item1 != null);
-                        // Responses are added from several channel callbacks into a plain list.
-                        responses.Add(response);
+                        // Responses are added from several channel callbacks into a concurrent queue.
+                        responses.Enqueue(response);
                     });
                 } catch (TriaLinkAdapterException ex) {
                     exceptions.TryAdd(ex);
