@@ -112,8 +112,9 @@ namespace Melbenex.TriaLink.Groups {
         }
         internal Addressee GetGroup(GroupOwnership ownership, IReadonlyBitSet memberSet) {
             // Broadcast requires a null set and every other ownership a non-null one; a broadcast
-            // call still reaches the enumerator below with a null set.
+            // call returns the broadcast group directly.
             if ((ownership == GroupOwnership.Broadcast) != (memberSet == null)) throw new ArgumentException("A Broadcast group must have a null bitset, all other groups' memberSet can not be null.");
+            if (ownership == GroupOwnership.Broadcast) return _broadcastGroup;
 
             IEnumerator<int> enumerator = memberSet.GetEnumerator();
             var memberCount = 0;
@@ -132,9 +133,9 @@ namespace Melbenex.TriaLink.Groups {
 
             foreach (var pair in _addressees) {
                 if (pair.Key.Ownership == ownership) {
-                    // This is a reference comparison of the sets, so only the same set instance is
+                    // The sets are compared by their members, so an equal set built elsewhere is
                     // found.
-                    if (pair.Key.MemberSet == memberSet) {
+                    if (SameMembers(pair.Key.MemberSet, memberSet)) {
                         result = pair;
                         found = true;
                         break;
@@ -142,6 +143,19 @@ namespace Melbenex.TriaLink.Groups {
                 }
             }
             return found ? result.Value : null;
+        }
+
+        private static bool SameMembers(IReadonlyBitSet a, IReadonlyBitSet b) {
+            if (a == null || b == null) return Object.ReferenceEquals(a, b);
+            IEnumerator<int> x = a.GetEnumerator();
+            IEnumerator<int> y = b.GetEnumerator();
+            while (true) {
+                bool hasX = x.MoveNext();
+                bool hasY = y.MoveNext();
+                if (hasX != hasY) return false;
+                if (!hasX) return true;
+                if (x.Current != y.Current) return false;
+            }
         }
 
 
