@@ -21,7 +21,7 @@ namespace Melbenex.TriaLink.Groups
         [NonAdvancedAttribute]
         [Category("Monitoring")]
         [Description("The operational status of this NIC.")]
-        public OperationalStatus Status => Nic.OperationalStatus;
+        public OperationalStatus Status => Nic == null ? OperationalStatus.Unknown : Nic.OperationalStatus;
 
         /// <summary>
         /// Gets a value indicating whether this NIC is enabled.
