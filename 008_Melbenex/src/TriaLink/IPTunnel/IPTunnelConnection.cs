@@ -118,7 +118,7 @@ namespace Melbenex.TriaLink.IPTunnel {
 				Debug.Assert(connection != null, nameof(connection) + " != null");
 				// Mirrors Receiver.Create: exactly one of sender or receiver gets the subclass
 				// that disposes the client stream.
-				return connection.ServerIsSender ? new Sender(connection) : new ClientSender(connection);
+				return connection.ServerIsSender ? new ClientSender(connection) : new Sender(connection);
 			}
 
 			public virtual void Dispose() {
