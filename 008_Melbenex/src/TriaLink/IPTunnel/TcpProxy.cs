@@ -55,19 +55,18 @@ namespace Melbenex.TriaLink.IPTunnel {
                     var buffer = new byte[96];
 
                     var stream = _client.GetStream();
-                    // The first read is started before the loop so that each iteration can start
-                    // the next read before awaiting the send, overlapping receive and send.
+                    // The first read is started before the loop; each iteration starts the next
+                    // read once the send has completed.
                     var readTask = stream.ReadAsync(buffer, 0, Math.Min(_connection.Protocol.MaxDataLength, 96));
                     while (true) {
                         var length = await readTask.ConfigureAwait(false);
                         // A zero-length read means the client has shut down its side, which ends
                         // the pump normally.
                         if (length == 0) break;
-                        // The next read reuses the same buffer while SendAsync still gets the old
-                        // contents, so SendAsync must have consumed the bytes before the read
-                        // completes.
-                        readTask = stream.ReadAsync(buffer, 0, Math.Min(_connection.Protocol.MaxDataLength, 96));
+                        // The next read reuses the same buffer, so it starts only after SendAsync
+                        // has completed with the old contents.
                         await _connection.SendAsync(buffer, 0, length).ConfigureAwait(false);
+                        readTask = stream.ReadAsync(buffer, 0, Math.Min(_connection.Protocol.MaxDataLength, 96));
                     }
                     cs.SetResult(true);
                 } catch (Exception exception) {
@@ -75,6 +74,7 @@ namespace Melbenex.TriaLink.IPTunnel {
                     throw;
                 } finally {
                     _client.Close();
+                    _connection.Abort();
                     _tunnel._connections.TryRemove(_connection.ClientPort, out _);
                 }
             }
@@ -117,7 +117,13 @@ namespace Melbenex.TriaLink.IPTunnel {
             try {
                 while (true) {
                     var client = await _listener.AcceptTcpClientAsync().ConfigureAwait(false);
-                    var connection = await ProxyConnection.ConnectAsync(this, client).ConfigureAwait(false);
+                    ProxyConnection connection;
+                    try {
+                        connection = await ProxyConnection.ConnectAsync(this, client).ConfigureAwait(false);
+                    } catch {
+                        client.Close();
+                        continue;
+                    }
                     // Each connection is pumped on its own task, so a slow client does not block
                     // further accepts.
                     TaskEx.Start(connection.Redirect);
