@@ -1051,9 +1051,9 @@ namespace Melbenex.TriaLink.Packets
         /// </summary>
         public bool VerifyFirmware => Data0.GetBool(Data0Offset.StopDrive, Data0Mask.FirmwareVerify);
 
-        // The header word is read here with the Data0 offset and mask, using the top two bits:
-        // 0x8000_0000 shifted right by 30 gives 2.
-        int IFirmwareStatusResponse.AddressedFirmware => (int)Header.GetUInt32(Data0Offset.AddressedFirmwareReadWrite, Data0Mask.AddressedFirmwareReadWrite);
+        // Data0 is read here with the control selector's offset and mask, bits 3 and 4:
+        // 0x10 shifted right by 3 gives 2.
+        int IFirmwareStatusResponse.AddressedFirmware => (int)Data0.GetUInt32(Data0Offset.AddressedFirmwareCtrl, Data0Mask.AddressedFirmwareCtrl);
 
         /// <summary>
         /// <para>Image byte size.</para>
@@ -1106,7 +1106,7 @@ namespace Melbenex.TriaLink.Packets
         /// <summary>
         /// <para>TamaVM firmware ID.</para>
         /// </summary>
-        public uint TamaVirtualMachineId => Data3.GetUInt32(16, 0xFFFF);
+        public uint TamaVirtualMachineId => Data3.GetUInt32(16, 0xFFFF0000);
 
         #endregion
 
@@ -1287,13 +1287,12 @@ namespace Melbenex.TriaLink.Packets
             Data0Offset.RegisterAddress1,
             Data0Mask.RegisterAddress1);
 
-        // The write values follow the indices in Data1 to Data3. Data1 therefore holds both Index1
-        // in its low half and all of Value0.
-        TamValue32 IUriWriteRequest.Value0 => Data1;
+        // The write values follow the indices in Data2 to Data4.
+        TamValue32 IUriWriteRequest.Value0 => Data2;
 
-        TamValue32 IUriWriteRequest.Value1 => Data2;
+        TamValue32 IUriWriteRequest.Value1 => Data3;
 
-        TamValue32 IUriWriteRequest.Value2 => Data3;
+        TamValue32 IUriWriteRequest.Value2 => Data4;
 
         #endregion
 
