@@ -142,8 +142,8 @@ namespace Melbenex.TriaLink.Packets
 
         #region Status indices
         /// <summary>
-        /// CrcError covers bits 0 to 7, but its offset in RxWord5Offset is 6, so the count read is
-        /// (word &amp; 0xFF) &gt;&gt; 6, which can only be 0 to 3.
+        /// CrcError covers bits 0 to 7, and its offset in RxWord5Offset is 0, so the count read is
+        /// (word &amp; 0xFF), which can be 0 to 255.
         /// </summary>
         private static class RxWord5Masks
         {
@@ -169,7 +169,7 @@ namespace Melbenex.TriaLink.Packets
         /// </summary>
         private static class RxWord5Offset
         {
-            public const int CrcError = 6;
+            public const int CrcError = 0;
             public const int ReceiveOverflowCount = 16;
         }
 
