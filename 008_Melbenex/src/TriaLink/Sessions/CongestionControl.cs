@@ -13,11 +13,12 @@ namespace Melbenex.TriaLink.Sessions {
 
 			// Only sessions not yet broken are counted; a broken one is deactivated at once.
 			if(sessionInCreation.BrokenBy==Status.Unknown) {
+				var counted=new HashSet<TriaLinkStation>();
 				foreach(var group in sessionInCreation.Groups) {
 					foreach(TriaLinkStation addressee in group.GetAddressees()) {
-						// Counting happens only for addressees not already tracked, so a station
+						// Counting happens only for addressees not already seen in this session, so a station
 						// is added at most once per activation.
-						if(URLUnknownAddressees==null || !URLUnknownAddressees.ContainsKey(addressee)) {
+						if(counted.Add(addressee)) {
 							AddAddressee(sessionInCreation, addressee);
 						}
 					}
