@@ -77,9 +77,9 @@ namespace Melbenex.TriaLink.Subscriptions {
 			// Try to abort the allocation session if still active.
 			if(jobPublicationStart!=null) {
 				jobPublicationStart.ExpectedCompleted-=OnPublicationCompleted;
-				jobSubscriptionStart.PartialResponseArrived-=OnSubscriptionResponseArrived;
-				jobSubscriptionControl.PartialResponseArrived-=OnEnableSubscriptionResponseArrived;
-				jobSubscriptionEnd.PartialResponseArrived-=OnSubscriptionResponseArrived;
+				if(jobSubscriptionStart!=null) jobSubscriptionStart.PartialResponseArrived-=OnSubscriptionResponseArrived;
+				if(jobSubscriptionControl!=null) jobSubscriptionControl.PartialResponseArrived-=OnEnableSubscriptionResponseArrived;
+				if(jobSubscriptionEnd!=null) jobSubscriptionEnd.PartialResponseArrived-=OnSubscriptionResponseArrived;
 				jobPublicationStart=null;
 			}
 			if(jobPublicationControl!=null) {
@@ -198,9 +198,13 @@ namespace Melbenex.TriaLink.Subscriptions {
 		}
 
 		void OnSubscriptionResponseArrived(object sender, EventArgs<ISessionResult> e) {
+			// Only the initial subscribe session builds the layout and starts enabling.
+			if(sender != jobSubscriptionStart) {
+				return;
+			}
 			// do not long do within response arrived
 			// create enable job
-			if(e.Data[0].Status == PartialStatus.Ok) {
+			if((PartialStatus)e.Data[0].Status == PartialStatus.Ok) {
 
 				GetSubscriptionLayout(out var registerOffsets, out var dataSizes);
 
@@ -315,7 +319,7 @@ namespace Melbenex.TriaLink.Subscriptions {
 			} else {
 				// Successfull result after responses have come back. Continue.
 
-				jobPublicationControl.PartialResponseArrived+=OnEnableSubscriptionResponseArrived;
+				jobPublicationControl.PartialResponseArrived-=OnEnableSubscriptionResponseArrived;
 
 				jobSubscriptionControl = null;
 				jobPublicationControl = null;
@@ -357,6 +361,7 @@ namespace Melbenex.TriaLink.Subscriptions {
 			subscriptionAcknowledgeTaskSource=new TaskCompletionSource<object>();
 
 			GetSubscriptionLayout(out var registerOffsets, out var dataSizes);
+			Chunk = new TamValue32[0];
 
 			var counts = registerOffsets.Length;
 			var subscriptionValues = new AddressingDataChunk[counts];
