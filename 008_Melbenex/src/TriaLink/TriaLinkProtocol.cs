@@ -505,8 +505,8 @@ namespace Melbenex.TriaLink
 			packet[StatusPacket.HeaderWordOffset] = new TamValue32(StatusPacket.MessagingTypeValue);
 			packet[StatusPacket.MessagingWord0Offset] = (
 				assign
-				? StatusPacket.TxWord0Masks.ReadGroupAssignment
-				: StatusPacket.TxWord0Masks.WriteGroupAssignment) |
+				? StatusPacket.TxWord0Masks.WriteGroupAssignment
+				: StatusPacket.TxWord0Masks.ReadGroupAssignment) |
 				new TamValue32((assign ? 0 : 1u) << StatusPacket.RetireGroupMembershipBit) | // Tolerated by all firmwares.
 				new TamValue32((uint)Safety0TxWord0Mask)
 				;
