@@ -10,8 +10,8 @@ namespace Melbenex.Collections
     internal class CircularQueue<T> : IProducerConsumerCollection<T>
     {
         private readonly T[] _memory;
-        private int _head;
-        private int _tail;
+        private volatile int _head;
+        private volatile int _tail;
 
         /// <summary>
         /// Creates a queue of given size.
