@@ -205,7 +205,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
                     property = new Property(properties["DefaultUsbResponseTimeout"]) {
                         Name = SettingsKey,
                         PropertyType = typeof(bool),
-                        DefaultValue = false,
+                        DefaultValue = true,
                     };
                     var attributes = property.Attributes;
                     // Stored as an invariant-culture string so the default reads back as true
