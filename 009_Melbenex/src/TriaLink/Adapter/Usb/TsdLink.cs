@@ -55,7 +55,7 @@ namespace Melbenex.TriaLink.Adapter.Usb
         public bool LocalBusAccessIsCpuBound => true;
 
         /// <inheritdoc/>
-        public BootManager CreateBootManager(ITriaLinkBootProtocol protocol)
+        public virtual BootManager CreateBootManager(ITriaLinkBootProtocol protocol)
             => new TsdBootManager(protocol);
     }
 }
