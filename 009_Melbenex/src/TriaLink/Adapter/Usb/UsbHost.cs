@@ -127,7 +127,7 @@ namespace Melbenex.TriaLink.Adapter.Usb {
     }
 
     private void LoadMonitors() {
-      // Starts signaled and is reset on removal, so the wait after each download lasts until the
+      // Is reset before each download and on removal, so the wait after each download lasts until the
       // device re-enumerates, up to 10 seconds.
       using (var deviceAttached = new ManualResetEvent(true)) {
         EventHandler deviceRemovedHandler = (s, e) => deviceAttached.Reset();
@@ -138,7 +138,10 @@ namespace Melbenex.TriaLink.Adapter.Usb {
           // Snapshots the devices because downloads change the list while iterating.
           foreach (var device in GetObservers().ToArray()) {
             // A device without a manufacturer string still runs without monitor firmware.
-            if (string.IsNullOrEmpty(device.Manufacturer)) LoadMonitor(device, deviceAttached);
+            if (string.IsNullOrEmpty(device.Manufacturer)) {
+              deviceAttached.Reset();
+              LoadMonitor(device, deviceAttached);
+            }
           }
         }
         finally {
