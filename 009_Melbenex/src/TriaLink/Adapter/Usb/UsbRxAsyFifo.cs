@@ -69,6 +69,11 @@ namespace Melbenex.TriaLink.Adapter.Usb
         {
             if (Buffer.Count == 0)
                 return null;
+            if (Buffer.Count < 32)
+            {
+                Buffer = new ArraySegment<byte>(Buffer.Array, 0, 0);
+                return null;
+            }
             var footer = new TamValue32[8];
             var b = Buffer.Array;
             var o = Buffer.Offset;
