@@ -197,14 +197,17 @@ namespace Melbenex.Configuration {
 				// Every other retriever gets Fallback instead. That includes re-entrant calls made
 				// while Change runs, such as event handlers or the settings store reading Current.
 				var retrieverCount = Interlocked.Increment(ref Workspace.retrieverCount);
-				// A command-line workspace takes precedence over the saved setting.
-				var result = current ?? (
-					retrieverCount == 1
-						? Change(WorkspaceFromCommandLine ?? ResolvedWorkspacePath)
-						: Fallback
-					);
-				Interlocked.Decrement(ref Workspace.retrieverCount);
-				return result;
+				try {
+					// A command-line workspace takes precedence over the saved setting.
+					var result = current ?? (
+						retrieverCount == 1
+							? Change(WorkspaceFromCommandLine ?? ResolvedWorkspacePath)
+							: Fallback
+						);
+					return result;
+				} finally {
+					Interlocked.Decrement(ref Workspace.retrieverCount);
+				}
 			}
 		}
 
