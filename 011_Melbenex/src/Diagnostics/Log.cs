@@ -43,6 +43,7 @@ namespace Melbenex.Diagnostics {
 				// wait or, when they are the initializing thread itself, fall back to the internal
 				// source.
 				if (Interlocked.Exchange(ref initializing, 1) == 0) {
+					try {
 					// Re-read under the flag, because another thread may have finished and
 					// published the source between the first check and the exchange.
 					s = source;
@@ -55,8 +56,11 @@ namespace Melbenex.Diagnostics {
 						// Initialize constructs listeners whose constructors may themselves log;
 						// the thread-static flag routes that re-entry to the internal source
 						// instead of spinning on its own flag.
-						Initialize(s);
-						initializingOnThisThread = false;
+						try {
+							Initialize(s);
+						} finally {
+							initializingOnThisThread = false;
+						}
 						// The handler is attached only on the branch that built the source, so it
 						// is registered once per app domain.
 						AppDomain.CurrentDomain.ProcessExit += (sender, args) => Shutdown();
@@ -64,10 +68,12 @@ namespace Melbenex.Diagnostics {
 						// sees a source without its listeners.
 						source = s;
 					}
+					} finally {
 					// Clearing the flag releases threads spinning below; the barrier makes the
 					// published source visible before they re-read it.
 					initializing = 0;
 					Thread.MemoryBarrier();
+					}
 				} else if (initializingOnThisThread) {
 					// Re-entrant call during initialization on this thread: log to the internal
 					// source rather than deadlock waiting on itself.
