@@ -22,6 +22,9 @@ namespace Melbenex.IO
 
         public void Compress(string source, string destination, string exclusionPattern)
         {
+            canceled = false;
+            Thread.MemoryBarrier();
+
             // Prepare destination:
             if (File.Exists(destination))
             {
