@@ -22,6 +22,7 @@ namespace Melbenex.Threading {
 
         readonly EventWaitHandle _signal = new AutoResetEvent(false);
         readonly ReferenceCounter _operationCounter = new ReferenceCounter();
+        readonly object _processLock = new object();
 
         Thread _marshaller;
         Exception _callBackException;
@@ -130,14 +131,14 @@ namespace Melbenex.Threading {
         /// The message marshalling thread's main method.
         /// </summary>
         void Marshal() {
-            // The thread also stops when a newer marshaller has replaced it, so an old thread
-            // never takes work from its successor.
+            // The thread also stops when a newer marshaller has replaced it, and the lock keeps an
+            // old thread from running callbacks alongside its successor.
             while (_operationCounter.Positive && ReferenceEquals(_marshaller, Thread.CurrentThread)) {
                 _signal.WaitOne();
-                ProcessQueue();
+                lock (_processLock) ProcessQueue();
             }
             // Drains callbacks posted between the final wait and the loop exit.
-            ProcessQueue();
+            lock (_processLock) ProcessQueue();
         }
 
 
@@ -272,9 +273,9 @@ namespace Melbenex.Threading {
             // http://msdn.microsoft.com/en-us/magazine/cc163328.aspx#S3 Implementing a SynchronizationContext: SendOrPostCallback
             if (d == null) throw new ArgumentNullException("d");
             Exception failure = null;
-            // Called on the marshaller itself, the callback runs inline, as waiting here would
-            // deadlock.
-            if (ReferenceEquals(Thread.CurrentThread, _marshaller)) {
+            // Called on the marshaller itself, or on a replaced one still running callbacks under
+            // the lock, the callback runs inline, as waiting here would deadlock.
+            if (ReferenceEquals(Thread.CurrentThread, _marshaller) || Monitor.IsEntered(_processLock)) {
                 try {
                     d(state);
                 } catch (Exception ex) {
@@ -282,17 +283,26 @@ namespace Melbenex.Threading {
                 }
             } else if (_operationCounter.Positive) {
                 using (var evh = new ManualResetEvent(false)) {
-                    Post(s => {
+                    SendOrPostCallback wrapper = s => {
                         try {
                             d(s);
                         } catch (Exception ex) {
                             failure = ex;
                         }
                         evh.Set();
-                    }, state);
+                    };
+                    CheckMarshalledException();
+                    bool queued;
+                    lock (_queue) {
+                        queued = _operationCounter.Positive;
+                        if (queued) {
+                            _queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(wrapper, state));
+                            _signal.Set();
+                        }
+                    }
                     // Waits without a timeout; if Dispose clears the queue first, this call never
                     // returns.
-                    evh.WaitOne();
+                    if (queued) evh.WaitOne();
                 }
             }
             // A failure is wrapped the same way as a marshalled exception, keeping the original as
