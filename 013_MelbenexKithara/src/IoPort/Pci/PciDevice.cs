@@ -68,7 +68,7 @@ namespace Melbenex.Kithara.IoPort.Pci {
 					);
 		}
 		/// <summary>
-		/// Filters by sub-IDs after the vendor/device match. The devices that do not match are not
+		/// Filters by sub-IDs after the vendor/device match. The devices that do not match are
 		/// disposed here.
 		/// </summary>
 		public static PciDevice[] FindPciDevices(
@@ -84,6 +84,7 @@ namespace Melbenex.Kithara.IoPort.Pci {
 					&& d.SubsystemId == subsystemId) {
 					result.Add(d);
 				}
+				else (item as IDisposable)?.Dispose();
 			}
 			return result.ToArray();
 		}
