@@ -103,6 +103,7 @@ namespace Melbenex.Kithara.IoPort.Pci
 			// A struct assignment copies the header fields, so later header edits through Command
 			// leave the original copy's header as it was.
 			this.originalConfigurationSpace = configurationSpace;
+			this.originalConfigurationSpace.registers = (byte[])configurationSpace.registers.Clone();
 			this.configurationSpace = configurationSpace;
 		}
 
@@ -207,7 +208,7 @@ namespace Melbenex.Kithara.IoPort.Pci
 				// becomes 0x0101FF (IDE_CONTROLLER), and 0x0E0001 becomes 0x0E00FF (I2O).
 				if ((rawClassCode & 0xFFFF00) == 0x010100)
 					classCode = (ClassCodeType)(rawClassCode | 0xFF);
-				else if ((rawClassCode & 0xFFFF00) == 0x060400)
+				else if ((rawClassCode & 0xFFFF00) == 0x060800)
 					classCode = (ClassCodeType)(rawClassCode | 0xFF);
 				else if ((rawClassCode & 0xFFFF00) == 0x0E0000 && rawClassCode != 0x0E0000)
 					classCode = (ClassCodeType)(rawClassCode | 0xFF);
@@ -508,6 +509,7 @@ namespace Melbenex.Kithara.IoPort.Pci
 			// The current copy is replaced first so that the following write sends the original
 			// values, and the cache then matches what was written.
 			this.configurationSpace = this.originalConfigurationSpace;
+			this.configurationSpace.registers = (byte[])this.originalConfigurationSpace.registers.Clone();
 			this.WriteConfigurationSpace();
 		}
 
