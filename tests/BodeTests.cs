@@ -38,6 +38,17 @@ namespace Melbenex.Tests {
 			Assert.Equal(-3.01, 20 * Math.Log10(response[2].Magnitude), 2);
 		}
 
+		/// <summary>A response that stays below the limits even at the stimulus' default amplitude: the sweep must not drive the axis harder.</summary>
+		[Fact]
+		public void NeverStimulatesAboveTheDefaultAmplitude() {
+			var parameters = new BodeParameters(new[] { 100.0, 100.0 }, new Range(10, 1000), 2, ScaleType.Logarithmic, TimeSpan.Zero);
+			using (var logic = new BodeLogic()) {
+				var spectrum = logic.GetBodeSpectrum(new LowPassAxis(), parameters);
+				Assert.Equal(2, spectrum.Count);
+				Assert.All(spectrum.GetInput(), amplitude => Assert.InRange(amplitude, 0, 1.0));
+			}
+		}
+
 		sealed class Info : IVariableInfo {
 			public Info(string name) { Name = name; }
 			public object Name { get; }

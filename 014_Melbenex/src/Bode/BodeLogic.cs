@@ -217,7 +217,7 @@ namespace Melbenex.Bode {
                     stepCounter--;
                     _state = State.RampingDown;
                     acquisitionException = new BodeException("Auto range down", normalStepsCount);
-                  } else if (tooSmall) {
+                  } else if (tooSmall && stepCounter < 0) {
                     stepCounter++;
                     _state = State.RampingUp;
                     acquisitionException = new BodeException("Auto range up", normalStepsCount);
@@ -234,7 +234,8 @@ namespace Melbenex.Bode {
                   }
                   break;
                 case State.RampingUp:
-                  if (tooSmall) {
+                  // The amplitude never exceeds DefaultValue, the top of the dynamic range.
+                  if (tooSmall && stepCounter < 0) {
                     stepCounter++;
                     acquisitionException = new BodeException("Auto range up", normalStepsCount);
                   } else {
