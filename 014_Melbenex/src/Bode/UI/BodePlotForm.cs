@@ -93,6 +93,7 @@ namespace Melbenex.Bode.UI {
                     this.Close();
                 } catch (BodeException exception) {
                     this.ShowFailure("Saving Bode Spectrum", exception);
+                    e.Cancel = true;
                 }
             }
         }
@@ -104,9 +105,9 @@ namespace Melbenex.Bode.UI {
             this.saveFileDialog.CustomPlaces.Add(new FileDialogCustomPlace(Workspace.Current.MeasurementPath));
             this.saveFileDialog.InitialDirectory = Settings.Instance.GetLastPath(Workspace.MeasurementArtifactType);
             this.saveFileDialog.FileName = Workspace.AddDateTime("Bode " + this.Spectrum.Axis.ShortCharacteristics);
-            this.saveFileDialog.ShowDialog();
-            // The window closes once the dialog returns, whether the user saved or cancelled.
-            this.Close();
+            // The window closes only once the user has saved; cancelling keeps it open.
+            if (this.saveFileDialog.ShowDialog() == DialogResult.OK)
+                this.Close();
         }
 
         void OnCloseButtonClick(object sender, EventArgs e)
