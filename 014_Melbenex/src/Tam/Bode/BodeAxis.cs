@@ -206,8 +206,12 @@ namespace Melbenex.Tam.Bode {
                 result = FindRegister(new[] { location }).Key.ReadAsObject();
             } else {
                 var text = (string)item;
-                if (valueType == typeof(float) || valueType == typeof(double) || valueType == typeof(Float40)) {
+                if (valueType == typeof(float)) {
+                    result = XmlConvert.ToSingle(text);
+                } else if (valueType == typeof(double)) {
                     result = XmlConvert.ToDouble(text);
+                } else if (valueType == typeof(Float40)) {
+                    result = (Float40)XmlConvert.ToDouble(text);
                 } else if (valueType == typeof(int)) {
                     result = XmlConvert.ToInt32(text);
                 } else if (valueType == typeof(bool)) {
