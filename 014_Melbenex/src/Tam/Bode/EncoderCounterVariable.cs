@@ -41,7 +41,17 @@ namespace Melbenex.Tam.Bode
     IEnumerable<IVariableSegment<double>> ISegmentedVariable<IVariableSegment<double>>.Segments {
       // Each raw segment is wrapped one by one, so segment boundaries, and therefore gaps, stay
       // the same as the raw variable's.
-      get { foreach (IVariableSegment<T> s in _var.Segments) { yield return new Segment<T>(s); } }
+      get {
+        // Values come from this variable's own enumerator, so they carry the same offset and
+        // resolution as the position values.
+        using (IEnumerator<double> e = GetEnumerator()) {
+          foreach (IVariableSegment<T> s in _var.Segments) {
+            double[] values = new double[s.Count];
+            for (int i = 0; i < values.Length && e.MoveNext(); i++) { values[i] = e.Current; }
+            yield return new Segment<T>(s, values);
+          }
+        }
+      }
     }
     /// <inheritdoc/>
     public int Count => _var.Count;
@@ -189,9 +199,16 @@ namespace Melbenex.Tam.Bode
   internal sealed class Segment<S> : IVariableSegment<double>
   {
     readonly IVariableSegment<S> _segment;
+    readonly double[] _values;
     /// <seealso href="\gdev_help?key=Routine.Segment.ctor"/>
     public Segment(IVariableSegment<S> segment) {
       _segment = segment;
+    }
+    /// <summary>
+    /// Creates a segment whose values are already converted.
+    /// </summary>
+    public Segment(IVariableSegment<S> segment, double[] values) : this(segment) {
+      _values = values;
     }
     /// <summary>
     /// The number of elements of the segment.
@@ -208,8 +225,12 @@ namespace Melbenex.Tam.Bode
     System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
     /// <inheritdoc/>
     public IEnumerator<double> GetEnumerator() {
+      if (_values != null) {
+        foreach (double d in _values) { yield return d; }
+        yield break;
+      }
       foreach (S v in _segment) {
-        // Segment values are converted one by one with invariant culture and, unlike the
+        // Without converted values, segment values are converted one by one with invariant culture and, unlike the
         // enumerators above, without offset or resolution scaling, so they are raw counts.
         yield return (double)Convert.ChangeType(v, typeof(double), System.Globalization.CultureInfo.InvariantCulture);
       }
