@@ -517,7 +517,7 @@ namespace Melbenex.Tam.Bode {
 
 			/// <summary>
 			/// The flag stays set after this returns so the caller can finish its cache operation
-			/// without re-entering translation. EndForwardNoCache clears it. On a timeout it is
+			/// without re-entering translation. EndForwardNoCache clears it. On any exception it is
 			/// cleared here because the caller's finally may never pair up.
 			/// </summary>
 			void IControllerTranslation.BeginForwardNoCache() {
@@ -526,7 +526,7 @@ namespace Melbenex.Tam.Bode {
 				_translating = true;
 				try {
 					Forward(BaseController);
-				} catch (TimeoutException) {
+				} catch {
 					_translating = false;
 					throw;
 				} finally {
@@ -540,7 +540,7 @@ namespace Melbenex.Tam.Bode {
 				_translating = true;
 				try {
 					Backward(BaseController);
-				} catch (TimeoutException) {
+				} catch {
 					_translating = false;
 					throw;
 				} finally {
