@@ -88,6 +88,9 @@ namespace Melbenex.Tam.Bode.UI {
 				Telemetry.Analytics.TrackEvent("Bode", new System.Collections.Generic.Dictionary<String, String> { { "Phase", "Tuning" } });
 				_tuningForm.Show();
 				_tuningForm.BringToFront();
+			} else if (_tuningForm != null) {
+				// Spectra may have been cleared or partly added, so an open form is redrawn.
+				_tuningForm.UpdatePlots();
 			}
 		}
 
