@@ -635,6 +635,7 @@ namespace Melbenex.Tam.Bode.UI {
 			_absXAxis.RangeChanged -= OnAbsXAxisRangeChanged;
 			_angleXAxis.RangeChanged -= OnAngleXAxisRangeChanged;
 
+			try {
 			_absXAxis.Mode = AxisMode.Fixed;
 			_angleXAxis.Mode = AxisMode.Fixed;
 			_absYAxis.Mode = AxisMode.Fixed;
@@ -773,6 +774,7 @@ namespace Melbenex.Tam.Bode.UI {
 
 				RoundAngleYAxis();
 			}
+			} finally {
 
 			_angleYAxis.RangeChanged += OnAngleYAxisRangeChanged;
 			_absXAxis.RangeChanged += OnAbsXAxisRangeChanged;
@@ -781,6 +783,7 @@ namespace Melbenex.Tam.Bode.UI {
 			_absGraph.EndUpdate();
 			_angleGraph.EndUpdate();
 			_signalLegend.EndUpdate();
+			}
 		}
 
 		void UpdateNyquist() {
@@ -876,9 +879,9 @@ namespace Melbenex.Tam.Bode.UI {
 				plot.PlotXY(pos.AsReal(), pos.AsImaginary(), 0, lastFrequencyIndex + 1);
 			}
 
-			if (old >= (NyquistGridLines.Length - 1) && plots.Count > old) {
+			if (old >= NyquistGridLines.Length && plots.Count > old) {
 				_nyquistCursor.Plot = (XYPlot)plots[old];
-			} else if (plots.Count > NyquistGridLines.Length - 1) {
+			} else if (plots.Count > NyquistGridLines.Length) {
 				_nyquistCursor.Plot = (XYPlot)plots[plots.Count - 1];
 			} else {
 				_nyquistCursor.Plot = null;
