@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using Melbenex.Tam;
@@ -68,6 +71,42 @@ namespace Melbenex.Tests {
 				form.Controls.Add(module.CreateControl());
 				form.Show();
 				Assert.True(ExplorerMonoTests.Field<Button>(form.Controls[0], "_buttonHoming").Visible);
+			}
+		}
+
+		/// <summary>The Coupling Manager couples axis 0 to axis 0 of a second simulated drive: the coupled motion keeps running.</summary>
+		[Fact]
+		public void CouplingManagerCouplesToASecondDrive() {
+			var path = Path.Combine(Path.GetTempPath(), "TwoDrives.TAMcfg");
+			var text = File.ReadAllText(ConfigurationPath);
+			var station = Regex.Match(text, "<TamStation .*?</TamStation>", RegexOptions.Singleline).Value;
+			File.WriteAllText(path, text.Replace(station, station + station.Replace("LocalNodeNumber=\"0\" HardwareSerialNumber=\"1001\"", "LocalNodeNumber=\"1\" HardwareSerialNumber=\"1002\"")));
+			using (var topology = new TamTopology(null)) {
+				using (var deserializer = new Deserializer { TamReference = topology }) {
+					deserializer.Load(path);
+					foreach (var group in SimulationFactory.FromConfiguration(deserializer.Configuration).ToList())
+						topology.ConnectTo(group.Key, group.ToArray());
+				}
+				topology.Systems.Single().Boot(TriaLinkBootMode.Initialize, true);
+				using (var deserializer = new Deserializer { TamReference = topology })
+				using (var loadResult = deserializer.Load(path))
+				using (var matchResult = loadResult.Match(topology))
+					matchResult.Apply();
+				var drives = topology.Systems.Single().Adapters.Single().Links.Single().Stations.SelectMany(s => s.Devices).OfType<ITamDrive>().ToList();
+				var slave = (Axis)drives[0].Module;
+				var master = (Axis)drives[1].Module;
+				foreach (var axis in new[] { slave, master }) {
+					axis.Enable();
+					Assert.True(PollUntil(axis, () => AxisState.Standstill.Equals(axis.State)), $"The axis is {axis.State}.");
+				}
+				var manager = slave.CouplingManager;
+				manager.Master = drives[1].Station;
+				manager.VelocityRegister = master.SlaveVelocityRegister;
+				manager.AccelerationRegister = master.SlaveAccelerationRegister;
+				manager.PositionRegister = master.SlavePositionRegister;
+				manager.Couple();
+				Assert.True(PollUntil(slave, () => AxisState.DirectCoupledMotion.Equals(slave.State)), $"The axis is {slave.State}.");
+				Assert.Equal(CouplingState.Coupled, manager.CouplingState);
 			}
 		}
 

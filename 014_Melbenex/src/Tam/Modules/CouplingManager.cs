@@ -58,6 +58,13 @@ namespace Melbenex.Tam.Modules {
                     // Disposal runs only once; later calls skip both the transition and the
                     // observer removal.
                     if (_state != CouplingState.Disposed) {
+                        if (_state == CouplingState.Coupled || _state == CouplingState.SubscriptionEstablished || _state == CouplingState.Decoupling) {
+                            try {
+                                DisposeCouplingSubscription();
+                            } catch (TamException tamException) {
+                                Log.Complain("Could not dispose coupling subscription.", tamException);
+                            }
+                        }
                         Trigger(CouplingState.Disposed);
                         dispose = true;
                     } else {
@@ -742,10 +749,10 @@ namespace Melbenex.Tam.Modules {
                 try {
                     request = SlaveAxis.CachedTamAxis.CoupleIn(directCoupling);
                     request.WaitForExecuting();
-                    // The request must end as Successful within the wait; any other termination is
-                    // turned into a TamException so that the cleanup below runs.
-                    request.WaitForTermination(10);
-                    if (request.Termination != TamRequestResolution.Successful) {
+                    // A request still executing after the wait is the running coupling. One that ended
+                    // within the wait must end as Successful; any other termination is turned into a
+                    // TamException so that the cleanup below runs.
+                    if (request.WaitForTermination(10) && request.Termination != TamRequestResolution.Successful) {
                         throw new TamException("Coupling failed. Termination is " + request.Termination.ToString());
                     }
                 } catch (TamException) {
