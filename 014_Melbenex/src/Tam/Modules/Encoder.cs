@@ -277,7 +277,7 @@ namespace Melbenex.Tam.Modules {
                                 ? 0
                                 : EncoderMagneticPeriod / linearEncoderLines;
                         } else {
-                            if (Index == 0)
+                            if (Index == 0 && EncoderPitch != 0)
                                 ParentAxis.EncoderLines =
                                     (int)Math.Round(EncoderMagneticPeriod / EncoderPitch);
                         }
@@ -462,6 +462,8 @@ namespace Melbenex.Tam.Modules {
                             return Modules.EncoderType.Analog;
                         case 5:
                             return Modules.EncoderType.AnalogEndat;
+                        case 6:
+                            return (Modules.EncoderType)6;
                         case 7:
                             return Modules.EncoderType.Sensorless;
                         case 8:
