@@ -75,9 +75,9 @@ namespace Melbenex.Tam.Modules {
 
                     var start = DateTime.Now;
                     var timeout = TimeSpan.FromMilliseconds(MaxWaitingTimeInMilliseconds);
-                    // Busy-waits for up to 500 ms for the program state to read zero after the
+                    // Busy-waits for up to 500 ms for the program state to leave zero after the
                     // command is written; on timeout it still moves to Homing.
-                    while(_stateRetriever(_listener.States) != 0 && (DateTime.Now - start) < timeout) {
+                    while(_stateRetriever(_listener.States) == 0 && (DateTime.Now - start) < timeout) {
                         Thread.Sleep(0);
                     }
 
