@@ -388,6 +388,18 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>A value typed into a unit box of the encoder page keeps its digits and is stored as typed.</summary>
+		[Fact]
+		public void UnitConverterKeepsTheTypedDigits() {
+			using (var converter = new UnitConverterControl()) {
+				var box = Field<TextBox>(converter, "textBoxValue");
+				var typed = 1.234567.ToString(System.Globalization.CultureInfo.CurrentCulture);
+				box.Text = typed;
+				Assert.Equal(typed, box.Text);
+				Assert.Equal(1.234567f, converter.SIValue);
+			}
+		}
+
 		[Fact]
 		public void ScopeMenuClosedWhileAnAxisTemplateMenuIsOpenKeepsTheTemplates() {
 			Exception failure = null;

@@ -21,6 +21,7 @@ namespace Melbenex.Tam.Modules.UI {
     readonly ArrayList _conversionFactors;
     double _siValue;
     double _textBoxNumber;
+    bool _settingText;
 
     public string SIUnitString {
       get {
@@ -48,7 +49,12 @@ namespace Melbenex.Tam.Modules.UI {
         if (raise) {
           // Displayed number is SI value times factor, e.g. 2 with factor 60 shows 120.
           _textBoxNumber = _siValue * (double) _conversionFactors[comboBoxUnit.SelectedIndex];
-          textBoxValue.Text = _textBoxNumber.ToString("G5", CultureInfo.CurrentCulture);
+          _settingText = true;
+          try {
+            textBoxValue.Text = _textBoxNumber.ToString("G5", CultureInfo.CurrentCulture);
+          } finally {
+            _settingText = false;
+          }
           RaiseValueChangedEvent();
         }
       }
@@ -81,17 +87,28 @@ namespace Melbenex.Tam.Modules.UI {
 
     private void OnComboBoxUnitSelectedIndexChanged(object sender, EventArgs e) {
       _textBoxNumber = _siValue * (double) _conversionFactors[comboBoxUnit.SelectedIndex];
-      // Setting Text raises TextChanged, which writes the parsed five-digit value back into
-      // SIValue.
-      textBoxValue.Text = _textBoxNumber.ToString("G5", CultureInfo.CurrentCulture);
+      // Setting Text raises TextChanged, which is ignored while _settingText is set.
+      _settingText = true;
+      try {
+        textBoxValue.Text = _textBoxNumber.ToString("G5", CultureInfo.CurrentCulture);
+      } finally {
+        _settingText = false;
+      }
     }
 
     private void OnTextBoxValueTextChanged(object sender, EventArgs e) {
+      if (_settingText) {
+        return;
+      }
       try {
         _textBoxNumber = Double.Parse(textBoxValue.Text, NumberStyles.Float, CultureInfo.CurrentCulture);
         errorProvider.SetError(textBoxValue, string.Empty);
         // Typed values are rounded to float precision, e.g. 120 in a unit with factor 60 gives 2.
-        SIValue = (float) (_textBoxNumber / (double) _conversionFactors[comboBoxUnit.SelectedIndex]);
+        double siValue = (float) (_textBoxNumber / (double) _conversionFactors[comboBoxUnit.SelectedIndex]);
+        if (_siValue.CompareTo(siValue) != 0) {
+          _siValue = siValue;
+          RaiseValueChangedEvent();
+        }
       } catch (FormatException ex) {
         textBoxValue.Select(0, textBoxValue.Text.Length);
         errorProvider.SetError(textBoxValue, ex.Message);
