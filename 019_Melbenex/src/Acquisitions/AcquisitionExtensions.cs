@@ -41,7 +41,7 @@ namespace Melbenex.Acquisitions {
 				asyncResult => {
 					try {
 						tcs.SetResult(acquirer.EndInvoke(asyncResult));
-					} catch (AcquisitionException ex) {
+					} catch (Exception ex) {
 						tcs.SetException(ex);
 					}		
 				},
