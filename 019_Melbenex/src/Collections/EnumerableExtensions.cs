@@ -216,9 +216,10 @@ namespace Melbenex.Collections
 
             var sourceComparer = EqualityComparer<TSource>.Default;
             var targetComparer = EqualityComparer<TTarget>.Default;
+            var matchedTargets = new HashSet<TTarget>(targetComparer);
 
             // Only targets that some source matched appear as keys. A target that no source
-            // matches is never checked, so sources {a} against targets {a, b} still return true.
+            // matches is checked after the loop, so sources {a} against targets {a, b} return false.
             foreach (var pair in pairs)
             {
                 var target = pair.Key;
@@ -231,6 +232,7 @@ namespace Melbenex.Collections
                 }
                 else
                 {
+                    matchedTargets.Add(target);
                     // Two sources that pick the same target make this group non-unique and fail
                     // the relation.
                     var source = pair.UniqueOrDefault();
@@ -246,6 +248,9 @@ namespace Melbenex.Collections
                     }
                 }
             }
+
+            if (!targets.All(matchedTargets.Contains))
+                result = false;
 
             return result;
         }
