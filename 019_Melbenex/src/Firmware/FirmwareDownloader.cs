@@ -137,9 +137,12 @@ namespace Melbenex.Firmware {
 				DoDownload(firmware, beginPercentage, endPercentage);
 			} catch (FirmwareException ex){
 				error = ex;
+			} catch (Exception) {
+				_state = State.Start;
+				throw;
 			}
 			// Completion is raised even on failure, and this resets the state to Start; exceptions
-			// other than FirmwareException propagate without it, leaving the state Busy.
+			// other than FirmwareException propagate without it, after resetting the state to Start.
 			OnRunWorkerCompleted(this, new RunWorkerCompletedEventArgs(null, error, args.Cancel));
 		}
 
