@@ -10,8 +10,8 @@ namespace Melbenex {
 	[EditorBrowsable(EditorBrowsableState.Advanced)]
 	public static class GlobalizationExtensions {
 		/// <summary>
-		/// Caches one modified clone per original provider. The dictionary has no lock, so
-		/// concurrent first calls can race, and entries are never removed.
+		/// Caches one modified clone per original provider. Access is guarded by a lock on the
+		/// dictionary, and entries are never removed.
 		/// </summary>
 		private static readonly IDictionary<IFormatProvider, IFormatProvider> GroupSeparatorDisabledProviders =
 			new Dictionary<IFormatProvider, IFormatProvider>();
@@ -21,6 +21,7 @@ namespace Melbenex {
 		/// string.
 		/// </summary>
 		public static IFormatProvider DisallowGroupSeparator(this IFormatProvider provider) {
+			lock (GroupSeparatorDisabledProviders) {
 			// Lookup relies on the provider's equality. Two providers that compare equal share one
 			// cached clone.
 			if (!GroupSeparatorDisabledProviders.ContainsKey(provider)) {
@@ -41,6 +42,7 @@ namespace Melbenex {
 				GroupSeparatorDisabledProviders[provider] = clonedProvider;
 			}
 			return GroupSeparatorDisabledProviders[provider];
+			}
 		}
 	}
 }
