@@ -130,8 +130,8 @@ namespace Melbenex.PalBus {
       PalBusEnumerator result = new PalBusEnumerator();
       byte address = FIRST_ADDRESS;
       // Each round identifies the stations still without an address. The loop ends when a round
-      // gets no responses, so it depends on assigned stations no longer answering the boot
-      // addressee.
+      // gets no responses or the address range is used up, so it depends on assigned stations no
+      // longer answering the boot addressee.
       do {
         result.Reset();
 
@@ -163,7 +163,7 @@ namespace Melbenex.PalBus {
             }
           }
         }
-      } while (result.Count > 0);
+      } while (result.Count > 0 && address <= LAST_ADDRESS);
 
       if (Settings.Instance.RestartPalSlavesOnBoot)
         Protocol.RestartStations();
