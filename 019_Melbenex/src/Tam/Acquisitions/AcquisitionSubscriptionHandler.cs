@@ -94,7 +94,7 @@ namespace Melbenex.Tam.Acquisitions {
             // original buffers. This is done to facilitate the change of the parent
             // acquisition into prolonging mode.
             //
-            _wholeSegment = new BufferSegment(packetSender, 0, total);
+            var wholeSegment = new BufferSegment(packetSender, 0, total);
 
             //
             // We split the segment into regular ones in order to circumvent sampling
@@ -148,6 +148,10 @@ namespace Melbenex.Tam.Acquisitions {
             if (_regularSegments != null) {
                 _regularSegments.Add(new RawSegment(regionStart, SamplingTime, new BufferSegment(packetSender, preRegion, count - preRegion)));
             }
+
+            // Published last so readers skipping the gate only see a finished split.
+            System.Threading.Thread.MemoryBarrier();
+            _wholeSegment = wholeSegment;
         }
 
         /// <summary>
