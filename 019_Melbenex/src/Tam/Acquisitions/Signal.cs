@@ -67,10 +67,9 @@ namespace Melbenex.Tam.Acquisitions {
 
 		IEnumerable<Melbenex.Acquisitions.IVariableSegment<T>> Melbenex.Acquisitions.ISegmentedVariable<Melbenex.Acquisitions.IVariableSegment<T>>.Segments {
 			get {
-				// Yields the wrapped variable itself once per value, so the segment count always
-				// equals Count and every segment is the same object; an empty variable yields no
-				// segments.
-				foreach (T value in _variable) {
+				// Yields the wrapped variable itself as the single segment; an empty variable yields
+				// no segments.
+				if (_variable.Count > 0) {
 					yield return _variable;
 				}
 			}
