@@ -288,8 +288,8 @@ namespace Melbenex.Tam.Acquisitions {
 		/// <param name="trigger">Optional trigger.</param>
 		/// <returns>A task object that represents this acquisition.</returns>
 		public static Task<bool> AcquireAsync(this ITamAcquisition acquisition, TimeSpan duration, ITamTrigger trigger) {
-			// The task completes on the thread-pool callback, not on the caller's context. Only
-			// AcquisitionException faults the task.
+			// The task completes on the thread-pool callback, not on the caller's context. Any
+			// exception thrown by the acquisition faults the task.
 			var tcs = new TaskCompletionSource<bool>();
 			Func<TimeSpan, ITamTrigger, bool> acquirer = acquisition.Acquire;
 			acquirer.BeginInvoke(
@@ -300,7 +300,7 @@ namespace Melbenex.Tam.Acquisitions {
 						// EndInvoke must be called exactly once per BeginInvoke. Here it also
 						// carries the truncation flag into the task result.
 						tcs.SetResult(acquirer.EndInvoke(asyncResult));
-					} catch (AcquisitionException exception) {
+					} catch (Exception exception) {
 						tcs.SetException(exception);
 					}
 				},
