@@ -188,9 +188,9 @@ namespace Melbenex.Tam.Configuration.Resolving {
                                 Trace.WriteLine(string.Format(CultureInfo.InvariantCulture, "Related {0} to {1}.", stationConfig, replacement.ShortDescriptionOrName), "Resolve");
                             }
                             stationConfig.ProductName = otherProductName;
-                            // The result of the last adaptation overwrites the flag, so an earlier
-                            // success is lost if a later station fails to adapt.
-                            resolved = stationConfig.Adapt(replacement);
+                            // Any successful adaptation sets the flag; a later failure does not
+                            // clear an earlier success.
+                            resolved |= stationConfig.Adapt(replacement);
                         }
                     } catch (TimeoutException time) {
                         Trace.WriteLine(time.Message, "Resolve");
