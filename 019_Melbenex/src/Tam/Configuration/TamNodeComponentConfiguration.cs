@@ -30,6 +30,7 @@ namespace Melbenex.Tam.Configuration {
         /// <param name="allowEmptyName">Indicates whether an empty name is allowed.</param>
         protected TamNodeComponentConfiguration(TamNodeComponentConfiguration<TTamNode> original, bool allowEmptyName = false) {
             _allowEmptyName = allowEmptyName;
+            _name = original._name;
             if (original.Name != null) {
                 // name member may be persisted
                 Name = original.Name;
