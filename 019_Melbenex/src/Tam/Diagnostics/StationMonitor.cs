@@ -130,14 +130,16 @@ namespace Melbenex.Tam.Diagnostics {
                 anyReceiveError |= ReceiveErrorsRing1 ?? 0;
                 anyReceiveError |= ReceiveErrorsRing2 ?? 0;
                 // Example: CRC1 = 255 gives Saturated; CRC1 = 3 with no receive errors falls into
-                // the else branch and returns Normal or the stream gap state, because only the
-                // receive mask is tested for Error.
+                // the else branch and returns Error, because the hardware byte is tested there.
                 if (anyReceiveError != 0) {
                     // If any error, but no saturation.
                     if (anyReceiveError != uint.MaxValue) {
                         return StationHealthCounterState.Error;
                     }
                 } else {
+                    if (anyHardwareError != 0) {
+                        return StationHealthCounterState.Error;
+                    }
                     // If no error and no saturation.
                     if (streamGapState > StationHealthCounterState.Normal) {
                         return streamGapState;
