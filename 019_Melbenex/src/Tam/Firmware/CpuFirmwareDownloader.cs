@@ -437,7 +437,9 @@ namespace Melbenex.Tam.Firmware
 			{
 				case FirmwareFileFormat.Binary:
 					image = new byte[firmware.Length];
-					firmware.Read(image, 0, image.Length);
+					int offset = 0, read;
+					while (offset < image.Length && (read = firmware.Read(image, offset, image.Length - offset)) > 0)
+						offset += read;
 					break;
 				default:
 					throw new FirmwareException("Unsupported file format.");
