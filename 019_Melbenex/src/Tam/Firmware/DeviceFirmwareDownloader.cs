@@ -110,7 +110,7 @@ namespace Melbenex.Tam.Firmware {
 				progress.ThrowIfCancellationRequested();
 				// Each wait is kept shorter than the link's default timeout, so the link timeout
 				// can fire first and progress is updated between waits.
-				responded = session.WaitResponse(500 - link.DefaultTimeout); // give the timeout a chance to occur first.
+				responded = session.WaitResponse(Math.Max(link.DefaultTimeout - 500, link.DefaultTimeout / 2)); // give the timeout a chance to occur first.
 				elapsedTime = (int)stopWatch.ElapsedMilliseconds;
 				// Progress is estimated from elapsed time against the expected delete time and
 				// capped at progressEnd. For example, with 0.1 to 0.3 and half the expected time
