@@ -166,7 +166,7 @@ namespace Melbenex.Tam.Firmware {
             var targetPath = Path.Combine(_volume.RootDirectory.FullName, FirmwareFileName);
             try {
                 // copy file
-                using (var targetStream = File.OpenWrite(targetPath)) {
+                using (var targetStream = new FileStream(targetPath, FileMode.Create, FileAccess.Write)) {
                     // Copy in 80 KiB chunks; cancellation stops the copy between chunks.
                     await firmware.CopyToAsync(targetStream, 1024 * 80, progress.CancellationToken).ConfigureAwait(false);
                     // Flush(true) forces the data to the disk so the device sees the whole image
