@@ -97,6 +97,12 @@ namespace Melbenex.Tam.Modules.Configuration {
 		/// </summary>
 		internal static bool RemoveComponent(ModuleComponentConfiguration component, ModuleComponentConfiguration moduleComponentConfiguration) {
 			var removed = moduleComponentConfiguration.Remove(component);
+			if (removed) {
+				var key = moduleComponentConfiguration._componentsByProperty.FirstOrDefault(pair => pair.Value == component).Key;
+				if (key != null) {
+					moduleComponentConfiguration._componentsByProperty.Remove(key);
+				}
+			}
 			if (!removed) {
 				foreach (var child in moduleComponentConfiguration.Children) {
 					removed = RemoveComponent(component, child);
@@ -114,6 +120,12 @@ namespace Melbenex.Tam.Modules.Configuration {
 		/// </summary>
 		internal static bool RemoveParameter(TamComponentParameterConfiguration parameter, ModuleComponentConfiguration moduleComponentConfiguration) {
 			var removed = moduleComponentConfiguration.Parameters.Remove(parameter);
+			if (removed) {
+				var key = moduleComponentConfiguration._parametersByName.FirstOrDefault(pair => pair.Value == parameter).Key;
+				if (key != null) {
+					moduleComponentConfiguration._parametersByName.Remove(key);
+				}
+			}
 			if (!removed) {
 				foreach (var child in moduleComponentConfiguration.Children) {
 					removed = RemoveParameter(parameter, child);
