@@ -38,5 +38,39 @@ namespace Melbenex.Tests {
 				Assert.Same(device.Axes[0], module.CachedTamAxis);
 			}
 		}
+
+		static void LoadAndApply(TamTopology topology, string path) {
+			using (var deserializer = new Deserializer { TamReference = topology })
+			using (var loadResult = deserializer.Load(path)) {
+				Assert.Null(loadResult.Errors);
+				using (var matchResult = loadResult.Match(topology)) {
+					Assert.True(matchResult.Success, matchResult.ToString());
+					matchResult.Apply();
+				}
+			}
+		}
+
+		[Fact]
+		public void SavedModuleParameterLoadsBackWithItsValue() {
+			var path = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".TAMcfg");
+			try {
+				using (var topology = new TamTopology(null)) {
+					var device = Boot(topology);
+					LoadAndApply(topology, ConfigurationPath);
+					var encoder = ((Axis)device.Module).EncoderModule;
+					// The encoder's parameter editor: a double the float cannot hold exactly.
+					encoder.EncoderMass = 0.1;
+					encoder.ApplyParameters(false);
+					// The tree view's Save Configuration of the topology node, then a change and Load Configuration.
+					topology.Save(path);
+					encoder.EncoderMass = 0.5;
+					encoder.ApplyParameters(false);
+					LoadAndApply(topology, path);
+					Assert.Equal(0.1, encoder.EncoderMass);
+				}
+			} finally {
+				File.Delete(path);
+			}
+		}
 	}
 }

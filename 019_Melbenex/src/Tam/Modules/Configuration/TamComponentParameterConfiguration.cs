@@ -208,8 +208,14 @@ namespace Melbenex.Tam.Modules.Configuration {
             Name = reader.GetAttribute(ParameterNameName);
             var attributeValue = reader.GetAttribute(ParameterValueName);
             var typeName = reader.GetAttribute(ParameterTypeName);
+            var isEmptyElement = reader.IsEmptyElement;
 
             reader.ReadStartElement();
+            // An empty element without a Value attribute was written for a null value.
+            if (isEmptyElement && attributeValue == null) {
+                _value = null;
+                return;
+            }
             // A Value attribute means the value was written as text. Otherwise it is a child
             // element.
             if (attributeValue != null) {
@@ -265,9 +271,8 @@ namespace Melbenex.Tam.Modules.Configuration {
                         } else {
                             throw new NotSupportedException("internal error: cannot deserialize type " + valueType);
                         }
-                        // Closes the Value child element. The ReadEndElement below then closes the
-                        // parameter element.
-                        reader.ReadEndElement();
+                        // ReadElementContentAsString has consumed the Value child element. The
+                        // ReadEndElement below then closes the parameter element.
                    } else {
                         throw new InvalidOperationException("Missing attribute Type");
                    }
@@ -294,7 +299,7 @@ namespace Melbenex.Tam.Modules.Configuration {
                 var typeCode = Type.GetTypeCode(type);
                 switch (typeCode) {
                     // A double is written in Single form when the float's "r" text parses back to
-                    // the same float. For example 0.5 is written as "0.5" with Type Single and
+                    // the original double. For example 0.5 is written as "0.5" with Type Single and
                     // read back as a float.
                     case TypeCode.Double:
                         // Redundant code copied from JSONNet.
@@ -303,7 +308,7 @@ namespace Melbenex.Tam.Modules.Configuration {
                         var singleValue = (float)(double)_value;
                         var singleText = singleValue.ToString("r", CultureInfo.InvariantCulture);
                         var parsedSingle = float.Parse(singleText, CultureInfo.InvariantCulture);
-                        var canBeStoredAsSingle = parsedSingle == singleValue;
+                        var canBeStoredAsSingle = parsedSingle == (double)_value;
                         if (canBeStoredAsSingle) {
                             writer.WriteAttributeString(ParameterValueName, singleText);
                             writer.WriteAttributeString(ParameterTypeName, TypeCode.Single.ToString());
