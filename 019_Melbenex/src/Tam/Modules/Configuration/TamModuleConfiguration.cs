@@ -73,9 +73,9 @@ namespace Melbenex.Tam.Modules.Configuration {
                 ModuleType,
                 Properties.Settings.Instance.ConfigurationMatchesAssemblyVersions,
                 resultAccumulator);
-            // A found module info without a component type triggers loading of the assembly named
-            // in ModuleType, followed by a second search.
-            if (_moduleInfo != null && _moduleInfo.ModuleComponentType == null) {
+            // When no module info is found, the assembly named in ModuleType is loaded,
+            // followed by a second search.
+            if (_moduleInfo == null && ModuleType != null) {
                 var commaIndex = ModuleType.IndexOf(',');
                 if (commaIndex == -1) {
                     resultAccumulator.Add(new TamConfigurationMatchException(
