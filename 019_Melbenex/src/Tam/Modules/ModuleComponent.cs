@@ -49,7 +49,7 @@ namespace Melbenex.Tam.Modules
 			}, // Inactivate
 			new[]
 			{
-				ActivityState.Inactive, ActivityState.Active, ActivityState.Active, ActivityState.Active,
+				ActivityState.Inactive, ActivityState.Active, ActivityState.Locked, ActivityState.Active,
 			}, // Activate
 			new[]
 			{
