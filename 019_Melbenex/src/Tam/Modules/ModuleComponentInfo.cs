@@ -61,10 +61,10 @@ namespace Melbenex.Tam.Modules
                 {
                     parameterInfo.Add(new TamParameterInfo(this, propertyInfo));
                 }
-                if (propertyInfo.PropertyType.IsSubclassOf(typeof(ModuleComponent)))
+                if (propertyInfo.PropertyType.IsSubclassOf(typeof(ModuleComponent)) && !IsInChain(propertyInfo.PropertyType))
                 {
                     // Child information is built recursively; a component type that contains its
-                    // own type, directly or through other types, never ends.
+                    // own type, directly or through other types, is not expanded again.
                     childComponentInfo.Add(new ModuleComponentInfo(propertyInfo.PropertyType, this, propertyInfo));
                 }
             }
@@ -98,5 +98,17 @@ namespace Melbenex.Tam.Modules
 
         /// <summary>Gets information about the components this component is composed of.</summary>
         public IEnumerable<ModuleComponentInfo> ChildComponentInfo { get; }
+
+        private bool IsInChain(Type type)
+        {
+            for (var info = this; info != null; info = info.Parent)
+            {
+                if (info.ModuleComponentType == type)
+                {
+                    return true;
+                }
+            }
+            return false;
+        }
     }
 }
