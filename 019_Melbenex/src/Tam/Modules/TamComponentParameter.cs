@@ -48,9 +48,9 @@ namespace Melbenex.Tam.Modules
             {
                 if (!CanWrite) return;
                 var value = AppliedValueAsObject;
-                // This is a reference comparison on boxed objects, so for value types it is nearly
-                // always true and the applied value is written back.
-                if (value != DefaultValue)
+                // The applied value is written back whenever the current value differs from it,
+                // including when the applied value is null.
+                if (IsValueModified(value))
                     ValueAsObject = value;
             }
         }
