@@ -97,11 +97,11 @@ namespace Melbenex.Tam.Net
             // Check for standard DEX device answering with a list of folders instead.
             var contentType = response.Content.Headers.ContentType;
             // A missing content type is taken as JSON. In that case the parameter check below
-            // would dereference null.
+            // is skipped.
             if ((contentType?.MediaType ?? JsonMediaType) != JsonMediaType)
                 throw new NotSupportedException($"Device doesn't provide list as {JsonMediaType}.");
             // Check for incompatible RESTful DEX activity answered without explicit header.
-            if (contentType.Parameters.Contains(new NameValueHeaderValue("version")))
+            if (contentType != null && contentType.Parameters.Contains(new NameValueHeaderValue("version")))
                 throw new NotSupportedException($"Device REST API not compatible.");
 
             ReportPath[] reports;
@@ -129,7 +129,7 @@ namespace Melbenex.Tam.Net
                     Directory.CreateDirectory(targetDirectory);
 
                 using (var reportStream = await _client.GetStreamAsync(devicePath).ConfigureAwait(false))
-                using (FileStream fileStream = File.OpenWrite(destinationFile))
+                using (FileStream fileStream = File.Create(destinationFile))
                     await reportStream.CopyToAsync(fileStream).ConfigureAwait(false);
 
                 // Reports that arrive empty leave no file behind.
