@@ -493,8 +493,8 @@ namespace Melbenex.Tam.Periphery {
                 throw new TamException("EnDat parameter error; external configuration diagnostics readout error (EEPROM error)");
             }
 
-            // With the flag removed, a zero remainder returns true.
-            return (configDiagnose & ~ExternalConfigurationDiagnosticsReadoutCheckMask) <= 0 ? true : false;
+            // With the flag removed, a non-zero remainder returns true.
+            return (configDiagnose & ~ExternalConfigurationDiagnosticsReadoutCheckMask) != 0;
         }
         #endregion
 
@@ -600,11 +600,10 @@ namespace Melbenex.Tam.Periphery {
                     return OneMilli * (measuringLength & MeasuringLengthReadoutMask);
 
                 case 0x6000: // 1nm
-                    // For the code 0x6000 and for unknown codes the raw 13-bit value is returned
-                    // without scaling.
-                    return measuringLength & MeasuringLengthReadoutMask;
+                    return 1.0e-9f * (measuringLength & MeasuringLengthReadoutMask);
 
                 default:
+                    // For unknown codes the raw 13-bit value is returned without scaling.
                     return measuringLength & MeasuringLengthReadoutMask;
             }
         }
