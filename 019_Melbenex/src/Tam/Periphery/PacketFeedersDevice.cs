@@ -242,9 +242,9 @@ namespace Melbenex.Tam.Periphery
 		/// </remarks>
 		public void Fill(ISubscription subscription, uint rowIndex, params TamValue32[] values)
 		{
-			// Only the row index is range-checked here; TableAddress + rowIndex itself is not
-			// checked.
+			// Both the row index and TableAddress + rowIndex are range-checked here.
 			CheckAddress(rowIndex, nameof(rowIndex));
+			CheckAddress(TableAddress + rowIndex, nameof(rowIndex));
 			var realSub = GetRealSubscription(subscription);
 			var fifo = GetSdramFifo();
 			// The timestamp is always zero, since the feeder sends the packet on its own cycle.
