@@ -36,13 +36,13 @@ namespace Melbenex.Tam.Periphery {
 		/// <param name="b">Encoder phase b.</param>
 		[GeneratedCode("PeripheryRegistersToCsharp.xsl", "24974")]
 		public EncoderPhaseBufferEntry(short a, short b) {
-			if ((uint)a > 65535) {
+			if ((uint)(ushort)a > 65535) {
 				throw new ArgumentOutOfRangeException("a", a, "Periphery: Value does not fit.");
 			}
 			if ((uint)(b << 16) > 4294901760) {
 				throw new ArgumentOutOfRangeException("b", b, "Periphery: Value does not fit.");
 			}
-			rawValue = (uint)(a + (b << 16));
+			rawValue = (uint)((ushort)a + (b << 16));
 		}
 		#endregion
 
