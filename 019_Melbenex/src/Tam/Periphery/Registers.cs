@@ -474,7 +474,7 @@ namespace Melbenex.Tam.Periphery {
             if (radiusLowerLimit << 16 > 16711680) {
                 throw new System.ArgumentOutOfRangeException(nameof(radiusLowerLimit), radiusLowerLimit, "Periphery: Value does not fit.");
             }
-            if (radiusUpperLimit << 24 > 4278190080) {
+            if (radiusUpperLimit > 255) {
                 throw new System.ArgumentOutOfRangeException(nameof(radiusUpperLimit), radiusUpperLimit, "Periphery: Value does not fit.");
             }
             this.rawValue = (uint)encoderConfiguration + ((invertDirection ? 1u : 0) << 2) + ((uint)safeEncoderModeTest1 << 4) + ((uint)safeEncoderModeTest2 << 6) + ((uint)safeEncoderModeTest3 << 8) + (radiusLowerLimit << 16) + (radiusUpperLimit << 24);
@@ -582,7 +582,7 @@ namespace Melbenex.Tam.Periphery {
                 return (rawValue & 4278190080) >> 24;
             }
             set {
-                if (value << 24 > 4278190080) {
+                if (value > 255) {
                     throw new System.ArgumentOutOfRangeException(nameof(value), value, "Periphery: Value does not fit.");
                 }
                 rawValue = (rawValue & ~4278190080u) + (value << 24);
