@@ -474,7 +474,7 @@ namespace Melbenex.Tam.Registers.Esi {
 					Objects = Objects.Concat(postFixes.Skip(prefixStart).Select(
 							(postFix, i) => {
 								var newObj = new ObjectType {
-									Index = new ObjectTypeIndex { Value = ObjectTypeIndex.IndexToString(index + (uint)(i + prefixStart)) },
+									Index = new ObjectTypeIndex { Value = ObjectTypeIndex.IndexToString(index + (uint)(i + 1)) },
 									Name = new[] { new NameType { Value = baseName + postFix } }
 								};
 								new Tam { Ancestry = new[] { new TamAncestry { Value = baseAncestry } } }.ApplyTo(newObj);
