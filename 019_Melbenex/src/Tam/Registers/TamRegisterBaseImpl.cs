@@ -192,7 +192,7 @@ namespace Melbenex.Tam.Registers {
             Conversion(valueIndex, false)(value, null)!;
 
         /// <summary>
-        /// For float at offset 6 this yields 6 % 4 = 2; Float40 and enums always yield zero.
+        /// For float at offset 6 this yields (4 - 6 % 4) % 4 = 2; Float40 and enums always yield zero.
         /// </summary>
         internal static uint GetPadding(uint offset) {
             var t = typeof(T);
@@ -200,7 +200,8 @@ namespace Melbenex.Tam.Registers {
                 return 0;
             // Marshal.SizeOf uses the managed marshalled size, so bool gives 4 here, matching
             // RegisterSingleSize.
-            return offset % (uint)Marshal.SizeOf(t);
+            var size = (uint)Marshal.SizeOf(t);
+            return (size - offset % size) % size;
         }
 
         /// <summary>
@@ -215,15 +216,17 @@ namespace Melbenex.Tam.Registers {
         /// Converters are built lazily per element index and then reused from the static caches.
         /// </summary>
         private static readonly Func<int, bool, Func<TamValue32[], TamValue32[], T>> Conversion = (index, shrinkFloat40) => {
-            // The dictionary is accessed without a lock, so concurrent first use of a new index
-            // can race.
-            if (!ElementConversion.ContainsKey(index))
-                CreateElementConversion(index);
-            // The shrink path exists only for Float40; for other types ElementConversionShrink is
-            // null and is never read.
-            return shrinkFloat40 && typeof(T) == typeof(Float40)
-                ? ElementConversionShrink![index]
-                : ElementConversion[index];
+            // The dictionary is accessed under a lock, so concurrent first use of a new index
+            // does not race.
+            lock (ElementConversion) {
+                if (!ElementConversion.ContainsKey(index))
+                    CreateElementConversion(index);
+                // The shrink path exists only for Float40; for other types ElementConversionShrink is
+                // null and is never read.
+                return shrinkFloat40 && typeof(T) == typeof(Float40)
+                    ? ElementConversionShrink![index]
+                    : ElementConversion[index];
+            }
         };
 
         /// <summary>
@@ -278,6 +281,11 @@ namespace Melbenex.Tam.Registers {
                 TamRegisterBaseImpl<long>.ElementConversion[index] = (valueLow, valueHigh) =>
                     valueLow[index].AsUInt32 +
                     ((long)(valueHigh == null ? valueLow[index + 1] : valueHigh[index]).AsUInt32 << 32);
+            else if (typeof(T).IsEnum &&
+                     (Enum.GetUnderlyingType(typeof(T)) == typeof(long) || Enum.GetUnderlyingType(typeof(T)) == typeof(ulong)))
+                ElementConversion[index] = (valueLow, valueHigh) => (T)Enum.ToObject(typeof(T),
+                    valueLow[index].AsUInt32 +
+                    ((ulong)(valueHigh == null ? valueLow[index + 1] : valueHigh[index]).AsUInt32 << 32));
             else
                 ElementConversion[index] = (value, _) => (T)(object)value[index].AsInt32;
         }
