@@ -151,7 +151,7 @@ namespace Melbenex.Tam.Registers
 				}
 			}
 
-			if (isEsi && !addresses.All(TamReadonlyRegisterList.IsEsiOrIllegalAddress))
+			if ((isEsi && !addresses.All(TamReadonlyRegisterList.IsEsiOrIllegalAddress)) || (!isEsi && _writeIndexes != null))
 				throw new NotSupportedException("Cannot mix ESI and non ESI addresses.");
 
 			// fill up the last packet
