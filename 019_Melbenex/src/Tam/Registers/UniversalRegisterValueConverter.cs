@@ -119,7 +119,7 @@ namespace Melbenex.Tam.Registers
 					float floatValue;
 					try
 					{
-						floatValue = float.Parse(stringValue, CultureInfo.CurrentCulture);
+						floatValue = float.Parse(stringValue, CultureInfo.InvariantCulture);
 					}
 					catch (FormatException fe)
 					{
@@ -146,9 +146,9 @@ namespace Melbenex.Tam.Registers
 		/// </summary>
 		public void SetFormatType(UniversalRegisterType formatType)
 		{
-			// This compares against the cached value, which may not have been read from the device
-			// yet. If the values are equal, nothing is written.
-			if (_cachedFormatType != formatType)
+			// This compares against the current format type, which is read from the device
+			// if not yet cached. If the values are equal, nothing is written.
+			if (FormatType != formatType)
 			{
 				_cachedFormatType = formatType;
 				var register = FormatTypeRegister;
