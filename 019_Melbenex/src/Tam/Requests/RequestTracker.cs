@@ -38,7 +38,7 @@ namespace Melbenex.Tam.Requests {
 		public TamRequest Request { get; }
 
 		/// <summary>
-		/// The first waiter creates the shared signal and disposes it afterwards. Later waiters
+		/// The first waiter creates the shared signal and disposes it once the condition holds. Later waiters
 		/// reuse it while it exists. If the condition already holds, no one waits.
 		/// </summary>
 		private bool WaitFor(string verb, int millisecondsTimeout, ref EventWaitHandle signal, Predicate<TamRequestState> condition) {
@@ -73,10 +73,10 @@ namespace Melbenex.Tam.Requests {
 					Log.Warn("Request considered as " + verb + " because tracker signal was disposed.");
 				}
 				result = condition(Request.CurrentState);
-				if (sigLocked) {
+				if (sigLocked && result) {
 					lock (this) {
 						signal = null;
-						mySignal.Dispose(); // no one except this thread should have the instance any more.
+						mySignal.Dispose(); // the signal is already set, so other waiters see the condition met.
 					}
 				}
 			} else {
