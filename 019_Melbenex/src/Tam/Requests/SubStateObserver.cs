@@ -89,7 +89,7 @@ namespace Melbenex.Tam.Requests {
 							// walked, so the progress made so far stays valid.
 							for (var rulePathIndex = _appliedRule.IndexOf(previousAppliedRulePath) + 1; rulePathIndex < _appliedRule.Count; rulePathIndex++) {
 								var rulePath = _appliedRule[rulePathIndex];
-								for (var checkIndex = 0; checkIndex < _stateIndex; checkIndex++) {
+								for (var checkIndex = 0; checkIndex < _stateIndex && checkIndex < rulePath.Count; checkIndex++) {
 									if (rulePath[checkIndex].CompareTo(previousAppliedRulePath[checkIndex]) != 0) {
 										rulePath = null;
 										break;
