@@ -15,7 +15,7 @@ namespace Melbenex.Tam.Schedules
         : ScheduleEntry
     {
         /// <summary>
-        /// Set from the first register. All packet layout choices follow it.
+        /// Set when any register has an ESI offset. All packet layout choices follow it.
         /// </summary>
         readonly bool _isEsi;
 
@@ -37,10 +37,12 @@ namespace Melbenex.Tam.Schedules
 
             int registerCount;
 
-            // The first register decides the packet kind for all registers in the entry.
-            var register = (IRegisterComponent)registers[0];
+            // Any register with an ESI offset decides the packet kind for all registers in the entry.
+            var anyEsi = false;
+            foreach (var item in registers)
+                anyEsi |= ServicePacket.IsEsiAddress(((IRegisterComponent)item).Offset);
 
-            if (ServicePacket.IsEsiAddress(register.Offset))
+            if (anyEsi)
             {
                 registerCount = maxEsiRegistersCount;
                 _isEsi = true;
@@ -50,7 +52,7 @@ namespace Melbenex.Tam.Schedules
                 registerCount = maxRegistersCount;
             }
 
-            // The limit is three for an ESI first register and four otherwise.
+            // The limit is three when any register is ESI and four otherwise.
             if (registers.Length > registerCount)
             {
                 throw new ArgumentException("At most four register allowed.", nameof(registers));
