@@ -189,6 +189,7 @@ namespace Melbenex.Tam.Subscriptions {
 		private readonly PacketBuffer _packetBuffer;
 		private readonly EventHandler _packetsAvailableEventHandler;
 		private ManualResetEvent _waitSignal;
+		private readonly object _triggerLock = new object();
 		private THandler _handler;
 		private bool _triggerMet;
 		private bool _disposed;
@@ -217,6 +218,7 @@ namespace Melbenex.Tam.Subscriptions {
 
 		private void SubscribeHandler() {
 			_packetBuffer.PacketsAvailable += _packetsAvailableEventHandler;
+			_packetBuffer.EnqueueEnabled = true;
 		}
 
 		private void UnsubscribeHandler() {
@@ -269,16 +271,12 @@ namespace Melbenex.Tam.Subscriptions {
 				}
 
 				if (!_triggerMet) {
-					if (_waitSignal is not null) {
-						// Locking together with WaitForTrigger stops a newly created wait signal
-						// from missing a trigger that was already met.
-						lock (_waitSignal) {
-							_waitSignal.Set();
-							_triggerMet = true;
-						}
-					}
-					else
+					// Locking together with WaitForTrigger stops a newly created wait signal
+					// from missing a trigger that was already met.
+					lock (_triggerLock) {
+						_waitSignal?.Set();
 						_triggerMet = true;
+					}
 				}
 				_packetBuffer.Receive(packet);
 			}
@@ -367,8 +365,8 @@ namespace Melbenex.Tam.Subscriptions {
 			if (_waitSignal is null) {
 				// The signal is created lazily, and a trigger that was already met is copied into
 				// it under the same lock that HandlePacket uses.
-				_waitSignal = new ManualResetEvent(initialState: false);
-				lock (_waitSignal) {
+				lock (_triggerLock) {
+					_waitSignal = new ManualResetEvent(initialState: false);
 					if (_triggerMet)
 						_waitSignal.Set();
 				}
