@@ -153,7 +153,7 @@ namespace Melbenex.Tam.Subscriptions {
     /// Obsolete. Use the <see cref="PublishSpeed.SamplesPerPacket" /> property of this instance's <see cref="Speed" /> property.
     /// </summary>
     [Obsolete("Use the SamplesPerPacket property of this instance's Speed property."), EditorBrowsable(EditorBrowsableState.Never)]
-    public int SamplesPerPacket => _publishSpeed.SamplesPerPacket;
+    public int SamplesPerPacket => Speed.SamplesPerPacket;
 
     /// <summary>
     /// Obsolete. Use the <see cref="PublishSpeed.SamplesPerPacket" /> and <see cref="PublishSpeed.Upsampling" /> properties of this instance's <see cref="Speed" /> property.
