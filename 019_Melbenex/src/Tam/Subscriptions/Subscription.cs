@@ -367,7 +367,7 @@ namespace Melbenex.Tam.Subscriptions {
 		protected bool _registered;
 
 		internal static bool DeviceSupportsLocalClock(ITamDevice device) =>
-			((TamDevice)device).Reg.IsStandalone == null;
+			((TamDevice)device).Reg.IsStandalone != null;
 
 		/// <summary>
 		/// Event tracking always uses endpoint One. For other purposes, downsampling of 10 or more
