@@ -157,8 +157,10 @@ namespace Melbenex.Tam.Subscriptions {
 		/// <param name="subscription"> The <see cref="ISubscription"/> to unregister. </param>
 		internal void Unregister(ISubscriptionBase subscription) {
 			// Called from Subscription.Dispose while that subscription holds its own lock. This
-			// method takes no lock on the manager.
-			_subscriptions.Remove(subscription);
+			// method takes the manager lock only around the removal.
+			lock (this) {
+				_subscriptions.Remove(subscription);
+			}
 		}
 
 		/// <summary>
