@@ -1199,7 +1199,7 @@ namespace Melbenex.Tam {
         #endregion
 
         [Browsable(false)]
-        public FirmwareDownloader FirmwareDownloader => _firmwareDownloadFactory.Result;
+        public FirmwareDownloader FirmwareDownloader => _firmwareDownloadFactory?.Result;
 
         [Category("Behavior")]
         [Description("The firmware identification.")]
