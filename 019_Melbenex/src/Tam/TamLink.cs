@@ -552,8 +552,9 @@ namespace Melbenex.Tam {
 						Melbenex.Properties.Settings.Instance.RunInParallelWhenEnabled(stations, (triaLinkStation) => {
 							TamException innerException = null;
 							// When the adapter owns an adapter station, that instance is added
-							// again instead of a new one being created for it.
-							var station = (Adapter as TamFullAdapter)?.AdapterStation ?? new TamStation(this, triaLinkStation, out innerException);
+							// again for its Tria-Link station instead of a new one being created.
+							var adapterStation = (Adapter as TamFullAdapter)?.AdapterStation;
+							var station = adapterStation != null && adapterStation.TriaLinkStation == triaLinkStation ? adapterStation : new TamStation(this, triaLinkStation, out innerException);
 							lock (sync) {
 								AddChild(station, true);
 								if (innerException != null) {
@@ -911,7 +912,11 @@ namespace Melbenex.Tam {
 					var stopwatch = Stopwatch.StartNew();
 					// Busy-waits, for at most ExternalErrorSettleTimeout, until the device enters
 					// its fault reaction, and then clears the external error again.
-					while (register.Device.ReadDeviceState() != DeviceState.FaultReactionActive && stopwatch.Elapsed < ExternalErrorSettleTimeout) {
+					try {
+						while (register.Device.ReadDeviceState() != DeviceState.FaultReactionActive && stopwatch.Elapsed < ExternalErrorSettleTimeout) {
+						}
+					} catch (TimeoutException x) {
+						Log.Complain("Failed to read device state during emergency switch off.", x);
 					}
 					(register as ITamRegister<Boolean>)?.Write(false);
 				}
