@@ -48,7 +48,7 @@ namespace Melbenex.Tam {
                 // Searching from index 1 ignores a bracket in the first character. For "Axis[2]"
                 // the array node "Axis" is matched and startIndex is moved back one, so the same
                 // token is read again one level down to find the element.
-                var i = name.IndexOf('[', 1);
+                var i = name.Length > 0 ? name.IndexOf('[', 1) : -1;
                 if (i > 0) {
                     var arrayName = name.Substring(0, i);
                     node = children.OfType<ITamNode>().FirstOrDefault(n => n.Name == arrayName);
