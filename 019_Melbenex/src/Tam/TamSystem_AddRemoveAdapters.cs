@@ -76,13 +76,15 @@ namespace Melbenex.Tam
 				if (!eventArgs.Cancel) {
 					// Reset all links first...
 					IEnumerable<IAsyncResult> asyncResults;
+					TamLink[] linksToReset;
 					lock (this.NavigateToRoot()) {
-						// The query is deferred, so BeginReset actually runs when the foreach
-						// below enumerates it, outside the lock.
-						asyncResults = from adapter in this.Adapters
+						// Snapshots the links under the lock, then starts all resets outside the
+						// lock before waiting for any of them.
+						linksToReset = (from adapter in this.Adapters
 							from link in adapter.Links
-							select link.BeginReset(this, null, link);
+							select link).ToArray();
 					}
+					asyncResults = linksToReset.Select(link => link.BeginReset(this, null, link)).ToArray();
 
 
 					var exceptions = new List<BootException>(Adapters.Count);
