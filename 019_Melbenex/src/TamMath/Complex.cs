@@ -660,9 +660,9 @@ namespace Melbenex.TamMath {
 		///		for the current complex number z. For real numbers the cartesian coordinates are calculated.
 		///	</returns>
 		public Complex Ln() {
-			if(IsReal) {
-				// For a negative real number, Math.Log returns NaN, so Ln of a negative real
-				// number is NaN and not ln|x| + i*pi.
+			if(IsReal && real >= 0) {
+				// A negative real number takes the branch below, so Ln of a negative real
+				// number is ln|x| + i*pi and not NaN.
 				return new Complex(Math.Log(real), 0);
 			} else {
 				// Using half the log of the squared modulus avoids a square root; this value can
@@ -681,7 +681,7 @@ namespace Melbenex.TamMath {
 		/// <returns><c>this ^ power</c>.</returns>
 		public Complex Pow(Complex power) {
 			// Through Ln, a power of zero or of a negative real number follows the Ln rules above;
-			// for example, a negative real base gives NaN.
+			// for example, a negative real base gives a complex result.
 			return (power * Ln()).Exp();
 		}
 
@@ -717,9 +717,9 @@ namespace Melbenex.TamMath {
 			// Example: for 3 + i*4 the modulus is 5, giving 0.7071 * sqrt(8) = 2 and 0.7071 *
 			// sqrt(2) = 1, so the root is 2 + i*1.
 			double invSqrt2 = 0.5 * Math.Sqrt(2);
-			if(IsReal) {
-				// For a negative real number, Math.Sqrt returns NaN, so the sign branch below is
-				// only reached with a nonzero imaginary part.
+			if(IsReal && real >= 0) {
+				// A negative real number takes the branch below, where the sign test also
+				// covers a zero imaginary part.
 				return new Complex(Math.Sqrt(real), 0);
 			} else {
 				double m = Modulus;
@@ -957,7 +957,7 @@ namespace Melbenex.TamMath {
 				double sinI = Math.Sin(imaginary);
 				double sinhR = Math.Sinh(real);
 				double mod = sinI * sinI + sinhR * sinhR;
-				return new Complex((sinhR * Math.Cosh(real)) / mod, (sinI * Math.Cos(imaginary)) / mod);
+				return new Complex((sinhR * Math.Cosh(real)) / mod, -(sinI * Math.Cos(imaginary)) / mod);
 			}
 		}
 
@@ -1095,9 +1095,9 @@ namespace Melbenex.TamMath {
 					this.ScanSkipWhitespace();
 					isI = true;
 				}
-				// A bare i or j with no digits after it yields the imaginary unit; this path
-				// returns +i even when no i was read, so an input like "." also gives i.
-				if(!IsNumber(LookAheadCharacterOrNull)) {
+				// A bare i or j with no digits or decimal sign after it yields the imaginary
+				// unit.
+				if(isI && !IsNumber(LookAheadCharacterOrNull) && !IsDecimal(LookAheadCharacterOrNull)) {
 					return new Complex(0, 1);
 				}
 				double number = this.ScanNumber();
