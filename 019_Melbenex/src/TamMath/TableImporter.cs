@@ -296,7 +296,11 @@ namespace Melbenex.TamMath {
 			// Without a callback no lines are read, and 0 is returned.
 			if (rowImportCallback != null) {
 				using (reader) {
+					var stopImport = false;
 					foreach (var rowRange in RowRanges) {
+						if (stopImport)
+							break;
+
 						// Ranges are read in one forward pass, so each must start after the last
 						// row already read. For example, "5-8;3" fails at 3, and so do overlapping
 						// ranges.
@@ -312,15 +316,15 @@ namespace Melbenex.TamMath {
 							rowCounter++;
 						}
 
-						var stopImport = false;
-
 						// An unlimited range reads to end of file. A limited one reads rows Start
 						// through Start+Length-1; for example, 5-8 reads rows 5, 6, 7 and 8. The
-						// stop flag ends only the current range, and the next range still runs.
+						// stop flag ends the current range and skips all following ranges.
 						while (((rowRange.IsUnlimited && !reader.EndOfStream) || (!rowRange.IsUnlimited && rowCounter < rowRange.Start + rowRange.Length)) && !stopImport) {
 							// In a limited range that runs past the end of the file, ReadLine
 							// returns null here.
 							var currentLine = reader.ReadLine();
+							if (currentLine == null)
+								throw new InvalidOperationException("The table file must have at least " + rowCounter + " line(s).");
 							// Joining delimiters removes empty fields, and this shifts the column
 							// numbering on lines that begin with a delimiter.
 							var elements = currentLine.Split(_columnDelimiters.ToArray(), JoinColumnDelimiters ? StringSplitOptions.RemoveEmptyEntries : StringSplitOptions.None);
