@@ -814,8 +814,11 @@ namespace Melbenex.TamMath {
 			}
 
 			var tolerance = PI;
-			// Diff yields one fewer element than the input. With a single angle it is asked for a
-			// zero-length vector, which the constructor rejects.
+			// Diff yields one fewer element than the input. A single angle needs no unwrapping and
+			// is returned as a copy.
+			if (angles.Length == 1) {
+				return angles.Clone();
+			}
 			var differentialCorrected = Diff(angles);
 			var shift = new Vector(differentialCorrected.Length);
 			var corrections = new Vector(differentialCorrected.Length);
