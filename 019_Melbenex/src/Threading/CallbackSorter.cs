@@ -64,13 +64,14 @@ namespace Melbenex.Threading {
 			// Submit returns. A completion on the same thread re-enters, because Monitor allows
 			// re-entry.
 			lock (_sorter) {
-				int index = _nextReadIndex++;
-				// The throw comes after the counter was already raised, so a failed Submit still
-				// uses up an index and later ones never line up. Indexes are ints and wrap after
+				int index = _nextReadIndex;
+				// The counter is raised only after the check passes, so a failed Submit uses up no
+				// index and later ones still line up. Indexes are ints and wrap after
 				// int.MaxValue submissions.
 				if (index - _desiredReadIndex >= _sorter.Count) {
 					throw new InvalidOperationException(CF.Invariant($"{nameof(CallbackSorter<TContext>)}: {_sorter.Count} callbacks exceeded."));
 				}
+				_nextReadIndex++;
 				context.CallbackIndex = index;
 				_submitter(OnCompleted, context);
 			}
