@@ -44,6 +44,20 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>
+		/// A topology disposed at once ends the sleep prevention that it began (which fails under Mono) on the shared thread,
+		/// without a failure there: the shared context still takes work afterwards.
+		/// </summary>
+		[Fact]
+		public void TopologyDisposedAtOnceLeavesTheSharedContextUsable() {
+			using (new TamTopology(null)) {
+			}
+			var owner = Melbenex.Threading.SimpleSynchronizationContext.GeneralOwner;
+			owner.OperationStarted();
+			owner.Send(_ => { }, null);
+			owner.OperationCompleted();
+		}
+
 		static T At<T>(ITamDrive drive, string address) =>
 			(T)address.Split('/').Aggregate((IRegisterComponent)drive.Register, (composite, name) => ((RegisterComposite)composite)[name]);
 

@@ -36,6 +36,9 @@ namespace Melbenex.Threading {
 		}
 
 		void End(object state) {
+			if (_synchronizationContext == null) { // Start failed and already completed the operation
+				return;
+			}
 			var result = NativeMethods.SetThreadExecutionState
 				(ThreadExecutionState.Continuous);
 			if (result == 0) { // Failure
