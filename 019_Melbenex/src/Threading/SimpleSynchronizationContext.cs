@@ -315,7 +315,9 @@ namespace Melbenex.Threading {
 
 			} else if (_operationCounter.Positive) {
 				using (var evh = new ManualResetEvent(false)) {
-					Post(
+					CheckMarshalledException();
+					var queued = false;
+					SendOrPostCallback callback =
 						s => {
 							try {
 								d(s);
@@ -326,10 +328,16 @@ namespace Melbenex.Threading {
 							}
 
 							evh.Set();
-						},
-						state
-						);
-					evh.WaitOne();
+						};
+					lock (_queue) {
+						if (_operationCounter.Positive) {
+							_queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(callback, state));
+							_signal.Set();
+							queued = true;
+						}
+					}
+					if (queued)
+						evh.WaitOne();
 				}
 			}
 			if (failure != null)
