@@ -35,9 +35,8 @@ namespace Melbenex.Tam.Periphery {
 		/// Reads the scaled value of the packet feeder cahnnel gain.
 		/// </summary>
 		public float ReadScaledValue() {
-			// The uint is promoted to float before Offset is subtracted, so values below Offset
-			// produce a negative gain rather than wrapping.
-			return (ReadValue() - Offset) / Scale;
+			// The uint is promoted to float before the division, so the fraction is kept.
+			return ReadValue() / Scale - Offset;
 		}
 	}
 }
