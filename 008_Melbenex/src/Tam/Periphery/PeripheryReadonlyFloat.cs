@@ -14,9 +14,9 @@ namespace Melbenex.Tam.Periphery {
 		/// Reads the scaled value.
 		/// </summary>
 		public float ReadScaledValue() {
-			// Reads the raw float and converts it as (raw - Offset) / Scale. If Scale is zero, the
+			// Reads the raw float and converts it as raw / Scale - Offset. If Scale is zero, the
 			// result is infinity or NaN.
-			return (ReadValue() - Offset) / Scale;
+			return ReadValue() / Scale - Offset;
 		}
 
 		/// <summary>
