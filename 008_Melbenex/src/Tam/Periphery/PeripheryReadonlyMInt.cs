@@ -21,7 +21,7 @@ namespace Melbenex.Tam.Periphery {
 		public float ReadScaledValue() {
 			// This is the inverse of the scaled write. The int is cast to float before the
 			// division, so the fraction is kept.
-			return (float)(ReadValue() - Offset) / Scale;
+			return (float)ReadValue() / Scale - Offset;
 		}
 	}
 }
