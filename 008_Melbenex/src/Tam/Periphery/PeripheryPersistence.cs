@@ -81,7 +81,7 @@ namespace Melbenex.Tam.Periphery {
         /// <exception cref="TamException">Reading or interpreting the code has failed.</exception>
         public void ReadAllExceptAt(int index) {
             for (int i = 0; i < Count; i++) {
-                if (i == index) continue;
+                if (i == index || this[i] == null) continue;
                 this[i].Read();
                 // Reading in index order means the primary is refreshed before any secondary is
                 // aligned to it, unless the primary is the excluded index.
@@ -94,6 +94,7 @@ namespace Melbenex.Tam.Periphery {
         /// </summary>
         public void Read() {
             foreach (var element in Items) {
+                if (element == null) continue;
                 element.Read();
                 // Alignment uses the cache's own index rather than its position in the collection.
                 if (element.CacheIndex > 0) AlignSynchronousDevices(Layout.PrimaryPeripheryCache, element);
