@@ -305,7 +305,7 @@ namespace Melbenex.Tam.Periphery {
             if (maxPositionDiffTest1 << 16 > 983040) {
                 throw new System.ArgumentOutOfRangeException(nameof(maxPositionDiffTest1), maxPositionDiffTest1, "Periphery: Value does not fit.");
             }
-            if (maxVelocityDiffTest1 << 20 > 4293918720) {
+            if (maxVelocityDiffTest1 > 4095) {
                 throw new System.ArgumentOutOfRangeException(nameof(maxVelocityDiffTest1), maxVelocityDiffTest1, "Periphery: Value does not fit.");
             }
             this.rawValue = maxPositionDiffTest2 + (maxVelocityDiffTest2 << 4) + (maxPositionDiffTest1 << 16) + (maxVelocityDiffTest1 << 20);
@@ -368,7 +368,7 @@ namespace Melbenex.Tam.Periphery {
                 return (rawValue & 4293918720) >> 20;
             }
             set {
-                if (value << 20 > 4293918720) {
+                if (value > 4095) {
                     throw new System.ArgumentOutOfRangeException(nameof(value), value, "Periphery: Value does not fit.");
                 }
                 rawValue = (rawValue & ~4293918720u) + (value << 20);
