@@ -49,7 +49,7 @@ namespace Melbenex.Tam.Periphery {
         if ((((uint)safeEncoderModeTest2) << 6) > 192u) { throw new System.ArgumentOutOfRangeException("safeEncoderModeTest2", safeEncoderModeTest2, "Periphery: Value does not fit."); }
         if ((((uint)safeEncoderModeTest3) << 8) > 768u) { throw new System.ArgumentOutOfRangeException("safeEncoderModeTest3", safeEncoderModeTest3, "Periphery: Value does not fit."); }
         if (((uint)(((int)radiusLowerLimit) << 16)) > 16711680u) { throw new System.ArgumentOutOfRangeException("radiusLowerLimit", radiusLowerLimit, "Periphery: Value does not fit."); }
-        if (((uint)(((int)radiusUpperLimit) << 24)) > 4278190080u) { throw new System.ArgumentOutOfRangeException("radiusUpperLimit", radiusUpperLimit, "Periphery: Value does not fit."); }
+        if (radiusUpperLimit > 255u) { throw new System.ArgumentOutOfRangeException("radiusUpperLimit", radiusUpperLimit, "Periphery: Value does not fit."); }
         this.rawValue = (((((((uint)encoderConfiguration) + ((uint)((invertDirection ? 1 : 0) << 2))) + (((uint)safeEncoderModeTest1) << 4)) + (((uint)safeEncoderModeTest2) << 6)) + (((uint)safeEncoderModeTest3) << 8)) + ((uint)(((int)radiusLowerLimit) << 16))) + ((uint)(((int)radiusUpperLimit) << 24));
     }
     /// <summary>Configure the position encoder configuration.<br />The firmware sets the position encoders accordingly when the tool is started.<br />This parameter only has an effect if there is a motor controller configured using this encoder configuration.</summary>
@@ -110,7 +110,7 @@ namespace Melbenex.Tam.Periphery {
     public uint RadiusUpperLimit {
     get { return ((uint)(((this.rawValue)&4278190080u))) >> 24; }
     set {
-    if (((uint)(((int)value) << 24)) > 4278190080u) { throw new System.ArgumentOutOfRangeException("value", value, "Periphery: Value does not fit."); }
+    if (value > 255u) { throw new System.ArgumentOutOfRangeException("value", value, "Periphery: Value does not fit."); }
     this.rawValue = ((uint)(((this.rawValue)&(~4278190080u)) + ((uint)(((int)value) << 24))));
     }
     }
