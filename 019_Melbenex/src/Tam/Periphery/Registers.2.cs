@@ -157,7 +157,7 @@ namespace Melbenex.Tam.Periphery {
 			[GeneratedCode(@"PeripheryRegistersToCsharp.xsl", @"24974")]
 			public SafeFunctionTimes(uint time1, uint time2) {
 				if ((uint)((uint)time1) > 65535) throw new ArgumentOutOfRangeException($"{nameof(time1)}", time1, @"Periphery: Value does not fit.");
-				if ((uint)((uint)time2 << 16) > 4294901760) throw new ArgumentOutOfRangeException($"{nameof(time2)}", time2, @"Periphery: Value does not fit.");
+				if ((uint)((uint)time2) > 65535) throw new ArgumentOutOfRangeException($"{nameof(time2)}", time2, @"Periphery: Value does not fit.");
 				rawValue = time1 + (time2 << 16);
 			}
 
@@ -174,7 +174,7 @@ namespace Melbenex.Tam.Periphery {
 			public uint Time2 {
 				get { return (uint)((uint)(rawValue & 4294901760) >> 16); }
 				set { 
-					if ((uint)((uint)(uint)value << 16) > 4294901760) throw new ArgumentOutOfRangeException($"{nameof(value)}", value, @"Periphery: Value does not fit.");
+					if ((uint)((uint)(uint)value) > 65535) throw new ArgumentOutOfRangeException($"{nameof(value)}", value, @"Periphery: Value does not fit.");
 					rawValue = (rawValue & 65535) + ((uint)value << 16);
 				}
 			}
