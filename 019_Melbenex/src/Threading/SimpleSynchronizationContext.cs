@@ -143,6 +143,7 @@ namespace Melbenex.Threading {
 		readonly ThreadPriority _priority;
 		readonly EventWaitHandle _signal = new AutoResetEvent(false);
 		readonly ReferenceCounter _operationCounter = new ReferenceCounter();
+		readonly object _processLock = new object();
 		/// <summary>
 		/// Holds the first exception thrown by a posted callback. Later ones are dropped, and this
 		/// one is rethrown to callers on Post and OperationCompleted.
@@ -216,15 +217,15 @@ namespace Melbenex.Threading {
 		}
 
 		private void Marshal() {
-			// Stops when no operations remain, or when a newer worker has replaced this thread, so
-			// an old worker never competes with its successor.
+			// Stops when no operations remain, or when a newer worker has replaced this thread; the
+			// lock keeps an old worker from running callbacks alongside its successor.
 			while (_operationCounter.Positive && _marshaller == Thread.CurrentThread) {
 				_signal.WaitOne();
-				ProcessQueue();
+				lock (_processLock) ProcessQueue();
 			}
 
 			// Final drain runs callbacks posted just before the count reached zero.
-			ProcessQueue();
+			lock (_processLock) ProcessQueue();
 		} // Marshal
 
 		/// <summary>
@@ -304,9 +305,9 @@ namespace Melbenex.Threading {
 				throw new ArgumentNullException("d");
 
 			Exception failure = null;
-			// On the worker thread the delegate is run inline; queuing it and waiting would
-			// deadlock.
-			if (Thread.CurrentThread == _marshaller) {
+			// On the worker thread, or on a replaced one still running callbacks under the lock,
+			// the delegate is run inline; queuing it and waiting would deadlock.
+			if (Thread.CurrentThread == _marshaller || Monitor.IsEntered(_processLock)) {
 				try {
 					d(state);
 				} catch (Exception ex) {
