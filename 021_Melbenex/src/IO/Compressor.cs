@@ -21,6 +21,9 @@ namespace Melbenex.IO
 
         public void Compress(string source, string destination, string exclusionPattern)
         {
+            _canceled = false;
+            Thread.MemoryBarrier();
+
             // A previous archive must go first, because opening in Create mode on an existing file
             // fails.
             if (File.Exists(destination))
