@@ -387,7 +387,7 @@ namespace Melbenex.Tam.Registers.Esi {
         var baseAncestry = indexSeparatorLocation > 0 ? baseAddress.Substring(0, indexSeparatorLocation) : null;
         Objects = Objects.Concat(postFixes.Skip(prefixStart).Select((postFix, i) => {
           var newObj = new ObjectType {
-            Index = new ObjectTypeIndex { Value = ObjectTypeIndex.IndexToString(index + (uint)i + (uint)prefixStart) },
+            Index = new ObjectTypeIndex { Value = ObjectTypeIndex.IndexToString(index + (uint)i + 1) },
             Name = new NameType[] { new NameType { Value = baseName + postFix } }
           };
           new Tam { Ancestry = new TamAncestry[] { new TamAncestry { Value = baseAncestry } } }.ApplyTo(newObj);
