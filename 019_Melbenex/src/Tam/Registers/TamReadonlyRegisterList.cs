@@ -136,7 +136,7 @@ namespace Melbenex.Tam.Registers {
 
 			// The mode is chosen only from the first register's offset, so every other address,
 			// apart from the zero padding, must be of the same kind.
-			if (_isEsi && !rawAddresses.All(IsEsiOrIllegalAddress))
+			if ((_isEsi && !rawAddresses.All(IsEsiOrIllegalAddress)) || (!_isEsi && registers.Any(register => ServicePacket.IsEsiAddress(((IRegisterComponent)register).Offset))))
 				throw new NotSupportedException("Cannot mix ESI and non ESI addresses.");
 
 			// If we don't have a valid block, pad up the start of the next one
