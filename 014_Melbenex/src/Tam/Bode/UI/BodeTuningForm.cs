@@ -791,6 +791,7 @@ namespace Melbenex.Tam.Bode.UI {
 			_nyquistGraph.BeginUpdate();
 			_signalLegend.BeginUpdate();
 
+			try {
 			// We keep the grid plots.
 			var plots = _nyquistGraph.Plots;
 			// The first plots are the grid circles made in the constructor. Only the spectrum
@@ -905,9 +906,11 @@ namespace Melbenex.Tam.Bode.UI {
 					UpdateCursorDisplayFromNyquist(_nyquistCursor);
 				}
 			}
+			} finally {
 
 			_nyquistGraph.EndUpdate();
 			_signalLegend.EndUpdate();
+			}
 		}
 
 		internal void UpdatePlots() {
@@ -1205,9 +1208,10 @@ namespace Melbenex.Tam.Bode.UI {
 
 		void OnOpenSpectrumClick(object sender, EventArgs e) {
 			var bodeTuning = BodeTuning;
-			if (BodeTuningControl.OpenSpectrum(this, bodeTuning)) {
-				UpdatePlots();
-			}
+			// Spectra may have been cleared or partly added even when loading failed, so the plots
+			// are redrawn either way.
+			BodeTuningControl.OpenSpectrum(this, bodeTuning);
+			UpdatePlots();
 		}
 
 		void OnRemoveSpectrumClick(object sender, EventArgs e) {
