@@ -251,14 +251,21 @@ namespace Melbenex.Threading {
         /// <param name="state">The method's argument.</param>
         public override void Post(SendOrPostCallback d, object state) {
             if (d == null) throw new ArgumentNullException("d");
+            Enqueue(d, state);
+        }
+
+        /// <summary>
+        /// Queues the callback for the worker and tells whether it was queued.
+        /// </summary>
+        bool Enqueue(SendOrPostCallback d, object state) {
             CheckMarshalledException();
             lock (_queue) {
                 // Without a running operation there is no thread to run the callback, and it is
                 // silently dropped.
-                if (_operationCounter.Positive) {
-                    _queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
-                    _signal.Set();
-                }
+                if (!_operationCounter.Positive) return false;
+                _queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+                _signal.Set();
+                return true;
             }
         }
 
@@ -291,18 +298,9 @@ namespace Melbenex.Threading {
                         }
                         evh.Set();
                     };
-                    CheckMarshalledException();
-                    bool queued;
-                    lock (_queue) {
-                        queued = _operationCounter.Positive;
-                        if (queued) {
-                            _queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(wrapper, state));
-                            _signal.Set();
-                        }
-                    }
                     // Waits without a timeout; if Dispose clears the queue first, this call never
                     // returns.
-                    if (queued) evh.WaitOne();
+                    if (Enqueue(wrapper, state)) evh.WaitOne();
                 }
             }
             // A failure is wrapped the same way as a marshalled exception, keeping the original as

@@ -281,17 +281,25 @@ namespace Melbenex.Threading {
 			if (d == null)
 				throw new ArgumentNullException("d");
 
+			Enqueue(d, state);
+		} // Post
+
+		/// <summary>
+		/// Queues the callback for the worker and tells whether it was queued.
+		/// </summary>
+		bool Enqueue(SendOrPostCallback d, object state) {
 			CheckMarshalledException();
 
 			lock (_queue) {
 				// When no operation has started, the callback is silently dropped; nothing runs
 				// it.
-				if (_operationCounter.Positive) {
-					_queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
-					_signal.Set();
-				}
+				if (!_operationCounter.Positive)
+					return false;
+				_queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
+				_signal.Set();
+				return true;
 			}
-		} // Post
+		} // Enqueue
 
 		/// <summary>
 		/// Dispatches a synchronous message and blocks while the delegate is executing.
@@ -316,8 +324,6 @@ namespace Melbenex.Threading {
 
 			} else if (_operationCounter.Positive) {
 				using (var evh = new ManualResetEvent(false)) {
-					CheckMarshalledException();
-					var queued = false;
 					SendOrPostCallback callback =
 						s => {
 							try {
@@ -330,14 +336,7 @@ namespace Melbenex.Threading {
 
 							evh.Set();
 						};
-					lock (_queue) {
-						if (_operationCounter.Positive) {
-							_queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(callback, state));
-							_signal.Set();
-							queued = true;
-						}
-					}
-					if (queued)
+					if (Enqueue(callback, state))
 						evh.WaitOne();
 				}
 			}

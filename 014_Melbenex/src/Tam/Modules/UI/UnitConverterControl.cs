@@ -47,14 +47,7 @@ namespace Melbenex.Tam.Modules.UI {
         _siValue = value;
         // value has changed -> change text accordingly & raise ValueChangedEvent
         if (raise) {
-          // Displayed number is SI value times factor, e.g. 2 with factor 60 shows 120.
-          _textBoxNumber = _siValue * (double) _conversionFactors[comboBoxUnit.SelectedIndex];
-          _settingText = true;
-          try {
-            textBoxValue.Text = _textBoxNumber.ToString("G5", CultureInfo.CurrentCulture);
-          } finally {
-            _settingText = false;
-          }
+          ShowSIValue();
           RaiseValueChangedEvent();
         }
       }
@@ -86,6 +79,11 @@ namespace Melbenex.Tam.Modules.UI {
     #region event handler
 
     private void OnComboBoxUnitSelectedIndexChanged(object sender, EventArgs e) {
+      ShowSIValue();
+    }
+
+    void ShowSIValue() {
+      // Displayed number is SI value times factor, e.g. 2 with factor 60 shows 120.
       _textBoxNumber = _siValue * (double) _conversionFactors[comboBoxUnit.SelectedIndex];
       // Setting Text raises TextChanged, which is ignored while _settingText is set.
       _settingText = true;
