@@ -50,6 +50,8 @@ namespace Melbenex.Threading {
 				error = e;
 			} catch(AbandonedMutexException e) {
 				error = e;
+			} catch(ObjectDisposedException e) {
+				error = e;
 			}
 		}
 
