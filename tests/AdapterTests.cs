@@ -4,9 +4,11 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using Melbenex.Configuration;
 using Melbenex.Tam;
+using Melbenex.Threading;
 using Melbenex.TriaLink.Adapter;
 using Xunit;
 
@@ -83,6 +85,31 @@ namespace Melbenex.Tests {
 						Assert.Equal(new byte[1], second.Receive(ref sender));
 					}
 				});
+			}
+		}
+
+		[Fact]
+		public void MutexDisposedWhileAnotherIsAcquiredDoesNotDeadlock() {
+			// Both mutexes run Acquire and Release on the general owner's thread, which the gate holds until the acquisition
+			// of the second and the disposal of the first wait there in this order.
+			var owner = SimpleSynchronizationContext.GeneralOwner;
+			ThreadSafeMutex first = null, second = null;
+			var create = new Thread(() => first = new ThreadSafeMutex("Melbenex.Tests.First"));
+			create.Start();
+			create.Join();
+			using (var gate = new ManualResetEventSlim()) {
+				owner.OperationStarted();
+				owner.Post(_ => gate.Wait(), null);
+				var acquire = new Thread(() => second = new ThreadSafeMutex("Melbenex.Tests.Second")) { IsBackground = true };
+				var dispose = new Thread(first.Dispose) { IsBackground = true };
+				acquire.Start();
+				Thread.Sleep(200);
+				dispose.Start();
+				Thread.Sleep(200);
+				gate.Set();
+				Assert.True(dispose.Join(5000) && acquire.Join(5000));
+				second.Dispose();
+				owner.OperationCompleted();
 			}
 		}
 	}

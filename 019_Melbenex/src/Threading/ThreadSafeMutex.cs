@@ -53,6 +53,7 @@ namespace Melbenex.Threading {
 		/// Releases the lock and disposes the mutex.
 		/// </summary>
 		public void Dispose() {
+			bool release = false;
 			lock (Locks) {
 				try {
 					if (!_disposed) {
@@ -60,14 +61,17 @@ namespace Melbenex.Threading {
 						// with the same name can take it immediately afterward.
 						if (Locks.ContainsKey(Name))
 							Locks.Remove(Name);
-						_owner.Send(Release, null);
-						_owner.OperationCompleted();
+						release = true;
 					}
 				} finally {
 					// The flag is set even if Release throws, so a second Dispose never calls
 					// OperationCompleted twice.
 					_disposed = true;
 				}
+			}
+			if (release) {
+				_owner.Send(Release, null);
+				_owner.OperationCompleted();
 			}
 		}
 
