@@ -146,8 +146,11 @@ namespace Melbenex.TriaLink.Adapter.Net
 			if (_dataToFlush.Length > 0)
 			{
 				packet = _dataToFlush[0];
-				// Dequeue returns only the first packet and discards the rest of that receipt.
-				Clear();
+				// Dequeue returns the first packet and keeps the rest of that receipt.
+				var rest = new TamValue32[_dataToFlush.Length - 1][];
+				Array.Copy(_dataToFlush, 1, rest, 0, rest.Length);
+				_dataToFlush = rest;
+				Count = rest.Length;
 			}
 			else
 			{
