@@ -271,7 +271,7 @@ namespace Melbenex.TriaLink.Adapter.Net
 						{
 							// If we don't know the NIC yet, we use the associated IP.
 							// Next time, we can issue a unicast message and use a specific NIC.
-							if (IPAddress.Broadcast != ipPacketInformation.Address)
+							if (!IPAddress.Broadcast.Equals(ipPacketInformation.Address))
 							{
 								_localEndPoint = new IPEndPoint(ipPacketInformation.Address, _localEndPoint.Port);
 								_socket.SetSocketOption(
