@@ -8,7 +8,8 @@ namespace Melbenex.TriaLink.Adapter.Pipes {
 
     readonly System.IO.Pipes.PipeStream _pipe;
     readonly byte[] _buffer = new byte[BytesPerPacket];
-    bool _isEmpty = true;
+    readonly System.Collections.Generic.Queue<byte[]> _packets = new System.Collections.Generic.Queue<byte[]>();
+    readonly object _sync = new object();
 
     internal PipeRxFifo(System.IO.Pipes.PipeStream pipe) {
       _pipe = pipe;
@@ -30,9 +31,10 @@ namespace Melbenex.TriaLink.Adapter.Pipes {
           return;
         }
       }
-      // Holds only one packet; the next read starts immediately and can overwrite it before
-      // Dequeue copies it.
-      _isEmpty = false;
+      // Copies the packet into the queue so the next read can reuse the buffer.
+      lock (_sync) {
+        _packets.Enqueue((byte[])_buffer.Clone());
+      }
       PacketsReceived?.Invoke(this, EventArgs.Empty);
       if (_pipe.IsConnected) Listen();
     }
@@ -46,30 +48,38 @@ namespace Melbenex.TriaLink.Adapter.Pipes {
     TriaLinkOrderingBias IRxFifo.OrderingBias => TriaLinkOrderingBias.BaseBin;
 
     public TamValue32[] Dequeue() {
-      if (!_isEmpty) {
+      byte[] packet = null;
+      lock (_sync) {
+        if (_packets.Count > 0) {
+          packet = _packets.Dequeue();
+        }
+      }
+      if (packet != null) {
         var words = new TamValue32[WordsPerPacket];
         var index = 0;
         for (var i = 0; i < WordsPerPacket; i += 1) {
           // Advances first so the four bytes for word i are at index-4 through index-1.
           index += 4;
-          words[i] = new TamValue32(_buffer[index - 4], _buffer[index - 3], _buffer[index - 2], _buffer[index - 1]);
+          words[i] = new TamValue32(packet[index - 4], packet[index - 3], packet[index - 2], packet[index - 1]);
         }
-        _isEmpty = true;
         return words;
       }
       return null;
     }
 
     public TamValue32[][] Flush() {
-      return _isEmpty ? Array.Empty<TamValue32[]>() :
-          new TamValue32[][] { Dequeue() };
+      var packets = new System.Collections.Generic.List<TamValue32[]>();
+      for (var p = Dequeue(); p != null; p = Dequeue()) packets.Add(p);
+      return packets.Count == 0 ? Array.Empty<TamValue32[]>() : packets.ToArray();
     }
 
     public void Clear() {
-      _isEmpty = true;
+      lock (_sync) _packets.Clear();
     }
 
-    public int Count => !_isEmpty ? 1 : 0;
+    public int Count {
+      get { lock (_sync) return _packets.Count; }
+    }
 
 
     #endregion
