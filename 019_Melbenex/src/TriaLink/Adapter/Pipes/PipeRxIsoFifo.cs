@@ -23,11 +23,19 @@ namespace Melbenex.TriaLink.Adapter.Pipes {
       int bytesRead;
       try {
         bytesRead = await _pipe.ReadAsync(buffer, 0, buffer.Length).ConfigureAwait(false);
+        while ((bytesRead % BytesPerPacket) != 0) {
+          var more = await _pipe.ReadAsync(buffer, bytesRead, buffer.Length - bytesRead).ConfigureAwait(false);
+          if (more == 0) {
+            bytesRead -= bytesRead % BytesPerPacket;
+            break;
+          }
+          bytesRead += more;
+        }
       }
       catch (ObjectDisposedException) {
         return;
       }
-      // A read must hold whole 32-byte packets; a partial packet raises and ends listening.
+      // Reading continues until the bytes hold whole 32-byte packets; a trailing part at end of stream is dropped.
       if ((bytesRead % BytesPerPacket) != 0) throw new NotImplementedException("Cannot process parts of packets.");
       var packetsRead = bytesRead / BytesPerPacket;
       var packets = new TamValue32[packetsRead][];
