@@ -356,9 +356,8 @@ namespace Melbenex.TriaLink.Adapter.Serial {
 		private static string GetPortIfSerial(ManagementObject managementObject, string busReportedDescriptionPart) {
 			string portName;
 			var busDescription = managementObject[WMI_VIR_COM_DESC_SPEC] as string;
-			// Matching is case-insensitive only on the WMI side, so busReportedDescriptionPart
-			// must already be lower case to match. A null or empty part never matches.
-			if(!String.IsNullOrEmpty(busReportedDescriptionPart) && busDescription?.ToLowerInvariant().Contains(busReportedDescriptionPart) == true) {
+			// Matching is case-insensitive on both sides. A null or empty part never matches.
+			if(!String.IsNullOrEmpty(busReportedDescriptionPart) && busDescription?.ToLowerInvariant().Contains(busReportedDescriptionPart.ToLowerInvariant()) == true) {
 				var serialPortName = (string)managementObject[WMI_VIR_COM_COM_SPEC];
 
 				// A port whose StatusInfo is missing or not the enabled value is ignored even when
