@@ -124,8 +124,8 @@ namespace Melbenex.TriaLink.Adapter.Serial {
 		}
 
 		private void OnDeviceNotify(Message msg) {
-			// With no site or no observer service, observer is null and AddNewInstances fails on
-			// it once a new matching port is found.
+			// With no site or no observer service, observer is null and no new adapters are
+			// created.
 			var observer = (IHotPlugObserver)this.Site?.GetService(typeof(IHotPlugObserver));
 			if (observer != null && observer.SuppressHotPlug) {
 				// nobody wants to be woken up
@@ -133,7 +133,8 @@ namespace Melbenex.TriaLink.Adapter.Serial {
 			}
 			lock (_instances) {
 				this.RemoveClosedInstances();
-				this.AddNewInstances(observer);
+				if (observer != null)
+					this.AddNewInstances(observer);
 			}
 		}
 
