@@ -77,7 +77,7 @@ namespace Melbenex.TriaLink {
 			}
 			var expcetedHash = GetExpectedChecksum(startIndex, numberOfElements - checkSumSize, values);
 			var valid = true;
-			var lastWordIndex = numberOfElements - checkSumSize;
+			var lastWordIndex = startIndex + numberOfElements - checkSumSize;
 			// Compares all four words without stopping at the first mismatch.
 			for (var i = 0; i < checkSumSize; i++) {
 				if (expcetedHash[i] != values[lastWordIndex + i]) {
