@@ -177,8 +177,7 @@ namespace Melbenex.TriaLink {
 		/// <param name="value">The upper five bytes of the value.</param>
 		public Float40(params byte[] value) {
 			// Bytes are little-endian, with the last byte being the most significant; fewer than
-			// five bytes fill only the upper bytes. With five bytes, value[0] lands in bits 0 to 7
-			// rather than 24 to 31.
+			// five bytes fill only the upper bytes. With five bytes, value[0] lands in bits 24 to 31.
 			if (value == null)
 				throw new ArgumentNullException(nameof(value));
 			if (value.Length > 5)
@@ -187,7 +186,7 @@ namespace Melbenex.TriaLink {
 			_floatValue = 0;
 
 			if (value.Length == 5) {
-				_ulongValue = (ulong)value[4] << 56 | (ulong)value[3] << 48 | (ulong)value[2] << 40 | (ulong)value[1] << 32 | value[0];
+				_ulongValue = (ulong)value[4] << 56 | (ulong)value[3] << 48 | (ulong)value[2] << 40 | (ulong)value[1] << 32 | (ulong)value[0] << 24;
 				return;
 			}
 			if (value.Length == 4) {
@@ -379,14 +378,14 @@ namespace Melbenex.TriaLink {
 		/// See Note.
 		/// </summary>
 		public byte this[int index] {
-			// Index 0 maps to the lowest byte and indexes 1 to 4 map to bytes 4 to 7. Index 4 is
+			// Index 0 maps to byte 3 and indexes 1 to 4 map to bytes 4 to 7. Index 4 is
 			// the byte holding the sign and high exponent bits.
 			get {
 				if (index < 0 || index > 4)
 					ArgumentExceptionHelper.ThrowOutOfRange(nameof(index), index, "Index must be between 0 and 4");
 
 				return index == 0
-					? (byte)(_ulongValue & 0xFF)
+					? (byte)((_ulongValue >> 24) & 0xFF)
 					: (byte)((_ulongValue >> (index + 3) * 8) & 0xFF);
 			}
 			// The setter uses the same index-to-byte mapping as the getter.
@@ -395,7 +394,7 @@ namespace Melbenex.TriaLink {
 					ArgumentExceptionHelper.ThrowOutOfRange(nameof(index), index, "Index must be between 0 and 4");
 
 				if (index == 0) {
-					_ulongValue = _ulongValue & 0xFFFFFFFFFFFFFF00 | value;
+					_ulongValue = _ulongValue & 0xFFFFFFFF00FFFFFF | (ulong)value << 24;
 					return;
 				}
 
@@ -597,18 +596,18 @@ namespace Melbenex.TriaLink {
 		decimal IConvertible.ToDecimal(IFormatProvider provider) => Convert.ToDecimal(AsDouble);
 		double IConvertible.ToDouble(IFormatProvider provider) => AsDouble;
 		/// <summary>
-		/// The integer conversions from Int16 to UInt32 read the overlaid float field rather than
+		/// The Int16 and UInt16 conversions read the overlaid float field rather than
 		/// AsDouble.
 		/// </summary>
 		short IConvertible.ToInt16(IFormatProvider provider) => Convert.ToInt16(AsSingle);
-		int IConvertible.ToInt32(IFormatProvider provider) => Convert.ToInt32(AsSingle);
+		int IConvertible.ToInt32(IFormatProvider provider) => Convert.ToInt32(AsDouble);
 		long IConvertible.ToInt64(IFormatProvider provider) => Convert.ToInt64(AsDouble);
 		sbyte IConvertible.ToSByte(IFormatProvider provider) => throw new InvalidCastException("A Float40 can't be cast to a SByte.");
 		float IConvertible.ToSingle(IFormatProvider provider) => (float)this;
 		string IConvertible.ToString(IFormatProvider provider) => AsDouble.ToString(provider);
 		object IConvertible.ToType(Type conversionType, IFormatProvider provider) => Convert.ChangeType(AsDouble, conversionType, provider);
 		ushort IConvertible.ToUInt16(IFormatProvider provider) => Convert.ToUInt16(AsSingle);
-		uint IConvertible.ToUInt32(IFormatProvider provider) => Convert.ToUInt32(AsSingle);
+		uint IConvertible.ToUInt32(IFormatProvider provider) => Convert.ToUInt32(AsDouble);
 		ulong IConvertible.ToUInt64(IFormatProvider provider) => Convert.ToUInt64(AsDouble);
 
 		#endregion Specific IConvertible Implementation
