@@ -200,6 +200,8 @@ namespace Melbenex.TriaLink.Groups {
 						foreach (TriaLinkStation station in member) {
 							// Each station gets its first free group slot. If any station has
 							// none, the call throws before a group is created.
+							if (memberEntries.Any(entry => entry.StationAddress == station.Address))
+								continue;
 							var groupIndex = station.GetFirstUnusedGroupIndex();
 							if (groupIndex == -1)
 								throw new ArgumentException("Group members must not be already in too many groups.", nameof(groupMembers));
@@ -315,6 +317,7 @@ namespace Melbenex.TriaLink.Groups {
 		/// unregisters. Other claims just drop their entry.
 		/// </summary>
 		public void ReleaseClaim(object claimant) {
+			lock (GroupManager)
 			lock (this) {
 				var index = _claimants.IndexOf(claimant);
 				if (index < 0)
