@@ -389,9 +389,11 @@ namespace Melbenex.TriaLink.Groups {
         public TriaLinkStation[] GetTriaLinkStations() {
             // The result is a snapshot; later registrations do not change it.
             List<TriaLinkStation> aValidStations = new List<TriaLinkStation>();
-            foreach (Addressee aAddressee in _addresseesByKeys.Values) {
-                if (aAddressee.IsRegularStation) {
-                    aValidStations.Add((TriaLinkStation)aAddressee);
+            lock (this) {
+                foreach (Addressee aAddressee in _addresseesByKeys.Values) {
+                    if (aAddressee.IsRegularStation) {
+                        aValidStations.Add((TriaLinkStation)aAddressee);
+                    }
                 }
             }
 
@@ -412,7 +414,13 @@ namespace Melbenex.TriaLink.Groups {
         ITriaLinkStation IGroupManager.BootAddressee => _bootAddressee;
         ITriaLinkStation? IGroupManager.AdapterStation => AdapterStation;
         IAddressee IGroupManager.BroadcastGroup => BroadcastGroup;
-        int IGroupManager.StationCount => _addresseesByKeys.Values.Count(addressee => addressee.IsRegularStation);
+        int IGroupManager.StationCount {
+            get {
+                lock (this) {
+                    return _addresseesByKeys.Values.Count(addressee => addressee.IsRegularStation);
+                }
+            }
+        }
 
         void IGroupManager.Reset() {
             Reset();
