@@ -733,19 +733,19 @@ namespace Melbenex.TriaLink.Groups {
 					throw new ArgumentNullException(nameof(group));
 				if (_membershipSet[group.Address])
 					throw new ArgumentException("The station already belongs to this group.", nameof(group));
-				if (groupIndex < 0 || groupIndex >= MaxAddressCount)
-					ArgumentExceptionHelper.ThrowOutOfRange(nameof(groupIndex), groupIndex, $"Group index must be greater than or equal 0 and smaller than {MaxAddressCount}.");
+				if (groupIndex >= MaxAddressCount)
+					ArgumentExceptionHelper.ThrowOutOfRange(nameof(groupIndex), groupIndex, $"Group index must be smaller than {MaxAddressCount}.");
 
 				// automatic group index assignment
 				if (groupIndex < 0) {
 					switch (ownership) {
 						case GroupOwnership.Observed:
 							groupIndex = MaxAddressCount - 1;
-							while (groupIndex >= 0 && _memberships[groupIndex--] != null) ;
+							while (groupIndex >= 0 && _memberships[groupIndex] != null) groupIndex--;
 							break;
 						case GroupOwnership.Owned:
 							groupIndex = 0;
-							while (groupIndex < MaxAddressCount && _memberships[groupIndex++] != null) ;
+							while (groupIndex < MaxAddressCount && _memberships[groupIndex] != null) groupIndex++;
 							break;
 					}
 				}
