@@ -645,7 +645,7 @@ namespace Melbenex.TriaLink.IPTunnel {
                 }
                 // Raised before sending, so an acknowledgment number equal to this value can
                 // complete the send even if the END response is lost.
-                _pendingSequenceNumber += (uint)dataLength;
+                _pendingSequenceNumber = _processedSequenceNumber + (uint)dataLength;
                 Thread.MemoryBarrier();       // release changes
 
                 // Only one frame per host is in flight at a time; the scope is held until the END
