@@ -439,7 +439,7 @@ namespace Melbenex.TriaLink.IPTunnel
                 responses = _pingResponses.ToArray();
                 _pingResponses.Clear();
             }
-            // Lazily evaluated: hosts are created only as the caller enumerates, and only once.
+            // Lazily evaluated; PingAsync enumerates it once, right after the wait.
             foreach (var device in responses)
             {
                 // A fragment count of zero would leave no room for data, so such stations are
@@ -511,7 +511,7 @@ namespace Melbenex.TriaLink.IPTunnel
 
             // Collects whatever arrived during the wait; replies after it are left for the next
             // ping.
-            return ExtractResponses();
+            return ExtractResponses().ToList();
         }
 
         /// <summary>
