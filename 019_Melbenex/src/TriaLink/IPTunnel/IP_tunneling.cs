@@ -201,7 +201,7 @@ namespace Melbenex.TriaLink.IPTunnel {
                     }
                 catch (SocketException exception) {
                     Log.Complain(exception);
-                    return;
+                    break;
                     }
                 catch (InvalidOperationException) {
                     break;
@@ -272,6 +272,9 @@ namespace Melbenex.TriaLink.IPTunnel {
                     else {
                         _tunnel.Complain(FormattableString.Invariant($"{_connection} failed to deal with socket."), exception);
                         }
+                    }
+                finally {
+                    Abort();
                     }
                 }
 
