@@ -158,10 +158,15 @@ namespace Melbenex.TriaLink
         /// A null or unregistered name yields Unknown rather than throwing, so callers always get
         /// an instance back.
         /// </summary>
-        internal static ProductType FromNameInternal(string name) =>
-            name != null && Names.ContainsKey(name)
-                ? Names[name]
-                : Unknown;
+        internal static ProductType FromNameInternal(string name)
+        {
+            lock (Values)
+            {
+                return name != null && Names.ContainsKey(name)
+                    ? Names[name]
+                    : Unknown;
+            }
+        }
 
         /// <summary>
         /// Builds a type for a hardware ID that is not registered. Only the low 16 bits are used,
@@ -217,8 +222,8 @@ namespace Melbenex.TriaLink
                 throw new ArgumentNullException(nameof(type));
             }
 
-            // Both dictionaries are guarded by the one lock on Values. Reads elsewhere do not take
-            // this lock.
+            // Both dictionaries are guarded by the one lock on Values. Lookups elsewhere take
+            // this lock too.
             lock (Values)
             {
                 var newValue = type.Value;
@@ -325,9 +330,12 @@ namespace Melbenex.TriaLink
             // Option bits above the low 16 bits are ignored, so one type matches every combination
             // of node number, controller flag and doubles flag.
             var key = hardwareId & HardwareIdentification.TypeWithoutOptionsMask;
-            return !Values.ContainsKey(key)
-                ? Unknown
-                : Values[key];
+            lock (Values)
+            {
+                return !Values.ContainsKey(key)
+                    ? Unknown
+                    : Values[key];
+            }
         }
 #pragma warning restore 618
 
@@ -430,9 +438,14 @@ namespace Melbenex.TriaLink
         /// The lookup uses the exact value without masking, unlike the lookup from a hardware ID.
         /// </summary>
         private static ProductType GetProductTypeInternal(uint productId)
-            => !Values.TryGetValue(productId, out var result)
-                ? Unknown
-                : result;
+        {
+            lock (Values)
+            {
+                return !Values.TryGetValue(productId, out var result)
+                    ? Unknown
+                    : result;
+            }
+        }
 
         internal static ProductSpec ToSpec(uint productId)
         {
