@@ -192,8 +192,7 @@ namespace Melbenex.TriaLink
         /// <returns><see langword="true"/> if the objects are equal, <see langword="false"/> else.</returns>
         public override bool Equals(object obj)
         {
-            // The station name does not take part in equality, so settings that differ only in
-            // name compare equal.
+            // The station name takes part in equality and is compared ordinally.
             return obj is StartupSettings s
                 && this.StandAloneActive == s.StandAloneActive
                 && this.UseLocalClock == s.UseLocalClock
@@ -203,7 +202,8 @@ namespace Melbenex.TriaLink
                 && this.StationAddress == s.StationAddress
                 && this.Group1Address == s.Group1Address
                 && this.Group2Address == s.Group2Address
-                && this.Group3Address == s.Group3Address;
+                && this.Group3Address == s.Group3Address
+                && string.Equals(this.StationName, s.StationName, StringComparison.Ordinal);
         }
 
         /// <summary>
