@@ -112,7 +112,7 @@ namespace Melbenex.TriaLink.Subscriptions {
                     try {
                         // Unsubscribe is only tried if Subscribe got past its state check.
                         // Disposal then always follows, even if Unsubscribe throws.
-                        if(subscription.State == SubscriptionState.Subscribing) {
+                        if(subscription.State == SubscriptionState.Subscribing || subscription.State == SubscriptionState.Subscribed) {
                             subscription.Unsubscribe();
                         }
                     }
