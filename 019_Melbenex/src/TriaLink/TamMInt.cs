@@ -148,9 +148,9 @@ namespace Melbenex.TriaLink
 
 		#region IComparable implementation
 		/// <summary>
-		/// Compares the plain Int32 against obj.
+		/// Compares the signed value against obj, which may be a TamMInt or a plain Int32.
 		/// </summary>
-		public int CompareTo(object obj) => AsInt32.CompareTo(obj);
+		public int CompareTo(object obj) => obj is TamMInt ? AsInt32.CompareTo(((TamMInt)obj).AsInt32) : AsInt32.CompareTo(obj);
 		#endregion
 
 		#region IFormattable implementation
