@@ -134,9 +134,9 @@ namespace Melbenex.TriaLink
 
 		#region IComparable implementation
 		/// <summary>
-		/// Compares the plain Int32 against obj.
+		/// Compares by the sign-extended value; any other obj is compared against the plain Int32.
 		/// </summary>
-		public int CompareTo(object obj) => AsInt32.CompareTo(obj);
+		public int CompareTo(object obj) => obj is TamSInt ? AsInt32.CompareTo(((TamSInt)obj).AsInt32) : AsInt32.CompareTo(obj);
 		#endregion
 
 		#region IFormattable implementation
