@@ -110,7 +110,7 @@ namespace Melbenex.TriaLink
 		/// Greater than zero  This instance is greater than <paramref name="obj" />. 
 		/// </returns>
 		/// <param name="obj">A value.</param>
-		public int CompareTo(object obj) => _data.CompareTo(obj);
+		public int CompareTo(object obj) => obj is TamUInt ? _data.CompareTo(((TamUInt)obj)._data) : _data.CompareTo(obj);
 		#endregion
 
 		/// <summary>
