@@ -142,7 +142,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				}
 
 				// Check whether accessed element is blank.
-				if (axisTlardyOffset >= esiEntry.Key) {
+				if (elementIndex >= esiEntry.Key) {
 					return 0;
 				}
 			}
