@@ -154,5 +154,20 @@ namespace Melbenex.Tests {
 				}
 			}
 		}
+
+		/// <summary>Synchronized variables keep each sample at its time, also where the first one starts between another's samples.</summary>
+		[Fact]
+		public void SynchronizedSamplesKeepTheirTimeWhenTheFirstVariableStartsLater() {
+			var start = new DateTime(2024, 1, 1);
+			var later = new Melbenex.Acquisitions.BufferVariable<double>(null, TimeSpan.FromMilliseconds(2));
+			later.Append(start.AddMilliseconds(1), new[] { 1.0, 2.0 });
+			var earlier = new Melbenex.Acquisitions.BufferVariable<double>(null, TimeSpan.FromMilliseconds(2));
+			earlier.Append(start, new[] { 10.0, 20.0 });
+
+			var sync = Melbenex.Acquisitions.SyncData.Create(new[] { later, earlier });
+
+			// The later variable's second sample comes 1 ms after the earlier one's.
+			Assert.Equal(sync[1].ToList().IndexOf(20) + 1, sync[0].ToList().IndexOf(2));
+		}
 	}
 }

@@ -44,7 +44,7 @@ namespace Melbenex.Acquisitions
             {
                 // Ticks are truncated to int, so sampling times and offsets must fit in int ticks.
                 var samplingTime = (int)this[0].Original.SamplingTime.Ticks;
-                for (var n = 1; n < Count; n++)
+                for (var n = 0; n < Count; n++)
                 {
                     samplingTime = Scalar.HighestCommonFactor(samplingTime, (int)this[n].Original.SamplingTime.Ticks);
                     if (considerStartTimes)
