@@ -105,6 +105,7 @@ namespace Melbenex.Collections {
             while (true) {
                 // always dive to the left if possible
                 while (node != null) {
+                    yield return node;
                     stack.Push(node);
                     node = firstChild(node);
                 }
@@ -115,8 +116,7 @@ namespace Melbenex.Collections {
 
                 // when a sub-tree is processed walk back
                 var popped = stack.Pop();
-                yield return popped;
-                node = nextSibling(popped);
+                node = stack.Count == 0 ? default(T) : nextSibling(popped);
             }
         }
 
