@@ -153,7 +153,7 @@ namespace Melbenex.Collections {
         public bool IsReadOnly => false;
 
         bool ICollection<T>.Remove(T item)
-            => Store.Remove(item);
+            => Store.Remove(item) && (!_filterEnabled || _list.Remove(item));
 
         public IEnumerator<T> GetEnumerator()
             => Store.GetEnumerator();
