@@ -55,9 +55,9 @@ namespace Melbenex.Collections {
             _racks.Add(category, new SortedDictionary<int, IndexEntry>());
 
          var rack = _racks[category];
-         // Keys are the rack's count plus one, so a category's first item gets key 1 and the
-         // second key 2.
-         int key = rack.Count + 1;
+         // Keys are the category's count of indexed items plus one, so a category's first item
+         // gets key 1 and the second key 2.
+         int key = _index.Count(e => Equals(e.Category, category)) + 1;
          var indexEntry = new IndexEntry(category, key, item);
          // The index entry is added first; a duplicate item throws here, before the rack is
          // changed.
@@ -78,7 +78,7 @@ namespace Melbenex.Collections {
       public void AddRange(params T[] items) => this.AddRange(Standard, items);
 
       public T Borrow(object category) {
-         if (_racks.ContainsKey(category)) {
+         if (category != null && _racks.ContainsKey(category)) {
             var rack = _racks[category];
             // FirstOrDefault on an empty rack yields a default pair whose Value is a default
             // IndexEntry, so Item is default(T) and Key is 0.
