@@ -96,14 +96,14 @@ namespace Melbenex.Configuration {
 
 
 			if (!string.IsNullOrEmpty(designAssemblyLocation)) {
-				// A TamSdkPath with no condition is given the older "$(registry:...)" form,
-				// pointing at the new version key.
-				foreach (var property in (from @group in project.PropertyGroups.Cast<Microsoft.Build.BuildEngine.BuildPropertyGroup>() from Microsoft.Build.BuildEngine.BuildProperty property in @group where !property.IsImported && property.Name.ToLowerInvariant() == TamSdkPathProperty.ToLowerInvariant() && string.IsNullOrEmpty(property.Condition) select new {@group, property} into it select it.property))
+				// A TamSdkPath with no condition and no property function is given the older
+				// "$(registry:...)" form, pointing at the new version key.
+				foreach (var property in (from @group in project.PropertyGroups.Cast<Microsoft.Build.BuildEngine.BuildPropertyGroup>() from Microsoft.Build.BuildEngine.BuildProperty property in @group where !property.IsImported && property.Name.ToLowerInvariant() == TamSdkPathProperty.ToLowerInvariant() && string.IsNullOrEmpty(property.Condition) && !property.Value.StartsWith(RegistryReadFunctionPrefix, StringComparison.Ordinal) select new {@group, property} into it select it.property))
 					property.Value = "$(registry:" + TamSdkRegistry + newVersion.TamVersion + "@" + TamSdkInstallationRegValue + ")";
 
 				// A TamSdkPath that already reads the registry through the property function keeps
-				// that form, with only the version key changed. Both loops can match the same
-				// property, and this one runs second.
+				// that form, with only the version key changed. The two loops never match the
+				// same property.
 				foreach (var property in (from @group in project.PropertyGroups.Cast<Microsoft.Build.BuildEngine.BuildPropertyGroup>() from Microsoft.Build.BuildEngine.BuildProperty property in @group where !property.IsImported && property.Name.ToLowerInvariant() == TamSdkPathProperty.ToLowerInvariant() && property.Value.StartsWith(RegistryReadFunctionPrefix, StringComparison.Ordinal) select new {@group, property} into it select it.property))
 					property.Value = RegistryReadFunctionPrefix + TamSdkRegistry + newVersion.TamVersion + "', '" + TamSdkInstallationRegValue + RegistryReadFunctionPostfix;
 
