@@ -375,14 +375,16 @@ namespace Melbenex.Tam.Registers {
 
             // Only entries still marked IsCommitting are revoked. A value re-cached during the
             // commit is a new CacheValue with IsCommitting false, so it stays for the next commit.
-            // This loop runs without taking ListGate.
-            foreach (var pair in committedRegisters) {
-                if (_prepareCache.TryGetValue(pair.Key, out var value) && value.IsCommitting) {
-                    RevokeCacheCore(pair.Key);
+            // This loop runs while holding ListGate.
+            lock (ListGate) {
+                foreach (var pair in committedRegisters) {
+                    if (_prepareCache.TryGetValue(pair.Key, out var value) && value.IsCommitting) {
+                        RevokeCacheCore(pair.Key);
+                    }
                 }
-            }
 
-            return IsCurrentlyCommitting;
+                return IsCurrentlyCommitting;
+            }
         }
 
         /// <summary>
