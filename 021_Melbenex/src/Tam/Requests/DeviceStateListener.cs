@@ -230,7 +230,7 @@ namespace Melbenex.Tam.Requests {
             device.AnyTransition += OnTransition;
             shouldObserve = true;
             ForcePoll();
-         } else if (wasObserving && observerCount == 1) {
+         } else if (wasObserving && observerCount == 0) {
             device.AnyTransition -= OnTransition;
             shouldObserve = false;
          } else {
