@@ -47,6 +47,32 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>A time column with an empty (NaN) stamp skips that sample; the samples after it stand at their own stamps.</summary>
+		[Fact]
+		public void ColdPlotPlacesTheSampleAfterANaNStampAtItsStamp() {
+			using (var form = new Form()) {
+				var scope = new ScopeControl { Dock = DockStyle.Fill };
+				form.Controls.Add(scope);
+				form.Show();
+				var start = new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc);
+				var variable = new BufferVariable<double>(new VariableInfo("ramp", "mm", null), TimeSpan.FromMilliseconds(1));
+				variable.Append(start, new[] { 0.0, 1.0, 2.0, 3.0, 4.0 });
+				var time = new BufferVariable<double>(new VariableInfo("time", "s", null), TimeSpan.FromMilliseconds(1));
+				time.Append(start, new[] { 0.0, 0.25, double.NaN, 0.75, 1.0 });
+				var graph = scope.Scope.Graph;
+				AssociableColdPlot.Add(graph, variable, time);
+				graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
+				graph.StartCapture();
+				var deadline = DateTime.Now.AddSeconds(20);
+				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+
+				Assert.Equal(new[] { 0.0, 250.0, 750.0, 1000.0 }, graph.Owner.Plots[0].GetXData());
+			}
+		}
+
 		/// <summary>Clear Scope empties a shown legend of two plots, and the Data Viewer closes while it holds plots.</summary>
 		[Fact]
 		public void DataViewerClearedAndClosedWhileHoldingPlotsRaisesNothing() {

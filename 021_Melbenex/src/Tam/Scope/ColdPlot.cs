@@ -72,16 +72,23 @@ namespace Melbenex.Tam.Scope {
 				base.PlotAppend(yData, startIndex, length);
 				return;
 			}
-			// Starting from the first stamp gives the first appended point an increment of 0.
+			// Starting from the last valid stamp before this chunk; for the first chunk the first
+			// appended point gets an increment of 0.
 			double x = _timeData[0];
+			for (int j = startIndex - 1; j >= 0; j--) {
+				if (!double.IsNaN(_timeData[j])) {
+					x = _timeData[j];
+					break;
+				}
+			}
 			for (int i = 0; i < length; i++) {
 				int readIndex = startIndex + i;
 				double time = _timeData[readIndex];
 				if (!double.IsNaN(time)) {
 					PlotAppend(yData, readIndex, 1, time - x);
+					// x is updated only for valid stamps, so the point after a NaN is measured from the last valid stamp.
+					x = time;
 				}
-				// x is updated even for NaN stamps, so the point after a NaN gets a NaN increment.
-				x = time;
 			}
 		}
 
