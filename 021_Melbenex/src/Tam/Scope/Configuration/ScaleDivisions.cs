@@ -171,10 +171,10 @@ namespace Melbenex.Tam.Scope.Configuration {
             configuredDivisions.LabelBackColor = _labelBackColor;
             configuredDivisions.LabelFont = _labelFont;
             configuredDivisions.LabelForeColor = _labelForeColor;
-            // LabelFormat must be set before this runs; the parameterless constructor leaves it
-            // null, so an object not built from an axis or loaded with a LabelFormat element fails
-            // here.
-            configuredDivisions.LabelFormat = LabelFormat.ConfiguredFormatString;
+            // The parameterless constructor leaves LabelFormat null, so an object not built from an
+            // axis or loaded with a LabelFormat element keeps the axis's current label format.
+            if (LabelFormat != null)
+                configuredDivisions.LabelFormat = LabelFormat.ConfiguredFormatString;
             configuredDivisions.LabelVisible = LabelVisible;
         }
     }
