@@ -22,8 +22,10 @@ namespace Melbenex.Tam.Scope.Design {
                 // For the base-plot property only plots with the same sampling time and start can
                 // be picked, and never the plot itself.
                 if (context.PropertyDescriptor.DisplayName == nameof(PlotConfiguration.BasePlot)) {
-                    var currentPlot = context.Instance as Plot;
+                    // A multi-selection gives the list of the selected plots; each is filtered for.
+                    var currentPlots = context.Instance as IList ?? new[] { context.Instance };
 
+                    foreach (Plot currentPlot in currentPlots)
                     foreach (Plot plot in scopeGraph.Plots) {
                         // Filter out plots of different sampling time and plots starting from y=0
                         if (plot == currentPlot || 
