@@ -25,18 +25,6 @@ namespace Melbenex.Tam.Scope {
 			_mainAxis = new YAxis { Position = YAxisPosition.LeftAndRight, Range = InitialRange, Visible = false };
 			_distance = 1.2;
 			InitializeComponent();
-		}
-
-		/// <summary>
-		/// Constructs an empty plot.
-		/// </summary>
-		public DigitalPlot(IContainer container) {
-			_plots = new List<ControlEntity>();
-			_bitAxes = new List<YAxis>();
-			_mainAxis = new YAxis { Position = YAxisPosition.LeftAndRight, Range = InitialRange, Visible = false };
-			_distance = 1.2;
-			container.Add(this);
-			InitializeComponent();
 			_mainAxis.AutoSpacing = false;
 			_mainAxis.CaptionVisible = false;
 			_mainAxis.MajorDivisions.GridLineStyle = LineStyle.Dot;
@@ -44,6 +32,13 @@ namespace Melbenex.Tam.Scope {
 			_mainAxis.MinorDivisions.TickVisible = false;
 			_mainAxis.MajorDivisions.LabelVisible = false;
 			_mainAxis.RangeChanged += OnMainAxisRangeChanged;
+		}
+
+		/// <summary>
+		/// Constructs an empty plot.
+		/// </summary>
+		public DigitalPlot(IContainer container) : this() {
+			container.Add(this);
 		}
 
 		private double DefaultMinimumPlotHeightVirtual {
@@ -383,7 +378,7 @@ namespace Melbenex.Tam.Scope {
 			// doubling the height.
 			if (plotHeight + plotHeight > height)
 				height = plotHeight * (1 + otherGroupCount / thisGroupCount);
-			_mainAxis.Range = new Range(-_distance - height, _distance);
+			_mainAxis.Range = new Range(_distance - height, _distance);
 			// Returns the fraction of the view left free for the other groups. For example,
 			// plotHeight 2 in height 4 gives 0.5.
 			return 1 - plotHeight / height;
