@@ -73,6 +73,27 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>Dragging the trigger's level shows its label; once the mouse rests, the label is hidden again on the UI thread.</summary>
+		[Fact]
+		public void TriggerLabelIsHiddenOnTheUiThread() {
+			using (var form = new ScopeForm(null)) {
+				form.Show();
+				var trigger = form.Scope.Scope.Graph.Owner.Trigger;
+				var hiddenOn = -1;
+				trigger.PropertyChanged += (sender, e) => {
+					if (e.PropertyName == nameof(trigger.LabelVisible) && !trigger.LabelVisible)
+						hiddenOn = Thread.CurrentThread.ManagedThreadId;
+				};
+				var delayer = typeof(Melbenex.Tam.Scope.Trigger).GetField("_labelDisplayDelayer", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(trigger);
+				delayer.GetType().GetMethod("DisplayLabel").Invoke(delayer, null);
+				for (var i = 0; i < 300 && hiddenOn < 0; i++) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+				Assert.Equal(Thread.CurrentThread.ManagedThreadId, hiddenOn);
+			}
+		}
+
 		/// <summary>Clear Scope empties a shown legend of two plots, and the Data Viewer closes while it holds plots.</summary>
 		[Fact]
 		public void DataViewerClearedAndClosedWhileHoldingPlotsRaisesNothing() {

@@ -17,6 +17,7 @@ namespace Melbenex.Tam.Scope
 		private readonly Cursor _cursor;
 		private bool _delaying;
 		private volatile bool _waitMore;
+		private SynchronizationContext _uiContext;
 
 		/// <summary>
 		/// Saves disposed state
@@ -54,6 +55,19 @@ namespace Melbenex.Tam.Scope
 		private void OnWaitAfterYDraggedCompleted(IAsyncResult asyncResult)
 		{
 			// Runs on the thread-pool thread of the delegate call, not on the UI thread.
+			SynchronizationContext context = _uiContext;
+			if (context != null)
+			{
+				context.Post(HideLabel, null);
+			}
+			else
+			{
+				HideLabel(null);
+			}
+		}
+
+		private void HideLabel(object state)
+		{
 			_cursor.LabelVisible = false;
 			_delaying = false;
 		}
@@ -82,6 +96,7 @@ namespace Melbenex.Tam.Scope
 			if (!_delaying)
 			{
 				_delaying = true;
+				_uiContext = SynchronizationContext.Current;
 				// Clears any signal left from an earlier round so the first wait runs the full
 				// delay.
 				_resetEvent.Reset();
