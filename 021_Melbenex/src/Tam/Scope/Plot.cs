@@ -299,7 +299,7 @@ namespace Melbenex.Tam.Scope {
 			var owner = (Control)Owner;
 			// The identity may be renamed from another thread; the event is re-raised on the UI
 			// thread of the owning control before the UI is touched.
-			if (owner.InvokeRequired) {
+			if (owner != null && owner.InvokeRequired) {
 				owner.BeginInvoke(new EventHandler(OnIdentityNameChanged), sender, e);
 			} else {
 				OnPropertyChanged(new PropertyChangedEventArgs(PropertyName));
