@@ -141,6 +141,27 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>The regression slope (dy/dt reg) of a plot of one sample is N/A; the fit needs two samples and threw.</summary>
+		[Fact]
+		public void RegressionSlopeOfOneSampleIsNotApplicable() {
+			using (var form = new ScopeForm(null)) {
+				form.Show();
+				var graph = form.Scope.Scope.Graph;
+				graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
+				var variable = new BufferVariable<double>(new VariableInfo("ramp", "mm", null), TimeSpan.FromMilliseconds(1));
+				variable.Append(new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc), new[] { 1.0 });
+				AssociableColdPlot.Add(graph, variable, null);
+				graph.StartCapture();
+				var deadline = DateTime.Now.AddSeconds(20);
+				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
+					Application.DoEvents();
+					Thread.Sleep(10);
+				}
+				((ToolStripMenuItem)ExplorerMonoTests.Field<ContextMenuStrip>(form.Scope, "_contextMenuAnalysis").Items["dy/dt reg"]).PerformClick();
+				Assert.Equal("N/A", ExplorerMonoTests.Field<DataGridView>(form.Scope, "_plotGrid").Rows[0].Cells["dy/dt reg"].FormattedValue);
+			}
+		}
+
 		/// <summary>Analyze columns fit their values, whether a capture brings them to a column already shown (ȳ) or they come with the column (ymax).</summary>
 		[Fact]
 		public void AnalyzeColumnsFitTheirValues() {

@@ -260,7 +260,7 @@ abstract class PlotAggregator {
 
 		public override string Aggregate(Plot plot, double startTime, double endTime) {
 			var (startIndex, endIndex) = (plot.GetIndexOfPosition(startTime), plot.GetIndexOfPosition(endTime));
-			if (startIndex == -1 || startIndex > endIndex) {
+			if (startIndex == -1 || startIndex >= endIndex) {
 				return NotApplicableValue; // no match
 			}
 			var length = endIndex - startIndex + 1;
