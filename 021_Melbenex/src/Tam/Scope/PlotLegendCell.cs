@@ -20,10 +20,12 @@ namespace Melbenex.Tam.Scope {
 			// so it is never drawn.
 			if (value is ILegendItemSource source && !((ComponentBase)source).IsDisposed) {
 				var bitmap = new Bitmap(32 /* width */, 24 /* height */);
-				source.DrawLegendItem(new ComponentDrawArgs(
-					System.Drawing.Graphics.FromImage(bitmap),
-					new Rectangle(Point.Empty, bitmap.Size)
-				));
+				using (var graphics = System.Drawing.Graphics.FromImage(bitmap)) {
+					source.DrawLegendItem(new ComponentDrawArgs(
+						graphics,
+						new Rectangle(Point.Empty, bitmap.Size)
+					));
+				}
 				return bitmap;
 			}
 			// Null, non-legend values and disposed plots fall through here.
