@@ -126,7 +126,7 @@ namespace Melbenex.Tam.Scope {
 				last.Count += visibleLength;
 			} else {
 				// Audit a new segment, containing previous data for proper iteration
-				_segments.AddLast(new PlotSegment(this, Math.Min(historyCapacity - 1, preHistoryCount), 1));
+				_segments.AddLast(new PlotSegment(this, Math.Min(historyCapacity - visibleLength, preHistoryCount), visibleLength));
 			}
 		}
 
