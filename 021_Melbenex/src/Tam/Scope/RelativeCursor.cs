@@ -110,7 +110,7 @@ namespace Melbenex.Tam.Scope {
 					_reference.LabelVisible = true;
 					// Restores the values recorded by OnReferencePropertyChanged, undoing the look
 					// set while this cursor was visible.
-					_reference.SetDefaultHorizontalCrossHairLength(_reference.ConfiguredHorizontalCrosshairLength);
+					_reference.HorizontalCrosshairLength = _reference.ConfiguredHorizontalCrosshairLength;
 					_reference.HorizontalCrosshairMode = _reference.ConfiguredHorizontalCrosshairMode;
 					_reference.PointStyle = _reference.ConfiguredPointStyle;
 					_reference.EndTemporarySnapMode();
