@@ -534,7 +534,7 @@ namespace Melbenex.Tam.Scope {
 				_buttonStartStop.Enabled = false;
 				_buttonRepeat.Enabled = false;
 				tempFiles = await ComputeFft(fft).ConfigureAwait(true);
-			} catch (NotSupportedException exception) {
+			} catch (Exception exception) {
 				// Same lock as ShowFormPreliminary, so the placeholder cannot show a form while it
 				// is being disposed.
 				lock (form) {
