@@ -276,6 +276,36 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>Save Plots as Image to a name ending in ".jpeg", an extension its list leaves out, saves a JPEG image; the format lookup threw.</summary>
+		[Fact]
+		public void ImageSavedUnderAJpegExtension() {
+			var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".jpeg");
+			using (var form = new ScopeForm(null))
+			using (var watch = new System.Windows.Forms.Timer { Interval = 100 }) {
+				// Names the file in Mono's save dialog and saves.
+				watch.Tick += (sender, e) => {
+					foreach (var open in Application.OpenForms.Cast<Form>().ToList()) {
+						var saveButton = open.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save");
+						if (saveButton != null) {
+							watch.Stop();
+							open.Controls.OfType<ComboBox>().Where(c => c.GetType() == typeof(ComboBox)).OrderBy(c => c.Top).First().Text = file;
+							saveButton.PerformClick();
+						}
+					}
+				};
+				form.Show();
+				AssociableColdPlot.Add(form.Scope.Scope.Graph, new BufferVariable<double>(new VariableInfo("ramp", "mm", null), TimeSpan.FromMilliseconds(1)), null);
+				watch.Start();
+				typeof(ScopeControl).GetMethod("OnSaveAsImageButtonClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Scope, new object[] { null, EventArgs.Empty });
+			}
+			try {
+				using (var image = Image.FromFile(file))
+					Assert.Equal(System.Drawing.Imaging.ImageFormat.Jpeg, image.RawFormat);
+			} finally {
+				File.Delete(file);
+			}
+		}
+
 		/// <summary>In the explorer's scope, Save Configuration, clearing the plots (as Clear Scope does) and Load Configuration give the plots the line colours they were saved with.</summary>
 		[Fact]
 		public void LoadedConfigurationRestoresTheSavedLineColours() {

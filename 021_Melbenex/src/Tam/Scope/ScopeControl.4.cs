@@ -332,9 +332,11 @@ namespace Melbenex.Tam.Scope
 					// The cursor is reset only on success; an exception while saving leaves the
 					// wait cursor showing.
 					using (Image image = CreateImage()) {
-						// The extension is upper-cased to match a dictionary key. An extension not
-						// listed, such as "jpeg", makes the lookup throw KeyNotFoundException.
+						// The extension is upper-cased to match a dictionary key; "JPEG" and "TIF" map
+						// to their listed keys, and any other unlisted extension saves as PNG.
 						var extension = Path.GetExtension(path).ToUpperInvariant().TrimStart('.');
+						extension = extension == "JPEG" ? "JPG" : extension == "TIF" ? "TIFF" : extension;
+						extension = imageFormats.ContainsKey(extension) ? extension : "PNG";
 						image.Save(path, imageFormats[extension]);
 					}
 					System.Windows.Forms.Cursor.Current = Cursors.Default;
