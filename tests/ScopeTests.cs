@@ -244,6 +244,21 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>The image of a narrow scope whose only plot is hidden is drawn (the empty legend threw), 320 wide, the least width of an image.</summary>
+		[Fact]
+		public void ImageOfAScopeWithItsPlotHiddenIsDrawn() {
+			using (var form = new ScopeForm(null)) {
+				form.Show();
+				var graph = form.Scope.Scope.Graph;
+				AssociableColdPlot.Add(graph, new BufferVariable<double>(new VariableInfo("ramp", "mm", null), TimeSpan.FromMilliseconds(1)), null);
+				graph.Owner.Plots[0].Visible = false;
+				form.Width = 200;
+				Application.DoEvents();
+				using (var image = (Image)typeof(ScopeControl).GetMethod("CreateImage", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form.Scope, null))
+					Assert.Equal(320, image.Width);
+			}
+		}
+
 		/// <summary>Choosing a plot in the trigger's Plot list of the Cursor page sets it; Mono's grid sets the chosen entry's text.</summary>
 		[Fact]
 		public void TriggerPlotIsChosenInTheCursorPage() {

@@ -74,9 +74,11 @@ namespace Melbenex.Tam.Scope {
 					var item = new LegendItem(plot, plot.Identity.DisplayName);
 					_legend.Items.Add(item);
 				}
-			// Throws when no plot is visible, because the legend then has no items.
-			var itemBounds = _legend.Items[_legend.Items.Count - 1].GetBounds();
-			_legend.Height = itemBounds.Bottom + 5;
+			// When no plot is visible the legend has no items and keeps its initial height.
+			if (_legend.Items.Count > 0) {
+				var itemBounds = _legend.Items[_legend.Items.Count - 1].GetBounds();
+				_legend.Height = itemBounds.Bottom + 5;
+			}
 			_legend.ItemLayoutMode = LegendItemLayoutMode.Normal;
 
 			headerHeight += Spacer + _legend.Height;
@@ -88,6 +90,7 @@ namespace Melbenex.Tam.Scope {
 
 			if (!heightIsPredefined) {
 				var bounds2 = original.Bounds;
+				bounds.Width = _bounds.Width;
 				// Plot area height keeps the on-screen aspect ratio, e.g. 800 wide from a 400×300
 				// graph gives 600.
 				var plotHeight = bounds.Width * bounds2.Height / bounds2.Width;
