@@ -148,6 +148,29 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void AxisMonitorSwitchedToAnotherTopologyShowsItsAxes() {
+			using (var first = new TamTopology(null))
+			using (var second = new TamTopology(null))
+			using (var form = new Form()) {
+				SimulatedSystem.Boot(first);
+				SimulatedSystem.Boot(second);
+				var monitor = new AxisMonitor { Dock = DockStyle.Fill };
+				form.Controls.Add(new StatusStrip { Name = "mainStatusStrip" });
+				form.Controls.Add(monitor);
+				form.Show();
+				try {
+					monitor.Topology = first;
+					Application.DoEvents();
+					monitor.Topology = second;
+					Application.DoEvents();
+					Assert.Equal(2, Field<ListView>(monitor, "_listView").Items.Count);
+				} finally {
+					monitor.Topology = null;
+				}
+			}
+		}
+
+		[Fact]
 		public void ReadOnlyPeripheryValuesCannotBeEdited() {
 			using (var topology = new TamTopology(null))
 			using (var form = new Form())

@@ -365,10 +365,15 @@ namespace Melbenex.Tam.UI {
 					if (_topology != null) {
 						Interlocked.Exchange(ref _tamListener, null)?.Dispose();
 						// Done on the form's handle for order of execution.
-						BeginInvoke(new Action(() => {
+						var clearView = new Action(() => {
 							_listView.Items.Clear();
 							_acknowledgeButton.Enabled = false;
-						}));
+						});
+						if (InvokeRequired) {
+							BeginInvoke(clearView);
+						} else {
+							clearView();
+						}
 						lock (_devices) {
 							_devices.Clear(); // now it can get garbage-collected
 						}
@@ -634,6 +639,10 @@ namespace Melbenex.Tam.UI {
 						// count. A change that keeps the same count keeps the existing items.
 						if (itemArray.Length != drive.Axes.Count) {
 							var itemArray2 = CreateViewItems(deviceStateListener, out var canResetFault);
+							if (itemArray2 == null) {
+								Unsubscribe(new ITamDevice[] { drive });
+								return;
+							}
 							_devices[drive] = new KeyValuePair<DeviceStateListener, ListViewItem[]>(deviceStateListener, itemArray2);
 							var action = new Action(() => {
 								RemoveFromView(itemArray);
