@@ -35,7 +35,9 @@ namespace Melbenex.Tam.UI.Design {
                         // selected item must be read inside the using block.
                         using (var dropDown = new EditorDropDownListBox(context, editorService, value, type)) {
                             editorService.DropDownControl(dropDown);
-                            value = dropDown.SelectedItem;
+                            if (value != null || dropDown.Committed) {
+                                value = dropDown.SelectedItem;
+                            }
                         }
                     }
                 }
@@ -46,6 +48,8 @@ namespace Melbenex.Tam.UI.Design {
 
         private class EditorDropDownListBox : ListBox {
             private readonly IWindowsFormsEditorService _edSvc;
+
+            internal bool Committed { get; private set; }
 
             internal EditorDropDownListBox(ITypeDescriptorContext context, IWindowsFormsEditorService edSvc, object value, Type type) {
                 if (type == null) throw new ArgumentNullException(nameof(type));
@@ -82,6 +86,12 @@ namespace Melbenex.Tam.UI.Design {
 
             private static object ReplaceNull(object value) => value ?? "(none)";
 
+            protected override void OnSelectedIndexChanged(EventArgs e) {
+                base.OnSelectedIndexChanged(e);
+                // A selection the user moves with the keyboard counts as chosen too.
+                Committed |= Created;
+            }
+
             protected override void OnClick(EventArgs e) {
                 base.OnClick(e);
                 var selectedItem = SelectedItem as string;
@@ -90,6 +100,7 @@ namespace Melbenex.Tam.UI.Design {
                 if (selectedItem == "(none)") {
                     SelectedItem = null;
                 }
+                Committed = true;
                 _edSvc.CloseDropDown();
             }
 
