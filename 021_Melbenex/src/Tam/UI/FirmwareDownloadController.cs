@@ -252,7 +252,7 @@ namespace Melbenex.Tam.UI {
 					// failure reports. The target must be an ITamFlashArea.
 					var props = new Dictionary<string, string>() {
 						{ "active firmware", ((ITamFlashArea)target).ProductInfo.FirmwareRelease.ToString() },
-						{ "new firmware", string.Join("; ", _paths.Select(Path.GetFileName)) },
+						{ "new firmware", string.Join("; ", (_paths ?? new[] { _openFirmwareFileDialog.FileName }).Select(Path.GetFileName)) },
 						{ "channel", ((target as ITamNode)?.AscendersReflexive().OfType<TamAdapter>().First().PhysicalLayer.ToString()) ?? "Unknown" },
 						{ "product", ((FirmwareUnit)((ITamFlashArea)target).ProductInfo).ToString("p", CultureInfo.InvariantCulture) },
 					};
