@@ -181,7 +181,11 @@ namespace Melbenex.Tam.UI {
 					worker.RunWorkerCompleted += (_, e) => {
 						_progressDialog.ProgressPercentage = LoadSurveyor<TConfiguration>.ResolvePercentage;
 						Trace.Listeners.Remove(resolveTraceListener);
-						if ((bool)e.Result)
+						if (e.Error != null) {
+							_result = e.Error;
+							_progressDialog.Log(e.Error.FullMessage(), TraceEventType.Error);
+							_progressDialog.Fail();
+						} else if ((bool)e.Result)
 							OnMatchSuccess(args);
 						else
 							OnMatchFailure(args);
