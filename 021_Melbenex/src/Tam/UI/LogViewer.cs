@@ -583,8 +583,8 @@ namespace Melbenex.Tam.UI {
 		#endregion
 
 		/// <summary>
-		/// Builds a throwaway viewer only for its dialogs. When the failure is not recoverable, the
-		/// method waits until the report has been written before returning.
+		/// Builds a throwaway viewer only for its dialogs. The method waits until the report has
+		/// been written before returning, so the viewer outlives the work.
 		/// </summary>
 		public static bool ShowReportFailureDialog(Control owner, Exception failure, bool recoverable) {
 			using (LogViewer logViewer = new LogViewer()) {
@@ -602,7 +602,7 @@ namespace Melbenex.Tam.UI {
 				logViewer._reportDialog.MainInstruction = "We need your feedback";
 				logViewer._reportDialog.Content = mainInstruction + Environment.NewLine + Environment.NewLine + logViewer._reportDialog.Content + Environment.NewLine + Environment.NewLine + introduction;
 
-				return logViewer.CreateReport(owner, waitForTermination: !recoverable);
+				return logViewer.CreateReport(owner, waitForTermination: true);
 			}
 		}
 
