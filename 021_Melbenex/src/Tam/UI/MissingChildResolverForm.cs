@@ -93,6 +93,8 @@ namespace Melbenex.Tam.UI {
 				if (result != null)
 					break;
 				result = GetFirstDeviceDescendant(child);
+				if (result != null)
+					break;
 			}
 			return result;
 		}
@@ -207,9 +209,14 @@ namespace Melbenex.Tam.UI {
 			// to 0.
 			if (Interlocked.CompareExchange(ref _strobeSync, 1, 0) != 0)
 				return;
-			var row = _mappingGridView.SelectedRows[0];
-			var targetCell = row.Cells[_targetColumn.Name];
-			var target = (Target)targetCell.Value;
+			DataGridViewRow row = null;
+			DataGridViewCell targetCell = null;
+			Target target = null;
+			Invoke((Action)delegate {
+				row = _mappingGridView.SelectedRows[0];
+				targetCell = row.Cells[_targetColumn.Name];
+				target = (Target)targetCell.Value;
+			});
 			var device = GetFirstDeviceDescendant((ITamNodeComposite)target.Node);
 			if (device != null) {
 				var state = default(DeviceState);
@@ -227,7 +234,7 @@ namespace Melbenex.Tam.UI {
 					// The loop ends when blinking is switched off, another row is selected, or
 					// this row's target changes; each pass takes about 100 ms plus register access
 					// time.
-					while (_strobe.Enabled && row == _mappingGridView.SelectedRows[0] && targetCell.Value == target) {
+					while (_strobe.Enabled && (bool)Invoke((Func<bool>)(() => row == _mappingGridView.SelectedRows[0] && targetCell.Value == target))) {
 						try {
 							transition.Write(true);
 							Thread.Sleep(50);
