@@ -1034,7 +1034,7 @@ internal sealed partial class RegisterGrid: UserControl
 		{
 			try
 			{
-				await _cache.Cache(component, isPreparable, cell.Value).ConfigureAwait(false);
+				await _cache.Cache(component, isPreparable, cell.Value).ConfigureAwait(true);
 			}
 			catch (TamException ex)
 			{
