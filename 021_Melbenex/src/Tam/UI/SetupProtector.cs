@@ -19,6 +19,8 @@ namespace Melbenex.Tam.UI {
 		/// </summary>
 		public SetupProtector() {
 			InitializeComponent();
+			_protectSetupMenu.Click += OnProtectSetupMenuClick;
+			_unprotectSetupMenu.Click += OnUnprotectSetupMenuClick;
 		}
 
 		/// <summary>
@@ -29,8 +31,7 @@ namespace Melbenex.Tam.UI {
 			container.Add(this);
 			InitializeComponent();
 
-			// Only this constructor connects the menu clicks, so an instance built with the
-			// parameterless constructor does not react to them.
+			// Both constructors connect the menu clicks.
 			_protectSetupMenu.Click += OnProtectSetupMenuClick;
 			_unprotectSetupMenu.Click += OnUnprotectSetupMenuClick;
 		}
