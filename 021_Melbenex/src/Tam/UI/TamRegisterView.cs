@@ -588,7 +588,7 @@ namespace Melbenex.Tam.UI
 					if (control == _valueControl && enumValuesOnControls)
 					{
 						var val = Value;
-						_toolTip.SetToolTip(control, GetDescription(val.GetType(), val));
+						_toolTip.SetToolTip(control, val is Enum ? GetDescription(val.GetType(), val) : toolTip);
 					}
 					else
 						_toolTip.SetToolTip(control, toolTip);
@@ -671,8 +671,8 @@ namespace Melbenex.Tam.UI
 					listControl.Items.Add(new KeyValuePair<object, string>(o,
 						GetDescription(writeableRegister.ValueType, o)));
 				listControl.DisplayMember = "Key";
-				// A read timeout can leave value null here. In that case ToString would throw.
-				listControl.Text = value.ToString();
+				// A read timeout can leave value null here. In that case the text is cleared.
+				listControl.Text = value == null ? string.Empty : value.ToString();
 			}
 			else
 				listControl.Items.Add("n/a");
@@ -723,6 +723,7 @@ namespace Melbenex.Tam.UI
 			var writeableRegister = _register as ITamRegister;
 			if (writeableRegister != null && writeableRegister.ValueType.IsEnum)
 			{
+				_valueControl = groupBox;
 				object value;
 				if (Cache == null)
 				{
@@ -781,8 +782,9 @@ namespace Melbenex.Tam.UI
 				// tool tips and click handlers are released.
 				while (enumValueIndex < groupBox.Controls.Count)
 				{
-					DisposeRadioButton(groupBox.Controls[enumValueIndex]);
+					var leftover = groupBox.Controls[enumValueIndex];
 					groupBox.Controls.RemoveAt(enumValueIndex);
+					DisposeRadioButton(leftover);
 				}
 			}
 			else
@@ -821,8 +823,9 @@ namespace Melbenex.Tam.UI
 					}
 					while (i < groupBox.Controls.Count)
 					{
-						DisposeRadioButton(groupBox.Controls[i]);
+						var leftover = groupBox.Controls[i];
 						groupBox.Controls.RemoveAt(i);
+						DisposeRadioButton(leftover);
 					}
 					if (selectedIndex >= 0 && selectedIndex < groupBox.Controls.Count)
 					{
@@ -913,7 +916,10 @@ namespace Melbenex.Tam.UI
 		void RefreshChildElementModification()
 		{
 			var itemIsModified = false;
+			if (Register == null)
+				return;
 			var register = (ITamNodeComposite)Register;
+			var elementContainer = ElementContainer;
 			for (var i = 0; i < register.Nodes.Count; i++)
 			{
 				var element = register[i] as ITamNodeComposite; 
@@ -923,7 +929,8 @@ namespace Melbenex.Tam.UI
 						delegate(ITamReadonlyRegister element2) { return !Equals(element2.ReadAsObject(), Cache[element2]); });
 					// Button index matches node index, so the element container must hold one
 					// button per node.
-					ElementContainer.Controls[i].BackColor = GetBackColor(modified);
+					if (elementContainer != null)
+						elementContainer.Controls[i].BackColor = GetBackColor(modified);
 					itemIsModified |= modified;
 				}
 			}
@@ -1027,7 +1034,7 @@ namespace Melbenex.Tam.UI
 					e.Graphics.DrawString(comboBox.GetItemText(comboBox.Items[e.Index]), e.Font, brush, e.Bounds);
 
 				// Shows the description of the highlighted item while the drop-down list is open.
-				if ((e.State & DrawItemState.Selected) != 0)
+				if ((e.State & DrawItemState.Selected) != 0 && comboBox.Items[e.Index] is KeyValuePair<object, string>)
 					_toolTip.Show(((KeyValuePair<object, string>)comboBox.Items[e.Index]).Value,
 						comboBox,
 						e.Bounds.Right, e.Bounds.Bottom, 2000);
