@@ -47,6 +47,7 @@ namespace Melbenex.Tam.UI {
 				if (value != null) {
 					_tree.RootNodeChanged += OnRootNodeChanged;
 				}
+				OnRootNodeChanged(this);
 			}
 		}
 		#endregion Properties
