@@ -281,6 +281,9 @@ namespace Melbenex.Tam.UI {
 			}
 			// The grid is bound directly to _monitors, so a row index is also an index into that
 			// array.
+			if (e.RowIndex < 0) {
+				return;
+			}
 			var monitor = _monitors[e.RowIndex];
 			var row = _grid.Rows[e.RowIndex];
 			switch (monitor.CounterState) {
