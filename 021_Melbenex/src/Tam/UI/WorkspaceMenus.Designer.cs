@@ -304,11 +304,9 @@ namespace Melbenex.Tam.UI {
                     try {
                         possibleContents = Directory.GetFileSystemEntries(selectedPath);
                     } catch (IOException error) {
-                        RetryCreateNewWorkspace(error);
-                        possibleContents = null;
+                        return RetryCreateNewWorkspace(error);
                     } catch (UnauthorizedAccessException error) {
-                        RetryCreateNewWorkspace(error);
-                        possibleContents = null;
+                        return RetryCreateNewWorkspace(error);
                     }
                     if (possibleContents?.Length > 0) {
                         return RetryCreateNewWorkspace(new TamException("The directory is not empty."));
