@@ -170,7 +170,7 @@ namespace Melbenex.Windows.Forms {
 					this.openFileDialog.InitialDirectory = fi.DirectoryName;
 				} catch (SecurityException ex) {
 					this.rowRangesErrorProvider.SetError(this.fileTextBox, ex.Message);
-				} catch (ArgumentNullException ex) {
+				} catch (ArgumentException ex) {
 					this.rowRangesErrorProvider.SetError(this.fileTextBox, ex.Message);
 				}
 			} else
@@ -219,8 +219,9 @@ namespace Melbenex.Windows.Forms {
 			if (this.spaceDelimiterCheckBox.Checked)
 				delimiters.Add(' ');
 			// Every character typed in the Other box counts as its own delimiter; the text is
-			// added even when the Other check box is cleared.
-			delimiters.AddRange(this.otherDelimiterTextBox.Text);
+			// added while the Other check box is checked or as it is typed, which checks the box.
+			if (this.otherDelimiterCheckBox.Checked || sender == this.otherDelimiterTextBox)
+				delimiters.AddRange(this.otherDelimiterTextBox.Text);
 			_tableImporter.SetColumnDelimiters(delimiters.ToArray());
 		}
 
@@ -239,8 +240,9 @@ namespace Melbenex.Windows.Forms {
 			// The format is cloned and reassigned, not edited in place, so a NumberFormatInfo
 			// shared with others or read-only, such as the current culture's, is never changed;
 			// the reassignment also lets the importer see a new instance.
-			_tableImporter.NumberFormat = _tableImporter.NumberFormat.Clone() as NumberFormatInfo;
-			_tableImporter.NumberFormat.NumberDecimalSeparator = selected.Character.ToString(CultureInfo.InvariantCulture);
+			var format = _tableImporter.NumberFormat.Clone() as NumberFormatInfo;
+			format.NumberDecimalSeparator = selected.Character.ToString(CultureInfo.InvariantCulture);
+			_tableImporter.NumberFormat = format;
 		}
 
 		void OnThousandsSeparatorComboBoxSelectedIndexChanged(object sender, EventArgs e) {
@@ -250,8 +252,9 @@ namespace Melbenex.Windows.Forms {
 			if (selected == null)
 				return;
 			// Cloned and reassigned for the same reason as the decimal separator.
-			_tableImporter.NumberFormat = _tableImporter.NumberFormat.Clone() as NumberFormatInfo;
-			_tableImporter.NumberFormat.NumberGroupSeparator = selected.Character.ToString(CultureInfo.InvariantCulture);
+			var format = _tableImporter.NumberFormat.Clone() as NumberFormatInfo;
+			format.NumberGroupSeparator = selected.Character.ToString(CultureInfo.InvariantCulture);
+			_tableImporter.NumberFormat = format;
 		}
 
 		void OnRowRangeTextBoxValidated(object sender, EventArgs e) {
