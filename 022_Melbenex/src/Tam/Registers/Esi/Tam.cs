@@ -286,13 +286,13 @@ namespace Melbenex.Tam.Registers.Esi {
         internal void ApplyTo(ObjectType @object) {
             if (@object.Xml == null)
                 @object.Xml = new ObjectTypeXml();
-            @object.Xml.Any = new[] { CreateXml() };
+            @object.Xml.Any = (@object.Xml.Any ?? new XmlElement[0]).Where(node => node.LocalName != "Tam").Concat(new[] { CreateXml() }).ToArray();
         }
 
         internal void ApplyTo(SubItemType subItemType) {
             if (subItemType.Xml == null)
                 subItemType.Xml = new SubItemTypeXml();
-            subItemType.Xml.Any = new[] { CreateXml() };
+            subItemType.Xml.Any = (subItemType.Xml.Any ?? new XmlElement[0]).Where(node => node.LocalName != "Tam").Concat(new[] { CreateXml() }).ToArray();
         }
     }
 }
