@@ -107,6 +107,13 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void CompilesARegisterOfALayoutDeclaredInTheGlobalNamespace() {
+			var exitCode = RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Run() { Register.Tama.Variables.GenPurposeIntVar1 = R.V; } } }\n[Melbenex.Tama.Registers.TamaRegisterLayout(3U)] public static class R { public static int V { [Melbenex.Tama.Registers.TamaRegisterLoad(Offset = 4U)] get { throw null; } } }", out var folder, out var errors);
+			Assert.True(exitCode == 0, errors);
+			Assert.Matches(@"rld\s+0x00000001\s+# get R.V", File.ReadAllText(Path.Combine(folder, "Program.T.P.asm")));
+		}
+
+		[Fact]
 		public void RejectsAConstructTheMachineLacks() {
 			var exitCode = RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Run() { object o = new object(); Register.Tama.Variables.GenPurposeVar1 = o.GetHashCode(); } } }", out var folder, out var errors);
 			Assert.Equal(1, exitCode);

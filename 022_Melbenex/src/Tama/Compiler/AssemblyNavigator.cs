@@ -24,6 +24,10 @@ namespace Melbenex.Tama.Compiler {
 			nestedUnitNamespace.Unit.Dispatch(this);
 		}
 
+		public override void Visit(IRootUnitNamespace rootUnitNamespace) {
+			rootUnitNamespace.Unit.Dispatch(this);
+		}
+
 		public override void Visit(IAssembly assembly) {
 			Assembly = assembly;
 		}
