@@ -22,7 +22,12 @@ namespace Melbenex.Tama.Compiler {
 			// The resource bytes are read as a .NET resource set; the first key starting with
 			// "EsiDict_" wins and the search ends.
 			var stream = new MemoryStream(resource.Data.ToArray());
-			var resourceSet = new ResourceSet(stream);
+			ResourceSet resourceSet;
+			try {
+				resourceSet = new ResourceSet(stream);
+			} catch (Exception ex) when (ex is ArgumentException || ex is BadImageFormatException) {
+				return;
+			}
 			var resourceSetEnum = resourceSet.GetEnumerator();
 			while (resourceSetEnum.MoveNext()) {
 				var key = resourceSetEnum.Key;
