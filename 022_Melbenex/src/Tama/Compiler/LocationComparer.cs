@@ -32,7 +32,7 @@ namespace Melbenex.Tama.Compiler {
                 // XORs the same keys Equals compares, so equal IL locations hash alike.
                 return (int)(il.Offset ^ il.MethodDefinition.InternedKey ^ il.MethodDefinition.ContainingType.InternedKey ^ il.Document.Name.UniqueKey);
             } else if (obj != null) {
-                return obj.GetHashCode() ^ obj.Document.Name.UniqueKey;
+                return obj.Document.Name.UniqueKey;
             } else {
                 return 0;
             }
