@@ -82,18 +82,22 @@ namespace Melbenex.TriaLink.Adapter.Net {
                     break;
                 }
                 // WL may have stopped polling while we were delayed above
-                if (!IsDisposed && Enabled) {
-                    // do it
-                    var links = await Discover().ConfigureAwait(false);
-                    // notify about discovered hosts
-                    var hotPlug = HotPlug;
-                    // The handler is copied to a local first so that a subscriber leaving between
-                    // the null check and the call cannot cause a null reference.
-                    if (hotPlug != null) {
-                        foreach (var link in links) {
-                            hotPlug(this, new TriaLinkHotPlugEventArgs(link));
+                try {
+                    if (!IsDisposed && Enabled) {
+                        // do it
+                        var links = await Discover().ConfigureAwait(false);
+                        // notify about discovered hosts
+                        var hotPlug = HotPlug;
+                        // The handler is copied to a local first so that a subscriber leaving between
+                        // the null check and the call cannot cause a null reference.
+                        if (hotPlug != null) {
+                            foreach (var link in links) {
+                                hotPlug(this, new TriaLinkHotPlugEventArgs(link));
+                            }
                         }
                     }
+                } catch (Exception ex) {
+                    Log.Complain("ETH: Scan failed.", ex);
                 }
             }
         }
@@ -321,11 +325,15 @@ namespace Melbenex.TriaLink.Adapter.Net {
             // loses the exchange is never started.
             var discoverer = new Task<IEnumerable<ITriaLink>>(DiscoverCore);
             // Only one discovery runs at a time: whoever swaps its task into the empty slot starts
-            // it, and DiscoverCore clears the slot when it finishes.
+            // it, and the slot is cleared when it finishes, also when it fails.
             var passedToken = Interlocked.CompareExchange(ref _dicsoverer, discoverer, null);
             if (passedToken == null) {
-                discoverer.Start();
-                return await discoverer.ConfigureAwait(false);
+                try {
+                    discoverer.Start();
+                    return await discoverer.ConfigureAwait(false);
+                } finally {
+                    _ = Interlocked.CompareExchange(ref _dicsoverer, null, discoverer);
+                }
             } else {
                 // A caller that loses the race waits for the running discovery and returns
                 // nothing, so each link is reported by one caller only.
@@ -336,7 +344,11 @@ namespace Melbenex.TriaLink.Adapter.Net {
 
         void RemoveUnresponsiveLinks() {
             // "ping" all
-            var candidates = _hosts.AsReadOnly().Select(link => new { link, task = ((TriaLinkNetAdapter)link.Adapter).PingAsync() }).ToArray();
+            ITriaLink[] hosts;
+            lock (_hosts) {
+                hosts = _hosts.ToArray();
+            }
+            var candidates = hosts.Select(link => new { link, task = ((TriaLinkNetAdapter)link.Adapter).PingAsync() }).ToArray();
             // this used to be a read normally, however, in subnets with higher packet loss this was leading to an exception
             // because the host controls were being removed and disposed of before they had a chance to react and throw a nicer error
             var tasks = candidates.Select(t => t.task).ToArray();
