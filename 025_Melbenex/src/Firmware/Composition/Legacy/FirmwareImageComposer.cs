@@ -25,9 +25,11 @@ namespace Melbenex.Firmware.Composition.Legacy {
 			// 10 bytes get a 12-byte buffer.
 			var groupedLength = ((length + 3) / 4) * 4;
 			var imageFpga = new byte[groupedLength];
-			// Only one Read call is made, so the size is what that call returned and can be less
-			// than the stream length.
-			fpgaImageSize = streamFpgaImage.Read(imageFpga, 0, length);
+			// Reads until the stream length is reached or the stream ends, so the size can be less
+			// than the stream length only when the stream ends early.
+			fpgaImageSize = 0;
+			int read;
+			while (fpgaImageSize < length && (read = streamFpgaImage.Read(imageFpga, fpgaImageSize, length - fpgaImageSize)) > 0) fpgaImageSize += read;
 			return imageFpga;
 		}
 
@@ -37,7 +39,9 @@ namespace Melbenex.Firmware.Composition.Legacy {
 				var length = (int)streamCpuImage.Length;
 				var groupedLength = ((length + 3) / 4) * 4;
 				imageCpu = new byte[groupedLength];
-				cpuImageSize = streamCpuImage.Read(imageCpu, 0, length);
+				cpuImageSize = 0;
+				int read;
+				while (cpuImageSize < length && (read = streamCpuImage.Read(imageCpu, cpuImageSize, length - cpuImageSize)) > 0) cpuImageSize += read;
 			} else {
 				imageCpu = null;
 				cpuImageSize = 0;
