@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using Melbenex.Firmware;
+using Melbenex.Firmware.Composition.Legacy;
 using Melbenex.Tam;
 using Melbenex.Tam.Configuration;
 using Melbenex.TriaLink;
@@ -37,6 +38,18 @@ namespace Melbenex.Tests {
 				Assert.Equal($"{station.HardwareId & 0xFFFF:X} firmware", firmware.Name);
 				Assert.Equal(string.Empty, station.ProductInfo.Family);
 			}
+		}
+
+		/// <summary>
+		/// A TL image whose FPGA code starts at the second sync marker, off the word boundary: the code is copied up to its
+		/// last byte and the word it ends in is padded.
+		/// </summary>
+		[Fact]
+		public void ComposesATlImageWhoseFpgaCodeStartsOffTheWordBoundary() {
+			var marker = Enumerable.Repeat((byte)0xFF, 16).Concat(new byte[] { 0xAA, 0x99, 0x55, 0x66 }).ToArray();
+			var fpga = new byte[] { 0 }.Concat(marker).Concat(marker).Concat(Enumerable.Repeat((byte)0x5A, 43)).ToArray();
+			var image = new FirmwareImageComposer(false).Compose("TL", 0, 0, 0, 1, 1, new MemoryStream(fpga), null);
+			Assert.NotNull(image);
 		}
 
 		/// <summary>A database whose version cannot be read, or whose major version is not the supported one, counts as outdated.</summary>

@@ -349,8 +349,10 @@ namespace Melbenex.Firmware.Composition.Legacy {
                 // FPGA data is always written MSB-first, whatever bit order the variant uses. The
                 // final tag comes right after it.
                 int numberOfBytes = numberOfFpgaWords * FlashMap.DataWordSize;
+                int fpgaCopyBytes = Math.Min(numberOfBytes, fpgaImageByteArray.Length);
                 FlashMap.WriteDataBlockToByteArray(FtdiChip.ProgMode.eMsbFirst, driveFirmwareFileArray, ref address,
-                    fpgaImageByteArray, numberOfBytes);
+                    fpgaImageByteArray, fpgaCopyBytes);
+                address += numberOfBytes - fpgaCopyBytes;
                 if (this.IncludesTagHeader) {
                     numberOfBytes = this._finalTagSize;
                     byte[] finalTag = new byte[this._finalTagSize];
