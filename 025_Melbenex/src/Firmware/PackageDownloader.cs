@@ -54,7 +54,7 @@ namespace Melbenex.Firmware {
 				// The first Any is a cheap pre-check; the caution is raised only when a range with
 				// an empty release range also belongs to a flash area that has its own downloader.
 				if (firmware.Any(fw => fw.Item2.ReleaseRange.IsEmpty) &&
-					firmware.Where(fw => fw.Item1.FirmwareDownloader != null).Any(fw => fw.Item2.ReleaseRange.IsEmpty)) {
+					firmware.Where(fw => fw.Item1?.FirmwareDownloader != null).Any(fw => fw.Item2.ReleaseRange.IsEmpty)) {
 					var torevert = string.Join(", ", firmware.Select(r => FirmwareBaseSpec.FormatFirmware(r.Item2.Name, r.Item2.HardwareCompatibilityId)));
 					yield return GetMessage(FormattableString.Invariant($"This firmware doesn't support {_product:P}, namely {torevert}."), "CAUTION");
 				}
