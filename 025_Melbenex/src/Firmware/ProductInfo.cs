@@ -155,16 +155,15 @@ namespace Melbenex.Firmware {
                 // Present minor, but don't place anything if it's zero.
                 if (includeMinor)
                     postFix += FormatMinorRevision(version.Minor);
-                // Option A used two characters of the option part, so option B is matched after
-                // them.
-                index = 2;
+                // Option B is matched after the characters of the option part that option A
+                // used.
+                index = optionA.Name.Length - 2;
             }
             else
                 index = 0;
             var optionB = OptionB;
-            // This needs at least two characters from index onward; a shorter option part throws
-            // ArgumentOutOfRangeException.
-            if (optionB != null && options.Substring(index, 2) == optionB.Name.Substring(2)) {
+            // The rest of the option part from index onward is matched against option B.
+            if (optionB != null && options.Substring(index).StartsWith(optionB.Name.Substring(2), StringComparison.Ordinal)) {
                 // One option module may be implementing two required functions.
                 if (optionA == null || optionB.Name != optionA.Name || optionB.Revision != optionA.Revision) {
                     var version = optionB.Revision;
