@@ -109,9 +109,10 @@ namespace Melbenex.Tam.Scope {
 			// The image is sized by width and height only, so the fill and drawing assume bounds
 			// start at the origin.
 			var image = new Bitmap(_bounds.Width, _bounds.Height);
-			var graphics = System.Drawing.Graphics.FromImage(image);
-			graphics.FillRectangle(Brushes.White, _bounds);
-			Draw(graphics);
+			using (var graphics = System.Drawing.Graphics.FromImage(image)) {
+				graphics.FillRectangle(Brushes.White, _bounds);
+				Draw(graphics);
+			}
 			return image;
 		}
 
