@@ -837,7 +837,7 @@ namespace Melbenex.Tam.UI
 				{
 					// A register that is neither enum nor composite gets a single placeholder
 					// button.
-					for (int i = 0; i < groupBox.Controls.Count; i++)
+					for (int i = groupBox.Controls.Count - 1; i >= 0; i--)
 						DisposeRadioButton(groupBox.Controls[i]);
 					groupBox.Controls.Clear();
 					var radioButton = CreateRadioButton(0);
