@@ -99,6 +99,7 @@ namespace Melbenex.Tam.UI {
 		}
 
 		void OnCellFormatting(object? sender, DataGridViewCellFormattingEventArgs e) {
+			if (e.RowIndex < 0) return;
 			var station = _monitors![e.RowIndex];
 			var row = _grid.Rows[e.RowIndex];
 			switch (station.CounterState) {
