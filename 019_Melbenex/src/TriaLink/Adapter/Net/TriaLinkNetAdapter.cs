@@ -129,7 +129,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
         .Single(props => props.UnicastAddresses.Any(ua => ua.Address.Equals(localAddress)))
         .DnsAddresses
         .FirstOrDefault();
-      if (dnsServer == null || dnsServer == IPAddress.Any) return null;
+      if (dnsServer == null || dnsServer.Equals(IPAddress.Any)) return null;
 
       // A TCP connect to port 53 checks that the DNS server is reachable before the blocking
       // reverse lookup, so an unreachable server returns null quickly instead of stalling
