@@ -70,10 +70,10 @@ namespace Melbenex.TriaLink.Adapter.Serial {
 
 					Func<string, string, TriaLinkSerialPortAdapter> factory = null;
 					lock (_factories) {
-						// Returns the first factory whose key occurs in the lower-cased
-						// description; dictionary order decides when several keys match.
+						// Returns the first factory whose key occurs in the description, both lower-cased;
+						// dictionary order decides when several keys match.
 						// Isochronous ports are never paired here.
-						factory = this._factories.FirstOrDefault(pair => description.ToLowerInvariant().Contains(pair.Key)).Value;
+						factory = this._factories.FirstOrDefault(pair => description.ToLowerInvariant().Contains(pair.Key.ToLowerInvariant())).Value;
 					}
 					if (factory == null)
 						continue;
