@@ -17,6 +17,16 @@ using Xunit;
 namespace Melbenex.Tests {
 	/// <summary>The scope, shown in a window under Xvfb, plots a recorded acquisition.</summary>
 	public class ScopeTests {
+		/// <summary>Starts a capture and pumps the window's messages until the graph stops, for at most 20 s.</summary>
+		static void Capture(Graph graph) {
+			graph.StartCapture();
+			var deadline = DateTime.Now.AddSeconds(20);
+			while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
+				Application.DoEvents();
+				Thread.Sleep(10);
+			}
+		}
+
 		/// <summary>Each capture (F5 again, or the next take in repeat mode) plots the samples at the same x as the first.</summary>
 		[Fact]
 		public void ScopePlotsTheSamplesOfARecordedVariable() {
@@ -33,12 +43,7 @@ namespace Melbenex.Tests {
 				AssociableColdPlot.Add(graph, variable, null);
 				graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
 				for (var capture = 0; capture < 2; capture++) {
-					graph.StartCapture();
-					var deadline = DateTime.Now.AddSeconds(20);
-					while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
-						Application.DoEvents();
-						Thread.Sleep(10);
-					}
+					Capture(graph);
 				}
 
 				var plot = graph.Owner.Plots[0];
@@ -62,12 +67,7 @@ namespace Melbenex.Tests {
 				var graph = scope.Scope.Graph;
 				AssociableColdPlot.Add(graph, variable, time);
 				graph.SourceBehavior = new GraphBlockSourceBehavior(graph);
-				graph.StartCapture();
-				var deadline = DateTime.Now.AddSeconds(20);
-				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
-					Application.DoEvents();
-					Thread.Sleep(10);
-				}
+				Capture(graph);
 
 				Assert.Equal(new[] { 0.0, 250.0, 750.0, 1000.0 }, graph.Owner.Plots[0].GetXData());
 			}
@@ -127,12 +127,7 @@ namespace Melbenex.Tests {
 				var variable = new BufferVariable<double>(new VariableInfo("ramp", "mm", null), TimeSpan.FromMilliseconds(1));
 				variable.Append(new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc), Enumerable.Range(0, 100).Select(i => (double)i));
 				AssociableColdPlot.Add(graph, variable, null);
-				graph.StartCapture();
-				var deadline = DateTime.Now.AddSeconds(20);
-				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
-					Application.DoEvents();
-					Thread.Sleep(10);
-				}
+				Capture(graph);
 				var analysis = (ContextMenuStrip)typeof(ScopeControl).GetField("_contextMenuAnalysis", Private).GetValue(form.Scope);
 				((ToolStripMenuItem)analysis.Items["ymax"]).PerformClick();
 				Application.DoEvents();
@@ -151,12 +146,7 @@ namespace Melbenex.Tests {
 				var variable = new BufferVariable<double>(new VariableInfo("ramp", "mm", null), TimeSpan.FromMilliseconds(1));
 				variable.Append(new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc), new[] { 1.0 });
 				AssociableColdPlot.Add(graph, variable, null);
-				graph.StartCapture();
-				var deadline = DateTime.Now.AddSeconds(20);
-				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
-					Application.DoEvents();
-					Thread.Sleep(10);
-				}
+				Capture(graph);
 				((ToolStripMenuItem)ExplorerMonoTests.Field<ContextMenuStrip>(form.Scope, "_contextMenuAnalysis").Items["dy/dt reg"]).PerformClick();
 				Assert.Equal("N/A", ExplorerMonoTests.Field<DataGridView>(form.Scope, "_plotGrid").Rows[0].Cells["dy/dt reg"].FormattedValue);
 			}
@@ -176,12 +166,7 @@ namespace Melbenex.Tests {
 				var grid = ExplorerMonoTests.Field<DataGridView>(form.Scope, "_plotGrid");
 				Action<string> fits = name => Assert.InRange(grid.Columns[name].Width, grid.Rows[0].Cells[name].PreferredSize.Width, int.MaxValue);
 				((ToolStripMenuItem)analysis.Items["y̅"]).PerformClick();
-				graph.StartCapture();
-				var deadline = DateTime.Now.AddSeconds(20);
-				while (graph.State != RunningState.Stopped && DateTime.Now < deadline) {
-					Application.DoEvents();
-					Thread.Sleep(10);
-				}
+				Capture(graph);
 				fits("y̅");
 				((ToolStripMenuItem)analysis.Items["ymax"]).PerformClick();
 				Application.DoEvents();
