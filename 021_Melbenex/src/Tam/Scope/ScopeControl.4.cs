@@ -336,8 +336,7 @@ namespace Melbenex.Tam.Scope
 						// to their listed keys, and any other unlisted extension saves as PNG.
 						var extension = Path.GetExtension(path).ToUpperInvariant().TrimStart('.');
 						extension = extension == "JPEG" ? "JPG" : extension == "TIF" ? "TIFF" : extension;
-						extension = imageFormats.ContainsKey(extension) ? extension : "PNG";
-						image.Save(path, imageFormats[extension]);
+						image.Save(path, imageFormats.TryGetValue(extension, out var format) ? format : ImageFormat.Png);
 					}
 					System.Windows.Forms.Cursor.Current = Cursors.Default;
 				}

@@ -23,6 +23,7 @@ namespace Melbenex.TriaLink.Adapter.Pipes {
       int bytesRead;
       try {
         bytesRead = await _pipe.ReadAsync(buffer, 0, buffer.Length).ConfigureAwait(false);
+        // Reading continues until the bytes hold whole 32-byte packets; a trailing part at end of stream is dropped.
         while ((bytesRead % BytesPerPacket) != 0) {
           var more = await _pipe.ReadAsync(buffer, bytesRead, buffer.Length - bytesRead).ConfigureAwait(false);
           if (more == 0) {
@@ -35,8 +36,6 @@ namespace Melbenex.TriaLink.Adapter.Pipes {
       catch (ObjectDisposedException) {
         return;
       }
-      // Reading continues until the bytes hold whole 32-byte packets; a trailing part at end of stream is dropped.
-      if ((bytesRead % BytesPerPacket) != 0) throw new NotImplementedException("Cannot process parts of packets.");
       var packetsRead = bytesRead / BytesPerPacket;
       var packets = new TamValue32[packetsRead][];
       var bufferIndex = 0;

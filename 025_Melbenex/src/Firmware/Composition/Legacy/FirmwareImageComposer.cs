@@ -36,12 +36,8 @@ namespace Melbenex.Firmware.Composition.Legacy {
 		private byte[] ReadCPUImage(Stream streamCpuImage, out int cpuImageSize) {
 			byte[] imageCpu;
 			if (_hasCpu) {
-				var length = (int)streamCpuImage.Length;
-				var groupedLength = ((length + 3) / 4) * 4;
-				imageCpu = new byte[groupedLength];
-				cpuImageSize = 0;
-				int read;
-				while (cpuImageSize < length && (read = streamCpuImage.Read(imageCpu, cpuImageSize, length - cpuImageSize)) > 0) cpuImageSize += read;
+				// The CPU image is read and padded the same way as the FPGA image.
+				imageCpu = ReadFPGAImage(streamCpuImage, out cpuImageSize);
 			} else {
 				imageCpu = null;
 				cpuImageSize = 0;
