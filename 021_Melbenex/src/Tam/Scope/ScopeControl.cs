@@ -289,11 +289,11 @@ namespace Melbenex.Tam.Scope {
         }
 
         private void OnButtonFirstCursorCheckedChanged(object sender, EventArgs e) {
-            var b = _buttonFirstCursor.Checked;
-            ShowOrHideCursor(_graphControl.FirstCursor, b, true);
+            var isChecked = _buttonFirstCursor.Checked;
+            ShowOrHideCursor(_graphControl.FirstCursor, isChecked, true);
             // The first time a cursor is shown in a session, the "y" aggregator is switched on.
             // Hiding it and showing it again does not switch it on a second time.
-            if (_firstCursorFirstShown == false && b) {
+            if (_firstCursorFirstShown == false && isChecked) {
                 _firstCursorFirstShown = true;
                 EnableAggregator("y");
             }
@@ -303,9 +303,9 @@ namespace Melbenex.Tam.Scope {
         }
 
         private void OnButtonSecondCursorCheckedChanged(object sender, EventArgs e) {
-            var b = _buttonSecondCursor.Checked;
-            ShowOrHideCursor(_graphControl.SecondCursor, b, false);
-            if (_secondCursorFirstShown == false && b) {
+            var isChecked = _buttonSecondCursor.Checked;
+            ShowOrHideCursor(_graphControl.SecondCursor, isChecked, false);
+            if (_secondCursorFirstShown == false && isChecked) {
                 _secondCursorFirstShown = true;
                 EnableAggregator("y2");
             }
@@ -350,10 +350,10 @@ namespace Melbenex.Tam.Scope {
             // thread with BeginInvoke so the acquisition thread never waits for the UI.
             if (InvokeRequired) { BeginInvoke(new EventHandler<RunningStateChangedEventArgs>(OnRunningStateChanged), sender, e); return; }
 
-            var flag = false;
+            var refreshOrigin = false;
             switch (e.State) {
             case RunningState.Started:
-                flag = false;
+                refreshOrigin = false;
                 _runningStateLed.Value = true;
                 _buttonStartStop.Checked = true;
                 _menuItemScope.Enabled = false;
@@ -371,10 +371,10 @@ namespace Melbenex.Tam.Scope {
                 _labelGlobalTime.Text = String.Empty;
                 break;
             case RunningState.ChartingReset:
-                flag = true;
+                refreshOrigin = true;
                 break;
             case RunningState.Stopped:
-                flag = true;
+                refreshOrigin = true;
                 _runningStateLed.Value = false;
                 _buttonStartStop.Checked = false;
                 _menuItemScope.Enabled = true;
@@ -387,7 +387,7 @@ namespace Melbenex.Tam.Scope {
             }
             // Only ChartingReset and Stopped refresh the origin time and the aggregation values.
             // Started clears the label and leaves them alone.
-            if (!flag) return;
+            if (!refreshOrigin) return;
             var time = _graphControl.GetOriginLocalTime();
             // A default DateTime means no origin is known, and the label is then left empty.
             _labelGlobalTime.Text = time == default(DateTime) ? String.Empty : time.ToString(CultureInfo.CurrentCulture);
@@ -467,12 +467,12 @@ namespace Melbenex.Tam.Scope {
         #region Cursors /////////////////////////////////////////////////
 
         private void OnFirstCursorAfterMove(object sender, AfterMoveXYCursorEventArgs e) {
-            RelativeCursor c;
+            RelativeCursor secondCursor;
             var graph = _graphControl;
             // The second cursor may already be disposed while the control is shutting down.
             // Aggregation is then skipped so a disposed cursor is never read.
-            if (!(c = graph.SecondCursor).IsDisposed)
-                RefreshAggregationValues(AnalysisStart, c.XPosition, true, false);
+            if (!(secondCursor = graph.SecondCursor).IsDisposed)
+                RefreshAggregationValues(AnalysisStart, secondCursor.XPosition, true, false);
 
             if (((ControlEntity) sender).Visible) SelectCursor((Cursor) sender);
         }
@@ -502,18 +502,17 @@ namespace Melbenex.Tam.Scope {
                 OnSecondCursorPlotChanged(sender, Melbenex.Tam.Scope.Cursor.ProgrammaticActionEventArgs);
                 break;
             case "Visible":
-                var b = ((ControlEntity) sender).Visible;
-                _menuItemZoomToCursors.Enabled = b;
+                _menuItemZoomToCursors.Enabled = ((ControlEntity) sender).Visible;
                 break;
             }
         }
 
         private void OnSecondCursorAfterMove(object sender, AfterMoveXYCursorEventArgs e) {
-            ReferenceCursor c;
+            ReferenceCursor firstCursor;
             var graph = _graphControl;
             // The analysis is refreshed only while the first cursor is alive. The new position is
             // taken from the event arguments.
-            if (!(c = graph.FirstCursor).IsDisposed)
+            if (!(firstCursor = graph.FirstCursor).IsDisposed)
                 RefreshAggregationValues(AnalysisStart, e.XPosition, false, true);
 
             SelectCursor((Cursor) sender);
