@@ -136,7 +136,7 @@ namespace Melbenex.Tam.Scope.Configuration {
         public string LabelFont {
             // Invariant conversion keeps the stored font text independent of the current culture,
             // so a file saved on one machine loads the same on another.
-            get { return (string)TypeDescriptor.GetConverter(typeof(Font)).ConvertToInvariantString(_labelFont); }
+            get { return TypeDescriptor.GetConverter(typeof(Font)).ConvertToInvariantString(_labelFont); }
             set {
                 // The "as Font" cast leaves the field null instead of throwing if the converter
                 // returns something other than a Font.
