@@ -42,10 +42,10 @@ namespace Melbenex.Tam.UI {
 					// An unknown or empty device name falls back to the layout's Null device.
 					// SingleOrDefault throws if two devices share the name.
 					var newDevice = c.Layout.SingleOrDefault(d => d.Name == v) ?? c.Layout.Null;
-					var r0 = c.Register;
+					var oldRegister = c.Register;
 					// The register is only rebuilt when the device actually changes.
-					if (newDevice != r0.Device)
-						c.Register = Create(newDevice, r0.Address, r0.Access, r0.Description, r0.GetType());
+					if (newDevice != oldRegister.Device)
+						c.Register = Create(newDevice, oldRegister.Address, oldRegister.Access, oldRegister.Description, oldRegister.GetType());
 				}));
 			var culture = CultureInfo.CurrentCulture.DisallowGroupSeparator();
 			props.Add(new DynamicPropertyDescriptor<string>(
@@ -55,9 +55,9 @@ namespace Melbenex.Tam.UI {
 					// Parses base 16; "0x1F" and "1F" both give 31. Empty or non-hex text throws,
 					// and the register is left unchanged.
 					var newAddress = Convert.ToUInt32(v, 16);
-					var r0 = p.Register;
-					if (newAddress != r0.Address)
-						p.Register = Create(r0.Device, newAddress, r0.Access, r0.Description, r0.GetType());
+					var oldRegister = p.Register;
+					if (newAddress != oldRegister.Address)
+						p.Register = Create(oldRegister.Device, newAddress, oldRegister.Access, oldRegister.Description, oldRegister.GetType());
 				}));
 			props.Add(new DynamicPropertyDescriptor<string>(
 				"Value",
@@ -65,10 +65,10 @@ namespace Melbenex.Tam.UI {
 					 ? "0x" + p.Value.ToUInt32(CultureInfo.InvariantCulture).ToString("X8", culture)
 					 : p.Value.ToString(CultureInfo.CurrentCulture),
 				(p, v) => {
-					var t = p.Register.GetType();
-					if (t == typeof(PeripheryFloat))
+					var registerType = p.Register.GetType();
+					if (registerType == typeof(PeripheryFloat))
 						p.Value = (IConvertible)Convert.ChangeType(v, typeof(float), culture);
-					else if (t == typeof(PeripherySInt))
+					else if (registerType == typeof(PeripherySInt))
 						p.Value = (IConvertible)Convert.ChangeType(v, typeof(int), culture);
 					else
 						p.Value = Convert.ToUInt32(v, 16);
@@ -78,9 +78,9 @@ namespace Melbenex.Tam.UI {
 				p => p.Register.Access == PeripheryAccess.ReadOnly,
 				(p, v) => {
 					var newAccess = v ? PeripheryAccess.ReadOnly : PeripheryAccess.ReadWrite;
-					var r0 = p.Register;
-					if (newAccess != r0.Access)
-						p.Register = Create(r0.Device, r0.Address, newAccess, r0.Description, r0.GetType());
+					var oldRegister = p.Register;
+					if (newAccess != oldRegister.Access)
+						p.Register = Create(oldRegister.Device, oldRegister.Address, newAccess, oldRegister.Description, oldRegister.GetType());
 				}));
 			props.Add(new DynamicPropertyDescriptor<string>(
 				"Format",
@@ -106,20 +106,19 @@ namespace Melbenex.Tam.UI {
 							defaultValue = 0u;
 							break;
 					}
-					var r = p.Register;
+					var oldRegister = p.Register;
 					// The register is rebuilt before the value is reset, so the zero is written
 					// under the new register type; the old value is dropped, not converted.
-					p.Register = Create(r.Device, r.Address, r.Access, r.Description, newType);
+					p.Register = Create(oldRegister.Device, oldRegister.Address, oldRegister.Access, oldRegister.Description, newType);
 					p.Value = defaultValue;
 				}));
 			props.Add(new DynamicPropertyDescriptor<string>(
 				"Description",
 				p => p.Register.Description,
 				(p, desc) => {
-					var newDesc = desc;
-					var r0 = p.Register;
-					if (newDesc != r0.Description)
-						p.Register = Create(r0.Device, r0.Address, r0.Access, newDesc, r0.GetType());
+					var oldRegister = p.Register;
+					if (desc != oldRegister.Description)
+						p.Register = Create(oldRegister.Device, oldRegister.Address, oldRegister.Access, desc, oldRegister.GetType());
 				}));
 		}
 	}
