@@ -240,9 +240,9 @@ namespace Melbenex.Tam.UI {
 
         internal async Task<bool> CheckTamTree(string action, ITamNode root, bool warnAlways, string additionalText) {
             if (root != null) {
-                bool activeTastesAvailable;
+                bool activeModulesAvailable;
                 using (_owner?.EnterDisabledScope()) {
-                    activeTastesAvailable = await root.AsDepthFirstLeavesReflexive<TamLink>()
+                    activeModulesAvailable = await root.AsDepthFirstLeavesReflexive<TamLink>()
                         .AnyAsync(
                             link => Task.Run(
                                 async () => link.IsClosed &&
@@ -254,15 +254,15 @@ namespace Melbenex.Tam.UI {
                 }
                 var message = action + " " + (additionalText ?? "might leave the devices in an inappropriate state or cause unwanted effects") + ".";
                 var caption = action + " confirmation";
-                if (activeTastesAvailable) {
+                if (activeModulesAvailable) {
                     activeWarningDialog.WindowTitle = caption;
                     activeWarningDialog.Content = message;
-                    var b = activeWarningDialog.ShowDialog();
-                    var r =
-                        ReferenceEquals(b, activeWarningCancelButton) ? DialogResult.Abort :
-                        ReferenceEquals(b, forceStopButton) ? DialogResult.Retry :
+                    var clickedButton = activeWarningDialog.ShowDialog();
+                    var choice =
+                        ReferenceEquals(clickedButton, activeWarningCancelButton) ? DialogResult.Abort :
+                        ReferenceEquals(clickedButton, forceStopButton) ? DialogResult.Retry :
                         DialogResult.Ignore;
-                    switch (r) {
+                    switch (choice) {
                     case DialogResult.Abort: // means cancel
                         return false;
                     case DialogResult.Retry:
