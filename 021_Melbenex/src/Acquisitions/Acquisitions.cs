@@ -63,9 +63,9 @@ namespace Melbenex.Acquisitions {
 				allDataIsUsed = allDataIsUsed && endTime > variable.EndTime();
 				var newData = variable.SkipTo(_currentTime).Truncate(endTime);
 				if (newData.Count > 0) {
-					var newNewDataTime = newData.SubsequentTime();
-					if (newNewDataTime < newDataTime)
-						newDataTime = newNewDataTime;
+					var subsequentTime = newData.SubsequentTime();
+					if (subsequentTime < newDataTime)
+						newDataTime = subsequentTime;
 					((WrapperVariable<double>)this[i]).Variable = ((WrapperVariable<double>)this[i]).Variable.Concat(newData);
 				}
 			}
@@ -96,8 +96,8 @@ namespace Melbenex.Acquisitions {
 				((WrapperVariable<double>)this[i]).Variable = Variable.Empty<double>(_data[i]);
 			}
 			for (int i = dataCount; i < count; ++i) {
-				var chanel = (WrapperVariable<double>)this[i];
-				chanel.Variable = Variable.Empty<double>(chanel.Variable);
+				var channel = (WrapperVariable<double>)this[i];
+				channel.Variable = Variable.Empty<double>(channel.Variable);
 			}
 			return _data.Count > 0 && AcquireCore(duration);
 		}

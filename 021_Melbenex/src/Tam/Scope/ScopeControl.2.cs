@@ -298,9 +298,9 @@ namespace Melbenex.Tam.Scope
 			{
 				// Single requires exactly one checked slope item. UpdateTriggerMenu checks the
 				// item whose tag matches the trigger slope before this runs.
-				var selceted = _buttonTrigger.DropDownItems.OfType<ToolStripMenuItem>().Single(item => item.Checked);
-				_buttonTrigger.Image = selceted.Image;
-				_buttonTrigger.Tag = selceted.Tag;
+				var selected = _buttonTrigger.DropDownItems.OfType<ToolStripMenuItem>().Single(item => item.Checked);
+				_buttonTrigger.Image = selected.Image;
+				_buttonTrigger.Tag = selected.Tag;
 				// The detail pages are synchronised only once they exist.
 				if (_detailPages != null)
 					Synchronize(trigger);

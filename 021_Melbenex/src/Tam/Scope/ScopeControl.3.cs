@@ -63,8 +63,8 @@ namespace Melbenex.Tam.Scope {
 			}
 			// Every variable of one file gets the same delay, so columns of one file stay aligned
 			// with each other.
-			var deplayedVariable = variable.Delay(offset);
-			var newPlot = plotFactory(deplayedVariable);
+			var delayedVariable = variable.Delay(offset);
+			var newPlot = plotFactory(delayedVariable);
 			if (existingPlot != null) {
 				newPlot.YAxis = existingPlot.YAxis;
 			}
