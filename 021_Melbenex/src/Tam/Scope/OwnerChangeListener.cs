@@ -51,9 +51,9 @@ namespace Melbenex.Tam.Scope {
                 // Reports a change to a null owner before unsubscribing, so listeners can detach
                 // from the old owner.
                 ChangeOwner(null);
-                var a = _entity;
-                if (!(a is null)) {
-                    a.OwnerChanged -= OnEntityOwnerChanged;
+                var entity = _entity;
+                if (!(entity is null)) {
+                    entity.OwnerChanged -= OnEntityOwnerChanged;
                 }
             }
             base.Dispose(disposing);

@@ -89,11 +89,11 @@ namespace Melbenex.Tam.Scope {
 			headerHeight += Spacer + footerHeight;
 
 			if (!heightIsPredefined) {
-				var bounds2 = original.Bounds;
+				var originalBounds = original.Bounds;
 				bounds.Width = _bounds.Width;
 				// Plot area height keeps the on-screen aspect ratio, e.g. 800 wide from a 400×300
 				// graph gives 600.
-				var plotHeight = bounds.Width * bounds2.Height / bounds2.Width;
+				var plotHeight = bounds.Width * originalBounds.Height / originalBounds.Width;
 				bounds.Height = headerHeight + plotHeight;
 			}
 			_footerRectangle = new RectangleF(bounds.Left, bounds.Bottom - footerHeight, bounds.Width, footerHeight);

@@ -98,8 +98,8 @@ namespace Melbenex.Tam.Scope {
         private void OnDomainAxisDisposed(object sender, EventArgs e) {
             // The handler is detached from the disposed axis even when this annotation is already
             // disposed, so the axis holds no reference to it.
-            Scale a = (Scale)sender;
-            UnassignDomainAxis(a);
+            Scale axis = (Scale)sender;
+            UnassignDomainAxis(axis);
             if (IsDisposed) {
                 return;
             }
@@ -158,8 +158,8 @@ namespace Melbenex.Tam.Scope {
         protected virtual void OnValueAxisDisposed(object sender, EventArgs e) {
             // Same fallback as for the domain axis: adopt the first remaining Y axis, or wait for
             // one to be added.
-            Scale a = (Scale)sender;
-            UnassignValueAxis(a);
+            Scale axis = (Scale)sender;
+            UnassignValueAxis(axis);
             if (IsDisposed) {
                 return;
             }

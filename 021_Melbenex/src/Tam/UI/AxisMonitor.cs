@@ -638,15 +638,15 @@ namespace Melbenex.Tam.UI {
 						// The items are rebuilt only when the axis count differs from the item
 						// count. A change that keeps the same count keeps the existing items.
 						if (itemArray.Length != drive.Axes.Count) {
-							var itemArray2 = CreateViewItems(deviceStateListener, out var canResetFault);
-							if (itemArray2 == null) {
+							var newItemArray = CreateViewItems(deviceStateListener, out var canResetFault);
+							if (newItemArray == null) {
 								Unsubscribe(new ITamDevice[] { drive });
 								return;
 							}
-							_devices[drive] = new KeyValuePair<DeviceStateListener, ListViewItem[]>(deviceStateListener, itemArray2);
+							_devices[drive] = new KeyValuePair<DeviceStateListener, ListViewItem[]>(deviceStateListener, newItemArray);
 							var action = new Action(() => {
 								RemoveFromView(itemArray);
-								AddToView(itemArray2, canResetFault);
+								AddToView(newItemArray, canResetFault);
 							});
 							if (InvokeRequired) {
 								BeginInvoke(action);

@@ -201,13 +201,13 @@ namespace Melbenex.Tam.UI {
 					info = string.Empty;
 				}
 
-				var tr = new List<string>();
+				var loggedMessages = new List<string>();
 				foreach (var line in info.Split(new[] { Environment.NewLine }, StringSplitOptions.None)) {
 					var message = ProcessMessage(line, out var isWarning);
 					// Repeated lines are logged only once. A warning-prefixed line and its plain
 					// twin count as the same line, and only the first one seen is logged.
-					if (!tr.Contains(message)) {
-						tr.Add(message);
+					if (!loggedMessages.Contains(message)) {
+						loggedMessages.Add(message);
 						_downloadForm.Log(message, isWarning ? TraceEventType.Warning : TraceEventType.Start);
 					}
 				}

@@ -413,8 +413,7 @@ namespace Melbenex.Tam.UI {
 		}
 
 		private void OnPauseChanged(object sender, EventArgs e) {
-			var sender_ = (PauseButton)sender;
-			var paused = sender_.Paused;
+			var paused = ((PauseButton)sender).Paused;
 			_timer.Enabled = !paused;
 			if (paused) {
 				// Anything buffered but not yet shown is discarded on pause, so resuming does not

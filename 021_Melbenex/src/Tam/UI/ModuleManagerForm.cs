@@ -29,11 +29,11 @@ namespace Melbenex.Tam.UI {
 
 		void AssignSelection() {
 			// Only the first selected item is assigned.
-			var item1 = (from item in _moduleListView.Items.OfType<ListViewItem>()
+			var selectedItem = (from item in _moduleListView.Items.OfType<ListViewItem>()
 						 where item.Selected
 						 select item).FirstOrDefault();
-			if (item1 != null) {
-				var info = item1.Tag as TamModuleInfo;
+			if (selectedItem != null) {
+				var info = selectedItem.Tag as TamModuleInfo;
 				if (info != null) {
 					try {
 						// A new instance is created only when the selected module info differs

@@ -45,9 +45,9 @@ namespace Melbenex.Windows.Forms {
 					// recorded.
 					_isAutomaticSelection = false;
 				}
-				var focused2 = NativeMethods.GetFocusedControl();
+				var focusedAfter = NativeMethods.GetFocusedControl();
 				// Focus is restored only when something had it and SelectTab moved it.
-				if (focused2 != focused && focused != null) {
+				if (focusedAfter != focused && focused != null) {
 					focused.Focus();
 				}
 			}
