@@ -531,8 +531,8 @@ namespace Melbenex.Tam.Scope
 			// The counts are taken before removal, because removing items from the binding source
 			// shrinks both collections.
 			var rows = _plotGrid.SelectedRows;
-			var n = rows.Count;
-			var n0 = _plotGrid.Rows.Count;
+			var selectedCount = rows.Count;
+			var rowCount = _plotGrid.Rows.Count;
 
 			foreach (var item in rows.Cast<DataGridViewRow>().Select(row => row.DataBoundItem))
 			{
@@ -540,7 +540,7 @@ namespace Melbenex.Tam.Scope
 			}
 			// When every row was selected, the graph is also told to stop loading plots
 			// automatically, so the legend is not filled again.
-			if (n == n0)
+			if (selectedCount == rowCount)
 			{
 				_graphControl.Graph.DisableAutoLoad();
 			}

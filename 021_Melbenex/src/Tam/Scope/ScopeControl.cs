@@ -231,9 +231,9 @@ namespace Melbenex.Tam.Scope {
         /// the scale.
         /// </summary>
         private static double ScaleLog(double value, bool up) {
-            var log2 = Math.Log10(value);
-            var x = Math.Floor(log2);
-            var remainder = log2 - x;
+            var log10 = Math.Log10(value);
+            var x = Math.Floor(log10);
+            var remainder = log10 - x;
             // Going up takes the first grid point at or above the remainder and moves one past it;
             // going down takes the last one at or below it and moves one before it.
             var index = up
