@@ -148,14 +148,14 @@ namespace Melbenex.Tam.Scope {
 			var bounds = new Rectangle(_bounds.Left, (int)Math.Ceiling(_headerRectangle.Bottom + Spacer), _bounds.Width, Math.Max(1, (int)Math.Floor(_legend.Bounds.Top - _headerRectangle.Bottom - Spacer * 2)));
 
 			// Draw graph at correct aspect ratio.
-			var ratio1 = (double)bounds.Height / bounds.Width;
-			var ratio2 = (double)_original.Bounds.Height / _original.Bounds.Width;
+			var areaRatio = (double)bounds.Height / bounds.Width;
+			var graphRatio = (double)_original.Bounds.Height / _original.Bounds.Width;
 			// The area is shrunk to the graph's aspect ratio; when width is reduced the graph is
 			// centred horizontally.
-			if (ratio1 > ratio2) {
-				bounds.Height = (int)(bounds.Width * ratio2);
+			if (areaRatio > graphRatio) {
+				bounds.Height = (int)(bounds.Width * graphRatio);
 			} else {
-				bounds.Width = (int)(bounds.Height / ratio2);
+				bounds.Width = (int)(bounds.Height / graphRatio);
 				bounds.X += (_bounds.Width - bounds.Width) / 2;
 			}
 

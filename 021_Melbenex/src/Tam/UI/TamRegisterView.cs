@@ -926,7 +926,7 @@ namespace Melbenex.Tam.UI
 				if (element != null)
 				{
 					var modified = element.OfType<ITamReadonlyRegister>().Any(
-						delegate(ITamReadonlyRegister element2) { return !Equals(element2.ReadAsObject(), Cache[element2]); });
+						delegate(ITamReadonlyRegister subRegister) { return !Equals(subRegister.ReadAsObject(), Cache[subRegister]); });
 					// Button index matches node index, so the element container must hold one
 					// button per node.
 					if (elementContainer != null)
@@ -1047,7 +1047,7 @@ namespace Melbenex.Tam.UI
 			var view = (TamRegisterView)sender;
 			// The parent stays highlighted while any child is modified. Otherwise it falls back to
 			// the per-element highlights on its own buttons.
-			if (view.IsModified|| Children.Any(view2 => view2 != null && view2.IsModified))
+			if (view.IsModified|| Children.Any(child => child != null && child.IsModified))
 			{
 				_valueControl.BackColor = ModifiedColor;
 				IsModified = true;
