@@ -374,7 +374,7 @@ namespace Melbenex.Tam.UI
 
             _explorerForm = new TamSystemExplorer();
             var explorer = _explorerForm;
-            explorer.Load += (e1, a1) =>
+            explorer.Load += (sender, args) =>
             {
                 explorer.FormClosing += async (e, a) =>
                 {
@@ -401,11 +401,11 @@ namespace Melbenex.Tam.UI
                     // The topology is disposed on a separate thread while messages are pumped
                     // every 10 ms, keeping the UI responsive during a long disposal.
                     var stopwatch = Stopwatch.StartNew();
-                    var topo = explorer.Topology;
-                    if (topo != null)
+                    var topology = explorer.Topology;
+                    if (topology != null)
                     {
                         explorer.Topology = null;
-                        var disposeThread = new Thread(topo.Dispose);
+                        var disposeThread = new Thread(topology.Dispose);
                         disposeThread.Start();
                         while (!disposeThread.Join(10))
                         {
