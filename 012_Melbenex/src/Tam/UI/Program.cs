@@ -70,10 +70,9 @@ namespace Melbenex.Tam.UI
 
             bool ShowCore()
             {
-                // Reporting status NotReported is zero, so any automatically reported failure, or
-                // out-of-memory on a 32-bit OS, gets the fatal message box instead of the report
-                // dialog.
-                if (reportStatus != 0 || failure is OutOfMemoryException && !Environment.Is64BitOperatingSystem)
+                // Any automatically reported failure, or out-of-memory on a 32-bit OS, gets the
+                // fatal message box instead of the report dialog.
+                if (reportStatus != CrashReportStatus.NotReported || failure is OutOfMemoryException && !Environment.Is64BitOperatingSystem)
                 {
                     Exception wrapper;
                     var restarted = reportStatus == CrashReportStatus.ReportedFromPreviousSession;
@@ -141,10 +140,10 @@ namespace Melbenex.Tam.UI
 
         static void OnAppDomainUnhandledException(object sender, UnhandledExceptionEventArgs e)
         {
-            var exceptionAsException = e.ExceptionObject as Exception;
-            if (exceptionAsException is null)
+            var exception = e.ExceptionObject as Exception;
+            if (exception is null)
             {
-                exceptionAsException = e.ExceptionObject != null ? new TamException(e.ExceptionObject.ToString()) : new TamException("Failure with no available information related to it.");
+                exception = e.ExceptionObject != null ? new TamException(e.ExceptionObject.ToString()) : new TamException("Failure with no available information related to it.");
             }
             // Restart stays true if the reporting or dialog code throws, so the finally block
             // still attempts the single restart.
@@ -153,12 +152,12 @@ namespace Melbenex.Tam.UI
             {
                 // A silently reported crash skips the dialog but still kills the topology, flushes
                 // the log and restarts through the finally block.
-                if (TelemetrySettings.Instance.ReportFailure(exceptionAsException, true) == TelemetryCrashFeedback.Silent)
+                if (TelemetrySettings.Instance.ReportFailure(exception, true) == TelemetryCrashFeedback.Silent)
                 {
                     restart = true;
                     return;
                 }
-                restart = ShowInternalFailureMessage(exceptionAsException, false);
+                restart = ShowInternalFailureMessage(exception, false);
             }
             finally
             {
@@ -456,8 +455,7 @@ namespace Melbenex.Tam.UI
             }
             catch (TargetInvocationException exception)
             {
-                var innerException = exception.InnerException;
-                if (innerException is ConfigurationException)
+                if (exception.InnerException is ConfigurationException)
                 {
                     // try deleting preferences again
                     RestartOnce();
