@@ -27,14 +27,13 @@ namespace Melbenex.Telemetry
     /// </summary>
     public TelemetryCrashFeedback ReportFailure(Exception error, bool fatal = false)
     {
-      const TelemetryCrashFeedback silent = TelemetryCrashFeedback.Silent;
       TelemetryCrashFeedback feedback;
       if (ErrorReportEnabled)
         if (fatal)
           feedback = TelemetryCrashFeedback.NextSession;
         else
         {
-          feedback = silent;
+          feedback = TelemetryCrashFeedback.Silent;
           lock (_telemetryLock)
           {
             if (_telemetryInitialized)
