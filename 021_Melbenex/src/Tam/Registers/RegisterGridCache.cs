@@ -197,8 +197,7 @@ namespace Melbenex.Tam.Registers {
 
                 // A commit can still be in flight from before the lists changed. The caller learns
                 // of it through this check, made against the new committable set.
-                var isCommitting = IsCurrentlyCommitting;
-                return isCommitting;
+                return IsCurrentlyCommitting;
             }
         }
 

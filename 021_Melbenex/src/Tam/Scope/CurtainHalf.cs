@@ -80,8 +80,7 @@ namespace Melbenex.Tam.Scope {
 			if (double.IsNaN(x))
 				x = right ? range.Maximum : range.Minimum;
 			var eps = Scalar.RelativeEpsilon(x);
-			var result = right ? new Range(x, Math.Max(x + eps, range.Maximum + 1)) : new Range(Math.Min(x - eps, range.Minimum - 1), x);
-			return result;
+			return right ? new Range(x, Math.Max(x + eps, range.Maximum + 1)) : new Range(Math.Min(x - eps, range.Minimum - 1), x);
 		}
 
 		private static Range GetRange(GraphControl graph, bool right) {
