@@ -399,7 +399,7 @@ namespace Melbenex.Tam.UI {
 		/// Gets all <see cref="DeviceStateListener"/>s.
 		/// </summary>
 		/// <remarks>This property should always be accessed while holding a lock on _devices</remarks>
-		private IEnumerable<DeviceStateListener> DeviceStateListeners => _devices.Values.Select(val => val.Key);
+		private IEnumerable<DeviceStateListener> DeviceStateListeners => _devices.Values.Select(entry => entry.Key);
 
 		#endregion
 
@@ -733,9 +733,9 @@ namespace Melbenex.Tam.UI {
 			// stale row behind.
 			_states.Clear();
 			lock (_devices) {
-				foreach (var val in _devices.Values) {
-					var deviceStateListener = val.Key;
-					var itemArray = val.Value;
+				foreach (var entry in _devices.Values) {
+					var deviceStateListener = entry.Key;
+					var itemArray = entry.Value;
 					// A device whose items already carry a state in this pass is skipped, so each
 					// listener is queried at most once per refresh.
 					if (itemArray.Any(listViewItem => _states.ContainsKey(listViewItem))) {
@@ -826,9 +826,9 @@ namespace Melbenex.Tam.UI {
 			bool somethingFaultedNothingAcknowledged = false;
 			bool somethingAcknowledgedNothingFaulted = false;
 
-			foreach (var val in _states) {
-				var listViewItem = val.Key;
-				var statusTuple =val.Value;
+			foreach (var entry in _states) {
+				var listViewItem = entry.Key;
+				var statusTuple =entry.Value;
 				string status = statusTuple.Status;
 				Color color = statusTuple.Color;
 				DeviceErrorKind canResetFaultOld = statusTuple.CanResetFault;
