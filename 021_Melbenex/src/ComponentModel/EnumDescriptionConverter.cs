@@ -55,10 +55,10 @@ namespace Melbenex.ComponentModel {
             // shown unchanged.
             if (field == null)
                 return name;
-            var fds = (DescriptionAttribute[])field.GetCustomAttributes(typeof(DescriptionAttribute), false);
-            if (fds.Length == 0)
+            var descriptions = (DescriptionAttribute[])field.GetCustomAttributes(typeof(DescriptionAttribute), false);
+            if (descriptions.Length == 0)
                 return name; // No Description attribute; use string representation
-            return fds[0].Description;
+            return descriptions[0].Description;
         }
 
         /// <summary>
@@ -85,10 +85,10 @@ namespace Melbenex.ComponentModel {
 
             // Check for Description Attribute
             foreach (var field in type.GetFields()) {
-                var fds = (DescriptionAttribute[])field.GetCustomAttributes(typeof(DescriptionAttribute), false);
+                var descriptions = (DescriptionAttribute[])field.GetCustomAttributes(typeof(DescriptionAttribute), false);
                 // A field matches by its first description or by its own name, so both typed names
                 // and displayed descriptions convert back.
-                if ((fds.Length > 0 && fds[0].Description == description) || field.Name == description)
+                if ((descriptions.Length > 0 && descriptions[0].Description == description) || field.Name == description)
                     return field.GetValue(null);
             }
 
@@ -102,9 +102,9 @@ namespace Melbenex.ComponentModel {
         /// unchanged instead of calling the base converter.
         /// </summary>
         public override object ConvertTo(ITypeDescriptorContext context, CultureInfo culture, object value, Type destinationType) {
-            Enum v;
-            if ((v = value as Enum) != null && destinationType == typeof(string))
-                return GetEnumDescription(v);
+            Enum enumValue;
+            if ((enumValue = value as Enum) != null && destinationType == typeof(string))
+                return GetEnumDescription(enumValue);
             else
                 return value;
         }
