@@ -40,12 +40,12 @@ namespace Melbenex.Tam.Scope {
 		public INotifyPropertyChanged Entity {
 			get => _entity;
 			set {
-				var e = _entity;
+				var oldEntity = _entity;
 				// Reassigning the same entity neither resubscribes nor rebuilds the property
 				// cache.
-				if (value != e) {
-					if (e != null)
-						e.PropertyChanged -= OnEntityPropertyChanged;
+				if (value != oldEntity) {
+					if (oldEntity != null)
+						oldEntity.PropertyChanged -= OnEntityPropertyChanged;
 					if (value != null)
 						value.PropertyChanged += OnEntityPropertyChanged;
 					_entity = value;

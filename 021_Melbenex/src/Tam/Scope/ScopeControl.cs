@@ -567,9 +567,9 @@ namespace Melbenex.Tam.Scope {
             var pushed = _graphControl.InteractionHistoryCount > 0;
             _menuItemZoomPanSave.Enabled = _buttonZoomPanUndo.Enabled = _menuItemZoomPanUndo.Enabled = _menuItemZoomPanReset.Enabled = _buttonZoomPanReset.Enabled = pushed;
             // An empty colour restores the default background once the history is empty.
-            var c = pushed ? TamRegisterView.ModifiedColor : System.Drawing.Color.Empty;
-            _buttonZoomPanUndo.BackColor = c;
-            _buttonZoomPanReset.BackColor = c;
+            var backColor = pushed ? TamRegisterView.ModifiedColor : System.Drawing.Color.Empty;
+            _buttonZoomPanUndo.BackColor = backColor;
+            _buttonZoomPanReset.BackColor = backColor;
         }
 
         #endregion Pan and Zoom
@@ -654,12 +654,12 @@ namespace Melbenex.Tam.Scope {
                 break;
             case XYGraphHitTestInfo.YScale:
                 _lastClickedYAxis = (YAxis) _graphControl.GetYAxisAt(e.X, e.Y);
-                var p = _graphControl.PointToVirtual(new System.Drawing.Point(e.X, e.Y)).Y;
+                var virtualY = _graphControl.PointToVirtual(new System.Drawing.Point(e.X, e.Y)).Y;
                 // Only clicks inside the middle 94% of the scale change its size: virtual Y
-                // between 0.03 and 0.97. Clicks at the ends fall through. p < 0.5 selects the
+                // between 0.03 and 0.97. Clicks at the ends fall through. virtualY < 0.5 selects the
                 // scaling direction.
-                if (_lastClickedYAxis != null && Math.Abs(p - 0.5) < 0.47) {
-                    ScaleLastYAxis(p < 0.5);
+                if (_lastClickedYAxis != null && Math.Abs(virtualY - 0.5) < 0.47) {
+                    ScaleLastYAxis(virtualY < 0.5);
                 }
                 break;
             default:
