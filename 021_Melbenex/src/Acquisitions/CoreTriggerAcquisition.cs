@@ -66,10 +66,10 @@ namespace Melbenex.Acquisitions {
 
 						var wasAllTriggered = _combination.DefaultTrigger(0);
 						foreach (var trigger in this) {
-							var touch = trigger.TriggerOne(out hasMore);
+							var fired = trigger.TriggerOne(out hasMore);
 							wasAllTriggered = _combination == TriggerCombination.Or
-								? wasAllTriggered || touch
-								: wasAllTriggered && touch;
+								? wasAllTriggered || fired
+								: wasAllTriggered && fired;
 						}
 
 						// If all have been triggered, we don't have to check the rest of samples.

@@ -20,13 +20,13 @@ namespace Melbenex.Tam.Scope {
 		public override String FormatDouble(Double value) {
 			var reference = _cursor.Reference;
 			if (reference != null) {
-				var lyf = reference.LabelYFormat;
+				var labelYFormat = reference.LabelYFormat;
 				return String.Format(
 					CultureInfo.CurrentCulture,
 					"{0} ; Δ {1}; {2}",
-					lyf.FormatDouble(value),
+					labelYFormat.FormatDouble(value),
 					_cursor.LabelXFormat.FormatDouble(_cursor.XPosition - reference.XPosition),
-					lyf.FormatDouble(value - reference.YPosition)
+					labelYFormat.FormatDouble(value - reference.YPosition)
 				);
 			} else {
 				return base.FormatDouble(value);
