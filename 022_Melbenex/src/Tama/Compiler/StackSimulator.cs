@@ -261,9 +261,9 @@ namespace Melbenex.Tama.Compiler {
 			// A static accessor is the root of a register path. It starts the dereference text
 			// with the type name and records the RLID that later selects the ESI map.
 			if (methodToCall.IsStatic) {
-				var s = MethodConverter.GetName(methodToCall.ContainingType);
+				var typeName = MethodConverter.GetName(methodToCall.ContainingType);
 				firstAxisDereference = null;
-				dereference = s + dereference;
+				dereference = typeName + dereference;
 				axisHost = methodToCall.ContainingType;
 				axisIndex = 0;
 				isAxisSpecific = false;
@@ -321,7 +321,7 @@ namespace Melbenex.Tama.Compiler {
 			if (esiMap == null) {
 				value = fallback;
 			} else {
-				ObjectType obj;
+				ObjectType esiObject;
 				var slotIndex = slot.AxisIndex;
 				var slotDereference = slot.AxisIndex == 0 ? slot.Dereference : slot.FirstAxisDereference;
 				// Drops the leading root segment and turns dots into slashes. For example,
@@ -341,12 +341,12 @@ namespace Melbenex.Tama.Compiler {
 					slotLength = 0;
 				}
 
-				obj = objects.FirstOrDefault(o => o.FullName == pseudoSlotEsiAdress);
-				if (obj != null) {
+				esiObject = objects.FirstOrDefault(o => o.FullName == pseudoSlotEsiAdress);
+				if (esiObject != null) {
 					// Packs the object index with the axis in steps of 2048 and puts the slot
 					// length in the low 8 bits. For example, ParsedIndex 16, axis 1 and length 1
 					// give ((16 + 2048) << 8) + 1 = 528385.
-					value = (uint)(obj.ParsedIndex + 2048 * slotIndex);
+					value = (uint)(esiObject.ParsedIndex + 2048 * slotIndex);
 					value = (value << 8) + (uint)slotLength;
 				} else {
 					// If the full path is not an object, the last segment is treated as a sub-item
@@ -359,15 +359,15 @@ namespace Melbenex.Tama.Compiler {
 						if (registerSize > 4) {
 							memberName = memberName + "[0]";
 						}
-						obj = objects.FirstOrDefault(o => o.FullName == parentAddress);
-						if (obj != null) {
+						esiObject = objects.FirstOrDefault(o => o.FullName == parentAddress);
+						if (esiObject != null) {
 							var items = esiMap.Dictionary.DataTypes;
 							// Single throws if the data type or sub-item is missing or not unique,
 							// rather than falling through to the "not found" error.
-							var type = items.Single(t => t.Name == obj.Type);
+							var type = items.Single(t => t.Name == esiObject.Type);
 							var subItems = type.Items;
 							slotLength = (int)subItems.Cast<SubItemType>().Single(subItem => subItem.Name == memberName).ParsedIndex;
-							value = (uint)(obj.ParsedIndex + 2048 * slotIndex);
+							value = (uint)(esiObject.ParsedIndex + 2048 * slotIndex);
 							value = (value << 8) + (uint)slotLength;
 						} else {
 							value = 0;
@@ -386,19 +386,19 @@ namespace Melbenex.Tama.Compiler {
 		}
 
 		private void SubstituteRegisterCall(IOperation call, ICustomAttribute attribute) {
-			var c = ((IMethodReference)call.Value).ResolvedMethod;
+			var accessor = ((IMethodReference)call.Value).ResolvedMethod;
 			var location = call.Location;
 
 			if (TypeHelper.TypesAreEquivalent(attribute.Type, this.types.TamaRegisterCompositeAttribute)) {
-				var slot = this.ProcessRegisterCall(true, attribute, location, c);
+				var slot = this.ProcessRegisterCall(true, attribute, location, accessor);
 				this.PushRegisterEvalStack(slot);
 				// Composite retrieval emits nothing and only leaves a RegisterSlot on the stack
 				// for the next accessor in the chain.
 				this.substitutions.Add(location, new TamaOperation(location, TamaOperationCode.Skip, "substituted register composite retrieval"));
 			} else if (TypeHelper.TypesAreEquivalent(attribute.Type, this.types.TamaRegisterLoadAttribute)) {
-				var type = c.Type;
+				var type = accessor.Type;
 				var registerSize = TypeHelper.SizeOfType(type);
-				var slot = this.ProcessRegisterCall(false, attribute, location, c);
+				var slot = this.ProcessRegisterCall(false, attribute, location, accessor);
 				// Loads use the word offset as the fallback, while stores use ShadowOffset.
 				var esiValue = this.GetEsiObjectIndex(call.Location, slot, registerSize, slot.Offset);
 				this.substitutions.Add(location, new TamaOperation(
@@ -408,12 +408,12 @@ namespace Melbenex.Tama.Compiler {
 					esiValue));
 				this.PushEvalStack(type);
 			} else if (TypeHelper.TypesAreEquivalent(attribute.Type, this.types.TamaRegisterStoreAttribute)) {
-				var type = c.Parameters.First().Type;
+				var type = accessor.Parameters.First().Type;
 				var registerSize = TypeHelper.SizeOfType(type);
 				// The stored value lies above the register slot on the stack, so it must be popped
 				// before ProcessRegisterCall pops the slot.
 				this.PopEvalStack(location);
-				var slot = this.ProcessRegisterCall(false, attribute, location, c);
+				var slot = this.ProcessRegisterCall(false, attribute, location, accessor);
 				var esiValue = this.GetEsiObjectIndex(call.Location, slot, registerSize, slot.ShadowOffset);
 				this.substitutions.Add(location, new TamaOperation(
 					location,
@@ -421,7 +421,7 @@ namespace Melbenex.Tama.Compiler {
 					"set " + slot.Dereference + " : " + MethodConverter.GetName(type),
 					esiValue));
 			} else if (TypeHelper.TypesAreEquivalent(attribute.Type, this.types.TamaRegisterLoadElementAttribute)) {
-				var type = c.Type;
+				var type = accessor.Type;
 				var registerSize = TypeHelper.SizeOfType(type);
 				// This pops the element index, which sits above the array register slot.
 				this.PopEvalStack(location);
@@ -434,7 +434,7 @@ namespace Melbenex.Tama.Compiler {
 					(uint)slot.Length, esiValue));
 				this.PushEvalStack(type);
 			} else if (TypeHelper.TypesAreEquivalent(attribute.Type, this.types.TamaRegisterStoreElementAttribute)) {
-				var type = c.Parameters.ElementAt(1).Type;
+				var type = accessor.Parameters.ElementAt(1).Type;
 				var registerSize = TypeHelper.SizeOfType(type);
 				// This pops the value and then the index, leaving the slot to be taken next.
 				this.PopEvalStack(location);
@@ -446,8 +446,8 @@ namespace Melbenex.Tama.Compiler {
 					(TamaOperationCode)(registerSize <= 4 ? TamaOperationCode.RegisterStoreElement : TamaOperationCode.RegisterStoreElement2),
 					"set " + slot.Dereference + "[TOS] : " + MethodConverter.GetName(type),
 					(uint)slot.Length, esiValue));
-			} else if (c.Name.Value == "get_Length") {
-				var type = c.Type;
+			} else if (accessor.Name.Value == "get_Length") {
+				var type = accessor.Type;
 				var slot = this.PopRegisterEvalStack(location);
 				// A register array's length is known at compile time, so it is emitted as a
 				// constant.
@@ -461,10 +461,10 @@ namespace Melbenex.Tama.Compiler {
 		}
 
 		private void EvaluateCall(IOperation call) {
-			var d = ((IMethodReference)call.Value).ResolvedMethod;
+			var calledMethod = ((IMethodReference)call.Value).ResolvedMethod;
 			var explicateCall = false;
 
-			foreach (var attribute in d.Attributes) {
+			foreach (var attribute in calledMethod.Attributes) {
 				// Only the first accessor attribute found is applied. Derived attribute types also
 				// match here, and SubstituteRegisterCall then distinguishes between them.
 				if (TypeHelper.Type1DerivesFromOrIsTheSameAsType2(attribute.Type.ResolvedType, this.types.TamaRegisterAccessorAttribute)) {
@@ -475,23 +475,23 @@ namespace Melbenex.Tama.Compiler {
 			}
 			
 			if (!explicateCall) {
-				for (var i = 0; i < d.ParameterCount; i++) {
+				for (var i = 0; i < calledMethod.ParameterCount; i++) {
 					this.PopEvalStack(call.Location);
 				}
 				// Newobj has no instance on the stack yet, so only the arguments are popped. The
 				// caller pushes the new object.
-				if (!d.IsStatic && call.OperationCode != OperationCode.Newobj) {
+				if (!calledMethod.IsStatic && call.OperationCode != OperationCode.Newobj) {
 					this.PopEvalStack(call.Location);
 				}
 
-				if (d.IsVirtual) {
+				if (calledMethod.IsVirtual) {
 					this.owner.ReportError(call.Location, ErrorCode.VirtualCall);
 				}
 
-				if (!TypeHelper.TypesAreEquivalent(d.Type, this.types.SystemVoid)) {
+				if (!TypeHelper.TypesAreEquivalent(calledMethod.Type, this.types.SystemVoid)) {
 					// A by-reference return is modelled as IntPtr, like every other address in
 					// this simulator.
-					this.PushEvalStack(d.ReturnValueIsByRef ? this.types.SystemIntPtr as ITypeReference : d.Type);
+					this.PushEvalStack(calledMethod.ReturnValueIsByRef ? this.types.SystemIntPtr as ITypeReference : calledMethod.Type);
 				}
 			}
 		}
@@ -914,8 +914,8 @@ namespace Melbenex.Tama.Compiler {
 					this.PopEvalStack(location);
 					// This cast throws InvalidCastException if the array operand is not an
 					// IArrayType, for example when a Dummy type comes back after an error.
-					var type1 = (IArrayType)this.PopEvalStack(location);
-					this.PushEvalStack(type1.ElementType);
+					var arrayType = (IArrayType)this.PopEvalStack(location);
+					this.PushEvalStack(arrayType.ElementType);
 					break;
 				case OperationCode.Stelem_I:
 				case OperationCode.Stelem_I4:
