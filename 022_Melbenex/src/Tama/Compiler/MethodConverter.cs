@@ -152,21 +152,21 @@ namespace Melbenex.Tama.Compiler {
 
 		/// <summary>
 		/// This pops one operand type per dimension of the result table and looks up the CLR result
-		/// kind. The first pop is the top of stack, so ct[0] belongs to the last operand pushed.
+		/// kind. The first pop is the top of stack, so operandKinds[0] belongs to the last operand pushed.
 		/// </summary>
 		ClrOperandStackType Evaluate(ILocation location, Array table, out ITypeReference resultType) {
 			var operandTypes = new ITypeReference[table.Rank];
-			var ct = new int[table.Rank];
+			var operandKinds = new int[table.Rank];
 
 			// read operands
 			for (int i = 0; i < operandTypes.Length; i++) {
 				operandTypes[i] = PopEvalStack(location);
-				ct[i] = (int)ClrHelper.ClrOperandStackTypeFor(operandTypes[i]);
+				operandKinds[i] = (int)ClrHelper.ClrOperandStackTypeFor(operandTypes[i]);
 			}
 
 			// The table is indexed by the operand kinds in pop order. A unary table has rank 1 and
 			// a binary table has rank 2.
-			var operandType = (ClrOperandStackType)table.GetValue(ct);
+			var operandType = (ClrOperandStackType)table.GetValue(operandKinds);
 			switch (operandType) {
 				case ClrOperandStackType.Int32:
 					resultType = types.SystemInt32;
@@ -281,12 +281,12 @@ namespace Melbenex.Tama.Compiler {
 				GetName(local.Type), local.IsReference ? "*" : String.Empty);
 			var code8 = store ? TamaOperationCode.StoreLocal : TamaOperationCode.LoadLocal;
 			var code = store ? TamaOperationCode.StoreLocalSized : TamaOperationCode.LoadLocalSized;
-			uint paramOffset, paramSize;
-			GetOffsetAndSizeOf(local, out paramOffset, out paramSize);
-			if (paramSize == 1) {
-				generator.Emit(code8, operation.Location, comment, paramOffset);
+			uint localOffset, localSize;
+			GetOffsetAndSizeOf(local, out localOffset, out localSize);
+			if (localSize == 1) {
+				generator.Emit(code8, operation.Location, comment, localOffset);
 			} else {
-				generator.Emit(code, operation.Location, comment, paramSize, paramOffset);
+				generator.Emit(code, operation.Location, comment, localSize, localOffset);
 			}
 		}
 
@@ -410,17 +410,17 @@ namespace Melbenex.Tama.Compiler {
 						ReportError(location, Errors.ErrorCode.IllegalMsil);
 					} else {
 						TamaOperationCode code;
-						String comment1;
+						String typeName;
 						// A Float result can be float32 or float64. The operand type kept by
 						// Evaluate decides which one.
 						if (TypeHelper.TypesAreEquivalent(operand1Type, types.SystemFloat32)) {
 							code = floatOpcode;
-							comment1 = "float";
+							typeName = "float";
 						} else {
 							code = doubleOpcode;
-							comment1 = "double";
+							typeName = "double";
 						}
-						generator.Emit(code, location, comment1 + " " + comment);
+						generator.Emit(code, location, typeName + " " + comment);
 					}
 					break;
 				case ClrOperandStackType.Reference:
