@@ -54,7 +54,7 @@ namespace Melbenex.Tama.Compiler {
                 writer.Write(program.InitMethod.Operations[0].Offset);
                 writer.Write(program.InitMethod.LocalStackSize);
             } else {
-                writer.Write((uint)Linker.CodeStartOffset);
+                writer.Write(Linker.CodeStartOffset);
                 writer.Write((uint)0);
             }
             // Tasks come in Enum.GetValues order, so changing the Task enum changes the header
@@ -64,7 +64,7 @@ namespace Melbenex.Tama.Compiler {
                     writer.Write(program.Tasks[task].Operations[0].Offset);
                     writer.Write(program.Tasks[task].LocalStackSize);
                 } else {
-                    writer.Write((uint)Linker.CodeStartOffset);
+                    writer.Write(Linker.CodeStartOffset);
                     writer.Write((uint)0);
                 }
             }

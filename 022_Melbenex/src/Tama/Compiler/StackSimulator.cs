@@ -403,7 +403,7 @@ namespace Melbenex.Tama.Compiler {
 				var esiValue = this.GetEsiObjectIndex(call.Location, slot, registerSize, slot.Offset);
 				this.substitutions.Add(location, new TamaOperation(
 					location,
-					(TamaOperationCode)(registerSize <= 4 ? TamaOperationCode.RegisterLoad : TamaOperationCode.RegisterLoad2),
+					registerSize <= 4 ? TamaOperationCode.RegisterLoad : TamaOperationCode.RegisterLoad2,
 					"get " + slot.Dereference + " : " + MethodConverter.GetName(type),
 					esiValue));
 				this.PushEvalStack(type);
@@ -417,7 +417,7 @@ namespace Melbenex.Tama.Compiler {
 				var esiValue = this.GetEsiObjectIndex(call.Location, slot, registerSize, slot.ShadowOffset);
 				this.substitutions.Add(location, new TamaOperation(
 					location,
-					(TamaOperationCode)(registerSize <= 4 ? TamaOperationCode.RegisterStore : TamaOperationCode.RegisterStore2),
+					registerSize <= 4 ? TamaOperationCode.RegisterStore : TamaOperationCode.RegisterStore2,
 					"set " + slot.Dereference + " : " + MethodConverter.GetName(type),
 					esiValue));
 			} else if (TypeHelper.TypesAreEquivalent(attribute.Type, this.types.TamaRegisterLoadElementAttribute)) {
@@ -429,7 +429,7 @@ namespace Melbenex.Tama.Compiler {
 				var esiValue = this.GetEsiObjectIndex(call.Location, slot, registerSize, slot.Offset);
 				this.substitutions.Add(location, new TamaOperation(
 					location,
-					(TamaOperationCode)(registerSize <= 4 ? TamaOperationCode.RegisterLoadElement : TamaOperationCode.RegisterLoadElement2),
+					registerSize <= 4 ? TamaOperationCode.RegisterLoadElement : TamaOperationCode.RegisterLoadElement2,
 					"get " + slot.Dereference + "[TOS] : " + MethodConverter.GetName(type),
 					(uint)slot.Length, esiValue));
 				this.PushEvalStack(type);
@@ -443,7 +443,7 @@ namespace Melbenex.Tama.Compiler {
 				var esiValue = this.GetEsiObjectIndex(call.Location, slot, registerSize, slot.ShadowOffset);
 				this.substitutions.Add(location, new TamaOperation(
 					location,
-					(TamaOperationCode)(registerSize <= 4 ? TamaOperationCode.RegisterStoreElement : TamaOperationCode.RegisterStoreElement2),
+					registerSize <= 4 ? TamaOperationCode.RegisterStoreElement : TamaOperationCode.RegisterStoreElement2,
 					"set " + slot.Dereference + "[TOS] : " + MethodConverter.GetName(type),
 					(uint)slot.Length, esiValue));
 			} else if (accessor.Name.Value == "get_Length") {

@@ -57,9 +57,9 @@ namespace Melbenex.Tama.Compiler {
             this.writer.WriteLine("{0} Maximal stack size: 0x{1:x8}", COMMENT_CHAR, program.MaximalStackSize);
             // Entry points mirror BinaryEmitter: a missing init or task points at the halt at code
             // start with stack size 0.
-            this.writer.WriteLine("{0} Init entry point                 : 0x{1:x8} (local stack size = 0x{2:x8})", COMMENT_CHAR, program.InitMethod == null ? Linker.CodeStartOffset : program.InitMethod.Operations[0].Offset, program.InitMethod == null ? 0 : (uint)program.InitMethod.LocalStackSize);
+            this.writer.WriteLine("{0} Init entry point                 : 0x{1:x8} (local stack size = 0x{2:x8})", COMMENT_CHAR, program.InitMethod == null ? Linker.CodeStartOffset : program.InitMethod.Operations[0].Offset, program.InitMethod == null ? 0 : program.InitMethod.LocalStackSize);
             foreach (Task task in Linker.Tasks) {
-                this.writer.WriteLine("{0} Task entry point {1,-16}: 0x{2:x8} (local stack size = 0x{3:x8})", COMMENT_CHAR, task, program.Tasks.ContainsKey(task) ? program.Tasks[task].Operations[0].Offset : Linker.CodeStartOffset, program.Tasks.ContainsKey(task) ? (uint)program.Tasks[task].LocalStackSize : 0);
+                this.writer.WriteLine("{0} Task entry point {1,-16}: 0x{2:x8} (local stack size = 0x{3:x8})", COMMENT_CHAR, task, program.Tasks.ContainsKey(task) ? program.Tasks[task].Operations[0].Offset : Linker.CodeStartOffset, program.Tasks.ContainsKey(task) ? program.Tasks[task].LocalStackSize : 0);
             }
 
             TamaOperation haltOperation = new TamaOperation(null, TamaOperationCode.Halt, "precautious halt");
