@@ -829,10 +829,10 @@ namespace Melbenex.Tama.Compiler {
 					break;
 
 				case OperationCode.Ldfld:
-					var fieldDefinition1 = operation.Value as IFieldDefinition;
-					if (fieldDefinition1 != null) {
+					var loadedField = operation.Value as IFieldDefinition;
+					if (loadedField != null) {
 						this.PopEvalStack(location);
-						this.PushEvalStack(fieldDefinition1.Type); // instance field
+						this.PushEvalStack(loadedField.Type); // instance field
 					} else {
 						this.owner.ReportError(location, ErrorCode.InternalError, "Field value expected.");
 					}
@@ -846,10 +846,10 @@ namespace Melbenex.Tama.Compiler {
 					break;
 
 				case OperationCode.Stfld:
-					var fieldDefinition2 = operation.Value as IFieldDefinition;
-					if (fieldDefinition2 != null) {
+					var storedField = operation.Value as IFieldDefinition;
+					if (storedField != null) {
 						var evaluated = this.PopEvalStack(location);
-						if (!TypesAreStackEquivalent(evaluated, fieldDefinition2.Type)) {
+						if (!TypesAreStackEquivalent(evaluated, storedField.Type)) {
 							this.owner.ReportSecondaryError(location, ErrorCode.IllegalMsil);
 						}
 						this.PopEvalStack(location);	// instance
@@ -859,9 +859,9 @@ namespace Melbenex.Tama.Compiler {
 					break;
 
 				case OperationCode.Ldsfld:
-					var fieldDefinition3 = operation.Value as IFieldDefinition;
-					if (fieldDefinition3 != null) {
-						this.PushEvalStack(fieldDefinition3.Type);
+					var loadedStaticField = operation.Value as IFieldDefinition;
+					if (loadedStaticField != null) {
+						this.PushEvalStack(loadedStaticField.Type);
 					} else {
 						this.owner.ReportError(location, ErrorCode.InternalError, "Static field value expected.");
 					}
@@ -873,10 +873,10 @@ namespace Melbenex.Tama.Compiler {
 					break;
 
 				case OperationCode.Stsfld:
-					var fieldDefinition4 = operation.Value as IFieldDefinition;
-					if (fieldDefinition4 != null) {
+					var storedStaticField = operation.Value as IFieldDefinition;
+					if (storedStaticField != null) {
 						var evaluated = this.PopEvalStack(location);
-						if (!TypesAreStackEquivalent(evaluated, fieldDefinition4.Type)) {
+						if (!TypesAreStackEquivalent(evaluated, storedStaticField.Type)) {
 							this.owner.ReportSecondaryError(location, ErrorCode.IllegalMsil);
 						}
 					} else {
