@@ -18,10 +18,10 @@ namespace Melbenex.Tama.Compiler {
     /// collection still deletes it unless KeepFiles is set.
     /// </summary>
     static void MoveToTargetDir(TempFileCollection temp, string pattern, string outputDir) {
-      foreach (var f in Directory.GetFiles(temp.TempDir, pattern)) {
-        Console.WriteLine(Path.GetFileName(f));
-        File.Copy(f, Path.Combine(outputDir, Path.GetFileName(f)), true);
-        temp.AddFile(f, temp.KeepFiles);
+      foreach (var file in Directory.GetFiles(temp.TempDir, pattern)) {
+        Console.WriteLine(Path.GetFileName(file));
+        File.Copy(file, Path.Combine(outputDir, Path.GetFileName(file)), true);
+        temp.AddFile(file, temp.KeepFiles);
       }
     }
 
@@ -54,20 +54,20 @@ namespace Melbenex.Tama.Compiler {
         if (args.Reference != null) {
           // References to files that do not exist are skipped without a message. Existing ones are
           // copied into the temp directory and referenced from there.
-          foreach (var r in from arg in args.Reference where File.Exists(arg) select arg) {
-            var temporaryReferencedAssembly = Path.Combine(temp.TempDir, Path.GetFileName(r));
+          foreach (var reference in from arg in args.Reference where File.Exists(arg) select arg) {
+            var temporaryReferencedAssembly = Path.Combine(temp.TempDir, Path.GetFileName(reference));
             temp.AddFile(temporaryReferencedAssembly, temp.KeepFiles);
-            File.Copy(r, temporaryReferencedAssembly, true);
+            File.Copy(reference, temporaryReferencedAssembly, true);
             cparams.ReferencedAssemblies.Add(temporaryReferencedAssembly);
           }
         }
         temp.AddFile(Path.Combine(temp.TempDir, bareName + ".pdb"), temp.KeepFiles);
 
         try {
-          var formatDescription = cscProvider.CompileAssemblyFromFile(cparams, sources);
+          var compilerResults = cscProvider.CompileAssemblyFromFile(cparams, sources);
           // Errors also holds warnings, so any entry at all discards the assembly.
-          if (formatDescription.Errors.Count > 0) {
-            foreach (var e in formatDescription.Errors) {
+          if (compilerResults.Errors.Count > 0) {
+            foreach (var e in compilerResults.Errors) {
               Console.Error.WriteLine(e);
             }
             outputAssembly = null;
@@ -120,8 +120,8 @@ namespace Melbenex.Tama.Compiler {
             if (usedArgs.Verbose) {
               host.VerboseMessageReporter = Console.Out.WriteLine;
             }
-            host.Errors += (sender, a) => {
-              foreach (var e in a.Errors) {
+            host.Errors += (sender, eventArgs) => {
+              foreach (var e in eventArgs.Errors) {
                 var source = new ErrorSource(e);
                 string message;
                 if (e.IsWarning) {
