@@ -73,16 +73,16 @@ namespace Melbenex.Tama.Compiler {
       foreach (IUnit unit in LoadedUnits) {
         IAssembly localAssembly = unit as IAssembly;
         if (localAssembly == null) continue;
-        var dummyReference = Dummy.AssemblyReference;
+        var matchingReference = Dummy.AssemblyReference;
         var assemblyNameNode = NameTable.GetNameFor(assemblyName);
         int compareKey = assemblyNameNode.UniqueKey;
         if (unit.Name.UniqueKey == compareKey) {
           desiredAssemblyIdentity = UnitHelper.GetAssemblyIdentity(localAssembly);
           break;
         } else {
-          dummyReference = localAssembly.AssemblyReferences.FirstOrDefault(assemblyReference => assemblyReference.Name.UniqueKey == compareKey);
-          if (dummyReference != null) {
-            desiredAssemblyIdentity = dummyReference.ResolvedAssembly.AssemblyIdentity;
+          matchingReference = localAssembly.AssemblyReferences.FirstOrDefault(assemblyReference => assemblyReference.Name.UniqueKey == compareKey);
+          if (matchingReference != null) {
+            desiredAssemblyIdentity = matchingReference.ResolvedAssembly.AssemblyIdentity;
             break;
           }
         }
