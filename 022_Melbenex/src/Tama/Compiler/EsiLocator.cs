@@ -17,7 +17,6 @@ namespace Melbenex.Tama.Compiler {
 
 		public override void Visit(IResourceReference resourceReference) {
 			base.Visit(resourceReference);
-			var resourceName = resourceReference.Name.Value;
 			var resource = resourceReference.Resource;
 			// The resource bytes are read as a .NET resource set; the first key starting with
 			// "EsiDict_" wins and the search ends.
@@ -31,7 +30,7 @@ namespace Melbenex.Tama.Compiler {
 			var resourceSetEnum = resourceSet.GetEnumerator();
 			while (resourceSetEnum.MoveNext()) {
 				var key = resourceSetEnum.Key;
-				if (key is string keyS && keyS.StartsWith("EsiDict_", StringComparison.Ordinal)) {
+				if (key is string keyName && keyName.StartsWith("EsiDict_", StringComparison.Ordinal)) {
 					// If several resources hold a match, a later one overwrites this value.
 					EsiXmlCompressed = (byte[])resourceSetEnum.Value;
 					break;

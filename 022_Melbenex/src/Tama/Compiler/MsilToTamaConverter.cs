@@ -84,8 +84,8 @@ namespace Melbenex.Tama.Compiler
 		{
 			var locator = new EsiLocator();
 			assembly.Dispatch(locator);
-			var esi = locator.EsiXmlCompressed;
-			return esi == null ? null : EtherCATDict.LoadFromBytes(locator.EsiXmlCompressed);
+			var esiXmlCompressed = locator.EsiXmlCompressed;
+			return esiXmlCompressed == null ? null : EtherCATDict.LoadFromBytes(esiXmlCompressed);
 		}
 
 		void LoadEsi(ILocation location, IMethodDefinition methodToCall, uint rlid)
@@ -255,8 +255,8 @@ namespace Melbenex.Tama.Compiler
 
 				// get the (file) location
 				string location;
-				var ntd = typeDefinition as INamespaceTypeDefinition;
-				if (ntd != null) location = ntd.ContainingUnitNamespace.Unit.Location;
+				var namespaceType = typeDefinition as INamespaceTypeDefinition;
+				if (namespaceType != null) location = namespaceType.ContainingUnitNamespace.Unit.Location;
 				else location = "unit";
 				var typeName = TypeHelper.GetTypeName(typeDefinition);
 				generator.ChangeProgram(typeName + ", " + location);
