@@ -12,13 +12,13 @@ namespace Melbenex.Tama.Compiler {
         /// locations match on document alone, and two nulls are equal.
         /// </summary>
         public bool Equals(ILocation x, ILocation y) {
-            IILLocation i = x as IILLocation;
-            IILLocation j = y as IILLocation;
-            if (i != null && j != null) {
-                return i.Offset == j.Offset
-                    && i.MethodDefinition.InternedKey == j.MethodDefinition.InternedKey
-                    && i.MethodDefinition.ContainingType.InternedKey == j.MethodDefinition.ContainingType.InternedKey
-                    && i.Document.Name.UniqueKey == j.Document.Name.UniqueKey;
+            IILLocation xIL = x as IILLocation;
+            IILLocation yIL = y as IILLocation;
+            if (xIL != null && yIL != null) {
+                return xIL.Offset == yIL.Offset
+                    && xIL.MethodDefinition.InternedKey == yIL.MethodDefinition.InternedKey
+                    && xIL.MethodDefinition.ContainingType.InternedKey == yIL.MethodDefinition.ContainingType.InternedKey
+                    && xIL.Document.Name.UniqueKey == yIL.Document.Name.UniqueKey;
             } else if (x != null && y != null) {
                 return x.Document.Name.UniqueKey == y.Document.Name.UniqueKey;
             } else {

@@ -733,8 +733,8 @@ namespace Melbenex.Tama.Compiler {
 					if (!TypesAreStackEquivalent(this.PopEvalStack(location), this.types.SystemUInt32)) {
 						this.owner.ReportSecondaryError(location, ErrorCode.IllegalMsil);
 					}
-					foreach (var op in (uint[])operation.Value) {
-						this.RegisterOperationToVisit(this.operations[op]);
+					foreach (var target in (uint[])operation.Value) {
+						this.RegisterOperationToVisit(this.operations[target]);
 					}
 					break;
 
