@@ -117,7 +117,7 @@ namespace Melbenex.Tama.Compiler {
 
     #region Implementation of TamaHost
 
-    public uint Vmid { get { return 5; } }
+    public uint Vmid { get { return Vmid5.TamaAttribute.VirtualMachineId; } }
     /// <summary>
     /// For example "Vmid5". The invariant culture keeps the digits independent of the current
     /// culture.
