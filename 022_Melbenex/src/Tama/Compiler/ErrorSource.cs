@@ -6,13 +6,13 @@ namespace Melbenex.Tama.Compiler {
 		public ErrorSource(IErrorMessage message) {
 			// Source-aware messages carry a location that can hold line and column data; anything
 			// else falls back to the message's plain document location.
-			if (message is ISourceErrorMessage sme && sme.SourceLocation is var location && location != null) {
+			if (message is ISourceErrorMessage sourceMessage && sourceMessage.SourceLocation is var location && location != null) {
 				fileName = location.SourceDocument.Location;
-				if (location is IPrimarySourceLocation prime) {
-					startLine = prime.StartLine;
-					startColumn = prime.StartColumn;
-					endLine = prime.EndLine;
-					endColumn = prime.EndColumn;
+				if (location is IPrimarySourceLocation primaryLocation) {
+					startLine = primaryLocation.StartLine;
+					startColumn = primaryLocation.StartColumn;
+					endLine = primaryLocation.EndLine;
+					endColumn = primaryLocation.EndColumn;
 				} else {
 					// Without primary line data, character indices stand in for lines and columns
 					// are zero, so the text shows offsets, not line numbers.
