@@ -75,7 +75,7 @@ namespace Melbenex.Tama.Compiler.MSBuild {
 					null);
 				// Both arrays are taken before the finally block unloads the domain.
 				Assemblies = proxy.GetAssemblies().Select(assembly => new TaskItem(assembly)).ToArray();
-				AssemblerSources = proxy.GetSources().Select(assembly => new TaskItem(assembly)).ToArray();
+				AssemblerSources = proxy.GetSources().Select(source => new TaskItem(source)).ToArray();
 			} finally {
 				// Unload the domain.
 				AppDomain.Unload(domain);
@@ -115,7 +115,7 @@ namespace Melbenex.Tama.Compiler.MSBuild {
 			// Each assembler listing has the same path as its binary, with the extension replaced
 			// by "asm".
 			sources = assemblies
-				.Select(binary => Path.ChangeExtension(binary, "asm"))
+				.Select(binary => Path.ChangeExtension(binary, global::Melbenex.Tama.TamaProgram.IntermediateFileExtension))
 				.ToArray();
 		}
 
