@@ -24,16 +24,16 @@ namespace Melbenex.Tam.Registers {
 		/// </summary>
 		private static string ConvertToBase2(UInt32 value, int offset, int width) {
 			var buffer = new char[width];
-			// Bits above offset + width stay in temp but are never printed, since the loop stops
+			// Bits above offset + width stay in remainingBits but are never printed, since the loop stops
 			// after width shifts.
-			var temp = value >> offset;
+			var remainingBits = value >> offset;
 
 			var index = width - 1;
 			for (var i = 0; i < width; i++) {
-				// 48 + (temp & 1) yields '0' or '1'; the buffer is filled from its end so the
+				// 48 + (remainingBits & 1) yields '0' or '1'; the buffer is filled from its end so the
 				// highest bit of the field comes first.
-				buffer[index - i] = (char)(48 + (temp & 1));  // 48 = '0'
-				temp >>= 1;
+				buffer[index - i] = (char)(48 + (remainingBits & 1));  // 48 = '0'
+				remainingBits >>= 1;
 			}
 
 			return new string(buffer);

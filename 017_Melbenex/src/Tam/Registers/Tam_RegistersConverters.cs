@@ -16,12 +16,12 @@ namespace Melbenex.Tam.Registers {
             var charArray = new char[width];
             // A shift count is masked to its low five bits for uint, so an offset of 32 or more
             // does not give zero.
-            var singleBit = value >> offset;
+            var remainingBits = value >> offset;
             var lastIdx = width - 1;
             for (int i = 0; i < width; i++) {
                 // Adding 0 or 1 to '0' yields only the characters '0' or '1'.
-                charArray[lastIdx - i] = unchecked((char)('0' + (singleBit & 1)));
-                singleBit >>= 1;
+                charArray[lastIdx - i] = unchecked((char)('0' + (remainingBits & 1)));
+                remainingBits >>= 1;
             }
 
             return new string(charArray);
@@ -67,11 +67,11 @@ namespace Melbenex.Tam.Registers {
         }
         static string ConvertToBase2(uint value, int offset, int width) {
             var charArray = new char[width];
-            var singleBit = value >> offset;
+            var remainingBits = value >> offset;
             var lastIdx = width - 1;
             for (int i = 0; i < width; i++) {
-                charArray[lastIdx - i] = unchecked((char)('0' + (singleBit & 1)));
-                singleBit >>= 1;
+                charArray[lastIdx - i] = unchecked((char)('0' + (remainingBits & 1)));
+                remainingBits >>= 1;
             }
 
             return new string(charArray);
@@ -106,11 +106,11 @@ namespace Melbenex.Tam.Registers {
         }
         static string ConvertToBase2(uint value, int offset, int width) {
             var charArray = new char[width];
-            var singleBit = value >> offset;
+            var remainingBits = value >> offset;
             var lastIdx = width - 1;
             for (int i = 0; i < width; i++) {
-                charArray[lastIdx - i] = unchecked((char)('0' + (singleBit & 1)));
-                singleBit >>= 1;
+                charArray[lastIdx - i] = unchecked((char)('0' + (remainingBits & 1)));
+                remainingBits >>= 1;
             }
 
             return new string(charArray);
