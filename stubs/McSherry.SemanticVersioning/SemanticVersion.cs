@@ -132,13 +132,13 @@ namespace McSherry.SemanticVersioning {
 		static int ComparePrerelease(string left, string right) {
 			if (left.Length == 0 || right.Length == 0)
 				return right.Length.CompareTo(left.Length) == 0 ? 0 : left.Length == 0 ? 1 : -1;
-			var l = left.Split('.');
-			var r = right.Split('.');
-			for (var i = 0; i < Math.Min(l.Length, r.Length); i++) {
-				var result = CompareIdentifier(l[i], r[i]);
+			var leftIdentifiers = left.Split('.');
+			var rightIdentifiers = right.Split('.');
+			for (var i = 0; i < Math.Min(leftIdentifiers.Length, rightIdentifiers.Length); i++) {
+				var result = CompareIdentifier(leftIdentifiers[i], rightIdentifiers[i]);
 				if (result != 0) return result;
 			}
-			return l.Length.CompareTo(r.Length);
+			return leftIdentifiers.Length.CompareTo(rightIdentifiers.Length);
 		}
 
 		/// <summary>Numeric identifiers compare numerically and rank below alphanumeric ones, which compare in ASCII order.</summary>

@@ -623,10 +623,10 @@ namespace NationalInstruments.UI.WindowsForms {
 					var sx = (float)Clamp(area.Left + xAxis.ToFraction(x) * area.Width);
 					var sy = (float)Clamp(area.Bottom - yAxis.ToFraction(y) * area.Height);
 					var point = new PointF(sx, sy);
-					var c = (int)Math.Floor(sx);
-					if (c != column || step) {
+					var pointColumn = (int)Math.Floor(sx);
+					if (pointColumn != column || step) {
 						Flush();
-						column = c;
+						column = pointColumn;
 						first = low = high = last = point;
 						inColumn = 1;
 					} else {
