@@ -1,7 +1,7 @@
 using System;
 namespace Melbenex.Tama {
 	/// <summary>
-	/// Reperesents a program a Tama machine can load and execute.
+	/// Represents a program a Tama machine can load and execute.
 	/// </summary>
 	/// <content>
 	/// Contains the tools to cooperate with the Tama compiler.
