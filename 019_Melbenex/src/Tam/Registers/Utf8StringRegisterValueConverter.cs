@@ -31,18 +31,18 @@ namespace Melbenex.Tam.Registers {
         static string ParseRegisterValues(int[] values) {
             var bytes = new byte[BytesPerRegister * values.Length];
             var index = 0;
-            var t = new byte[4];
-            foreach (var l in values) {
-                var u = (uint)l;
-                var u1 = (ushort)(u >> 16);
+            var registerBytes = new byte[BytesPerRegister];
+            foreach (var registerValue in values) {
+                var unsignedValue = (uint)registerValue;
+                var highHalf = (ushort)(unsignedValue >> 16);
                 // Subtracting the shifted high half leaves the low 16 bits, the same as masking
                 // with 0xFFFF.
-                var u2 = (ushort)(u - (u1 << 16));
-                t[3] = (byte)(u1 >> 8);
-                t[2] = (byte)(u1 - (t[3] << 8));
-                t[1] = (byte)(u2 >> 8);
-                t[0] = (byte)(u2 - (t[1] << 8));
-                t.CopyTo(bytes, index);
+                var lowHalf = (ushort)(unsignedValue - (highHalf << 16));
+                registerBytes[3] = (byte)(highHalf >> 8);
+                registerBytes[2] = (byte)(highHalf - (registerBytes[3] << 8));
+                registerBytes[1] = (byte)(lowHalf >> 8);
+                registerBytes[0] = (byte)(lowHalf - (registerBytes[1] << 8));
+                registerBytes.CopyTo(bytes, index);
                 index += BytesPerRegister;
             }
             // Unused trailing registers are zero, so trailing NUL characters are dropped; NULs
@@ -61,28 +61,28 @@ namespace Melbenex.Tam.Registers {
                         value.GetType().Name),
                     nameof(value));
             }
-            var s = value as string;
-            var bytes = Encoding.UTF8.GetBytes(s);
-            var l = bytes.Length;
+            var text = value as string;
+            var bytes = Encoding.UTF8.GetBytes(text);
+            var byteCount = bytes.Length;
             // Capacity is four bytes per register; a string whose UTF-8 form is longer is rejected
             // rather than cut off.
             var maxByteLength = _integerArray.Length * BytesPerRegister;
-            if (l > maxByteLength) {
+            if (byteCount > maxByteLength) {
                 throw new ArgumentOutOfRangeException(nameof(value),
-                    string.Format(CultureInfo.InvariantCulture, "{0} takes {1} bytes, but string {2} needs {3} bytes.", _integerArray.Address, maxByteLength, s, l));
+                    string.Format(CultureInfo.InvariantCulture, "{0} takes {1} bytes, but string {2} needs {3} bytes.", _integerArray.Address, maxByteLength, text, byteCount));
             }
 
             // The array always has the full register length, so registers past the end of the text
             // are written as zero and act as padding.
-            var l1 = new int[_integerArray.Length];
-            for (int i = 0, j = 0; i < l1.Length && j < l; i++, j += BytesPerRegister) {
-                var b = new byte[BytesPerRegister];
+            var registerValues = new int[_integerArray.Length];
+            for (int i = 0, j = 0; i < registerValues.Length && j < byteCount; i++, j += BytesPerRegister) {
+                var chunk = new byte[BytesPerRegister];
                 // The last chunk may hold fewer than four bytes; the rest of the fresh buffer
                 // stays zero.
-                Array.Copy(bytes, j, b, 0, Math.Min(BytesPerRegister, l - j));
-                l1[i] = (int)new TamValue32(b);
+                Array.Copy(bytes, j, chunk, 0, Math.Min(BytesPerRegister, byteCount - j));
+                registerValues[i] = (int)new TamValue32(chunk);
             }
-            return l1;
+            return registerValues;
         }
 
         /// <summary>
@@ -112,8 +112,8 @@ namespace Melbenex.Tam.Registers {
         /// </exception>
         public override void Write(object? value) {
             // Only a TamArray can be written; other register arrays are treated as read-only.
-            if (!(_integerArray is TamArray<int> w)) throw new NotSupportedException("Cannot assign a prepare value to readonly registers.");
-            w.Write(Split(value));
+            if (!(_integerArray is TamArray<int> writableArray)) throw new NotSupportedException("Cannot assign a prepare value to readonly registers.");
+            writableArray.Write(Split(value));
         }
 
         /// <summary>
