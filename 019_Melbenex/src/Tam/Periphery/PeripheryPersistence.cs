@@ -46,10 +46,10 @@ namespace Melbenex.Tam.Periphery
 		/// <param name="index">Zero based index of the item.</param>
 		public void ClearAt(int index)
 		{
-			var i = this[index];
+			var item = this[index];
 			// Resets the slot to the null register, so later Write and Read calls skip it.
-			i.Register = ((NullDevice)Layout.Null).Null;
-			i.Value = 0;
+			item.Register = ((NullDevice)Layout.Null).Null;
+			item.Value = 0;
 		}
 
 		/// <summary>
@@ -67,13 +67,13 @@ namespace Melbenex.Tam.Periphery
 		/// <param name="index">Zero based index of the item.</param>
 		public void WriteAt(int index)
 		{
-			var i = this[index];
-			if (!i.IsDefault)
+			var item = this[index];
+			if (!item.IsDefault)
 			{
-				var register = i.Register;
+				var register = item.Register;
 				// Registers that are not ReadWrite are silently skipped rather than written.
 				if (register.Access == PeripheryAccess.ReadWrite)
-					register.WriteValue(new TamValue32(i.Value));
+					register.WriteValue(new TamValue32(item.Value));
 			}
 		}
 
@@ -92,19 +92,19 @@ namespace Melbenex.Tam.Periphery
 		/// <param name="index">Zero based index of the item.</param>
 		public void ReadAt(int index)
 		{
-			var i = this[index];
-			if (!i.IsDefault)
+			var item = this[index];
+			if (!item.IsDefault)
 			{
-				var register = i.Register;
+				var register = item.Register;
 				var value = register.ReadValue();
 				// Only UInt, SInt and Float registers update Value. For any other register type
 				// the read still happens but Value stays unchanged.
 				if (register is PeripheryUInt)
-					i.Value = value.AsUInt32;
+					item.Value = value.AsUInt32;
 				else if (register is PeripherySInt)
-					i.Value = value.AsInt32;
+					item.Value = value.AsInt32;
                 else if (register is PeripheryFloat)
-					i.Value = value.AsSingle;
+					item.Value = value.AsSingle;
 			}
 		}
 
