@@ -24,10 +24,10 @@ namespace Melbenex.Tam.Periphery {
 				if (value == null) {
 					throw new ArgumentNullException(nameof(value));
 				}
-				var t = value.GetType();
+				var registerType = value.GetType();
 				// The check compares exact types, so subclasses such as the generated register
 				// wrappers are rejected even though they derive from an accepted type.
-				if (t != typeof(PeripheryUInt) && t != typeof(PeripherySInt) && t != typeof(PeripheryFloat)) {
+				if (registerType != typeof(PeripheryUInt) && registerType != typeof(PeripherySInt) && registerType != typeof(PeripheryFloat)) {
 					throw new ArgumentException("Periphery register of type UInt, SInt or Float expected.", nameof(value));
 				}
 				_register = value;
