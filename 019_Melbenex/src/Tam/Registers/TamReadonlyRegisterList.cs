@@ -95,7 +95,7 @@ namespace Melbenex.Tam.Registers {
 				if (register.Device != device) {
 					throw new ArgumentException("All registers in the list must belong to the same device.", nameof(registers));
 				}
-				var rs = (IRegisterComponent)register;
+				var component = (IRegisterComponent)register;
 				// An index is the register's position in the flat address list, not its position
 				// in the constructor arguments. Because of 8-byte registers and padding, the two
 				// differ.
@@ -103,8 +103,8 @@ namespace Melbenex.Tam.Registers {
 				_resultIndexes[register] = index;
 				_resultIndexesFast[i] = index;
 
-				var address1 = rs.Offset;
-				rawAddresses.Add(address1);
+				var firstAddress = component.Offset;
+				rawAddresses.Add(firstAddress);
 				index += 1;
 
 				uint size = register.SingleSize;
@@ -127,7 +127,7 @@ namespace Melbenex.Tam.Registers {
 						_resultIndexes[register] += 1;
 						_resultIndexesFast[i] += 1;
 					}
-					rawAddresses.Add(TamStation.GetSecondAddress(address1));
+					rawAddresses.Add(TamStation.GetSecondAddress(firstAddress));
 				} else {
 					throw new ArgumentException($"Register size must be 1 or 2 words.", nameof(registers));
 				}
@@ -263,9 +263,9 @@ namespace Melbenex.Tam.Registers {
 				result = new TamValue32?[_addresses.Length];
 				int j = 0;
 				for (int i = 0; i < rawResult.Length; i++) {
-					var ray = rawResult[i];
-					for (int j2 = 0; j2 < ray.Length; j2++) {
-						result[j++] = ray[j2];
+					var packet = rawResult[i];
+					for (int k = 0; k < packet.Length; k++) {
+						result[j++] = packet[k];
 					}
 				}
 			}
