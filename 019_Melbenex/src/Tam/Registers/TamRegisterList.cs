@@ -251,10 +251,10 @@ namespace Melbenex.Tam.Registers
 			}
 			finally
 			{
-				foreach (var rs in _uriSessions)
+				foreach (var session in _uriSessions)
 				{
-					if (rs != null)
-						rs.Deactivate();
+					if (session != null)
+						session.Deactivate();
 				}
 			}
 		}
@@ -304,10 +304,10 @@ namespace Melbenex.Tam.Registers
 			}
 			finally
 			{
-				foreach (var rs in _sessions)
+				foreach (var session in _sessions)
 				{
-					if (rs != null)
-						rs.Deactivate();
+					if (session != null)
+						session.Deactivate();
 				}
 			}
 		}
