@@ -327,9 +327,9 @@ namespace Melbenex.Tam.Periphery
 			// feeder's area.
 			for (int j = 0; j < TABLE_COUNT; j++)
 			{
-				var s = String.Format(CultureInfo.InvariantCulture, "Table {0}", j);
+				var tableName = String.Format(CultureInfo.InvariantCulture, "Table {0}", j);
 				// Name and description are the same string, for example "Table 5".
-				_tables.Add(new PacketFeederTable(this, s, s, (uint)j, (uint)j));
+				_tables.Add(new PacketFeederTable(this, tableName, tableName, (uint)j, (uint)j));
 			}
 
 			// The enable and status registers are TABLE_COUNT (32) bits wide, one bit per table.
