@@ -41,13 +41,13 @@ namespace Melbenex.Tam.Registers {
             // Anything but a boxed DateTime, including null, is rejected here, so CheckValue and
             // Write fail the same way.
             if (!(value is DateTime)) throw new ArgumentException("DateTime value expected.", nameof(value));
-            var d = (DateTime)value;
+            var dateTime = (DateTime)value;
             // Local and unspecified kinds are shifted to UTC first so the stored seconds stay zone
             // independent; a UTC value is left as is.
-            d = d.ToUniversalTime();
+            dateTime = dateTime.ToUniversalTime();
             // Integer division drops sub-second ticks, so a round trip through the register loses
             // fractions of a second.
-            return d.ToFileTimeUtc() / TimeSpan.TicksPerSecond - SecondsToUnixEpoch;
+            return dateTime.ToFileTimeUtc() / TimeSpan.TicksPerSecond - SecondsToUnixEpoch;
         }
 
         /// <summary>
@@ -70,9 +70,9 @@ namespace Melbenex.Tam.Registers {
         public override void Write(object? value) {
             // Only registers that also implement the writable interface can be written; a
             // read-only register raises NotSupportedException before the value is checked.
-            var w = _register as ITamRegister<long>;
-            if (w == null) throw new NotSupportedException("Cannot assign a prepare value to a readonly register.");
-            w.Write(ToUnixTime(value));
+            var writableRegister = _register as ITamRegister<long>;
+            if (writableRegister == null) throw new NotSupportedException("Cannot assign a prepare value to a readonly register.");
+            writableRegister.Write(ToUnixTime(value));
         }
 
         /// <summary>
