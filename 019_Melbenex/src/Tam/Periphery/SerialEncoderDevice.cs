@@ -469,8 +469,8 @@ namespace Melbenex.Tam.Periphery {
 		/// </summary>
 		/// <returns>measured cable delay in seconds</returns>
 		public float ReadMeasuredCableDelay() {
-			var er = new EndatStatusRegister0Value(_statusRegister0.ReadValue());
-			return er.MeasuredCableDelay;
+			var status = new EndatStatusRegister0Value(_statusRegister0.ReadValue());
+			return status.MeasuredCableDelay;
 		}
 
 		/// <summary>
@@ -480,8 +480,8 @@ namespace Melbenex.Tam.Periphery {
 		/// </summary>
 		/// <returns>measured packet period in seconds</returns>
 		public float ReadMeasuredPacketTime() {
-			var er = new EndatStatusRegister0Value(_statusRegister0.ReadValue());
-			return er.MeasuredPacketTime;
+			var status = new EndatStatusRegister0Value(_statusRegister0.ReadValue());
+			return status.MeasuredPacketTime;
 		}
 
 		/// <summary>
