@@ -60,8 +60,8 @@ namespace Melbenex.Tam.Periphery
 		{
 			// The value is placed into a signed value of Width bits; what happens when it does not
 			// fit in Width bits is decided by TamSInt.
-			var v = new TamSInt(Width) { AsInt32 = value };
-			base.WriteValue(v.BitData);
+			var bits = new TamSInt(Width) { AsInt32 = value };
+			base.WriteValue(bits.BitData);
 		}
 
 		/// <summary>
@@ -75,8 +75,8 @@ namespace Melbenex.Tam.Periphery
 			// divided by Scale first and Offset is then subtracted. For example, scale 0.5 and
 			// offset 0 turn 10.0 into 20. The result is rounded with Math.Round, so halves round
 			// to even: 2.5 becomes 2.
-			var v = new TamSInt(Width) { AsInt32 = (int)Math.Round(scaledValue / Scale - Offset) };
-			base.WriteValue(v.BitData);
+			var bits = new TamSInt(Width) { AsInt32 = (int)Math.Round(scaledValue / Scale - Offset) };
+			base.WriteValue(bits.BitData);
 		}
 	}
 }

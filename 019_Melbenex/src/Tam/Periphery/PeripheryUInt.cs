@@ -56,8 +56,8 @@ namespace Melbenex.Tam.Periphery
 		/// <param name="value"></param>
 		public void WriteValue(uint value)
 		{
-			var v = new TamUInt(Width) {AsUInt32 = value};
-			base.WriteValue(v.BitData);
+			var bits = new TamUInt(Width) {AsUInt32 = value};
+			base.WriteValue(bits.BitData);
 		}
 
 		/// <summary>
@@ -70,8 +70,8 @@ namespace Melbenex.Tam.Periphery
 			// Same inversion as the signed register. A negative result, or one above
 			// uint.MaxValue, is cast to uint unchecked and does not come out as the requested
 			// value, so only non-negative scaled results are meaningful here.
-			var v = new TamUInt(Width) { AsUInt32 = (uint)Math.Round(scaledValue / Scale - Offset) };
-			base.WriteValue(v.BitData);
+			var bits = new TamUInt(Width) { AsUInt32 = (uint)Math.Round(scaledValue / Scale - Offset) };
+			base.WriteValue(bits.BitData);
 		}
 	}
 }
