@@ -64,8 +64,8 @@ namespace Melbenex.Tam.Registers
 			var bytes = guid.ToByteArray();
 
 			for (var i = 0; i < ints.Length; i++) {
-				var b = i * BYTES_PER_WORD;
-				ints[i] = (int)new TamValue32(bytes[b], bytes[b + 1], bytes[b + 2], bytes[b + 3]);
+				var baseIndex = i * BYTES_PER_WORD;
+				ints[i] = (int)new TamValue32(bytes[baseIndex], bytes[baseIndex + 1], bytes[baseIndex + 2], bytes[baseIndex + 3]);
 			}
 
 			return ints;
