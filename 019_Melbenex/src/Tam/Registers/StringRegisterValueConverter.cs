@@ -77,16 +77,16 @@ namespace Melbenex.Tam.Registers {
                 // Once the text runs out, the remaining bytes stay zero, which acts as the
                 // terminator read back by ParseRegisterValues.
                 for (var c = 0; c < bytes.Length && i < text.Length; c++, i++) {
-                    var e = text[i];
+                    var character = text[i];
                     // A zero character would end the string early on reading, so it is rejected.
-                    if (e == 0) {
+                    if (character == 0) {
                         throw new ArgumentOutOfRangeException(nameof(value), "Character '\0' is not allowed.");
                     }
                     // Only characters up to 255 fit in one byte.
-                    if (e > Byte.MaxValue) {
-                        throw new ArgumentOutOfRangeException(nameof(value), $"Expected characters below 'Ā', but found character '{e}'.");
+                    if (character > Byte.MaxValue) {
+                        throw new ArgumentOutOfRangeException(nameof(value), $"Expected characters below 'Ā', but found character '{character}'.");
                     }
-                    bytes[c] = (Byte)e;
+                    bytes[c] = (Byte)character;
                 }
                 integers[r] = (Int32)new TamValue32(bytes);
             }
