@@ -112,8 +112,8 @@ namespace Melbenex.Tam.Registers
             foreach (var child in Nodes)
             {
                 if (child is RegisterComposite composite)
-                    foreach (var c in composite.LeafIterator())
-                        yield return c;
+                    foreach (var leaf in composite.LeafIterator())
+                        yield return leaf;
                 else
                     yield return child;
             }
@@ -128,8 +128,8 @@ namespace Melbenex.Tam.Registers
             foreach (var child in Nodes)
             {
                 if (child is RegisterComposite composite)
-                    foreach (var c in composite.PersistableLeafIterator())
-                        yield return c;
+                    foreach (var leaf in composite.PersistableLeafIterator())
+                        yield return leaf;
                 else
                 {
                     if (child is ITamRegister reg)
