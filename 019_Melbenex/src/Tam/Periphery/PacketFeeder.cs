@@ -377,18 +377,18 @@ namespace Melbenex.Tam.Periphery
 			if (tables == null)
 				throw new ArgumentNullException(nameof(tables));
 
-			uint biset = 0;
-			foreach (PacketFeederTable t in tables)
+			uint bitset = 0;
+			foreach (PacketFeederTable table in tables)
 			{
 				// Compares by reference, so a table of another feeder is rejected even when its
 				// index matches.
-				if (t.Feeder != this)
+				if (table.Feeder != this)
 					throw new ArgumentException("All tables to enable must belong to the packet feeder", nameof(tables));
 
 				// For example, tables with indices 1 and 4 give 0x2 | 0x10 = 0x12.
-				biset |= (uint)(1 << (int)t.TableIndex);
+				bitset |= (uint)(1 << (int)table.TableIndex);
 			}
-			return biset;
+			return bitset;
 		}
 
 		/// <summary>
@@ -424,7 +424,7 @@ namespace Melbenex.Tam.Periphery
 			uint commandedActivity = ((uint)command & 0xF);
 			// Only the activity bits that change must be acknowledged. For example, control 0x1 to
 			// command 0x3 gives mask 0x2, so only bit 1 is checked.
-			uint expectedacknowledge = (uint)(new PacketFeederGeneralControl(toggleMask));
+			uint expectedAcknowledge = (uint)(new PacketFeederGeneralControl(toggleMask));
 
 			// Wall-clock timing. A system clock change during the wait lengthens or shortens the
 			// timeout.
@@ -441,7 +441,7 @@ namespace Melbenex.Tam.Periphery
 			// The loop keeps waiting while a masked bit still differs from the command. It stops
 			// if the control register no longer holds the commanded activity, or when
 			// HandshakeTimeout elapses.
-			while ((expectedacknowledge & (acknowledge ^ commandedActivity)) != 0 &&
+			while ((expectedAcknowledge & (acknowledge ^ commandedActivity)) != 0 &&
 				activity == commandedActivity &&
 				timeSpan < HandshakeTimeout)
 			{
@@ -457,13 +457,13 @@ namespace Melbenex.Tam.Periphery
 				activity = ((uint)GeneralControl.ReadValue()) & 0xF;
 			}
 			// timeout in this case
-			if ((expectedacknowledge & (acknowledge ^ commandedActivity)) != 0
+			if ((expectedAcknowledge & (acknowledge ^ commandedActivity)) != 0
 				&& activity == commandedActivity)
 				throw new TimeoutException("Acknowledge from " + Name + " missing.");
 
 			// True only when the commanded activity is still in the control register. False means
 			// another activity replaced it during the handshake.
-			return activity == (uint)commandedActivity;
+			return activity == commandedActivity;
 		}
 
 		/// <summary>The time-out for the handshake [ms].</summary>
