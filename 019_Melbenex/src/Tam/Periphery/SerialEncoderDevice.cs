@@ -714,11 +714,11 @@ namespace Melbenex.Tam.Periphery {
 			encoderCounterPitchTemp = (uint)(encoderCounterPitchInt + 0.5);
 			//calculate power with integer counter increment
 			power = (uint)(Math.Log(encoderCounterPitchTemp) / Math.Log(2));
-			ushort x = (ushort)(ControllerFixpointPosition - power);
+			ushort positionShift = (ushort)(ControllerFixpointPosition - power);
 			// When power exceeds 18, the unsigned subtraction wraps around. Any result above 31 is
 			// treated as no shift.
-			if (x > 31) x = 0;
-			return x;
+			if (positionShift > 31) positionShift = 0;
+			return positionShift;
 		}
 
 		#endregion Private Methods
