@@ -511,7 +511,7 @@ namespace Melbenex.Tam.Periphery {
 
             ushort velocity = ReadParameter(MaximumPermissibleSpeedRegisterAddress);
             // The register holds meters per minute, so dividing by 60 gives meters per second.
-            float velocityMeterPerSecond = velocity / (float)60.0; // user manual Endat values are in meters per min
+            float velocityMeterPerSecond = velocity / 60f; // user manual Endat values are in meters per min
             return velocityMeterPerSecond;
         }
 
@@ -528,7 +528,7 @@ namespace Melbenex.Tam.Periphery {
             ushort velocity = ReadParameter(MaximumPermissibleSpeedRegisterAddress);
             // The register holds revolutions per minute, so rpm / 60 * 2π gives rad/s; e.g. 6000
             // rpm is about 628.3 rad/s.
-            float velocityRadiantPerSecond = velocity / (float)60.0 * 2 * (float)Math.PI; // user manual Endat values are in rpm
+            float velocityRadiantPerSecond = velocity / 60f * 2 * (float)Math.PI; // user manual Endat values are in rpm
             return velocityRadiantPerSecond;
         }
         #endregion
