@@ -129,7 +129,7 @@ namespace Melbenex.Tam.Registers {
             }
 
             // Registers wider than one word start at subindex 1.
-            subIndex = component.SingleSize > 4 && !(component is RegisterComposite) ? 1 : 0;
+            subIndex = component.SingleSize > RegisterComponent.BYTES_PER_REGISTER_WORD && !(component is RegisterComposite) ? 1 : 0;
             var result = Encode(objects.FirstOrDefault(o => o.FullName == address), subIndex);
             if (result != 0)
                 return result;
@@ -140,7 +140,7 @@ namespace Melbenex.Tam.Registers {
                 return 0;
             var parentAddress = address.Substring(0, split);
             var memberName = address.Substring(split + 1);
-            if (component.SingleSize > 4 && !(component is RegisterComposite))
+            if (component.SingleSize > RegisterComponent.BYTES_PER_REGISTER_WORD && !(component is RegisterComposite))
                 memberName += "[0]";
             var parentObject = objects.FirstOrDefault(o => o.FullName == parentAddress);
             var type = parentObject == null ? null : dictionary.DataTypes?.FirstOrDefault(t => t.Name == parentObject.Type);

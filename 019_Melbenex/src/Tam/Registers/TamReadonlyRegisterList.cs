@@ -285,8 +285,8 @@ namespace Melbenex.Tam.Registers {
 				var firstIndex = _resultIndexesFast[i];
 				// SingleSize is 4 or 8 bytes, as enforced by the constructor, so this gives one or
 				// two words.
-				var iEnd = register.SingleSize / 4U;
-				for (int j = 0; j < iEnd; j++) {
+				var wordCount = register.SingleSize / RegisterComponent.BYTES_PER_REGISTER_WORD;
+				for (int j = 0; j < wordCount; j++) {
 					buffer[j] = values[firstIndex + j];
 				}
 				result[i] = register.ConvertRawValue(0, buffer);

@@ -383,7 +383,7 @@ namespace Melbenex.Tam.Registers {
                 // Arrays and any node wider than one 32 bit word are probed at the word just
                 // before their offset, so that reading the node itself does not count as proof it
                 // exists.
-                if(node is ISizableTamArray || node.SingleSize > 4) {
+                if(node is ISizableTamArray || node.SingleSize > RegisterComponent.BYTES_PER_REGISTER_WORD) {
                     offset--;
                 }
                 // Offsets are sent in batches of six, the number of uris one ReadUris call takes.
