@@ -460,7 +460,7 @@ namespace Melbenex.Tam.Registers
         [EditorBrowsable(EditorBrowsableState.Advanced)]
         public object CreateConfiguration(TamSerializer serializer)
         => IsPersistent
-            ? (object)new RegisterComponentConfiguration(null, this as ITamRegister)
+            ? new RegisterComponentConfiguration(null, this as ITamRegister)
             : throw new NotSupportedException("Cannot create configuration for this register component.");
 
         #endregion
