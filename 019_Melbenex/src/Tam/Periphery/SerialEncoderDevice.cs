@@ -433,9 +433,9 @@ namespace Melbenex.Tam.Periphery {
 		/// true to enable the interface for communication, false to disable it
 		/// </param>
 		private void WriteEnableState(bool enableEndat) {
-			var reg = ReadControlRegister2();
-			reg.EnableEndat = enableEndat;
-			this._controlRegister2.WriteValue(reg.RawValue);
+			var endatControlRegister2Value = ReadControlRegister2();
+			endatControlRegister2Value.EnableEndat = enableEndat;
+			this._controlRegister2.WriteValue(endatControlRegister2Value.RawValue);
 		}
 
 		/// <summary>
