@@ -38,12 +38,12 @@ namespace Melbenex.Tam.Registers
 			var bytes = new byte[values.Length * BYTES_PER_WORD];
 
 			for (var i = 0; i < values.Length; i++) {
-				var val = new TamValue32(values[i]);
+				var word = new TamValue32(values[i]);
 				var baseIndex = i * BYTES_PER_WORD;
 				for (var byteIndex = 0; byteIndex < BYTES_PER_WORD; byteIndex++) {
 					// Byte order follows TamValue32's indexer and has to mirror the 4-byte
 					// constructor used in Split.
-					bytes[baseIndex + byteIndex] = val[byteIndex];
+					bytes[baseIndex + byteIndex] = word[byteIndex];
 				}
 			}
 
