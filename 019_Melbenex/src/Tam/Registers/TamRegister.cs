@@ -534,8 +534,8 @@ namespace Melbenex.Tam.Registers {
             if (_tamRegister != null) {
                 stateRegister = _tamRegister.Axes[axisIndex].Signals?.AxisState;
             } else {
-                var axisRoot2 = GetAxisRegistersByTag(axisIndex);
-                stateRegister = axisRoot2.FindTaggedComponent("AxisSignals.State") as ITamReadonlyRegister<AxisState>;
+                var axisRoot = GetAxisRegistersByTag(axisIndex);
+                stateRegister = axisRoot.FindTaggedComponent("AxisSignals.State") as ITamReadonlyRegister<AxisState>;
             }
 
             return stateRegister;
@@ -546,8 +546,8 @@ namespace Melbenex.Tam.Registers {
             if (_tamRegister != null) {
                 axisErrorRegister = _tamRegister.Axes[axisIndex].Signals?.AxisError;
             } else {
-                var axisRoot2 = GetAxisRegistersByTag(axisIndex);
-                axisErrorRegister = axisRoot2.FindTaggedComponent("AxisSignals.Error") as ITamReadonlyRegister;
+                var axisRoot = GetAxisRegistersByTag(axisIndex);
+                axisErrorRegister = axisRoot.FindTaggedComponent("AxisSignals.Error") as ITamReadonlyRegister;
                 if(!axisErrorRegister.ValueType.IsEnum && axisErrorRegister.ValueType != typeof(int)) {
                     throw new InvalidOperationException("Axis error register must have an enum value type.");
                 }
