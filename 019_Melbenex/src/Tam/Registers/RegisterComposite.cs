@@ -323,10 +323,10 @@ namespace Melbenex.Tam.Registers
             {
                 // Lookup is by exact, case-sensitive name over all components, including ones with
                 // Access None. The first match wins if names repeat.
-                if (!TryGetNode(name, out var retVal))
+                if (!TryGetNode(name, out var node))
                     throw new ArgumentException($@"A child named ""{name}"" does not exist under {Address}.", nameof(name));
 
-                return retVal;
+                return node;
             }
         }
 

@@ -277,7 +277,7 @@ namespace Melbenex.Tam.Registers
         {
             if (key == null) throw new ArgumentNullException(nameof(key));
 
-            var retVal = 0;
+            var count = 0;
             // Only the parent's own tags with no inheritance are counted. Inherited tags on the
             // element are ignored here.
             foreach (var tag in _parent.Tags)
@@ -293,9 +293,9 @@ namespace Melbenex.Tam.Registers
                 if ((value != null || tag.TagValue != null) && (value == null || !value.Equals(tag.TagValue)))
                     continue;
 
-                retVal++;
+                count++;
             }
-            return retVal;
+            return count;
         }
 
         /// <summary>
