@@ -299,12 +299,12 @@ namespace Melbenex.Tam.Registers {
 		/// </summary>
 		/// <returns>The values of all registers, in the same order as they have been passed to the constructor.</returns>
 		public TamValue32[] Read() {
-			var buf = ReadCore();
-			var result = new TamValue32[buf.Length];
-			for (int i = 0; i < buf.Length; i++) {
+			var rawValues = ReadCore();
+			var result = new TamValue32[rawValues.Length];
+			for (int i = 0; i < rawValues.Length; i++) {
 				// Padding slots and unanswered URI slots are null, and they become the default
 				// value here.
-				result[i] = buf[i].GetValueOrDefault();
+				result[i] = rawValues[i].GetValueOrDefault();
 			}
 			return result;
 		}
@@ -375,11 +375,11 @@ namespace Melbenex.Tam.Registers {
 			if (!response)
 				throw new TimeoutException("Could not read a list of registers.", session, _triaLinkStation);
 
-			var inner = new TamValue32?[_addresses.Length];
+			var values = new TamValue32?[_addresses.Length];
 
-			for (int i = 0; i < inner.Length; i++) {
+			for (int i = 0; i < values.Length; i++) {
 				if (result.TryGetValue(i, out var value)) {
-					inner[i] = value;
+					values[i] = value;
 				} else {
 					// A missing value at a zero address is padding, and it ends the scan. Any
 					// later slots in the packet are also padding, so they stay null.
@@ -390,7 +390,7 @@ namespace Melbenex.Tam.Registers {
 					TamStation.ThrowUriRejection(_addresses[i]);
 				}
 			}
-			return inner;
+			return values;
 		}
 
 		private TamValue32?[][] ReadUsingMultipleUriPackets() {
