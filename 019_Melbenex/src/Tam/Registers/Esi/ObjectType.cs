@@ -455,14 +455,14 @@ namespace Melbenex.Tam.Registers.Esi {
 
 		internal void EnlargeArray(string baseAddress, int previousLength, int newLength) {
 			var postFixes = Enumerable.Range(previousLength, newLength - previousLength)
-				.Select(i => ObjectType.GetArraySegmentPostfix(newLength, i, out var _subIndex_unused))
+				.Select(i => ObjectType.GetArraySegmentPostfix(newLength, i, out _))
 				.Distinct();
 			var firstPostfix = postFixes.FirstOrDefault();
 			if (firstPostfix != null) {
 				var lastPreviousPostFix = ObjectType.GetArraySegmentPostfix(
 					previousLength,
 					previousLength - 1,
-					out var _subIndex_unused);
+					out _);
 				var lastPreviousObjAdr = baseAddress + lastPreviousPostFix;
 				var lastPreviousObj = Objects.FirstOrDefault(o => o.FullName == lastPreviousObjAdr);
 				if (lastPreviousObj != null) {
