@@ -111,8 +111,8 @@ namespace Melbenex.Tam.Registers.Configuration.Resolving {
 				return value;
 
 			double numeric;
-			if (bool.TryParse(value, out var flag))
-				numeric = flag ? 1d : 0d;
+			if (bool.TryParse(value, out var boolValue))
+				numeric = boolValue ? 1d : 0d;
 			else if (!double.TryParse(value, NumberStyles.Float, CultureInfo.InvariantCulture, out numeric))
 				return value;
 			numeric = numeric * _factor + _offset;
