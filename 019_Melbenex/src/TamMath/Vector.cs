@@ -154,11 +154,8 @@ namespace Melbenex.TamMath {
 			// The last element is set separately to exactly last, so rounding in first + i*step
 			// cannot leave it slightly off. For example, (0, 1, 5) gives 0, 0.25, 0.5, 0.75, 1.
 			for (var i = 0; i < steps - 1; i++) {
-				var t1 = last - first;
-				var t2 = steps - 1;
-				var t3 = t1 / t2;
-				var t4 = first + i * t3;
-				vec[i] = t4;
+				var step = (last - first) / (steps - 1);
+				vec[i] = first + i * step;
 			}
 			vec[steps - 1] = last;
 
@@ -198,11 +195,8 @@ namespace Melbenex.TamMath {
 			// The exponents are spaced linearly and then raised as powers of ten. For example, (0,
 			// 2, 3) gives 1, 10, 100.
 			for (var i = 0; i < steps - 1; i++) {
-				var t1 = last - first;
-				var t2 = steps - 1;
-				var t3 = t1 / t2;
-				var t4 = first + i * t3;
-				vec[i] = Pow(10, t4);
+				var step = (last - first) / (steps - 1);
+				vec[i] = Pow(10, first + i * step);
 			}
 			vec[steps - 1] = Pow(10, last);
 
@@ -680,9 +674,9 @@ namespace Melbenex.TamMath {
 			var angularFrequency = PI2 * frequency;
 			// Time samples run from 0 in steps of timeResolution, one per element. For example, 4
 			// samples at 0.001 give t = 0, 0.001, 0.002, 0.003.
-			var t1 = angularFrequency * LinearSpace(0, timeResolution * (this.Length - 1), this.Length);
-			var cosine = Cos(t1);
-			var sine = Sin(t1);
+			var phase = angularFrequency * LinearSpace(0, timeResolution * (this.Length - 1), this.Length);
+			var cosine = Cos(phase);
+			var sine = Sin(phase);
 			// Twice the mean of the signal times cos and sin gives the Fourier coefficient at one
 			// frequency. The sine part is negated so that the result matches the e^(-jwt)
 			// convention. Only real parts are kept, so any imaginary input is discarded.
