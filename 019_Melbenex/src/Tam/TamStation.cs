@@ -961,33 +961,33 @@ namespace Melbenex.Tam
                     {
                         offset2 = GetSecondAddress(offset);
 
-                        TamValue32Pair temp;
+                        TamValue32Pair words;
                         if (value is Float40)
                         {
-                            temp = Float40.ConvertToTamValue32Pair(value);
+                            words = Float40.ConvertToTamValue32Pair(value);
                         }
                         else if (value is Double)
                         {
-                            temp = Float64.ConvertToTamValue32Pair(value);
+                            words = Float64.ConvertToTamValue32Pair(value);
                         }
                         else if (value is UInt64)
                         {
                             // Unsigned 64-bit values are split as low word first and high word
                             // second; other integers are widened through Int64, so negative values
                             // keep their two's complement bits.
-                            var temp2 = value.ToUInt64(CultureInfo.InvariantCulture);
-                            temp = new TamValue32Pair(
-                                (TamValue32)(uint)(temp2 & 0xFFFFFFFF), (TamValue32)(uint)(temp2 >> 32));
+                            var bits = value.ToUInt64(CultureInfo.InvariantCulture);
+                            words = new TamValue32Pair(
+                                (TamValue32)(uint)(bits & 0xFFFFFFFF), (TamValue32)(uint)(bits >> 32));
                         }
                         else
                         {
-                            var temp2 = (ulong)value.ToInt64(CultureInfo.InvariantCulture);
-                            temp = new TamValue32Pair(
-                                (TamValue32)(uint)(temp2 & 0xFFFFFFFF), (TamValue32)(uint)(temp2 >> 32));
+                            var bits = (ulong)value.ToInt64(CultureInfo.InvariantCulture);
+                            words = new TamValue32Pair(
+                                (TamValue32)(uint)(bits & 0xFFFFFFFF), (TamValue32)(uint)(bits >> 32));
                         }
 
-                        word0 = temp.Value0;
-                        word1 = temp.Value1;
+                        word0 = words.Value0;
+                        word1 = words.Value1;
 
                         break;
                     }
