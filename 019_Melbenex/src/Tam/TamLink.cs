@@ -594,9 +594,9 @@ namespace Melbenex.Tam {
 					return;
 				}
 				// Reached only when a Booting handler cancelled the boot.
-				var ex2 = new BootException(bootMode.ToString() + " canceled.") { Source = Address.ToString() };
-				bootException = ex2;
-				throw ex2;
+				var canceledException = new BootException(bootMode.ToString() + " canceled.") { Source = Address.ToString() };
+				bootException = canceledException;
+				throw canceledException;
 			}
 			finally {
 				RaiseBootedEvent(new BootedEventArgs(this, root, bootMode, skipResetAllFaults, bootException));
