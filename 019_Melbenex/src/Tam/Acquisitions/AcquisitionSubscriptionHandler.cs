@@ -34,10 +34,10 @@ namespace Melbenex.Tam.Acquisitions {
                 ? stationDevice.IsochronousBasePeriod.Ticks
                 : publisher.Link.TickPeriod.Ticks;
 
-            var s = publisher.Speed;
+            var speed = publisher.Speed;
             // One sample spans the base period scaled by samples per packet and downsampling,
             // divided by upsampling; for example 1000 ticks * 1 * 4 / 2 gives 2000 ticks.
-            SamplingTime = new TimeSpan(basePeriodTicks * s.SamplesPerPacket * publisher.Downsampling / s.Upsampling);
+            SamplingTime = new TimeSpan(basePeriodTicks * speed.SamplesPerPacket * publisher.Downsampling / speed.Upsampling);
         }
 
         /// <summary>
