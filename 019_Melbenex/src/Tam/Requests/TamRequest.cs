@@ -91,13 +91,13 @@ namespace Melbenex.Tam.Requests
 
             try
             {
-                var t = tcs.Task;
+                var task = tcs.Task;
                 // With an infinite timeout the task is not wrapped and waits for termination with
                 // no limit.
                 if (timeout != Timeout.InfiniteTimeSpan)
-                    t = t.TimeoutAfter(timeout);
+                    task = task.TimeoutAfter(timeout);
 
-                await t.ConfigureAwait(false);
+                await task.ConfigureAwait(false);
             }
             finally
             {
