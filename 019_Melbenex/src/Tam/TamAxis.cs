@@ -117,13 +117,13 @@ namespace Melbenex.Tam
 				// A single match of the wrong value type also throws. The message names the type
 				// it found, taken from the subscription value type when the component has one.
 				if (result == null) {
-					var o = component as ISubscribable;
+					var subscribable = component as ISubscribable;
 					throw new TamException(string.Format(CultureInfo.InvariantCulture,
 						"Expected {0} register having tag {1}{2}. Instead, found {3} register.",
 						typeof(T).Name,
 						key,
 						string.IsNullOrEmpty(value) ? string.Empty : " = " + value,
-						o == null ? component.GetType().Name : o.ValueType.Name));
+						subscribable == null ? component.GetType().Name : subscribable.ValueType.Name));
 				}
 			} else {
 				throw new TamException(string.Format(CultureInfo.InvariantCulture,
