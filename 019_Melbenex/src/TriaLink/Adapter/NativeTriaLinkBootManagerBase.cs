@@ -38,9 +38,9 @@ namespace Melbenex.TriaLink.Adapter {
                 Log.Warn("Station {0} has illegal group addresses, which are now reset to undefined. Due to the illegal addresses, the station address may have been altered during booting. If this warning persists, consider to change the startup settings of the station.", station.Address);
                 // The session is deactivated before the timeout check, so it is released even when
                 // the method throws.
-                var x = Protocol.WriteStatus(true, station, bits);
-                var result = x.WaitResponse();
-                x.Deactivate();
+                var session = Protocol.WriteStatus(true, station, bits);
+                var result = session.WaitResponse();
+                session.Deactivate();
                 if (!result) {
                     throw new TriaLinkException("Failed to clear illegal group addresses. A timeout occurred.");
                 }
