@@ -9,11 +9,11 @@ namespace Melbenex.TriaLink.Adapter.Pipes {
     internal static string[] CreateEpilogueFromLink(ITriaLink link) {
       var factory = TriaLinkAdapterFactory.GetFactory(link);
       if (factory is MethodInfo info) {
-        var t = info.DeclaringType;
-        var assembly = t.Assembly;
+        var declaringType = info.DeclaringType;
+        var assembly = declaringType.Assembly;
         // An empty assembly name stands for this assembly; the second entry is the declaring
         // type's full name. Returns null when the factory is not a method.
-        return new[] { assembly == Assembly.GetExecutingAssembly() ? string.Empty : assembly.GetName().Name, t.FullName };
+        return new[] { assembly == Assembly.GetExecutingAssembly() ? string.Empty : assembly.GetName().Name, declaringType.FullName };
       }
       else
         return null;
