@@ -102,13 +102,13 @@ namespace Melbenex.TriaLink.IPTunnel.Packets
             var count = 0;
             for (int r = 0x02; r <= 0x07 && count < length; r++)
             {
-                var v = this[r].AsUInt32;
+                var word = this[r].AsUInt32;
                 for (int i = 0; i < 4; i++)
                 {
                     // Bytes are written low byte first, matching the little-endian BitConverter on
                     // send.
-                    buffer[index + count] = (byte)v;
-                    v >>= 8;
+                    buffer[index + count] = (byte)word;
+                    word >>= 8;
                     count++;
                 }
             }
