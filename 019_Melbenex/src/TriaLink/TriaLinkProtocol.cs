@@ -2649,13 +2649,13 @@ namespace Melbenex.TriaLink
                     // A cleared group address is checked against the broadcast group, so a cleared
                     // slot is expected to read back as broadcast. A set address must read back as
                     // the same group object that was sent.
-                    var r = GroupManager.BroadcastGroup;
+                    var broadcastGroup = GroupManager.BroadcastGroup;
                     var g1 = service.StatusResponse.GetGroup1(GroupManager);
 
                     if (packet.SetGroup1Address && !ReferenceEquals(packet.GetGroup1(GroupManager), g1))
                         throw new TriaLinkException("Group address 1 not correctly set.");
 
-                    if (packet.ClearGroup1Address && !ReferenceEquals(r, g1))
+                    if (packet.ClearGroup1Address && !ReferenceEquals(broadcastGroup, g1))
                         throw new TriaLinkException("Group address 1 not correctly cleared.");
 
                     var g2 = service.StatusResponse.GetGroup2(GroupManager);
@@ -2663,7 +2663,7 @@ namespace Melbenex.TriaLink
                     if (packet.SetGroup2Address && !ReferenceEquals(packet.GetGroup2(GroupManager), g2))
                         throw new TriaLinkException("Group address 2 not correctly set.");
 
-                    if (packet.ClearGroup2Address && !ReferenceEquals(r, g2))
+                    if (packet.ClearGroup2Address && !ReferenceEquals(broadcastGroup, g2))
                         throw new TriaLinkException("Group address 2 not correctly cleared.");
 
                     var g3 = service.StatusResponse.GetGroup3(GroupManager);
@@ -2671,7 +2671,7 @@ namespace Melbenex.TriaLink
                     if (packet.SetGroup3Address && !ReferenceEquals(packet.GetGroup3(GroupManager), g3))
                         throw new TriaLinkException("Group address 3 not correctly set.");
 
-                    if (packet.ClearGroup3Address && !ReferenceEquals(r, g3))
+                    if (packet.ClearGroup3Address && !ReferenceEquals(broadcastGroup, g3))
                         throw new TriaLinkException("Group address 3 not correctly cleared.");
 
                     // The session has already been deactivated at this point, so the result is
