@@ -146,22 +146,22 @@ namespace Melbenex.TriaLink
                 if (string.IsNullOrEmpty(value)) throw new FormatException("Value must not be null.");
 
                 BigInteger result = new BigInteger();
-                BigInteger temp = new BigInteger(1);
+                BigInteger powerOfTen = new BigInteger(1);
 
-                // Digits are read from right to left. temp holds 10^k for the digit at position k
+                // Digits are read from right to left. powerOfTen holds 10^k for the digit at position k
                 // from the right.
                 for (int i = value.Length - 1; i >= 0; i--)
                 {
                     // Characters below '0' wrap around to large unsigned values, so a single check
                     // of at least 10 rejects both sides.
-                    uint t = (uint)(value[i] - 48);
+                    uint digit = (uint)(value[i] - 48);
 
-                    if (t >= 10) throw new FormatException("Decimal character expected.");
+                    if (digit >= 10) throw new FormatException("Decimal character expected.");
 
-                    result.Add(Multiply(temp, t));
-                    // After about 39 digits temp wraps to zero or garbage, so longer inputs lose
+                    result.Add(Multiply(powerOfTen, digit));
+                    // After about 39 digits powerOfTen wraps to zero or garbage, so longer inputs lose
                     // their high digits without an error.
-                    temp.Multiply(10);
+                    powerOfTen.Multiply(10);
                 }
                 return result;
             }
