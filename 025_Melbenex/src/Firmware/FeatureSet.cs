@@ -21,8 +21,8 @@ namespace Melbenex.Firmware {
 				throw new System.ArgumentNullException(nameof(db));
 			// Without a family no lookup is done and the default feature set with an empty name is
 			// returned.
-			var r = family == null ? null : db.Enumerate<T02FeatureSet>().FirstOrDefault(record => record.Family == family && record.FeatureSetId == featureSetId);
-			return r == null ? Default : new FeatureSet(r);
+			var featureSetRecord = family == null ? null : db.Enumerate<T02FeatureSet>().FirstOrDefault(record => record.Family == family && record.FeatureSetId == featureSetId);
+			return featureSetRecord == null ? Default : new FeatureSet(featureSetRecord);
 		}
 
 		/// <summary>
@@ -31,17 +31,17 @@ namespace Melbenex.Firmware {
 		public static FeatureSet Create(string family, string featureSet, FirmwareDatabase db) {
 			if(db == null)
 				throw new System.ArgumentNullException(nameof(db));
-			var r = family == null ? null : db.Query<T02FeatureSet>().FirstOrDefault(record => record.Family == family && record.FeatureSet == featureSet);
+			var featureSetRecord = family == null ? null : db.Query<T02FeatureSet>().FirstOrDefault(record => record.Family == family && record.FeatureSet == featureSet);
 			// An unknown name still yields a feature set carrying that name with id 0, unlike the
 			// id overload which falls back to Default.
-			if(r == null) {
-				r = new T02FeatureSet {
+			if(featureSetRecord == null) {
+				featureSetRecord = new T02FeatureSet {
 					FeatureSetId = 0,
 					FeatureSet = featureSet,
 					Family = "<Unknown product family>",
 				};
 			}
-			return new FeatureSet(r);
+			return new FeatureSet(featureSetRecord);
 		}
 
 		/// <summary>
