@@ -48,17 +48,17 @@ namespace Melbenex.Firmware {
 			// Only flash areas with a position contribute; duplicates of the same position and
 			// major revision are removed before the configuration is built.
 			_configuration = new Lazy<ProductConfiguration>(() => {
-				using(var d = FirmwareDatabase.Connect()) {
+				using(var db = FirmwareDatabase.Connect()) {
 					return ProductConfiguration.Create(productId, featureFlags,
-						(from f in FlashAreas where !string.IsNullOrEmpty(f.Position) select new Tpl(f.Position, f.MajorRevision)).Distinct().ToArray(), d);
+						(from f in FlashAreas where !string.IsNullOrEmpty(f.Position) select new Tpl(f.Position, f.MajorRevision)).Distinct().ToArray(), db);
 				}
 			});
 			// Family depends on Configuration, so reading Family first also resolves the
 			// configuration with a separate connection.
 			_family = new Lazy<string>(
 				() => {
-					using(var d = FirmwareDatabase.Connect())
-						return ProductFamily.Create(Configuration, d).Name;
+					using(var db = FirmwareDatabase.Connect())
+						return ProductFamily.Create(Configuration, db).Name;
 				}
 			);
 		}
