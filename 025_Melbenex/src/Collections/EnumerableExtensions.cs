@@ -11,7 +11,7 @@ namespace Melbenex.Collections {
         /// </summary>
         public static IEnumerable<int> LookFor<T>(this IEnumerable<T> sequence, T[] pattern) where T : IEquatable<T> {
             LinkedList<int> indices = new LinkedList<int>();
-            int n = 0;
+            int position = 0;
             using (IEnumerator<T> enumerator = sequence.GetEnumerator()) {
                 while (enumerator.MoveNext()) {
                     T current = enumerator.Current;
@@ -43,8 +43,8 @@ namespace Melbenex.Collections {
                     // At most one index is yielded per element, because matches ending at the same
                     // position start at the same index.
                     if (found)
-                        yield return n - pattern.Length + 1;
-                    ++n;
+                        yield return position - pattern.Length + 1;
+                    ++position;
                 }
             }
         }
