@@ -94,11 +94,11 @@ namespace Melbenex.Diagnostics {
 				// The exchange keeps a second caller from replacing the source, but a racing
 				// caller can still get null before the first assignment completes.
 				if (Interlocked.Exchange(ref initializingInternal, 1) == 0) {
-					var s = new TraceSource("__" + LogName, SourceLevels.Verbose);
+					var newSource = new TraceSource("__" + LogName, SourceLevels.Verbose);
 					// This listener sends messages about logging problems to an attached debugger
 					// even when the regular listeners fail.
-					s.Listeners.Add(new DefaultTraceListener()); // essential, so loggin of logging problems passes through to VS/managed debugger
-					internalSource = s;
+					newSource.Listeners.Add(new DefaultTraceListener()); // essential, so loggin of logging problems passes through to VS/managed debugger
+					internalSource = newSource;
 				} else {
 					return internalSource;
 				}
