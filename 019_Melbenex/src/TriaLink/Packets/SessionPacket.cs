@@ -41,7 +41,7 @@ public abstract class SessionPacket : Packet
         {
             // The id is masked to 0xffff0000 after shifting by 16, so only its low 16 bits
             // survive. For example, id 0x12345 is stored as 0x2345.
-            this[1] = (TamValue32)((uint)(TamValue32)this[1] | (session.ID << (int)SessionHeaderOffset.SessionId & (uint)SessionHeaderMask.SessionId));
+            this[1] = (TamValue32)((uint)this[1] | (session.ID << SessionHeaderOffset.SessionId & SessionHeaderMask.SessionId));
         }
     }
 
@@ -52,7 +52,7 @@ public abstract class SessionPacket : Packet
     /// <param name="sourceAddress">The address where the packet is to be sent from.</param>
     /// <param name="sourcePort">The port number to set as source port.</param>
     protected SessionPacket(SessionPacket request, byte sourceAddress, Port sourcePort)
-        : base(request, sourceAddress, sourcePort) => this[1] = (TamValue32)((uint)(TamValue32)this[1] | ((uint)request[1] & (uint)SessionHeaderMask.SessionId));
+        : base(request, sourceAddress, sourcePort) => this[1] = (TamValue32)((uint)this[1] | ((uint)request[1] & SessionHeaderMask.SessionId));
 
     /// <summary>
     /// Constructs the packet out of given packet data.
@@ -66,7 +66,7 @@ public abstract class SessionPacket : Packet
     /// Reverses the packing done in the constructors: mask word 1 with 0xffff0000, then shift right
     /// by 16.
     /// </summary>
-    internal uint SessionID => ((uint)this[1] & (uint)SessionHeaderMask.SessionId) >> (int)SessionHeaderOffset.SessionId;
+    internal uint SessionID => ((uint)this[1] & SessionHeaderMask.SessionId) >> SessionHeaderOffset.SessionId;
 
     /// <summary>
     /// Builds a bare four-word request header without a packet object. The layout of word 0 must
@@ -93,7 +93,7 @@ public abstract class SessionPacket : Packet
 
         // packet[1] is still default here, so word 1 ends up holding only the session id in its
         // upper half.
-        packet[1] = (TamValue32)((uint)(TamValue32)packet[1] | (uint)sessionId << (int)SessionHeaderOffset.SessionId & (uint)SessionHeaderMask.SessionId);
+        packet[1] = (TamValue32)((uint)packet[1] | (uint)sessionId << SessionHeaderOffset.SessionId & SessionHeaderMask.SessionId);
 
         return packet;
     }

@@ -248,11 +248,11 @@ public class StatusPacket : SessionPacket, IStatusResponse
 
     internal byte StationAddress => (byte)((uint)this[StatusIndex.Addresses] & Word3Masks.StationAddress);
 
-    internal byte Group1Address => (byte)(((uint)this[StatusIndex.Addresses] & (uint)Word3Masks.GroupAddress1) >> Word3Offset.GroupAddress1);
+    internal byte Group1Address => (byte)(((uint)this[StatusIndex.Addresses] & Word3Masks.GroupAddress1) >> Word3Offset.GroupAddress1);
 
-    internal byte Group2Address => (byte)(((uint)this[StatusIndex.Addresses] & (uint)Word3Masks.GroupAddress2) >> (int)Word3Offset.GroupAddress2);
+    internal byte Group2Address => (byte)(((uint)this[StatusIndex.Addresses] & Word3Masks.GroupAddress2) >> Word3Offset.GroupAddress2);
 
-    internal byte Group3Address => (byte)(((uint)this[StatusIndex.Addresses] & (uint)Word3Masks.GroupAddress3) >> (int)Word3Offset.GroupAddress3);
+    internal byte Group3Address => (byte)(((uint)this[StatusIndex.Addresses] & Word3Masks.GroupAddress3) >> Word3Offset.GroupAddress3);
 
     /// <summary>
     /// Find the station. If no station with <see cref="StationAddress"/> exists, a new one is returned.
@@ -336,7 +336,7 @@ public class StatusPacket : SessionPacket, IStatusResponse
     /// <summary>
     /// Address of a connected periphery device.
     /// </summary>
-  public byte PeripheryDeviceAddress => (byte)(((uint)this[StatusIndex.PeripheryInfo] & (uint)RxWord6Masks.PeripheryDeviceAddress) >> RxWord6Offset.PeripheryDeviceAddress);
+  public byte PeripheryDeviceAddress => (byte)(((uint)this[StatusIndex.PeripheryInfo] & RxWord6Masks.PeripheryDeviceAddress) >> RxWord6Offset.PeripheryDeviceAddress);
 
     /// <summary>
     /// Periphery Data.

@@ -25,7 +25,7 @@ internal sealed class TimeUpdatePacket : Packet
     {
         // Bit 8 tells the receiver that word 4 holds a timestamp. Packets built without it leave
         // word 4 unset.
-        this[1] = (TamValue32)((uint)this[1] | (uint)ServiceMasks.UseTimestamp);
+        this[1] = (TamValue32)((uint)this[1] | ServiceMasks.UseTimestamp);
         this[4] = (TamValue32)currentTime;
     }
 
