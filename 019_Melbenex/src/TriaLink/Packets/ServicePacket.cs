@@ -712,7 +712,7 @@ namespace Melbenex.TriaLink.Packets {
 							stationNameCharacter = startupSettings.StationName[
 								stationNameOffset];
 						}
-						int serviceIndex = (int)(4 + index0);
+						int serviceIndex = 4 + index0;
 						this[serviceIndex] = (TamValue32)((uint)this[serviceIndex] | ((uint)stationNameCharacter << (8 * index1)));
 					}
 				}
@@ -2406,7 +2406,7 @@ namespace Melbenex.TriaLink.Packets {
 		/// (Data2) with shift 16, which is the upper half.
 		/// </summary>
 		public ushort GetStatisticsCount(int index) {
-			int item = (int)(index >> 1);
+			int item = index >> 1;
 			int shift = index - (item << 1) << 4;
 			return (ushort)((uint)((int)(uint)this[ServiceIndex.Data1 + item] & (ushort.MaxValue << shift)) >> shift);
 		}
