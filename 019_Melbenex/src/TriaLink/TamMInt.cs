@@ -69,7 +69,7 @@ namespace Melbenex.TriaLink
 						ArgumentExceptionHelper.ThrowOutOfRange(nameof(value), value, "Value too large negative number for signed-magnitude representation");
 					}
 					// Stores sign plus magnitude. For width 8, -5 becomes 0x80 | 5 = 0x85.
-					_data = (uint)_signMask | (uint)-value;
+					_data = _signMask | (uint)-value;
 				}
 				else
 				{

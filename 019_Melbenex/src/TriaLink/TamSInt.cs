@@ -58,7 +58,7 @@ namespace Melbenex.TriaLink
 					// for width 8 is -128..127.
 					if ((absValueData & _nonSignMask) != absValueData) { ArgumentExceptionHelper.ThrowOutOfRange(nameof(value), value, "Value must not use more than " + Width + " bits"); }
 					// Stores the pattern truncated to the field. For width 8, -5 becomes 0xFB.
-					_data = (uint)_signMask | absValueData;
+					_data = _signMask | absValueData;
 				}
 				else
 				{
