@@ -258,7 +258,7 @@ namespace Melbenex.Tam.Firmware
             var progressProgramRange = progressProgrammed - progressErased;
             // Maps with an alternate image are written there; the others overwrite the factory
             // image.
-            var startAddress = ReadWord(_globalMapInfoStartAddress + (UInt32)(this.SupportsAlternateImage ? AddressAlternateImagePointer : AddressFactoryImagePointer));
+            var startAddress = ReadWord(_globalMapInfoStartAddress + (this.SupportsAlternateImage ? AddressAlternateImagePointer : AddressFactoryImagePointer));
             // An all-ones pointer is erased flash and points at no image.
             if (startAddress == 0xFFFF_FFFF)
                 throw new TamException("Illegal start address to firmware image.");

@@ -151,7 +151,7 @@ namespace Melbenex.Tam.Schedules
             for (var i = 0; i < Registers.Count; i++)
             {
                 var register = Registers[i];
-                offsets[i] =   (UInt32)((Registers.IRegisterComponent)register).Offset;
+                offsets[i] = ((Registers.IRegisterComponent)register).Offset;
             }
 
             var values = new TamValue32[3];
