@@ -506,7 +506,7 @@ namespace Melbenex.TriaLink.IPTunnel
 
             var timeout = Melbenex.Properties.Settings.Instance.StationBootResponseWait;
             // Negative settings are clamped to zero; the wait is taken in milliseconds.
-            var finalTimeout = Math.Max(0, (int)timeout);
+            var finalTimeout = Math.Max(0, timeout);
             await Task.Delay(finalTimeout).ConfigureAwait(false);
 
             // Collects whatever arrived during the wait; replies after it are left for the next
