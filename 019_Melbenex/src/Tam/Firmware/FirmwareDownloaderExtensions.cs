@@ -11,9 +11,9 @@ namespace Melbenex.Tam.Firmware {
 		/// revision, for example "Name_HR03_*".
 		/// </summary>
 		public static FirmwareFileQuery LegacyFileQuery(this FirmwareDownloader downloader) {
-			var fla = (ITamFlashArea)downloader.Target;
-			var pi = fla.ProductInfo;
-			var range = FormattableString.Invariant($@"{pi.Name}_HR{fla.MajorRevision:D2}_*");
+			var flashArea = (ITamFlashArea)downloader.Target;
+			var productInfo = flashArea.ProductInfo;
+			var range = FormattableString.Invariant($@"{productInfo.Name}_HR{flashArea.MajorRevision:D2}_*");
 			return new FirmwareFileQuery(downloader, FirmwareFileQuery.Relevance.Obligatory, "device", null, range, null, null, false);
 		}
 	}
