@@ -366,12 +366,12 @@ namespace Melbenex.Tam.Firmware {
             try {
                 for (uint i = 0; i < rangeLength; i++) {
                     var byteRangeOffset = i * 4;
-                    var uint32 = (uint)(
+                    var word = (uint)(
                          (byteRange[byteRangeOffset + 3] << 24) |
                          (byteRange[byteRangeOffset + 2] << 16) |
                          (byteRange[byteRangeOffset + 1] << 8 ) |
                           byteRange[byteRangeOffset    ]);
-                    _monitorPeripheryDevice.FirmwareWriteRequest.WriteValue(uint32);
+                    _monitorPeripheryDevice.FirmwareWriteRequest.WriteValue(word);
                 }
             }
             catch (TamException e) {
