@@ -342,12 +342,12 @@ namespace Melbenex.Tam.Firmware {
         /// <returns><c>null</c> if everything is fine <see cref="String"/> otherwise.</returns>
         private string CheckObserver() {
             string result;
-            var device = Device.Station;
-            var stm = device.TriaLinkStation;
+            var station = Device.Station;
+            var triaLinkStation = station.TriaLinkStation;
             // An observer cannot update the master through its own adapter when the device is of
             // the adapter's hardware type.
-            if (((TamFullAdapter)device.Link.Adapter).Role == TriaLinkRole.Observer
-                && stm.HardwareIdDetails.TypeWithoutOptions == stm.GroupManager.AdapterStation.HardwareIdDetails.TypeWithoutOptions)
+            if (((TamFullAdapter)station.Link.Adapter).Role == TriaLinkRole.Observer
+                && triaLinkStation.HardwareIdDetails.TypeWithoutOptions == triaLinkStation.GroupManager.AdapterStation.HardwareIdDetails.TypeWithoutOptions)
                 result = "Cannot update master firmware via observer.";
             else
                 result = null;
