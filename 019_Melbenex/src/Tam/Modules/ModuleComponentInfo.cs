@@ -56,8 +56,8 @@ namespace Melbenex.Tam.Modules
             // a child component; properties with no TamParameterAttribute are ignored.
             foreach (PropertyInfo propertyInfo in moduleComponentType.GetProperties(BindingFlags.Instance | BindingFlags.Public))
             {
-                var attributes2 = propertyInfo.GetCustomAttributes(typeof(TamParameterAttribute), true);
-                if (attributes2.Length == 1)
+                var parameterAttributes = propertyInfo.GetCustomAttributes(typeof(TamParameterAttribute), true);
+                if (parameterAttributes.Length == 1)
                 {
                     parameterInfo.Add(new TamParameterInfo(this, propertyInfo));
                 }

@@ -81,10 +81,10 @@ namespace Melbenex.Tam.Modules
                 _tamParameterAttribute.Name = propertyInfo.Name;
             if (_tamParameterAttribute.Description == null)
             {
-                var attributes2 = propertyInfo.GetCustomAttributes(typeof(DescriptionAttribute), true);
-                if (attributes2.Length == 1)
+                var descriptionAttributes = propertyInfo.GetCustomAttributes(typeof(DescriptionAttribute), true);
+                if (descriptionAttributes.Length == 1)
                 {
-                    var descriptionAttribute = attributes2[0] as DescriptionAttribute;
+                    var descriptionAttribute = descriptionAttributes[0] as DescriptionAttribute;
                     if (descriptionAttribute != null)
                         _tamParameterAttribute.Description = descriptionAttribute.Description;
                 }
@@ -94,8 +94,8 @@ namespace Melbenex.Tam.Modules
             {
                 throw new ArgumentException("A TAM parameter must either have a DescriptionAttribute or specify a description in the TamParameterAttribute", "propertyInfo");
             }
-            var attributes3 = propertyInfo.GetCustomAttributes(typeof(ObsoleteAttribute), false);
-            IsObsolete = attributes3.Length != 0;
+            var obsoleteAttributes = propertyInfo.GetCustomAttributes(typeof(ObsoleteAttribute), false);
+            IsObsolete = obsoleteAttributes.Length != 0;
             // A mapped register must be matched exactly once; if there are none or several, the
             // parameter warns and keeps its value locally.
             if (_tamParameterAttribute.RegisterTagKey != null)

@@ -36,10 +36,10 @@ namespace Melbenex.Tam.Modules
                 TamParameterAttribute.Name = owningProperty.Name;
             if (TamParameterAttribute.Description == null)
             {
-                var attributes2 = owningProperty.GetCustomAttributes(typeof(DescriptionAttribute), true);
-                if (attributes2.Length == 1)
+                var descriptionAttributes = owningProperty.GetCustomAttributes(typeof(DescriptionAttribute), true);
+                if (descriptionAttributes.Length == 1)
                 {
-                    var descriptionAttribute = attributes2[0] as DescriptionAttribute;
+                    var descriptionAttribute = descriptionAttributes[0] as DescriptionAttribute;
                     if (descriptionAttribute != null)
                         TamParameterAttribute.Description = descriptionAttribute.Description;
                 }
