@@ -93,8 +93,8 @@ namespace Melbenex.Tam.Acquisitions
 			var rawVariableLow = RawVariableLow;
 			if (rawVariableLow == null)
 				yield break;
-			var spp = SamplesPerPacket;
-			if (spp == 1)
+			var samplesPerPacket = SamplesPerPacket;
+			if (samplesPerPacket == 1)
 			{
 				// With one sample per packet, no high variable is read, so the converter always
 				// gets null for the high words.
@@ -106,8 +106,8 @@ namespace Melbenex.Tam.Acquisitions
 			{
 				// Converters are built once per enumeration, one per packet offset. Sample k
 				// within a packet is read at ValueIndex + k.
-				var converters = new Func<TamValue32[], TamValue32[], T>[spp];
-				for (var offset = 0; offset < spp; offset++)
+				var converters = new Func<TamValue32[], TamValue32[], T>[samplesPerPacket];
+				for (var offset = 0; offset < samplesPerPacket; offset++)
 					converters[offset] = GetValueConverter(ValueIndex + offset, ShrinkFloat40);
 				var rawVariableHigh = RawVariableHigh;
 				var enumeratorHigh = rawVariableHigh?.GetEnumerator();
@@ -123,7 +123,7 @@ namespace Melbenex.Tam.Acquisitions
 					}
 					else
 						highValue = null;
-					for (var offset = 0; offset < spp; offset++)
+					for (var offset = 0; offset < samplesPerPacket; offset++)
 					{
 						yield return converters[offset](value, highValue);
 					}
