@@ -75,13 +75,13 @@ namespace Melbenex.Configuration {
 		public override SettingsPropertyValueCollection GetPropertyValues(SettingsContext context, SettingsPropertyCollection collection) {
 			// Returns one value per requested property with nothing read from storage, so each
 			// value falls back to the property's default.
-			var collection2 = new SettingsPropertyValueCollection();
+			var values = new SettingsPropertyValueCollection();
 			if (collection != null) {
 				foreach (SettingsProperty settingsProperty in collection) {
-					collection2.Add(new SettingsPropertyValue(settingsProperty));
+					values.Add(new SettingsPropertyValue(settingsProperty));
 				}
 			}
-			return collection2;
+			return values;
 		}
 
 		/// <summary>
