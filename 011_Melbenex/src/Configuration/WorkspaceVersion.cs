@@ -172,9 +172,9 @@ namespace Melbenex.Configuration {
 			// The file takes the MSBuild project form, a Project element holding one
 			// PropertyGroup.
 			var defaultNamespaceUri = "http://schemas.microsoft.com/developer/msbuild/2003";
-			XmlWriter xw;
+			XmlWriter writer;
 			try {
-				xw = XmlWriter.Create(versionFile, new XmlWriterSettings {
+				writer = XmlWriter.Create(versionFile, new XmlWriterSettings {
 					Indent = true,
 				});
 			}
@@ -184,23 +184,23 @@ namespace Melbenex.Configuration {
 			catch (UnauthorizedAccessException exception) {
 				throw new IOException($"Failed to set version of workspace at {workspace.WorkspacePath}.", exception);
 			}
-			using (xw) {
-				var defaultPrefix = xw.LookupPrefix(defaultNamespaceUri);
-				xw.WriteStartElement(defaultPrefix, "Project", defaultNamespaceUri);
-				xw.WriteStartElement("PropertyGroup");
+			using (writer) {
+				var defaultPrefix = writer.LookupPrefix(defaultNamespaceUri);
+				writer.WriteStartElement(defaultPrefix, "Project", defaultNamespaceUri);
+				writer.WriteStartElement("PropertyGroup");
 				// A null version is left out of the file, and Read then gives EmptyVersion for it.
 				if (TamVersion != null) {
-					xw.WriteStartElement(TamVersionPropertyName);
-					xw.WriteString(TamVersion.ToString());
-					xw.WriteEndElement();
+					writer.WriteStartElement(TamVersionPropertyName);
+					writer.WriteString(TamVersion.ToString());
+					writer.WriteEndElement();
 				}
 				if (TamacVersion != null) {
-					xw.WriteStartElement(TamacVersionPropertyName);
-					xw.WriteString(TamacVersion.ToString());
-					xw.WriteEndElement();
+					writer.WriteStartElement(TamacVersionPropertyName);
+					writer.WriteString(TamacVersion.ToString());
+					writer.WriteEndElement();
 				}
-				xw.WriteEndElement();
-				xw.WriteEndElement();
+				writer.WriteEndElement();
+				writer.WriteEndElement();
 			}
 		}
 
@@ -223,10 +223,10 @@ namespace Melbenex.Configuration {
 		}
 
 		public override bool Equals(object obj) {
-			var cp = obj as WorkspaceVersion;
-			if (cp == null)
+			var version = obj as WorkspaceVersion;
+			if (version == null)
 				return false;
-			return Equals(cp);
+			return Equals(version);
 		}
 		/// <summary>
 		/// Hashes only TamVersion, which stays consistent with Equals because equal stamps share
