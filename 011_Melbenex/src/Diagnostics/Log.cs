@@ -36,9 +36,9 @@ namespace Melbenex.Diagnostics {
 			// The first read skips the interlocked flag, so once initialization has published the
 			// source every later call costs one field read.
 			get {
-				TraceSource s = source;
-				if (s != null)
-					return s;
+				TraceSource current = source;
+				if (current != null)
+					return current;
 				// Only the thread that flips the flag from 0 to 1 builds the source; others either
 				// wait or, when they are the initializing thread itself, fall back to the internal
 				// source.
@@ -46,18 +46,18 @@ namespace Melbenex.Diagnostics {
 					try {
 					// Re-read under the flag, because another thread may have finished and
 					// published the source between the first check and the exchange.
-					s = source;
-					if (s == null) {
+					current = source;
+					if (current == null) {
 						// Verbose here means the source level lets every event type through; the
 						// listeners' own filters decide what actually gets written.
-						s = new TraceSource(LogName, SourceLevels.Verbose);
+						current = new TraceSource(LogName, SourceLevels.Verbose);
 						// patch every thread that triggers initialization; prevents deadlock
 						initializingOnThisThread = true;
 						// Initialize constructs listeners whose constructors may themselves log;
 						// the thread-static flag routes that re-entry to the internal source
 						// instead of spinning on its own flag.
 						try {
-							Initialize(s);
+							Initialize(current);
 						} finally {
 							initializingOnThisThread = false;
 						}
@@ -66,7 +66,7 @@ namespace Melbenex.Diagnostics {
 						AppDomain.CurrentDomain.ProcessExit += (sender, args) => Shutdown();
 						// Publishing happens only after listeners are attached, so no other thread
 						// sees a source without its listeners.
-						source = s;
+						source = current;
 					}
 					} finally {
 					// Clearing the flag releases threads spinning below; the barrier makes the
@@ -77,15 +77,15 @@ namespace Melbenex.Diagnostics {
 				} else if (initializingOnThisThread) {
 					// Re-entrant call during initialization on this thread: log to the internal
 					// source rather than deadlock waiting on itself.
-					s = InternalSource;
+					current = InternalSource;
 				} else {
 					// Sleep(0) yields the rest of the time slice; waiters block until the
 					// initializing thread clears the flag, then read the published source.
 					while (initializing != 0) // spin...
 						Thread.Sleep(0);
-					s = source;
+					current = source;
 				}
-				return s;
+				return current;
 			}
 		}
 
