@@ -702,12 +702,12 @@ namespace Melbenex.Tam {
                                     }
                                 }
                                 if (isSettingMotorBaseConfiguration && (commandsNotExecuted & DriveControlCommands.SetMotorBaseConfiguration) == DriveControlCommands.SetMotorBaseConfiguration) {
-                                    var mbc = session.DriveControlResponse.MotorBaseConfigurationCommand;
-                                    if (mbc != motorBaseConfiguration) {
+                                    var reportedConfiguration = session.DriveControlResponse.MotorBaseConfigurationCommand;
+                                    if (reportedConfiguration != motorBaseConfiguration) {
                                         additionalMessage += string.Format(CultureInfo.InvariantCulture, "{0}Failed to set motor base configuration {1}.", Environment.NewLine, motorBaseConfiguration);
                                         // Same reason as above: the nodes recreated in the finally
                                         // match what the device reports, not the rejected request.
-                                        motorBaseConfiguration = mbc;
+                                        motorBaseConfiguration = reportedConfiguration;
                                     }
                                 }
                                 if ((commands & commandsNotExecuted & DriveControlCommands.SwitchBridgePower) == DriveControlCommands.SwitchBridgePower) {
@@ -780,11 +780,11 @@ namespace Melbenex.Tam {
                 if (_schedules == null) {
                     var first = Reg.ScheduleRoots;
                     TamSchedule[] schedules;
-                    if (first.Count > 0 && first[0] is RegisterComposite first2) {
-                        var length = first2.Count;
+                    if (first.Count > 0 && first[0] is RegisterComposite firstRoot) {
+                        var length = firstRoot.Count;
                         schedules = new TamSchedule[length];
                         for (var i = 0; i < length; i++) {
-                            schedules[i] = new TamSchedule((RegisterComposite)first2[i]);
+                            schedules[i] = new TamSchedule((RegisterComposite)firstRoot[i]);
                         }
                     } else {
                         schedules = Array.Empty<TamSchedule>();
