@@ -684,9 +684,9 @@ namespace Melbenex.Tam {
 			// look for a direct child
 			lock (this.NavigateToRoot()) {
 				for (int i = 0; i < this._children.Count; i++) {
-					TChild node1 = this._children[i];
-					if (name == node1.Name) {
-						node = node1;
+					TChild child = this._children[i];
+					if (name == child.Name) {
+						node = child;
 						return true;
 					}
 				}
