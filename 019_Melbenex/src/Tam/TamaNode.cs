@@ -371,10 +371,10 @@ namespace Melbenex.Tam
             // Captured once, so a concurrent path change cannot switch assemblies mid-download.
             TamaAssembly unverifiedAssembly = UnverifiedAssembly;
 
-            Object o = Thread.CurrentThread;
+            Object owner = Thread.CurrentThread;
             // The thread serves as owner token. Complete and Abort must be called with the same
             // object.
-            _stateMachine.BeginDownload(o);
+            _stateMachine.BeginDownload(owner);
             // will throw if wrong, leave out the disposed tests in between
             _verifiedAssembly = new TamaAssembly(this, false);
 
@@ -456,14 +456,14 @@ namespace Melbenex.Tam
                     ReportProgress(100, "Tama download completed and verified.");
                     Log.Inform("Downloaded Tama program from {0} to {1}.", VerifiedTamaAssemblyPath, DownloadTarget.Address);
                 }
-                _stateMachine.CompleteDownload(o);
+                _stateMachine.CompleteDownload(owner);
             }
             catch (TamException)
             {
                 // On failure the active assembly stays the empty placeholder and the state machine
                 // is released. Exceptions other than TamException skip this path.
                 _verifiedAssembly = new TamaAssembly(this, false);
-                _stateMachine.AbortDownload(o);
+                _stateMachine.AbortDownload(owner);
                 throw;
             }
             // always at the end, in case of exception from the event handler
