@@ -25,10 +25,10 @@ namespace Melbenex.Threading {
 			// WaitHandle.WaitAll with more than one handle is not supported on an STA thread, so
 			// the wait runs on a fresh MTA thread and the caller blocks on Join until it ends.
 			if(waitHandles.Length > 1 && Thread.CurrentThread.GetApartmentState() != ApartmentState.MTA) {
-				var t = new Thread(OnWaitAll);
-				t.SetApartmentState(ApartmentState.MTA);
-				t.Start();
-				t.Join();
+				var thread = new Thread(OnWaitAll);
+				thread.SetApartmentState(ApartmentState.MTA);
+				thread.Start();
+				thread.Join();
 			} else {
 				OnWaitAll();
 			}
@@ -56,14 +56,14 @@ namespace Melbenex.Threading {
 		}
 
 		public static bool WaitAll(int millisecondsTimeout, params WaitHandle[] waitHandles) {
-			var swh = new StaSafeWaitHandle(millisecondsTimeout, waitHandles);
-			swh.WaitAll();
-			if(swh.error != null) {
+			var handle = new StaSafeWaitHandle(millisecondsTimeout, waitHandles);
+			handle.WaitAll();
+			if(handle.error != null) {
 				// Rethrowing resets the stack trace to this point, so the trace of the helper
 				// thread is not kept.
-				throw swh.error;
+				throw handle.error;
 			}
-			return swh.waitResult;
+			return handle.waitResult;
 		}
 	}
 }
