@@ -323,7 +323,7 @@ namespace Melbenex.Threading {
 				}
 
 			} else if (_operationCounter.Positive) {
-				using (var evh = new ManualResetEvent(false)) {
+				using (var completed = new ManualResetEvent(false)) {
 					SendOrPostCallback callback =
 						s => {
 							try {
@@ -334,10 +334,10 @@ namespace Melbenex.Threading {
 								failure = ex;
 							}
 
-							evh.Set();
+							completed.Set();
 						};
 					if (Enqueue(callback, state))
-						evh.WaitOne();
+						completed.WaitOne();
 				}
 			}
 			if (failure != null)
