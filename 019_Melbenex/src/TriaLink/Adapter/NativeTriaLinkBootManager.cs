@@ -180,11 +180,11 @@ namespace Melbenex.TriaLink.Adapter {
 				// After the address is cleared, stations still holding it are moved one at a time
 				// to the next temporary address until a read of that address gets no answer.
 				do {
-					ITriaLinkStation claim2 = GroupManager.ClaimStation(this, station, Port.PciUsb);
+					ITriaLinkStation temporaryClaim = GroupManager.ClaimStation(this, station, Port.PciUsb);
 					try {
-						Protocol.WriteStatus(false, GroupManager.BootAddressee, StatusPacket.TxWord2Masks.SetStationAddress, claim2);
+						Protocol.WriteStatus(false, GroupManager.BootAddressee, StatusPacket.TxWord2Masks.SetStationAddress, temporaryClaim);
 						WaitOnce();
-						IStatusSession statusSession = Protocol.ReadStatus(null, null, claim2);
+						IStatusSession statusSession = Protocol.ReadStatus(null, null, temporaryClaim);
 						try {
 							WaitOnce();
 						} finally {
@@ -196,15 +196,15 @@ namespace Melbenex.TriaLink.Adapter {
 							if (!collisions.ContainsKey(address)) {
 								collisions.Add(address, new System.Collections.Generic.List<ITriaLinkStation>(1));
 							}
-							collisions[address].Add(claim2);
+							collisions[address].Add(temporaryClaim);
 							// The next temporary address is claimed before the finally block
-							// releases claim2, so the claim just recorded in collisions stays
+							// releases temporaryClaim, so the claim just recorded in collisions stays
 							// held.
-							claim2 = GroupManager.ClaimStation(this, ++station, Port.PciUsb);
+							temporaryClaim = GroupManager.ClaimStation(this, ++station, Port.PciUsb);
 							CheckForIllegalGroupAddresses((StatusPacket)statusSession.StatusResponse);
 						}
 					} finally {
-						claim2.ReleaseClaim(this);
+						temporaryClaim.ReleaseClaim(this);
 					}
 				} while (!noAnswers);
 			}
@@ -237,9 +237,9 @@ namespace Melbenex.TriaLink.Adapter {
 					}
 					ITriaLinkStation claim = GroupManager.ClaimStation(this, newAddress, Port.PciUsb);
 					IStatusSession session = Protocol.WriteStatus(true, colliders[i], StatusPacket.TxWord2Masks.SetStationAddress, claim);
-					bool msg = session.WaitResponse();
+					bool responded = session.WaitResponse();
 					session.Deactivate();
-					if (!msg) {
+					if (!responded) {
 						throw new TriaLinkException("Timeout while assigning station address.");
 					}
 					// This releases the temporary claim taken during disambiguation once the
