@@ -376,7 +376,7 @@ namespace Melbenex.TriaLink.Adapter.Net
 			{
 				// Broadcast channels accept from any sender; others expect the known remote.
 				var remote = _broadcast ? AnyIpEndPoint : RemoteEndPoint;
-				EndPoint remote2 = remote;
+				EndPoint sender = remote;
 				// Despite the name, true means the local address is still unknown.
 				var determinedLocalEndPoint = AnyIpEndPoint.Equals(_localEndPoint);
 				var packet = Tuple.Create(_socket, callback, determinedLocalEndPoint);
@@ -387,7 +387,7 @@ namespace Melbenex.TriaLink.Adapter.Net
 					_socket?.BeginReceiveMessageFrom(
 						buffer, 0, buffer.Length,
 						SocketFlags.None,
-						ref remote2,
+						ref sender,
 						OnSocketReceived,
 						packet);
 				}
@@ -396,7 +396,7 @@ namespace Melbenex.TriaLink.Adapter.Net
 					_socket?.BeginReceiveFrom(
 						buffer, 0, buffer.Length,
 						SocketFlags.None,
-						ref remote2,
+						ref sender,
 						OnSocketReceived,
 						packet);
 				}
