@@ -420,9 +420,9 @@ namespace Melbenex.TriaLink.IPTunnel {
                                         Talk(data, Invariant($"sent {length} bytes on {_connection.Format()}: {GetFirstLine(_buffer, IPTunnelConnection.DataStartIndex, length)}"), false, TraceEventType.Verbose);
                                     // The buffer is handed to the queue. ReceiveAsync returns it
                                     // to the pool after writing it out.
-                                    var result2 = new Buffer(_buffer, length);
+                                    var receivedBuffer = new Buffer(_buffer, length);
                                     lock (_pendingBuffers) {
-                                        _pendingBuffers.Enqueue(result2);
+                                        _pendingBuffers.Enqueue(receivedBuffer);
                                         // Only the transition from empty to one item signals;
                                         // ReceiveAsync drains further items without waiting.
                                         if (_pendingBuffers.Count == 1) { // End waiting, because: there is now at least already one message to process.
