@@ -236,8 +236,8 @@ namespace Melbenex.TriaLink {
 		public static TamValue32Pair ConvertToTamValue32Pair(IConvertible value) {
 			// Non-Float40 inputs go through a double, so an OverflowException is thrown when the
 			// exponent exceeds the Float40 range.
-			var value2 = value is Float40 floatValue ? floatValue : new Float40(Convert.ToDouble(value, null));
-			return ConvertToTamValue32Pair(value2);
+			var float40 = value is Float40 floatValue ? floatValue : new Float40(Convert.ToDouble(value, null));
+			return ConvertToTamValue32Pair(float40);
 		}
 
 		/// <summary>
