@@ -71,10 +71,10 @@ namespace Melbenex.Firmware.Composition.Legacy {
 					info.FpgaFirmwareId = fpgaRelease;
 					info.FpgaRegisterLayoutId = peripheryLayoutId;
 					// The CPU fields are set only when the hardware's map info has a CPU part.
-					if (info is ImageMapCpuFpgaInfo info2) {
-						info2.CpuFirmwareId = cpuRelease;
-						info2.CpuRegisterLayoutId = registerLayoutId;
-						info2.TamaVirtualMachineId = virtualMachineId;
+					if (info is ImageMapCpuFpgaInfo cpuFpgaInfo) {
+						cpuFpgaInfo.CpuFirmwareId = cpuRelease;
+						cpuFpgaInfo.CpuRegisterLayoutId = registerLayoutId;
+						cpuFpgaInfo.TamaVirtualMachineId = virtualMachineId;
 					}
 					return flashMap.ComposeImagesToFirmwareFileData(byteArrayCpu, cpuSize, byteArrayFpga, fpgaSize, info);
 				}
