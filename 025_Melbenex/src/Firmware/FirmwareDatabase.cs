@@ -182,7 +182,7 @@ namespace Melbenex.Firmware {
 			// compatible database outdated.
 			return
 				!IsCompatible(this, out var current) ||
-				IsCompatible(source ?? throw new ArgumentNullException(nameof(source)), out var r) && current < r;
+				IsCompatible(source ?? throw new ArgumentNullException(nameof(source)), out var sourceVersion) && current < sourceVersion;
 		}
 
 		/// <summary>
