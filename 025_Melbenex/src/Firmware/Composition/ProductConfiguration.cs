@@ -206,12 +206,12 @@ namespace Melbenex.Firmware.Composition {
 		/// <summary>
 		/// Create a product support entry from the firmware type the product supports.
 		/// </summary>
-		static ProductSupport Create(string firmware, byte hc, FirmwareDatabase db, ProductConfiguration configuration) {
+		static ProductSupport Create(string firmware, byte hardwareCompatibility, FirmwareDatabase db, ProductConfiguration configuration) {
 			var releaseRange = CreateRange(
 				configuration.Filter<S08FwPropFadeIn>(db)
-					.Where(t => t.FwType == firmware && t.HwCompat == hc)
+					.Where(t => t.FwType == firmware && t.HwCompat == hardwareCompatibility)
 					.Select(t => t.FwReleaseMin));
-			return new ProductSupport(firmware, hc, releaseRange);
+			return new ProductSupport(firmware, hardwareCompatibility, releaseRange);
 		}
 
 		internal static McSherry.SemanticVersioning.SemanticVersion ParseRangeVersion(string version)
