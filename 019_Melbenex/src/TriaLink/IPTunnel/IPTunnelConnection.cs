@@ -241,10 +241,10 @@ namespace Melbenex.TriaLink.IPTunnel {
                 var assertAcknowledgeNumber = true;
 
                 // TCP frame contents:
-                var sourcePort = (ushort)DecodeShort(_buffer, TcpHeaderByteOffset.SourcePort);
+                var sourcePort = DecodeShort(_buffer, TcpHeaderByteOffset.SourcePort);
                 if (sourcePort != _connection._destination.Port)
                     Talk(data.Destination, Invariant($"sent unexpected source port {sourcePort} in TCP header on {_connection.Format()}. Expected {_connection._destination.Port}."), false, TraceEventType.Error);
-                var destinationPort = (ushort)DecodeShort(_buffer, TcpHeaderByteOffset.DestinationPort);
+                var destinationPort = DecodeShort(_buffer, TcpHeaderByteOffset.DestinationPort);
                 if (destinationPort != _connection._localEndPoint.Port)
                     Talk(data.Destination, Invariant($"sent destination port {destinationPort} in TCP header on {_connection.Format()}. Expected {_connection._localEndPoint.Port}."), false, TraceEventType.Error);  // FINs sent from STARTER might actually target the TiaWebServer's listening socket
                 var sequenceNumber = Decode(_buffer, TcpHeaderByteOffset.SequenceNumber);
@@ -271,10 +271,10 @@ namespace Melbenex.TriaLink.IPTunnel {
                 var controlBits = _buffer[TcpHeaderByteOffset.ReservedAndControlBits];
                 if (controlBits != 0x08)
                     Talk(data.Destination, Invariant($"TCP header doesn't only have ACK set on {_connection.Format()}."), false, TraceEventType.Error);
-                var window = (ushort)DecodeShort(_buffer, TcpHeaderByteOffset.Window);
+                var window = DecodeShort(_buffer, TcpHeaderByteOffset.Window);
                 if (window != TcpWindowSize)
                     Talk(data.Destination, Invariant($"Unexpected TCP window size {window} on {_connection.Format()}."), false, TraceEventType.Error);
-                var zero = (ushort)DecodeShort(_buffer, TcpHeaderByteOffset.Urgent);
+                var zero = DecodeShort(_buffer, TcpHeaderByteOffset.Urgent);
                 if (zero != 0)
                     Talk(data.Destination, Invariant($"Unexpected urgent pointer {zero} in TCP header on {_connection.Format()}."), false, TraceEventType.Error);
                 return assertAcknowledgeNumber;
@@ -601,7 +601,7 @@ namespace Melbenex.TriaLink.IPTunnel {
             }
 
             public static Sender Create(IPTunnelConnection connection) {
-                return connection._isServer ? (Sender)new Sender(connection) : new ClientSender(connection);
+                return connection._isServer ? new Sender(connection) : new ClientSender(connection);
             }
             public virtual void Dispose() {
                 _tcs?.TrySetCanceled();
