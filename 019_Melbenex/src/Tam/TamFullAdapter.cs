@@ -119,7 +119,7 @@ namespace Melbenex.Tam {
                 if (AdapterStation != null)
                     return AdapterStation.FirmwareId;
                 try {
-                    return (uint)(LinkUnique?.Protocol.GroupManager.AdapterStation.FpgaFirmwareId ?? 0);
+                    return LinkUnique?.Protocol.GroupManager.AdapterStation.FpgaFirmwareId ?? 0;
                 } catch (TriaLinkException exception) {
                     throw new TimeoutException("The FPGA firmware ID could not be read out.", exception);
                 }
@@ -417,7 +417,7 @@ namespace Melbenex.Tam {
                 if (AdapterStation != null)
                     return AdapterStation.PeripheryLayoutId;
                 try {
-                    return (uint)(LinkUnique?.Protocol.GroupManager.AdapterStation.PeripheryLayoutId ?? 0);
+                    return LinkUnique?.Protocol.GroupManager.AdapterStation.PeripheryLayoutId ?? 0;
                 } catch (TriaLinkException exception) {
                     throw new TimeoutException("The periphery layout ID could not be read out.", exception);
                 }
