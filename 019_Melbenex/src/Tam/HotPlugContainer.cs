@@ -49,7 +49,7 @@ namespace Melbenex.Tam
         {
             // Exposes this container as the hot plug observer to its sited components; all other
             // service requests fall through to the base container.
-            return service == typeof(IHotPlugObserver) ? (Object)this : base.GetService(service);
+            return service == typeof(IHotPlugObserver) ? this : base.GetService(service);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Melbenex.TriaLink {
 			(t.GetInterface("IConvertible") != null) || base.CanConvertTo(context, t);
 
 		public override object ConvertFrom(ITypeDescriptorContext context, CultureInfo culture, object value) =>
-			(value is IConvertible) ? (object)new Float40(Convert.ToDouble(value, culture)) : (object)base.ConvertFrom(context, culture, value);
+			(value is IConvertible) ? new Float40(Convert.ToDouble(value, culture)) : base.ConvertFrom(context, culture, value);
 
 		/// <summary>
 		/// Any IConvertible destination goes through Convert.ChangeType, which relies on the
