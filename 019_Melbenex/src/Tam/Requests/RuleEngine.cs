@@ -23,7 +23,7 @@ namespace Melbenex.Tam.Requests {
 					} else if (typeof(T) == typeof(AxisState)) {
 						_instance = (object)AxisRuleEngine.Create() as RuleEngine<T>;
 					} else {
-						return null as RuleEngine<T>;
+						return null;
 					}
 				}
 
