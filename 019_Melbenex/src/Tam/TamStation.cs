@@ -1047,14 +1047,14 @@ namespace Melbenex.Tam
             // The range is split into full blocks of five followed by one shorter block. Example:
             // a length of 12 reads at start, start+5, and then two registers at start+10.
             // The consumer gets each chunk's index within the range.
-            var maximalStartIndex = (rangeLength / 5) * 5;
-            for (var index = 0; index < maximalStartIndex; index += 5)
+            var maximalStartIndex = (rangeLength / MaxRegisterRangeLength) * MaxRegisterRangeLength;
+            for (var index = 0; index < maximalStartIndex; index += MaxRegisterRangeLength)
             {
                 rangeConsumer(clientData, index, rangeLength5, ReadRegisterRange(registerArray, startIndex + index, rangeLength5));
             }
             // Casting the remainder to RegisterRangeLength relies on its values 1 to 4 matching
             // their enum counterparts; a remainder of zero sends nothing more.
-            var remaining = (RegisterRangeLength)(rangeLength % 5);
+            var remaining = (RegisterRangeLength)(rangeLength % MaxRegisterRangeLength);
             if (remaining > 0)
             {
                 rangeConsumer(clientData, maximalStartIndex, remaining, ReadRegisterRange(registerArray, startIndex + maximalStartIndex, remaining));
@@ -1126,7 +1126,7 @@ namespace Melbenex.Tam
             {
                 // The last packet takes only the remaining words; the minimum keeps the segment
                 // inside the buffer when the word count is not a multiple of five.
-                var subRange = new ArraySegment<TamValue32>(convertedValues, packetIndex * 5, Math.Min(5, convertedValues.Length - packetIndex * 5));
+                var subRange = new ArraySegment<TamValue32>(convertedValues, packetIndex * MaxRegisterRangeLength, Math.Min(MaxRegisterRangeLength, convertedValues.Length - packetIndex * MaxRegisterRangeLength));
                 subRanges[packetIndex] = new TamValue32[subRange.Count];
                 Array.Copy(subRange.Array, subRange.Offset, subRanges[packetIndex], 0, subRange.Count);
                 // The packet starts at the element holding its first word; for two-word types a
