@@ -66,7 +66,7 @@ namespace Melbenex.Firmware {
 				// The low 24 bits above 2559 are read as semantic major, minor, patch and
 				// prerelease fields; values up to 2559 stay old style, so 1.0.0 (0x010000 = 65536)
 				// is semantic.
-				if ((version & 0xFFFFFF) > 2559) {
+				if ((version & 0xFFFFFF) > OldStyleFirmwareRelease.MaxVersion) {
 					result = new SemanticFirmwareRelease(version);
 				} else {
 					result = new OldStyleFirmwareRelease(version);
@@ -375,7 +375,7 @@ namespace Melbenex.Firmware {
 			const int MinVersion = 1033;
 			const int MaxVersion = 1047;
 
-			SpecialDspFirmwareRelease(int release, int featureSetId) : base(release | (featureSetId << 24)) { }
+			SpecialDspFirmwareRelease(int release, int featureSetId) : base(release | (featureSetId << FeatureSetIdSerializationShift)) { }
 
 			public SpecialDspFirmwareRelease(Version version, IFeatureSet featureSet) : base(version, featureSet) { }
 
