@@ -59,7 +59,7 @@ namespace Melbenex.TriaLink.Adapter.Pipes {
         var index = 0;
         for (var i = 0; i < WordsPerPacket; i += 1) {
           // Advances first so the four bytes for word i are at index-4 through index-1.
-          index += 4;
+          index += BytesPerWord;
           words[i] = new TamValue32(packet[index - 4], packet[index - 3], packet[index - 2], packet[index - 1]);
         }
         return words;

@@ -44,7 +44,7 @@ namespace Melbenex.TriaLink.Adapter.Pipes {
         for (var j = 0; j < WordsPerPacket; j += 1) {
           // Each four consecutive bytes form one word, eight words per packet.
           packet[j] = new TamValue32(buffer[bufferIndex], buffer[bufferIndex + 1], buffer[bufferIndex + 2], buffer[bufferIndex + 3]);
-          bufferIndex += 4;
+          bufferIndex += BytesPerWord;
         }
         packets[i] = packet;
       }
