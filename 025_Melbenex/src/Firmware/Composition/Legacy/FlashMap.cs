@@ -290,7 +290,7 @@ namespace Melbenex.Firmware.Composition.Legacy {
             for (int wordIndex = 0; wordIndex < wordBlock.Length; ++wordIndex) {
                 uint word = (uint)wordBlock[wordIndex];
                 for (int byteIndex = 0; byteIndex < FlashMap.DataWordSize; ++byteIndex)
-                    bytes[wordIndex * FlashMap.DataWordSize + byteIndex] = (byte)((word >> byteIndex * 8) & byte.MaxValue);
+                    bytes[wordIndex * FlashMap.DataWordSize + byteIndex] = (byte)((word >> byteIndex * ByteSize) & byte.MaxValue);
             }
             return bytes;
         }
