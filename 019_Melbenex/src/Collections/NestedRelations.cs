@@ -34,8 +34,7 @@ namespace Melbenex.Collections
                 items.Add(" * ");
             if (0 <= indexToMark && indexToMark < items.Count)
                 items[indexToMark] = '[' + items[indexToMark].Trim() + ']';
-            var text = string.Join("->", items.ToArray());
-            return text;
+            return string.Join("->", items.ToArray());
         }
 
         public override string ToString() => this.ToString(-1);
