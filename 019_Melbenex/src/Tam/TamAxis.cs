@@ -199,16 +199,16 @@ namespace Melbenex.Tam
 		/// that by more than the tolerance is treated as metric. A read failure counts as not
 		/// metric.
 		/// </summary>
-		static bool GetIsMetric(Tuple<ITamReadonlyRegister, ITamReadonlyRegister<int>> t) {
-			var maxStrokeRegister = t.Item1;
+		static bool GetIsMetric(Tuple<ITamReadonlyRegister, ITamReadonlyRegister<int>> registers) {
+			var encoderPitchRegister = registers.Item1;
 			try {
-				var encoderLines = t.Item2.Read();
-				var encoderPitch = (double)System.Convert.ChangeType(maxStrokeRegister.ReadAsObject(), typeof(double), CultureInfo.InvariantCulture);
+				var encoderLines = registers.Item2.Read();
+				var encoderPitch = (double)System.Convert.ChangeType(encoderPitchRegister.ReadAsObject(), typeof(double), CultureInfo.InvariantCulture);
 				// The tolerance is 100 relative epsilons at the precision the register stores,
 				// double or float. A float register that holds 2π/lines therefore still matches
 				// after it has been widened to double.
 				double epsilon = 100d * (
-					maxStrokeRegister.ValueType == typeof(double) ?
+					encoderPitchRegister.ValueType == typeof(double) ?
 					TamMath.Scalar.RelativeEpsilon(encoderPitch) :
 					TamMath.Scalar.RelativeEpsilon((float)encoderPitch)
 				);
