@@ -183,13 +183,13 @@ namespace Melbenex.Tam.Firmware {
 
             // Reset errors in case last writes failed.
             _writeResponseHandler.ClearErrors();
-            var deviceLink = Device.Station;
-            var link = deviceLink.Link;
+            var station = Device.Station;
+            var link = station.Link;
             var adapter = link.Adapter;
             var system = adapter.System;
             // When the device is the adapter's own hardware type, a firmware switch also disrupts
             // the adapter link, which then has to be reset.
-            var isSameAdapter = deviceLink.HardwareIdDetails.TypeWithoutOptions == ((TamFullAdapter)adapter).HardwareIdDetails.TypeWithoutOptions;
+            var isSameAdapter = station.HardwareIdDetails.TypeWithoutOptions == ((TamFullAdapter)adapter).HardwareIdDetails.TypeWithoutOptions;
             try {
                 foreach (var block in file) {
                     foreach (var record in block) {
