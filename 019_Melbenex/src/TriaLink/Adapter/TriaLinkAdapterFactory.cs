@@ -192,15 +192,15 @@ namespace Melbenex.TriaLink.Adapter {
         }
 
         internal static IEnumerable<TriaLinkNetAdapter> FindNetworkAdapters(DataLinkLayers layers, IProducerConsumerCollection<TriaLinkAdapterException> exceptions) {
-            var localAddress = Settings.Instance.RemoteHost;
+            var remoteHost = Settings.Instance.RemoteHost;
 
             // The "*" setting searches every supported interface.
-            if (localAddress == "*") {
+            if (remoteHost == "*") {
                 return DiscoverNetworkAdapters(layers, exceptions);
             }
 
             // "Nic number"
-            if (int.TryParse(localAddress, out var index)) {
+            if (int.TryParse(remoteHost, out var index)) {
                 NetworkInterface[]? adapters;
                 try {
                     adapters = NetworkInterface.GetAllNetworkInterfaces();
@@ -222,10 +222,10 @@ namespace Melbenex.TriaLink.Adapter {
             }
 
             // IP-Address or Hostname
-            else if (!string.IsNullOrWhiteSpace(localAddress)) {
+            else if (!string.IsNullOrWhiteSpace(remoteHost)) {
                 // A list separated by semicolons is queried in parallel, one worker per name;
                 // names that fail are recorded and dropped, so the result can be empty.
-                var adapterNames = localAddress.Split(';');
+                var adapterNames = remoteHost.Split(';');
                 return adapterNames
                     .AsParallel().WithDegreeOfParallelism(adapterNames.Length)
                     .Select(name => {
