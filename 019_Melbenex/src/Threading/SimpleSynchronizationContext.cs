@@ -106,7 +106,7 @@ namespace Melbenex.Threading {
 			get {
 				var context = SynchronizationContext.Current;
 				var hasContextWithSpecificAssociatedThread = HasSpecificAssociatedThread(context);
-				var is_sta = false;
+				var isSta = false;
 				// Only a thread-bound context is asked for its apartment state; a free-threaded
 				// context always falls back to GeneralOwner.
 				if (hasContextWithSpecificAssociatedThread) {
@@ -121,9 +121,9 @@ namespace Melbenex.Threading {
 						null
 						);
 					context.OperationCompleted();
-					is_sta = apartment == ApartmentState.STA;
+					isSta = apartment == ApartmentState.STA;
 				}
-				return is_sta ? context : GeneralOwner;
+				return isSta ? context : GeneralOwner;
 			}
 		}
 
