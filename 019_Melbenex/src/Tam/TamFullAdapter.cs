@@ -39,8 +39,8 @@ namespace Melbenex.Tam {
             // Reading the layout ID now makes a communication failure show up while the adapter is
             // being built, not later on first use.
             AccessPeriphery();
-            var adapter = triaLinkAdapter.Link;
-            if (adapter.AdapterIsStation) {
+            var link = triaLinkAdapter.Link;
+            if (link.AdapterIsStation) {
                 var tamLink = Link;
                 // The station constructor may report a partial failure through warning instead of
                 // throwing; it is handed straight to the caller.
@@ -388,11 +388,11 @@ namespace Melbenex.Tam {
         protected override void Dispose(bool disposing) {
             if (disposing) {
                 if (AdapterStation != null) {
-                    var adapter = Link;
+                    var link = Link;
                     // The station is removed from the link only if the link still holds it, before
                     // being disposed.
-                    if (adapter?.Stations.Contains(AdapterStation) == true) {
-                        adapter.RemoveChildren(AdapterStation);
+                    if (link?.Stations.Contains(AdapterStation) == true) {
+                        link.RemoveChildren(AdapterStation);
                     }
                     AdapterStation.Dispose();
                 }
