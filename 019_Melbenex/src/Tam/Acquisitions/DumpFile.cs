@@ -16,11 +16,11 @@ namespace Melbenex.Tam.Acquisitions {
 		public const string Extension = ".TAMdmp";
 
 		private DumpFile(RawDumpFile raw) {
-			var raws = raw.Header;
-			TriggerTime = new EtherCatTime(raws.TriggerTimeEtherCat).ToDateTime();
-			SamplingTime = new TimeSpan(raws.SamplingTimeMicroSeconds * TicksPerMicroSecond);
-			StartTime = new TimeSpan(raws.StartTimeMicroSeconds * TicksPerMicroSecond);
-			var columnInfos = raws.ColumnInfo;
+			var header = raw.Header;
+			TriggerTime = new EtherCatTime(header.TriggerTimeEtherCat).ToDateTime();
+			SamplingTime = new TimeSpan(header.SamplingTimeMicroSeconds * TicksPerMicroSecond);
+			StartTime = new TimeSpan(header.StartTimeMicroSeconds * TicksPerMicroSecond);
+			var columnInfos = header.ColumnInfo;
 			var columnCount = columnInfos.Count;
 			var signals = new List<DumpSignal>(columnCount);
 			for (var i = 0; i < columnCount; i++) {
