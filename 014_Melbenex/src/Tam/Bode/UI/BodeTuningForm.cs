@@ -218,13 +218,13 @@ namespace Melbenex.Tam.Bode.UI {
 					// Only the suffix length is used: the last two characters of the label are
 					// removed, whatever they are.
 					const string suffixForMoreThanOnePc = " 0";
-					var text = _pc0RadioButton.Text;
-					_pc0RadioButton.Text = text.Substring(0, text.Length - suffixForMoreThanOnePc.Length);
+					var pcText = _pc0RadioButton.Text;
+					_pc0RadioButton.Text = pcText.Substring(0, pcText.Length - suffixForMoreThanOnePc.Length);
 					// The velocity radio only has a tag when the first controller is a base
 					// position controller.
 					if (_vc0RadioButton.Tag != null) {
-						var text2 = _vc0RadioButton.Text;
-						_vc0RadioButton.Text = text2.Substring(0, text2.Length - suffixForMoreThanOnePc.Length);
+						var vcText = _vc0RadioButton.Text;
+						_vc0RadioButton.Text = vcText.Substring(0, vcText.Length - suffixForMoreThanOnePc.Length);
 					}
 				}
 
