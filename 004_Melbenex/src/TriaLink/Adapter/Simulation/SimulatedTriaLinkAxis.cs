@@ -149,7 +149,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				// The drive's merged state summary is copied, updated for this axis and stored
 				// back, keeping it in step with the per-axis register.
 				var m = Drive.MergedStates;
-				m.SetAxisState(Index, (AxisState) value);
+				m.SetAxisState(Index, value);
 				Drive.MergedStates = m;
 			}
 		}
@@ -164,7 +164,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				Drive.WriteRegister(_errorOffset, (TamValue32) (int) value);
 				// Same copy, update and store pattern as State, for the merged error summary.
 				var m = Drive.MergedErrors;
-				m.SetAxisError(Index, (AxisErrorIdentification) value);
+				m.SetAxisError(Index, value);
 				Drive.MergedErrors = m;
 			}
 		}

@@ -43,7 +43,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				var foundComponents = new System.Collections.Generic.List<IRegisterComponent>();
 				Register.FindTaggedComponents("InternalTags.SubscriptionRegisters", foundComponents);
                 // If no components are found, the offset stays zero and the count is zero.
-                _firstRegisterOffset = (uint) (foundComponents.FirstOrDefault()?.Offset ?? 0);
+                _firstRegisterOffset = foundComponents.FirstOrDefault()?.Offset ?? 0;
                 _registerOffsetCount = foundComponents.Count;
 			}
 		}
