@@ -126,7 +126,7 @@ namespace Melbenex.Kithara.IoPort.Pci {
 		/// </summary>
 		public ushort SubVendorId {
 			get {
-				return (ushort)base.GetRegisterUShort(SUBVENDOR_OFFSET);
+				return base.GetRegisterUShort(SUBVENDOR_OFFSET);
 			}
 		}
 

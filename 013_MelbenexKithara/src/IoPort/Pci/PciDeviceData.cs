@@ -200,7 +200,7 @@ namespace Melbenex.Kithara.IoPort.Pci
 				// The class code is packed as base class, subclass and programming interface from
 				// high byte to low byte. For example, base 0x03, sub 0x00 and interface 0x01 give
 				// 0x030001.
-				UInt32 rawClassCode = (UInt32)((UInt32)this.configurationSpace.baseClass << 16 | (UInt32)this.configurationSpace.subClass << 8 | this.configurationSpace.programmingInterface);
+				UInt32 rawClassCode = (UInt32)this.configurationSpace.baseClass << 16 | (UInt32)this.configurationSpace.subClass << 8 | this.configurationSpace.programmingInterface;
 				ClassCodeType classCode = (ClassCodeType)rawClassCode;
 
 				// For these families the programming interface byte varies by device, so the low
