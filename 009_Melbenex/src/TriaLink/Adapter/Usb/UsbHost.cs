@@ -51,7 +51,7 @@ namespace Melbenex.TriaLink.Adapter.Usb {
     private static bool IsObserver(USBDevice device) {
       using (var database = FirmwareDatabase.Connect()) {
         // Needs the vendor id, an FX2 device and a product entry in the firmware database.
-        return device is CyFX2Device && device.VendorID == VendorId && ProductSpec.Query((uint)device.ProductID, database) != ProductSpec.Default;
+        return device is CyFX2Device && device.VendorID == VendorId && ProductSpec.Query(device.ProductID, database) != ProductSpec.Default;
       }
     }
 
@@ -96,7 +96,7 @@ namespace Melbenex.TriaLink.Adapter.Usb {
     private static void LoadMonitor(CyFX2Device device, ManualResetEvent deviceAttached) {
       string monitorName;
       using (var database = FirmwareDatabase.Connect()) {
-        monitorName = ProductSpec.Query((uint)device.ProductID, database).Name;
+        monitorName = ProductSpec.Query(device.ProductID, database).Name;
       }
       using (var monitorFile = new MonitorFile(monitorName)) {
         var location = monitorFile.Location;

@@ -135,7 +135,7 @@ namespace Melbenex.TriaLink.Adapter.Net {
                 // report failures for those without:
                 (from t in nicNames.Zip(selectedNics, (name, nic) => (name, nic))
                  where t.nic == null
-                 select (Exception)new Exception("NIC " + t.name + " not found.")).ThrowCombined(ex => new TriaLinkAdapterException("Some network interfaces weren't found on this computer.", ex));
+                 select new Exception("NIC " + t.name + " not found.")).ThrowCombined(ex => new TriaLinkAdapterException("Some network interfaces weren't found on this computer.", ex));
             } else {
                 // they didn't specify some name, so we take them all
                 selectedNics = availableNics;
