@@ -732,11 +732,11 @@ namespace Melbenex.Tam.Bode.UI {
 			// Keeps the cursor on the same plot position after a rebuild, when that position still
 			// exists.
 			if (old > 0 && _absGraph.Plots.Count > old) {
-				_absCursor.Plot = (XYPlot)_absGraph.Plots[old];
-				_angleCursor.Plot = (XYPlot)_angleGraph.Plots[old];
+				_absCursor.Plot = _absGraph.Plots[old];
+				_angleCursor.Plot = _angleGraph.Plots[old];
 			} else if (_absGraph.Plots.Count > 0) {
-				_absCursor.Plot = (XYPlot)_absGraph.Plots[0];
-				_angleCursor.Plot = (XYPlot)_angleGraph.Plots[0];
+				_absCursor.Plot = _absGraph.Plots[0];
+				_angleCursor.Plot = _angleGraph.Plots[0];
 			} else {
 				_absCursor.Plot = null;
 				_angleCursor.Plot = null;
@@ -881,9 +881,9 @@ namespace Melbenex.Tam.Bode.UI {
 			}
 
 			if (old >= NyquistGridLines.Length && plots.Count > old) {
-				_nyquistCursor.Plot = (XYPlot)plots[old];
+				_nyquistCursor.Plot = plots[old];
 			} else if (plots.Count > NyquistGridLines.Length) {
-				_nyquistCursor.Plot = (XYPlot)plots[plots.Count - 1];
+				_nyquistCursor.Plot = plots[plots.Count - 1];
 			} else {
 				_nyquistCursor.Plot = null;
 			}
