@@ -584,14 +584,14 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                 if (id > 0)
                 {
                     var found = false;
-                    SimulatedSubscription tmp = null;
+                    SimulatedSubscription subscription = null;
                     for (int j = 0; j < _subscriptions.Length; j++)
                     {
-                        tmp = _subscriptions[j];
+                        subscription = _subscriptions[j];
                         var owner = packet.OwnerAddress;
                         // An owner of 0 in the packet matches a subscription of any owner; only
                         // the first matching slot gets the values.
-                        if (id == tmp.Id && (owner == 0 || owner == tmp.OwnerAddress))
+                        if (id == subscription.Id && (owner == 0 || owner == subscription.OwnerAddress))
                         {
                             found = true;
                             break;
@@ -599,12 +599,12 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                     }
                     if (found)
                     {
-                        var timestampOffset = tmp.TimestampOffset;
+                        var timestampOffset = subscription.TimestampOffset;
                         if (timestampOffset > 0)
                             _device.WriteRegister(timestampOffset, (TamValue32)packet.Timestamp);
-                        for (int j = 0; j < tmp.RegisterOffsetCount; j++)
+                        for (int j = 0; j < subscription.RegisterOffsetCount; j++)
                         {
-                            var offset = tmp.GetRegisterOffset(j);
+                            var offset = subscription.GetRegisterOffset(j);
                             if (offset > 0)
                                 _device.WriteRegister(offset, packet.GetValue(j));
                         }
