@@ -167,9 +167,7 @@ namespace Melbenex.Kithara.Base
             // in the system ANSI code page.
             NativeMethods.KS_getErrorString(error, out tempBuffer, languageId);
 
-            string result = null;
-            result = new string((sbyte*)tempBuffer.ToPointer());
-            return result;
+            return new string((sbyte*)tempBuffer.ToPointer());
         }
         #endregion
         #endregion

@@ -20,9 +20,7 @@ namespace Melbenex.Kithara.Base {
 		}
 
 		public unsafe string asString() {
-			string result = null;
-			result = new string( ( sbyte* )buffer.ToPointer() );
-			return result;
+			return new string( ( sbyte* )buffer.ToPointer() );
 		}
 
 	}
