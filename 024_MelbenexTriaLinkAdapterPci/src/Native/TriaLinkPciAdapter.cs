@@ -354,7 +354,7 @@ namespace Melbenex.TriaLink.Adapter.Pci.Native {
 				// Do some PCI reads to make sure that th DMA is really committed.
 				// Actually the above loop is waiting too long.
 				for (int i = 0; i < 28; i++) {
-					var x = this.Memory[0];
+					_ = this.Memory[0];
 				} // for
 			}
 
