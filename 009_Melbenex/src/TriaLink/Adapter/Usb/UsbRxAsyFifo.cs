@@ -69,7 +69,7 @@ namespace Melbenex.TriaLink.Adapter.Usb
         {
             if (Buffer.Count == 0)
                 return null;
-            if (Buffer.Count < 32)
+            if (Buffer.Count < BytesPerPacket)
             {
                 Buffer = new ArraySegment<byte>(Buffer.Array, 0, 0);
                 return null;
@@ -87,7 +87,7 @@ namespace Melbenex.TriaLink.Adapter.Usb
 
             // One packet is 8 values of 4 bytes, so 32 bytes are consumed; a 64-byte buffer leaves
             // 32 after one call.
-            Buffer = new ArraySegment<byte>(b, o, Buffer.Count - 32);
+            Buffer = new ArraySegment<byte>(b, o, Buffer.Count - BytesPerPacket);
             return footer;
         }
 
@@ -98,7 +98,7 @@ namespace Melbenex.TriaLink.Adapter.Usb
                 return Array.Empty<TamValue32[]>();
             // Integer division drops any trailing partial packet; for example 70 bytes give 2
             // packets and the last 6 bytes are discarded.
-            var packetCount = count / 32;
+            var packetCount = count / BytesPerPacket;
             var packets = new TamValue32[packetCount][];
             var b = Buffer.Array;
             var o = Buffer.Offset;
