@@ -112,12 +112,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 			int axisTlardyOffset = offset & 0xff; // mask off TLAXI axis number
 
 			KeyValuePair<int, KeyValuePair<uint, uint>> esiEntry = new KeyValuePair<int, KeyValuePair<uint, uint>>();
-			KeyValuePair<uint, uint> esiCommitted = new KeyValuePair<uint, uint>();
 			int elementIndex;
 
 			if (axisTlardyOffset == 0) {
 				if (_esiMapping.TryGetValue((uint)offset, out esiEntry)) {
-					esiCommitted = esiEntry.Value;
 					elementIndex = 0;
 				}
 				else {
@@ -130,11 +128,9 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 				// An entry at base plus 1 is preferred; element 1 is then its first element, so
 				// the index shifts down by one.
 				if (_esiMapping.TryGetValue((uint)(axisBase | 0x1), out esiEntry)) {
-					esiCommitted = esiEntry.Value;
 					elementIndex = axisTlardyOffset - 1;
 				}
 				else if (_esiMapping.TryGetValue((uint)axisBase, out esiEntry)) {
-					esiCommitted = esiEntry.Value;
 					elementIndex = axisTlardyOffset;
 				}
 				else {
