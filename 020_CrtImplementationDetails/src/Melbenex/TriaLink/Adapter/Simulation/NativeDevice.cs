@@ -48,10 +48,10 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 
 		private unsafe void DisposeResources() {
 			if (IsochronousVM != null) {
-				((IDisposable)IsochronousVM).Dispose();
+				IsochronousVM.Dispose();
 			}
 			if (AsynchronousVM != null) {
-				((IDisposable)AsynchronousVM).Dispose();
+				AsynchronousVM.Dispose();
 			}
 			// The code buffer is freed only when it no longer points at the start memory, so the
 			// start memory is never freed here.
