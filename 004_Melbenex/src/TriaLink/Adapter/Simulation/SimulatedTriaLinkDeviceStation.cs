@@ -151,17 +151,14 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 				Log.Warn("Please re-save the TAM configuration in the non-simulated environment, using TAM SDK > 6.1.1.");
 			}
 
-			bool? supportsSelf;
 			try
 			{
 				var registerLayoutFactory = LayoutManager.Instance.GetRegisterLayoutFactory(RegisterLayoutId);
-				supportsSelf = registerLayoutFactory is IEsiProvider;
 				RegisterLayout = registerLayoutFactory.CreateRegisterLayout(new FakeDevice(RegisterLayoutId));
 			}
 			catch (TamException exception)
 			{
 				Log.Complain("Failed to initialize simulated registers.", exception);
-				supportsSelf = false;
 			}
 
 			if (RegisterLayout != null)
