@@ -46,7 +46,6 @@ namespace Melbenex.TriaLink.Adapter {
             if (!sessionLost) throw new TriaLinkException("Failed to determine ring address of adapter station.");
             var claimedStation = status.StatusResponse.GetStation(GroupManager);
             if (claimedStation != null) {
-                var ringAddress = claimedStation.Address;
                 // The boot addressee claim is kept and only logged, so it is never released by
                 // this method.
                 if (!ReferenceEquals(claimedStation, GroupManager.BootAddressee)) {
