@@ -64,8 +64,8 @@ namespace Melbenex.TriaLink.Adapter.Simulation
         internal IResetSubscriptionsResponse Reset(IResetSubscriptionsRequest request)
         {
             var requestor = request.Source;
-            var reset_PublicationsBool = request.ResetPublications;
-            var reset_SubscriptionsBool = request.ResetSubscriptions;
+            var resetPublications = request.ResetPublications;
+            var resetSubscriptions = request.ResetSubscriptions;
             bool own = !request.OmitOwn;
             bool foreign = !request.OmitForeign;
 
@@ -76,7 +76,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                 // A requestor resets its own slots when own is set; slots owned by others are
                 // reset only when foreign is set and the requestor is 0xFE.
                 var execute = (equal && own) || (!equal && foreign && requestor == 0xFE);
-                if (reset_PublicationsBool && execute)
+                if (resetPublications && execute)
                 {
                     publication.Activation = PublicationCommand.Off;
                     publication.Id = 0;
@@ -90,7 +90,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
                 var subscription = _subscriptions[i];
                 var equal = requestor == subscription.OwnerAddress;
                 var execute = (equal && own) || (!equal && foreign && requestor == 0xFE);
-                if (reset_SubscriptionsBool && execute)
+                if (resetSubscriptions && execute)
                 {
                     subscription.Id = 0;
                     subscription.TimestampOffset = 0;
@@ -102,7 +102,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
             // The response echoes the flags in the form the request used them, with omit values
             // inverted back.
-            return request.CreateResponse(_device.StationAddress, Port.Dsp, reset_PublicationsBool, reset_SubscriptionsBool, !own, !foreign);
+            return request.CreateResponse(_device.StationAddress, Port.Dsp, resetPublications, resetSubscriptions, !own, !foreign);
         }
 
         internal IPublishResponse Publish(IPublishRequest request)
