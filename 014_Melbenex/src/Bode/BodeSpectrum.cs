@@ -168,14 +168,14 @@ namespace Melbenex.Bode {
 
             writer.WriteLine("{0} = {1} s", WaitAcquireText, pars.WaitBeforeAcquire.TotalSeconds);
 
-            var input_ = axis.Stimulus.Input;
+            var stimulusInput = axis.Stimulus.Input;
             // Column layout: index, frequency, input, then a real and imaginary column for each
             // response. Load relies on this layout.
-            writer.Write("index{0}frequency [Hz]{0}{1} [{2}]", separator, input_.Name, input_.Unit);
+            writer.Write("index{0}frequency [Hz]{0}{1} [{2}]", separator, stimulusInput.Name, stimulusInput.Unit);
             foreach (var response in axis.FrequencyResponses) {
                 object numeratorName = measuringPoints[response.NumeratorIndex].Name;
-                object dentimatorName = measuringPoints[response.DenominatorIndex].Name;
-                writer.Write("{0}real({1}/{2}){0}imag({1}/{2})", separator, numeratorName, dentimatorName);
+                object denominatorName = measuringPoints[response.DenominatorIndex].Name;
+                writer.Write("{0}real({1}/{2}){0}imag({1}/{2})", separator, numeratorName, denominatorName);
             }
             writer.WriteLine();
 
