@@ -322,7 +322,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation {
 					// loop back and transmit according to destination port
 					foreach (var packet in _isochronousPackets) {
 						if (packet != null) {
-							if (packet.Destination == 254 && packet.DestinationPort == (Port)3) {
+							if (packet.Destination == 254 && packet.DestinationPort == Port.PciUsb) {
 								var fifo = (packet.EndpointType == TriaLinkEndpointType.One) ? _txAsynchronousFifo : _txIsochronousFifo;
 								packet.Enqueue(fifo);
 							}
