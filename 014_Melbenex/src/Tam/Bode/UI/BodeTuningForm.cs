@@ -335,11 +335,11 @@ namespace Melbenex.Tam.Bode.UI {
 			var controller = tuning.Controllers[indexOfPositionController];
 			if (controller is IBasePositionController positionController) {
 				var velocityController = positionController.CreateVelocityController();
-				var translatefedController = positionController.CreateAdditiveTimeConstantPositionController();
+				var additiveTimeConstantController = positionController.CreateAdditiveTimeConstantPositionController();
 				pcRadioButton.Tag = new PositionControllerRadioBaggage(
 					this,
 					controller,
-					translatefedController,
+					additiveTimeConstantController,
 					_basicPcRegisterViews,
 					new Control[] { pcRadioButton, vcRadioButton });
 				vcRadioButton.Tag = new ControllerRadioBaggage(
@@ -813,12 +813,12 @@ namespace Melbenex.Tam.Bode.UI {
 			// Only the first grid circle with a radius at or above the controller's overshoot
 			// boundary is filled toward the point (-1, 0). All other circles have their fill
 			// removed.
-			bool r1Passed1 = false;
+			bool boundaryCircleFilled = false;
 			for (int i = 0; i < NyquistGridLines.Length; ++i) {
 				var plot = plots[i];
-				if (!r1Passed1) {
+				if (!boundaryCircleFilled) {
 					if (NyquistGridLines[i].Real >= overshootBoundary) {
-						r1Passed1 = true;
+						boundaryCircleFilled = true;
 						plot.BaseXValue = -1;
 						plot.BaseYValue = 0;
 						plot.FillBase = XYPlotFillBase.Point;
