@@ -251,10 +251,10 @@ namespace Melbenex.TriaLink.Adapter.Pci {
 				foreach (var e in failureList.Select(ex => new TriaLinkAdapterException("An adapter was found but couldn't be created.", ex)))
 					failures.Add(e);
 			}
-			var adapterf = new TriaLinkPciAdapter[adapters.Count];
+			var adapterArray = new TriaLinkPciAdapter[adapters.Count];
 			if (adapters.Count > 0)
-				adapters.CopyTo(adapterf, 0);
-			return adapterf;
+				adapters.CopyTo(adapterArray, 0);
+			return adapterArray;
 		}
 
 		/// <summary>
