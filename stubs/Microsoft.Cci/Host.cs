@@ -1,5 +1,5 @@
 // Stand-in for the outside library Microsoft.Cci, written for this project over Mono.Cecil:
-// only the members the Tama compiler (022_Melbenex/src/Tama/Compiler) calls.
+// only the members the Tama compiler (src/tamac) calls.
 using System;
 using System.Collections.Generic;
 using System.Linq;
