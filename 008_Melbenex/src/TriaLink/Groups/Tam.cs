@@ -197,9 +197,6 @@ namespace Melbenex.TriaLink.Groups
                     throw new TriaLinkException("Station {0} already claimed by {1}.", station, station.Claimant);
                 }
 
-                // The claimant is recorded before the bus check, so a station rejected as remote
-                // stays claimed by this claimant after the exception.
-                station.Claimant = claimant;
                 // A left or right bus is accepted only for a station the group manager reports as
                 // local; a Local request skips this check entirely.
                 if (subordinateBus != SubBus.Local && !groupManager.IsLocalStation(station))
@@ -210,6 +207,9 @@ namespace Melbenex.TriaLink.Groups
                         subordinateBus.ToString().ToLowerInvariant());
                 }
 
+                // The claimant is recorded only after the bus check, so a station rejected as
+                // remote stays unclaimed.
+                station.Claimant = claimant;
                 // SubordinateBus is set last, only after every check has passed.
                 station.SubordinateBus = subordinateBus;
             }
