@@ -34,17 +34,17 @@ namespace Melbenex.TriaLink.IPTunnel.Packets {
         /// </summary>
         static class Word1 {
             /// <summary>
-            /// The sections are laid out in declaration order from the low bit: 1 + 5 + 3 + 8 + 7 +
-            /// 3 + 6 = 33 bits. Reordering or resizing any section moves every field after it.
+            /// The sections are laid out in declaration order from the low bit: 1 + 5 + 3 + 7 + 7 +
+            /// 3 + 6 = 32 bits. Reordering or resizing any section moves every field after it.
             /// </summary>
             public static readonly BitVector32.Section Response = CreateFlag();
             public static readonly BitVector32.Section Service = CreateSection(5);
             public static readonly BitVector32.Section Command = CreateSection(3);
             /// <summary>
-            /// The same 8 bits carry an error code in replies and a payload length in data packets;
+            /// The same 7 bits carry an error code in replies and a payload length in data packets;
             /// the packet type decides which applies.
             /// </summary>
-            public static readonly BitVector32.Section ErrorOrLength = CreateSection(8);
+            public static readonly BitVector32.Section ErrorOrLength = CreateSection(7);
             public static readonly BitVector32.Section Fragment = CreateSection(7);
             public static readonly BitVector32.Section Frame = CreateSection(3);
             public static readonly BitVector32.Section Connection = CreateSection(6);
