@@ -24,8 +24,8 @@ namespace Melbenex.TriaLink.Groups {
         }
 
         /// <summary>
-        /// Predefined keys carry a new empty set, so by reference equality two of them never
-        /// compare equal.
+        /// Predefined keys carry a new empty set, so two of them with the same address compare
+        /// equal.
         /// </summary>
         public AddresseeKey(byte address) : this(GroupOwnership.Predefined, address, new BitSet()) { }
 
@@ -51,9 +51,9 @@ namespace Melbenex.TriaLink.Groups {
                 return false;
             }
             var k2 = (AddresseeKey)obj;
-            // Member sets are compared by reference; two keys with equal but separate sets are
-            // different keys.
-            return this._ownership == k2._ownership && this._address == k2._address && this._memberSet == k2._memberSet;
+            // Member sets are compared by value; two keys with equal but separate sets are the
+            // same key.
+            return this._ownership == k2._ownership && this._address == k2._address && this._memberSet.Equals(k2._memberSet);
         }
 
         public static Boolean operator ==(AddresseeKey k1, AddresseeKey k2) => k1.Equals(k2);
