@@ -91,7 +91,7 @@ namespace Melbenex.Tam.Firmware
 		/// <param name="formatProvider">The format provider.</param>
 		/// <returns>A string that represents the current product name.</returns>
 		public override string ToString(string format, IFormatProvider formatProvider)
-			=> !(formatProvider is ProductFormatProvider) && FirmwareRelease == null
+			=> !(formatProvider is ProductFormatProvider) || FirmwareRelease == null
 				? Product.Name
 				: formatProvider.ToString(this, format, formatProvider);
 
