@@ -154,9 +154,9 @@ namespace Melbenex.Tam.Rlid19 {
             // their parent's staging tree.
             if (shadow == null && needsShadow) {
                 // The shadow is built with a null shadow of its own, so it references itself and
-                // is never committable. Its access keeps only the Write bit of the requested
+                // is never committable. Its access keeps only the Read bit of the requested
                 // access.
-                shadow = new HomingParameter(parent, null, offset, access & RegisterAccess.Write, browsableState, name, unit, "<Shadow>", tags);
+                shadow = new HomingParameter(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 // Shifts the live copy past the shadow so the two never overlap.
                 offset += shadow.SingleSize;
             }
@@ -501,8 +501,8 @@ namespace Melbenex.Tam.Rlid19 {
             // A shadow supplied by a parent is reused, so nested groups share one staging tree.
             if (shadow == null && needsShadow) {
                 // The shadow gets a null shadow, so it references itself and is not committable.
-                // Its access keeps only the Write bit.
-                shadow = new CurrentControllerParameter(parent, null, offset, access & RegisterAccess.Write, browsableState, name, unit, "<Shadow>", tags);
+                // Its access keeps only the Read bit.
+                shadow = new CurrentControllerParameter(parent, null, offset, access & RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
                 // Places the live copy past the shadow so their ranges never overlap.
                 offset += shadow.SingleSize;
             }

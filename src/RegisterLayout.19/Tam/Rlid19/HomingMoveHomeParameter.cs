@@ -36,7 +36,7 @@ namespace Melbenex.Tam.Rlid19 {
 		internal static HomingMoveHomeParameter CreateHomingMoveHomeParameter(global::Melbenex.Tam.Registers.RegisterComposite parent, HomingMoveHomeParameter shadow, bool needsShadow, uint offset, global::Melbenex.Tam.Registers.RegisterAccess access, global::System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params global::Melbenex.Tam.Registers.RegisterTagAttribute[] tags) {
 			// A new shadow is made only when none is supplied and one is requested.
 			if (shadow == null & needsShadow) {
-					shadow = new HomingMoveHomeParameter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Persistent, browsableState, name, unit, "<Shadow>", tags);
+					shadow = new HomingMoveHomeParameter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 					// Puts the live group directly after the shadow so their registers do not
 					// overlap.
 					offset += shadow.SingleSize;

@@ -34,7 +34,7 @@ namespace Melbenex.Tam.Rlid19 {
 		internal static HomingMoveParameter CreateHomingMoveParameter(global::Melbenex.Tam.Registers.RegisterComposite parent, HomingMoveParameter shadow, bool needsShadow, uint offset, global::Melbenex.Tam.Registers.RegisterAccess access, global::System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params global::Melbenex.Tam.Registers.RegisterTagAttribute[] tags) {
 			// A shadow is created only if none is given and one is requested.
 			if (shadow == null & needsShadow) {
-					shadow = new HomingMoveParameter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Persistent, browsableState, name, unit, "<Shadow>", tags);
+					shadow = new HomingMoveParameter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 					// The live group is placed after the shadow, offset by its SingleSize.
 					offset += shadow.SingleSize;
 			}

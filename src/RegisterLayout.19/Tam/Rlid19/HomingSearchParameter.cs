@@ -45,9 +45,9 @@ namespace Melbenex.Tam.Rlid19 {
 			// Only builds a shadow when none is supplied and one is wanted; a shadow supplied by
 			// the caller keeps the offset unchanged.
 			if (shadow == null & needsShadow) {
-					// The shadow keeps only the Persistent access bit and sits at the original
+					// The shadow keeps only the Read access bit and sits at the original
 					// offset.
-					shadow = new HomingSearchParameter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Persistent, browsableState, name, unit, "<Shadow>", tags);
+					shadow = new HomingSearchParameter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 					// Moves the live group past the shadow, so the two never overlap.
 					offset += shadow.SingleSize;
 			}

@@ -63,10 +63,10 @@ namespace Melbenex.Tam.Rlid19 {
 			// in by the caller is reused and the offset is left alone. The non-short-circuit &
 			// evaluates both operands, which gives the same result here for booleans.
 			if (shadow == null & needsShadow) {
-					// The shadow takes the requested offset and keeps only the Persistent bit of
+					// The shadow takes the requested offset and keeps only the Read bit of
 					// the access, and gets a null shadow of its own, so it never has a second
 					// shadow.
-					shadow = new MotorParameter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Persistent, browsableState, name, unit, "<Shadow>", tags);
+					shadow = new MotorParameter(parent, null, offset, access & global::Melbenex.Tam.Registers.RegisterAccess.Read, browsableState, name, unit, "<Shadow>", tags);
 					// The live group starts right after the shadow. For example, an offset of 100
 					// and a shadow SingleSize of 48 put the live group at 148.
 					offset += shadow.SingleSize;
