@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Reflection;
@@ -13,7 +14,7 @@ namespace Melbenex.Tam.Modules
         /// <summary>
         /// One instance per module type, kept for the process lifetime.
         /// </summary>
-        private static readonly IDictionary<Type, TamModuleInfo> Instances = new Dictionary<Type, TamModuleInfo>();
+        private static readonly IDictionary<Type, TamModuleInfo> Instances = new ConcurrentDictionary<Type, TamModuleInfo>();
 
         private readonly MethodInfo _isApplicableMethod;
         private readonly MethodInfo _isCompatibleMethod;
@@ -59,8 +60,8 @@ namespace Melbenex.Tam.Modules
         public static TamModuleInfo GetInstance(Type tamModuleType)
         {
             // Checks once without the lock and once with it, so each type is built only once while
-            // the common lookup stays fast. Reads outside the lock are not synchronized with
-            // writes made inside it.
+            // the common lookup stays fast. The concurrent dictionary keeps reads outside the lock
+            // safe while another thread writes inside it.
             if (!Instances.ContainsKey(tamModuleType))
             {
                 lock (Instances)
