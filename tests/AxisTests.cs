@@ -11,6 +11,7 @@ using Melbenex.Tam;
 using Melbenex.Tam.Configuration;
 using Melbenex.Tam.Modules;
 using Melbenex.Tam.Registers;
+using Melbenex.Tam.Requests;
 using Melbenex.TriaLink;
 using Melbenex.TriaLink.Adapter.Simulation;
 using Xunit;
@@ -58,6 +59,20 @@ namespace Melbenex.Tests {
 
 				SetState(axis, AxisState.Stop);
 				Assert.True(PollUntil(module, () => device.ReadDeviceState() == DeviceState.FaultPending), $"The drive is {device.ReadDeviceState()}.");
+			}
+		}
+
+		/// <summary>A drive switched off while its axis moves at constant velocity supersedes the pending move.</summary>
+		[Fact]
+		public void DriveRequestSupersedesAPendingAxisRequest() {
+			using (var topology = new TamTopology(null)) {
+				BootConfiguredAxis(topology, out var device);
+				var move = device.Axes[0].MoveVelocity(1);
+				Assert.True(move.WaitForExecuting((int)Timeout.TotalMilliseconds));
+				var switchOff = ((TamDevice)device).SwitchOff();
+				Assert.True(move.WaitForTermination((int)Timeout.TotalMilliseconds));
+				Assert.Equal(TamRequestResolution.Superseded, move.Termination);
+				Assert.Same(switchOff, move.Successor);
 			}
 		}
 

@@ -423,11 +423,11 @@ namespace Melbenex.Tam.Requests
                 var deviceRequest = transition.DeviceRequest;
                 if (deviceRequest != null)
                 {
-                    // A device error while not Operational counts as bad. The resolution is then
-                    // None, so older requests fall back to Superseded, and the None is passed on
-                    // to the sub observer as it stands.
+                    // A device error while not Operational counts as bad. Older requests end as
+                    // Superseded; the new request is resolved as Aborted when bad, else as
+                    // Fulfilled, as the axis requests below are.
                     var bad = transition.Errors.DeviceError != DeviceErrorIdentification.None && transition.States.DeviceState != DeviceState.Operational;
-                    var resolution = bad ? TamRequestResolution.None : TamRequestResolution.Fulfilled;
+                    var resolution = bad ? TamRequestResolution.Aborted : TamRequestResolution.Fulfilled;
                     var axesAndDevice = new List<RequestTracker>();
                     // Axis trackers are also superseded when the device leaves Operational or
                     // faults, because a device state change then takes down the axes' pending
@@ -446,7 +446,7 @@ namespace Melbenex.Tam.Requests
                         // skip if people terminate the device request 
                         if (!isSame && oldTracker.Request.WasAcceptedBefore(transition.Timestamp))
                         {
-                            Terminate(oldTracker.Request, UseThisOrDefault(resolution, TamRequestResolution.Superseded), deviceRequest);
+                            Terminate(oldTracker.Request, TamRequestResolution.Superseded, deviceRequest);
                         }
                     }
                     // This indexer assumes the destination of the device request has a sub
