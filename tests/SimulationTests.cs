@@ -44,6 +44,16 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>An absolute address whose host names no system of the topology is not found.</summary>
+		[Fact]
+		public void AddressOfAnUnknownHostIsNotFound() {
+			using (var topology = new TamTopology(null)) {
+				var adapter = Boot(topology).Station.Link.Adapter;
+				var address = new UriBuilder(adapter.Address) { Host = "otherhost" }.Uri;
+				Assert.Throws<ArgumentException>(() => topology.FindTamNode(address));
+			}
+		}
+
 		/// <summary>
 		/// A topology disposed at once ends the sleep prevention that it began (which fails under Mono) on the shared thread,
 		/// without a failure there: the shared context still takes work afterwards.

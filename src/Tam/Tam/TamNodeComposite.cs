@@ -151,10 +151,9 @@ namespace Melbenex.Tam {
 				} else {
 					// GENERAL
 					current = null;
-					// If no child's address is a base of the address, current is left at the last
-					// child rather than null, so the walk continues from there.
+					// If no child's address is a base of the address, current stays null and the
+					// host is not found.
 					foreach (ITamNode child in parent) {
-						current = child;
 						if (child.Address.IsBaseOf(address)) {
 							current = child;
 							break;
