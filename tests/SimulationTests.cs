@@ -68,6 +68,14 @@ namespace Melbenex.Tests {
 			owner.OperationCompleted();
 		}
 
+		/// <summary>Send on the shared context with no operation started still runs the delegate.</summary>
+		[Fact]
+		public void SendWithoutAStartedOperationRunsTheDelegate() {
+			var ran = false;
+			Melbenex.Threading.SimpleSynchronizationContext.GeneralOwner.Send(_ => ran = true, null);
+			Assert.True(ran);
+		}
+
 		static T At<T>(ITamDrive drive, string address) =>
 			(T)address.Split('/').Aggregate((IRegisterComponent)drive.Register, (composite, name) => ((RegisterComposite)composite)[name]);
 

@@ -261,7 +261,7 @@ namespace Melbenex.Threading {
             CheckMarshalledException();
             lock (_queue) {
                 // Without a running operation there is no thread to run the callback, and it is
-                // silently dropped.
+                // not queued: Post drops it silently, Send runs it itself.
                 if (!_operationCounter.Positive) return false;
                 _queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
                 _signal.Set();
@@ -288,7 +288,7 @@ namespace Melbenex.Threading {
                 } catch (Exception ex) {
                     failure = ex;
                 }
-            } else if (_operationCounter.Positive) {
+            } else {
                 using (var evh = new ManualResetEvent(false)) {
                     SendOrPostCallback wrapper = s => {
                         try {
@@ -299,8 +299,10 @@ namespace Melbenex.Threading {
                         evh.Set();
                     };
                     // Waits without a timeout; if Dispose clears the queue first, this call never
-                    // returns.
-                    if (Enqueue(wrapper, state)) evh.WaitOne();
+                    // returns. Without a started operation there is no worker to run the callback,
+                    // so it runs here on the calling thread.
+                    if (!Enqueue(wrapper, state)) wrapper(state);
+                    evh.WaitOne();
                 }
             }
             // A failure is wrapped the same way as a marshalled exception, keeping the original as

@@ -291,8 +291,8 @@ namespace Melbenex.Threading {
 			CheckMarshalledException();
 
 			lock (_queue) {
-				// When no operation has started, the callback is silently dropped; nothing runs
-				// it.
+				// When no operation has started, the callback is not queued: Post drops it
+				// silently, Send runs it itself.
 				if (!_operationCounter.Positive)
 					return false;
 				_queue.Enqueue(new KeyValuePair<SendOrPostCallback, object>(d, state));
@@ -322,7 +322,7 @@ namespace Melbenex.Threading {
 					failure = ex;
 				}
 
-			} else if (_operationCounter.Positive) {
+			} else {
 				using (var completed = new ManualResetEvent(false)) {
 					SendOrPostCallback callback =
 						s => {
@@ -336,8 +336,11 @@ namespace Melbenex.Threading {
 
 							completed.Set();
 						};
-					if (Enqueue(callback, state))
-						completed.WaitOne();
+					// Without a started operation there is no worker to run the callback, so it
+					// runs here on the calling thread.
+					if (!Enqueue(callback, state))
+						callback(state);
+					completed.WaitOne();
 				}
 			}
 			if (failure != null)
