@@ -54,6 +54,44 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>A fault acknowledge clears the drive's event only once the drive is Configured again, so the waiting command (and a setup after it) sees Configured.</summary>
+		[Fact]
+		public void FaultAcknowledgeClearsTheEventOnceConfigured() {
+			using (var topology = new TamTopology(null))
+			using (var deserializer = new Deserializer { TamReference = topology }) {
+				Assert.Null(deserializer.Load(ConfigurationPath).Errors);
+				var groups = SimulationFactory.FromConfiguration(deserializer.Configuration).ToList();
+				foreach (var group in groups) {
+					topology.ConnectTo(group.Key, group.ToArray());
+				}
+				var system = topology.Systems.Single();
+				system.Boot(TriaLinkBootMode.Initialize, true);
+				var drive = system.Adapters.Single().Links.Single().Stations.SelectMany(station => station.Devices).OfType<ITamDrive>().Single();
+				var simulated = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)groups.Single().Single().Link)[0];
+				simulated.ExternalError = true;
+				for (var i = 0; i < 50 && simulated.State != DeviceState.FaultReactionActive; i++) {
+					System.Threading.Thread.Sleep(20);
+				}
+				simulated.ExternalError = false;
+				for (var i = 0; i < 50 && simulated.State != DeviceState.FaultPending; i++) {
+					System.Threading.Thread.Sleep(20);
+				}
+				Assert.Equal(DeviceState.FaultPending, simulated.State);
+				// The state register at the moment the acknowledge is cleared (RegisterWritten is raised on the simulation's thread).
+				const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+				var eventOffset = (uint)typeof(SimulatedTriaLinkDeviceStation).GetField("_eventOffset", hidden).GetValue(simulated);
+				DeviceState? stateWhenCleared = null;
+				EventHandler<RegisterWrittenEventArgs> written = (sender, e) => {
+					if (stateWhenCleared == null && e.Offset == eventOffset && e.OldValue.AsInt32 == (int)DeviceEvent.ResetFault && e.NewValue.AsInt32 == 0) {
+						stateWhenCleared = simulated.State;
+					}
+				};
+				typeof(SimulatedTriaLinkDeviceStation).GetEvent("RegisterWritten", hidden).GetAddMethod(true).Invoke(simulated, new object[] { written });
+				drive.ResetFault();
+				Assert.Equal(DeviceState.ReadyToSwitchOn, stateWhenCleared);
+			}
+		}
+
 		/// <summary>
 		/// A topology disposed at once ends the sleep prevention that it began (which fails under Mono) on the shared thread,
 		/// without a failure there: the shared context still takes work afterwards.

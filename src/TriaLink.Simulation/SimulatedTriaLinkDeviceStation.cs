@@ -825,15 +825,14 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 				break;
 
 			case DeviceState.FaultPending:
-				// The fault is acknowledged by clearing the event directly, and consumeEvent stays
-				// false so the event is not cleared a second time after the state write.
+				// The fault acknowledge is consumed after the state write, so a caller waiting for
+				// the event sees Configured.
 				if (deviceEvent == DeviceEvent.ResetFault)
 				{
 					Error = DeviceErrorIdentification.None;
 					_nextDeviceState = DeviceState.ReadyToSwitchOn;
 					_indicateStateChange = true;
-					Event = DeviceEvent.None;
-					consumeEvent = false;
+					consumeEvent = true;
 				}
 				else
 				{
