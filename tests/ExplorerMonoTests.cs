@@ -500,6 +500,19 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>Text appended to a log box (as the progress dialog's) while part of it is selected takes the given style; the selected text keeps its own.</summary>
+		[Fact]
+		public void AppendedLogTextTakesItsFontStyle() {
+			using (var box = new RichTextBox { Text = "old" }) {
+				box.Select(0, 3);
+				Melbenex.Windows.Forms.FormsExtensions.AppendText(box, "new", System.Drawing.Color.Red, System.Drawing.FontStyle.Bold);
+				box.Select(0, 3);
+				Assert.False(box.SelectionFont.Bold);
+				box.Select(3, 3);
+				Assert.True(box.SelectionFont.Bold);
+			}
+		}
+
 		/// <summary>Plots loaded from an axis template while the Scope tab is hidden show their whole name once the tab is shown.</summary>
 		[Fact]
 		public void ScopeTabShownAfterATemplateLoadFitsThePlotNames() {

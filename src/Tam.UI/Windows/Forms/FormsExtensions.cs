@@ -91,9 +91,9 @@ namespace Melbenex.Windows.Forms {
 				var oldFont = box.Font;
 				{
 					var newFont = new Font(oldFont, fontStyle);
-					box.SelectionFont = newFont;
 					box.SelectionStart = box.TextLength;
 					box.SelectionLength = 0;
+					box.SelectionFont = newFont;
 					box.SelectionColor = color;
 					box.AppendText(text);
 					box.SelectionColor = box.ForeColor;
