@@ -17,9 +17,9 @@ namespace Melbenex.Tam.Periphery {
 		public IConvertible Value { get; set; }
 
 		/// <summary>
-		/// Gets a value indicating whether the cached value is the default.
+		/// Gets a value indicating whether the entry is the default, on a register of the null device.
 		/// </summary>
-		public bool IsDefault => Equals(Register, Value);
+		public bool IsDefault => Register.Device.Identification == PeripheryDeviceIdentification.None;
 
 		/// <summary>
 		/// Gets the periphery layout of the register.
