@@ -21,7 +21,7 @@ namespace Melbenex.Tam.Rlid1 {
 			var registers = result.registers;
 			var i = 0;
 			registers[i++] = Axis.CreateAxis(parent, shadow == null ? null : shadow[0], needsShadow, offset + 0, access, browsableState, "Axis1", null, "Axes data for axis 1");
-			registers[i++] = Axis.CreateAxis(parent, shadow == null ? null : shadow[1], needsShadow, offset + 2, access, browsableState, "Axis2", null, "Axes data for axis 2");
+			registers[i++] = Axis.CreateAxis(parent, shadow == null ? null : shadow[1], needsShadow, offset + 14, access, browsableState, "Axis2", null, "Axes data for axis 2");
 			return result;
 		}
 
