@@ -177,5 +177,15 @@ namespace Melbenex.Tests {
 				Assert.Equal(3, inputs.ControlCount);
 			}
 		}
+
+		/// <summary>The safe function configurations of a safety monitor at index 5 take that index from their monitor.</summary>
+		[Fact]
+		public void SubDevicesTakeTheIndexOfTheirDevice() {
+			using (var topology = new TamTopology(null)) {
+				var monitor = (SafetyIIMonitorDevice)Activator.CreateInstance(typeof(SafetyIIMonitorDevice), BindingFlags.NonPublic | BindingFlags.Instance, null, new object[] { Boot(topology).Station.Periphery, 5, "Safety" }, null);
+				monitor.AddSafeFunctionsToDevice();
+				Assert.Equal(5, monitor.SafeFunctions[1][10].Index);
+			}
+		}
 	}
 }

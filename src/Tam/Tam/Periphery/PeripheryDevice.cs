@@ -34,6 +34,7 @@ namespace Melbenex.Tam.Periphery
 			Layout = layout ?? throw new ArgumentNullException(nameof(layout));
 			Identification = identification;
 			SubAddress = subaddress;
+			Index = (int)(subaddress >> LOCAL_BUS_INDEX_SHIFT);
 			Name = name;
 			Description = description;
 		}
