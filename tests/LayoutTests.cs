@@ -28,6 +28,14 @@ namespace Melbenex.Tests {
 			Assert.Equal(46856u, Find(SimulatedRegisters(17), "Sentinel").Offset);
 		}
 
+		/// <summary>The axis signals of layout 1 hold the diagnostic signals that they name.</summary>
+		[Fact]
+		public void Layout1AxisSignalsHoldTheirDiagnostic() {
+			var signals = Find(SimulatedRegisters(1), "Axes/Axes[1]/Signals");
+			var diagnostic = (RegisterComposite)signals.GetType().GetProperty("Diagnostic").GetValue(signals);
+			Assert.Equal(new[] { "Min", "Max" }, ((RegisterComposite)diagnostic["MinMaxPhaseCurrents"]).Select(register => register.Name));
+		}
+
 		static TamDeviceConfiguration SaveAndLoad(uint registerLayoutId, params (string Address, string Type, string Value)[] registers) {
 			var device = new TamDeviceConfiguration { RegisterLayoutId = registerLayoutId, Registers = new RegisterCompositeConfiguration() };
 			foreach (var (address, type, value) in registers)

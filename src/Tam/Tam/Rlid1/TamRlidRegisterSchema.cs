@@ -88,6 +88,12 @@ namespace Melbenex.Tam.Rlid1 {
 				System.Array.Empty<Melbenex.Tam.Registers.RegisterTagAttribute>()
 			);
 			AddComponent(optionModule);
+			var diagnostic = AxisDiagnosticSignals.CreateAxisDiagnosticSignals(this, createShadow ? shadow.Diagnostic : null, createShadow, ComponentOffset, access & Melbenex.Tam.Registers.RegisterAccess.ReadWriteNonPersistent,
+				System.ComponentModel.EditorBrowsableState.Always,
+				nameof(Diagnostic), "-", "Diagnostic information",
+				System.Array.Empty<Melbenex.Tam.Registers.RegisterTagAttribute>()
+			);
+			AddComponent(diagnostic);
 		}
 		internal static AxisSignals CreateAxisSignals(Melbenex.Tam.Registers.RegisterComposite parent, AxisSignals shadow, bool needsShadow, uint offset, Melbenex.Tam.Registers.RegisterAccess access, global::System.ComponentModel.EditorBrowsableState browsableState, string name, string unit, string description, params Melbenex.Tam.Registers.RegisterTagAttribute[] tags) {
 			if (shadow == null && needsShadow) {
