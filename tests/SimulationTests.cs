@@ -57,17 +57,11 @@ namespace Melbenex.Tests {
 		/// <summary>A fault acknowledge clears the drive's event only once the drive is Configured again, so the waiting command (and a setup after it) sees Configured.</summary>
 		[Fact]
 		public void FaultAcknowledgeClearsTheEventOnceConfigured() {
-			using (var topology = new TamTopology(null))
-			using (var deserializer = new Deserializer { TamReference = topology }) {
-				Assert.Null(deserializer.Load(ConfigurationPath).Errors);
-				var groups = SimulationFactory.FromConfiguration(deserializer.Configuration).ToList();
-				foreach (var group in groups) {
-					topology.ConnectTo(group.Key, group.ToArray());
-				}
-				var system = topology.Systems.Single();
-				system.Boot(TriaLinkBootMode.Initialize, true);
-				var drive = system.Adapters.Single().Links.Single().Stations.SelectMany(station => station.Devices).OfType<ITamDrive>().Single();
-				var simulated = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)groups.Single().Single().Link)[0];
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
+				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", hidden).GetValue(drive.Station.Link.Adapter);
+				var simulated = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0];
 				simulated.ExternalError = true;
 				for (var i = 0; i < 50 && simulated.State != DeviceState.FaultReactionActive; i++) {
 					System.Threading.Thread.Sleep(20);
@@ -78,7 +72,6 @@ namespace Melbenex.Tests {
 				}
 				Assert.Equal(DeviceState.FaultPending, simulated.State);
 				// The state register at the moment the acknowledge is cleared (RegisterWritten is raised on the simulation's thread).
-				const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
 				var eventOffset = (uint)typeof(SimulatedTriaLinkDeviceStation).GetField("_eventOffset", hidden).GetValue(simulated);
 				DeviceState? stateWhenCleared = null;
 				EventHandler<RegisterWrittenEventArgs> written = (sender, e) => {
