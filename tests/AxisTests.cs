@@ -89,6 +89,27 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>A homing stopped with the Module tab's Stop button ends the homer once the Tama program is idle: the module reports the axis state again.</summary>
+		[Fact]
+		public void StoppedHomingHandsTheAxisBack() {
+			using (var topology = new TamTopology(null)) {
+				var module = BootConfiguredAxis(topology, out var device);
+				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(device.Station.Link.Adapter);
+				var drive = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0];
+				// A loaded homing program that runs until it is told to stop.
+				drive.TamaAsynchronousVMState = TamaVirtualMachineState.Operational;
+				drive.TamaAsynchronousMainState = 1;
+				module.HomingEngine = HomingEngine.AsynchronousTama;
+				module.ApplyParameters(false);
+				module.Home();
+				Assert.True(PollUntil(module, () => TamaControlState.Homing.Equals(module.State)), $"The axis is {module.State}.");
+				module.Stop();
+				Assert.True(PollUntil(module, () => TamaControlState.CancelingHoming.Equals(module.State)), $"The axis is {module.State}.");
+				drive.TamaAsynchronousMainState = 0;
+				Assert.True(PollUntil(module, () => AxisState.Standstill.Equals(module.State)), $"The axis is {module.State}.");
+			}
+		}
+
 		/// <summary>The Coupling Manager couples axis 0 to axis 0 of a second simulated drive: the coupled motion keeps running.</summary>
 		[Fact]
 		public void CouplingManagerCouplesToASecondDrive() {

@@ -50,7 +50,7 @@ namespace Melbenex.Tam.Modules {
                             break;
                         case TamaControlState.CancelingHoming:
                             if (_stateRetriever(_listener.States) == 0)
-                                _state = TamaControlState.Enabled;
+                                _state = TamaControlState.Done;
                             break;
                     }
                 }
