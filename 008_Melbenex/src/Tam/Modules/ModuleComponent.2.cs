@@ -274,14 +274,15 @@ namespace Melbenex.Tam.Modules {
         /// In either case, <see cref="OnApplyParameters"/> will be called to perform the actual (implementation-specific) application.</param>
         /// <returns>True if at least one parameter forced (re-)assignment, false if no change was forced, but k.o. criteria are allowed for subsequent processing.</returns>
         public bool ApplyParameters(bool force) {
+            // The individual parameters are applied before OnApplyParameters, as in the other
+            // overload; the result is true if any Apply returned non-null.
+            bool result = parametersByName == null ? false : (from param in parametersByName.Values where !param.Applied || force select param).Count(param => param.Apply(this, force) != null) > 0;
             // Application is serialized on the register root, so several components sharing one
             // root do not apply at the same time.
             if (parametersByName != null)
                 lock (mappedRegisterRoot ?? (object)parametersByName)
                     OnApplyParameters(); // Propagation to children is handled on OnModuleComponentChanged, which is raised by Apply().
-            // OnApplyParameters runs before the individual parameters are applied; the result is
-            // true if any Apply returned non-null.
-            return parametersByName == null ? false : (from param in parametersByName.Values where !param.Applied || force select param).Count(param => param.Apply(this, force) != null) > 0;
+            return result;
         }
 
         // See IModuleComponent.ApplyParameters.
