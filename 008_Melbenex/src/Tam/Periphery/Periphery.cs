@@ -226,8 +226,8 @@ namespace Melbenex.Tam.Periphery
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PeripheryRegistersToCsharp.xsl", "24974")]
         public PacketFeederActivities Activity {
-            get { return (PacketFeederActivities)((rawValue >> 1) & 0x7u); }
-            set { rawValue = (rawValue & ~(0x7u << 1)) | (((uint)(value) << 1) & (0x7u << 1)); }
+            get { return (PacketFeederActivities)(rawValue & 0xFu); }
+            set { rawValue = (rawValue & ~0xFu) | (((uint)value) & 0xFu); }
         }
         /// <summary>
         /// Gets or sets the ClearFifoError.
@@ -235,12 +235,12 @@ namespace Melbenex.Tam.Periphery
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PeripheryRegistersToCsharp.xsl", "24974")]
         public bool ClearFifoError {
-            get { return (rawValue & 0x1u) != 0; }
+            get { return (rawValue & 0x20u) != 0; }
             set {
                 if (value)
-                    rawValue |= 0x1u;
+                    rawValue |= 0x20u;
                 else
-                    rawValue &= ~0x1u;
+                    rawValue &= ~0x20u;
             }
         }
         /// <summary>
@@ -374,8 +374,8 @@ namespace Melbenex.Tam.Periphery
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PeripheryRegistersToCsharp.xsl", "24974")]
         public PacketFeederActivities Activity {
-            get { return (PacketFeederActivities)((rawValue >> 1) & 0x7u); }
-            set { rawValue = (rawValue & ~(0x7u << 1)) | (((uint)(value) << 1) & (0x7u << 1)); }
+            get { return (PacketFeederActivities)(rawValue & 0xFu); }
+            set { rawValue = (rawValue & ~0xFu) | (((uint)value) & 0xFu); }
         }
         /// <summary>
         /// Gets or sets the IsDone.
@@ -383,12 +383,12 @@ namespace Melbenex.Tam.Periphery
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PeripheryRegistersToCsharp.xsl", "24974")]
         public bool IsDone {
-            get { return (rawValue & 0x8u) != 0; }
+            get { return (rawValue & 0x10u) != 0; }
             set {
                 if (value)
-                    rawValue |= 0x8u;
+                    rawValue |= 0x10u;
                 else
-                    rawValue &= ~0x8u;
+                    rawValue &= ~0x10u;
             }
         }
         /// <summary>
@@ -397,12 +397,12 @@ namespace Melbenex.Tam.Periphery
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PeripheryRegistersToCsharp.xsl", "24974")]
         public bool ClearFifoError {
-            get { return (rawValue & 0x1u) != 0; }
+            get { return (rawValue & 0x20u) != 0; }
             set {
                 if (value)
-                    rawValue |= 0x1u;
+                    rawValue |= 0x20u;
                 else
-                    rawValue &= ~0x1u;
+                    rawValue &= ~0x20u;
             }
         }
         /// <summary>
@@ -411,12 +411,12 @@ namespace Melbenex.Tam.Periphery
         /// </summary>
         [System.CodeDom.Compiler.GeneratedCodeAttribute("PeripheryRegistersToCsharp.xsl", "24974")]
         public bool HasFifoError {
-            get { return (rawValue & 0x2u) != 0; }
+            get { return (rawValue & 0x40u) != 0; }
             set {
                 if (value)
-                    rawValue |= 0x2u;
+                    rawValue |= 0x40u;
                 else
-                    rawValue &= ~0x2u;
+                    rawValue &= ~0x40u;
             }
         }
         /// <summary>
