@@ -6,6 +6,14 @@ namespace Melbenex.Tam.Periphery {
 	public abstract class PeripherySubDevice : PeripheryDevice {
 
 		/// <summary>
+		/// Initializes a new instance of the <see cref="PeripherySubDevice"/> class.
+		/// </summary>
+		/// <param name="parentDevice">The parent device.</param>
+		protected PeripherySubDevice(PeripheryDevice parentDevice) {
+			ParentDevice = parentDevice;
+		}
+
+		/// <summary>
 		/// Gets the parent of this device.
 		/// </summary>
 		public PeripheryDevice ParentDevice { get; }
