@@ -114,6 +114,16 @@ namespace Melbenex.Tests {
 		}
 
 		[Fact]
+		public void TheMaximalStackSizeDoesNotDependOnWhichArmOfAConditionalIsJumpedTo() {
+			// Both programs hold a, b and the deeper arm x * (y + z) on the stack at once; only the arm the branch jumps to differs.
+			string MaximalStackSize(string condition) {
+				Assert.Equal(0, RunTamac(Header + "static int G(int a, int b, int v) { return v; } [TamaTask(Task.AsynchronousMain)] static void Run() { int a = 1, b = 2, c = Register.Tama.Variables.GenPurposeIntVar0, x = 3, y = 4, z = 5; Register.Tama.Variables.GenPurposeIntVar1 = G(a, b, " + condition + "); } } }", out var folder, out _));
+				return File.ReadLines(Path.Combine(folder, "Program.T.P.asm")).Single(line => line.Contains("Maximal stack size"));
+			}
+			Assert.Equal(MaximalStackSize("c > 0 ? x * (y + z) : x"), MaximalStackSize("c <= 0 ? x : x * (y + z)"));
+		}
+
+		[Fact]
 		public void RejectsAConstructTheMachineLacks() {
 			var exitCode = RunTamac(Header + "[TamaTask(Task.AsynchronousMain)] static void Run() { object o = new object(); Register.Tama.Variables.GenPurposeVar1 = o.GetHashCode(); } } }", out var folder, out var errors);
 			Assert.Equal(1, exitCode);

@@ -513,8 +513,10 @@ namespace Melbenex.Tama.Compiler {
 					this.stacks.Add(location, stack);
 					// Enumerating a Stack yields top first, and constructing from an enumerable
 					// pushes in order. Reversing keeps the original order, so the visit works on a
-					// copy while the stored snapshot stays unchanged.
+					// copy while the stored snapshot stays unchanged. The size is counted from the
+					// snapshot, as the path simulated before may have ended at another height.
 					this.evalStack = new Stack<object>(stack.Reverse());
+					this.currentStackSize = stack.OfType<ITypeReference>().Aggregate(0u, (size, type) => size + MethodConverter.GetSizeOfType(type));
 					this.Visit(operation);
 				}
 			}
