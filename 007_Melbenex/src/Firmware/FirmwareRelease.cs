@@ -40,11 +40,17 @@ namespace Melbenex.Firmware {
         /// <returns>A deserialized instance.</returns>
         /// <exception cref="ArgumentException"><paramref name="family"/> is not a valid firmware predecessor.</exception>
         public static IFirmwareRelease Create(int version, string family) {
-            // Unpacks bits 20 and up as major, bits 9 to 19 as minor and bits 0 to 8 as patch;
-            // 0x100203 gives 1.1.3.
-            return Create(
-                new SemanticVersion(version >> 20, version >> 9 & 0x7ff, version & 0x1ff),
-                family);
+            // A major in bits 27 and up is the semantic layout of SemanticFirmwareRelease.Serialize,
+            // unpacked as it packs; any other value unpacks bits 20 and up as major, bits 9 to 19
+            // as minor and bits 0 to 8 as patch; 0x100203 gives 1.1.3.
+            return version >> 27 != 0
+                ? Create(
+                    new SemanticVersion(version >> 27 & 0x1f, version >> 18 & 0x1ff, version >> 4 & 0xff,
+                        SemanticVersionExtensions.Prereleases[version >> 12 & 0x3f], null),
+                    family)
+                : Create(
+                    new SemanticVersion(version >> 20, version >> 9 & 0x7ff, version & 0x1ff),
+                    family);
         }
 
         /// <summary>Try to parse a string representation of a version.</summary>
