@@ -538,5 +538,19 @@ namespace Melbenex.Tests {
 				Assert.InRange(widths[0], widths[1], int.MaxValue);
 			}
 		}
+
+		/// <summary>A register grid of more than one hundred values keeps showing them on every refresh.</summary>
+		[Fact]
+		public void RegisterGridOfManyValuesIsReadAgainOnTheNextRefresh() {
+			using (var topology = new TamTopology(null))
+			using (var cache = new RegisterGridCache()) {
+				var floats = ((Melbenex.Tam.Rlid17.Register)SimulatedSystem.Boot(topology).Register).Application.Parameters.Floats;
+				cache.CreateRegisterLists(floats, floats.Cast<IRegisterComponent>().ToList());
+				cache.ReadRowValues();
+				Assert.Equal(256, cache.PopValues()[0].Count);
+				cache.ReadRowValues();
+				Assert.Equal(256, cache.PopValues()[0]?.Count);
+			}
+		}
 	}
 }

@@ -61,7 +61,7 @@ namespace Melbenex.Tam.Registers {
 
         /// <summary>
         /// The caller holds ListGate. The array is copied to a local first, because
-        /// CreateRegisterLists and ReadRowValues may set the field to null.
+        /// CreateRegisterLists may set the field to null.
         /// </summary>
         private bool IsCurrentlyCommitting {
             get {
@@ -294,15 +294,6 @@ namespace Melbenex.Tam.Registers {
                 // away, so stale values never reach the grid.
                 if (actualValueList == _actualValueRegisterList) {
                     _registerValues = new IList[] { actualValues, cachedValues, converterActualValues, converterCachedValues };
-                    var resultCount = (actualValues?.Count ?? 0) + (converterActualValues?.Count ?? 0);
-                    // With more than 100 values, the lists are dropped after this read. Later
-                    // reads then produce empty results until CreateRegisterLists runs again. For
-                    // example, 80 actual values plus 30 converter values give 110.
-                    if (resultCount > 100) {
-                        _actualValueRegisterList = null;
-                        _committableRegisters = null;
-                        _registersWithConverters = null;
-                    }
                 }
             }
         }
