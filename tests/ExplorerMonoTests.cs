@@ -552,5 +552,26 @@ namespace Melbenex.Tests {
 				Assert.Equal(256, cache.PopValues()[0]?.Count);
 			}
 		}
+
+		/// <summary>The setup protection password is the one entered in the credential dialog's password box.</summary>
+		[Fact]
+		public void SetupProtectionPasswordIsTheEnteredPassword() {
+			using (var protector = new SetupProtector())
+			using (var watch = new System.Windows.Forms.Timer { Interval = 100 }) {
+				// Fills in the credential dialog and confirms it.
+				watch.Tick += (sender, e) => {
+					foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Text == "Melbenex_TamUI_SetupProtection").ToList()) {
+						var boxes = dialog.Controls[0].Controls.OfType<TextBox>().ToList();
+						boxes[0].Text = "operator";
+						boxes[1].Text = "secret";
+						dialog.DialogResult = DialogResult.OK;
+					}
+				};
+				watch.Start();
+				var args = new object[] { null };
+				Assert.True((bool)typeof(SetupProtector).GetMethod("TryGetPassword", Any).Invoke(protector, args));
+				Assert.Equal("secret", args[0]);
+			}
+		}
 	}
 }

@@ -112,9 +112,8 @@ namespace Melbenex.Tam.UI {
 
 		bool TryGetPassword(out string password) {
 			if (_credentialDialog.ShowDialog() == DialogResult.OK) {
-				// The user name and password are concatenated into one secret, so both fields
-				// together form the device password.
-				password = _credentialDialog.UserName + _credentialDialog.Password;
+				// Only the password goes to the devices, not the user name.
+				password = _credentialDialog.Password;
 				return true;
 			}
 			password = string.Empty;
