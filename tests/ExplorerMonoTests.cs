@@ -553,6 +553,26 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>A failure whose message has braces is shown with its message as it is.</summary>
+		[Fact]
+		public void FailureWithBracesInItsMessageIsShown() {
+			var shown = new List<string>();
+			using (var form = new Form())
+			using (var watch = new System.Windows.Forms.Timer { Interval = 100 }) {
+				// Closes the message box, keeping its text.
+				watch.Tick += (sender, e) => {
+					foreach (var box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList()) {
+						shown.Add(Field<string>(box, "msgbox_text"));
+						box.Close();
+					}
+				};
+				watch.Start();
+				form.Show();
+				Melbenex.Windows.Forms.FormsExtensions.ShowFailure(form, "Loading", new Exception("Unexpected element {Axis}."));
+				Assert.Equal(new[] { "Unexpected element {Axis}." }, shown);
+			}
+		}
+
 		/// <summary>The setup protection password is the one entered in the credential dialog's password box.</summary>
 		[Fact]
 		public void SetupProtectionPasswordIsTheEnteredPassword() {

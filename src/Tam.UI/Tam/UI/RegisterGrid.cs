@@ -1039,7 +1039,7 @@ internal sealed partial class RegisterGrid: UserControl
 			catch (TamException ex)
 			{
 				this.ShowLogMessage(TraceEventType.Error, "TAM explorer error",
-					ex.FullMessage() + " Refresh the registers in order to show the actual values.");
+					"{0} Refresh the registers in order to show the actual values.", ex.FullMessage());
 			}
 		}
 		if (isPreparable)

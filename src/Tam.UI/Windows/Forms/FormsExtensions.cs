@@ -229,9 +229,9 @@ namespace Melbenex.Windows.Forms {
 		/// <param name="fatal">if set to <c>true</c> [fatal]. </param>
 		/// <param name="suppressLog">if set to <c>true</c> [suppress log]. </param>
 		public static void ShowFailure(this IWin32Window control, string title, Exception failure, bool fatal = false, bool suppressLog = false) {
-			// The message is passed as the format string with no arguments.
+			// The message is passed as the format's one argument, so braces in it are shown as they are.
 			control.ShowLogMessage(suppressLog ? TraceEventType.Transfer : fatal ? TraceEventType.Critical : TraceEventType.Error,
-				title, failure.FullMessage());
+				title, "{0}", failure.FullMessage());
 		}
 
 		/// <summary> Queries a control to invoke a delegate and gets the delegate return value. </summary>

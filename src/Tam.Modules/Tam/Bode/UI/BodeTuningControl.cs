@@ -126,7 +126,7 @@ namespace Melbenex.Tam.Bode.UI {
 				// load.
 				settings.SetLastPath(Melbenex.Configuration.Workspace.MeasurementArtifactType, System.IO.Path.GetDirectoryName(paths.First()));
 				if (warnings != null) {
-					owner.ShowLogMessage(TraceEventType.Error, "Loading Bode Plot", warnings.ToString());
+					owner.ShowLogMessage(TraceEventType.Error, "Loading Bode Plot", "{0}", warnings.ToString());
 					return false;
 				}
 				return true;
