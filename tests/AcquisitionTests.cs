@@ -155,6 +155,22 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>An asynchronous acquire whose acquisition refuses the duration with another exception than an AcquisitionException reports it to the callback as one.</summary>
+		[Fact]
+		public void AsyncAcquireReportsAFailureOfAnotherType() {
+			using (var topology = new TamTopology(null)) {
+				var variable = Find<ITamReadonlyRegister<uint>>(Boot(topology).Register, "Timestamp").CreateVariable();
+				using (var acquisition = TamAcquisition.Create(variable))
+				using (var completed = new ManualResetEventSlim()) {
+					Melbenex.Acquisitions.AcquisitionException failure = null;
+					Melbenex.Acquisitions.AcquisitionExtensions.AcquireAsync(acquisition, TimeSpan.Zero, (hasMore, ex) => { failure = ex; completed.Set(); });
+
+					Assert.True(completed.Wait(TimeSpan.FromSeconds(5)));
+					Assert.IsType<ArgumentOutOfRangeException>(failure.InnerException);
+				}
+			}
+		}
+
 		/// <summary>Synchronized variables keep each sample at its time, also where the first one starts between another's samples.</summary>
 		[Fact]
 		public void SynchronizedSamplesKeepTheirTimeWhenTheFirstVariableStartsLater() {

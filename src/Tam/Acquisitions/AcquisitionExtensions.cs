@@ -10,8 +10,8 @@ namespace Melbenex.Acquisitions {
 
 		/// <summary>
 		/// The operation is created on the calling thread so that completion is posted back to that
-		/// thread's synchronization context. Only AcquisitionException is caught and reported, and
-		/// then hasMore is passed as true.
+		/// thread's synchronization context. A failure is reported as an AcquisitionException (any
+		/// other exception wrapped in one), and then hasMore is passed as true.
 		/// </summary>
 		private static void AcquireAsync(Func<TimeSpan, bool> acquirer, TimeSpan duration, AcquireFuture onCompleted) {
 			var op = AsyncOperationManager.CreateOperation(null);
@@ -20,9 +20,10 @@ namespace Melbenex.Acquisitions {
 					var hasMore = acquirer.EndInvoke(asyncResult);
 					if (onCompleted != null)
 						op.PostOperationCompleted(unused => onCompleted(hasMore, null), null);
-				} catch (AcquisitionException exception) {
+				} catch (Exception exception) {
+					var failure = exception as AcquisitionException ?? new AcquisitionException(exception.Message, exception);
 					if (onCompleted != null)
-						op.PostOperationCompleted(unused => onCompleted(true, exception), null);
+						op.PostOperationCompleted(unused => onCompleted(true, failure), null);
 				}
 			}, null);
 		}

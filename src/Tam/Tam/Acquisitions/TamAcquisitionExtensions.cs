@@ -24,14 +24,15 @@ namespace Melbenex.Tam.Acquisitions {
 				trigger,
 				asyncResult => {
 					try {
-						// EndInvoke rethrows whatever the acquirer threw. Only
-						// AcquisitionException is turned into a callback. When onCompleted is
-						// null, the result is dropped.
+						// EndInvoke rethrows whatever the acquirer threw; an exception of another
+						// type than AcquisitionException is wrapped in one for the callback. When
+						// onCompleted is null, the result is dropped.
 						var hasMore = acquirer.EndInvoke(asyncResult);
 						if (onCompleted != null)
 							op.PostOperationCompleted(unused => onCompleted(hasMore, null), null);
-					} catch (AcquisitionException ex) {
+					} catch (Exception exception) {
 						// A failed acquisition reports hasMore as true along with the exception.
+						var ex = exception as AcquisitionException ?? new AcquisitionException(exception.Message, exception);
 						if (onCompleted != null)
 							op.PostOperationCompleted(unused => onCompleted(true, ex), null);
 					}
