@@ -11,6 +11,18 @@ namespace Melbenex.Acquisitions {
     [Serializable]
     public sealed class AcquisitionException : Exception {
 
+        /// <summary>
+        /// Initializes a new instance of this class.
+        /// </summary>
+        public AcquisitionException() {
+        }
+
+        /// <summary>
+        /// Wraps a failure of another type, so that it can be reported where an acquisition failure is expected.
+        /// </summary>
+        public AcquisitionException(string message, Exception inner) : base(message, inner) {
+        }
+
         #region Serializable
 
         /// <summary>

@@ -35,11 +35,11 @@ namespace Melbenex.Acquisitions {
                 var hasMore = false;
                 AcquisitionException failure = null;
                 try {
-                    // An AcquisitionException turns into the failure argument, and hasMore then
-                    // stays false.
+                    // A failure turns into the failure argument, wrapped in an
+                    // AcquisitionException if of another type, and hasMore then stays false.
                     hasMore = acquirer.EndInvoke(asyncResult);
-                } catch (AcquisitionException ex) {
-                    failure = ex;
+                } catch (Exception ex) {
+                    failure = ex as AcquisitionException ?? new AcquisitionException(ex.Message, ex);
                 }
                 // Posts through the captured context so onCompleted runs on the caller's thread,
                 // for example a UI thread, when one exists.

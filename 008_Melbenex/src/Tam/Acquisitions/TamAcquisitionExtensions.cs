@@ -264,13 +264,14 @@ namespace Melbenex.Tam.Acquisitions {
 			var op = AsyncOperationManager.CreateOperation(null);
 			void OnAcquisitionCompleted(IAsyncResult asyncResult) {
 				try {
-					// Only AcquisitionException is converted into a callback. Any other exception
-					// escapes on the worker thread and onCompleted is never called.
+					// Any exception is converted into a callback; one of another type is wrapped
+					// in an AcquisitionException.
 					var hasMore = acquirer.EndInvoke(asyncResult);
 					op.PostOperationCompleted(unused => onCompleted(hasMore, null), null);
-				} catch(AcquisitionException ex) {
+				} catch(Exception exception) {
 					// A failed acquisition still reports through onCompleted, passing the
 					// exception's Succeeded flag as the first argument.
+					var ex = exception as AcquisitionException ?? new AcquisitionException(exception.Message, exception);
 					op.PostOperationCompleted(unused => onCompleted(ex.Succeeded, ex), null);
 				}
 			}
@@ -312,7 +313,8 @@ namespace Melbenex.Tam.Acquisitions {
 				try {
 					var hasMore = acquirer.EndInvoke(asyncResult);
 					op.PostOperationCompleted(unused => onCompleted(hasMore, null), null);
-				} catch(AcquisitionException ex) {
+				} catch(Exception exception) {
+					var ex = exception as AcquisitionException ?? new AcquisitionException(exception.Message, exception);
 					op.PostOperationCompleted(unused => onCompleted(ex.Succeeded, ex), null);
 				}
 			}
@@ -336,8 +338,8 @@ namespace Melbenex.Tam.Acquisitions {
 			var tcs = new TaskCompletionSource<bool>();
 
 			Func<TimeSpan, ITamTrigger, bool> acquirer = (d, t) => acquisition.Acquire(d, t);
-			// Unlike the callback overloads, every exception is forwarded to the task, so awaiting
-			// always either completes or faults.
+			// Every exception is forwarded to the task as it is, so awaiting always either
+			// completes or faults.
 			void OnAcquisitionCompleted(IAsyncResult asyncResult) {
 				try {
 					tcs.SetResult(acquirer.EndInvoke(asyncResult));
