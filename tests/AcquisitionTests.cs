@@ -171,6 +171,22 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>An asynchronous disable whose acquisition fails with another exception than an AcquisitionException (here: it is disposed) reports it to the callback as one.</summary>
+		[Fact]
+		public void AsyncDisableReportsAFailureOfAnotherType() {
+			using (var topology = new TamTopology(null))
+			using (var completed = new ManualResetEventSlim()) {
+				var variable = Find<ITamReadonlyRegister<uint>>(Boot(topology).Register, "Timestamp").CreateVariable();
+				var acquisition = TamAcquisition.Create(variable);
+				acquisition.Dispose();
+				Melbenex.Acquisitions.AcquisitionException failure = null;
+				Melbenex.Acquisitions.AcquisitionExtensions.DisableAsync(acquisition, ex => { failure = ex; completed.Set(); });
+
+				Assert.True(completed.Wait(TimeSpan.FromSeconds(5)));
+				Assert.IsType<ObjectDisposedException>(failure.InnerException);
+			}
+		}
+
 		/// <summary>Synchronized variables keep each sample at its time, also where the first one starts between another's samples.</summary>
 		[Fact]
 		public void SynchronizedSamplesKeepTheirTimeWhenTheFirstVariableStartsLater() {

@@ -93,8 +93,8 @@ namespace Melbenex.Acquisitions {
                 AcquisitionException ex = null;
                 try {
                     disabler.EndInvoke(asyncResult);
-                } catch (AcquisitionException e) {
-                    ex = e;
+                } catch (Exception e) {
+                    ex = e as AcquisitionException ?? new AcquisitionException(e.Message, e);
                 }
                 SendOrPostCallback completed = null;
                 // The captured ex is null when the disable succeeded.

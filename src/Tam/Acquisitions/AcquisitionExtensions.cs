@@ -63,9 +63,9 @@ namespace Melbenex.Acquisitions {
 					((Action)asyncResult.AsyncState).EndInvoke(asyncResult);
 					if (onCompleted != null)
 						op.PostOperationCompleted(unused => onCompleted(null), null);
-				} catch (AcquisitionException ex) {
+				} catch (Exception ex) {
 					if (onCompleted != null)
-						op.PostOperationCompleted(state => onCompleted((AcquisitionException)state), ex);
+						op.PostOperationCompleted(state => onCompleted((AcquisitionException)state), ex as AcquisitionException ?? new AcquisitionException(ex.Message, ex));
 				}
 			}, acquiring);
 		}
