@@ -180,5 +180,22 @@ namespace Melbenex.Tests {
 				Assert.Equal(5, monitor.SafeFunctions[1][10].Index);
 			}
 		}
+
+		/// <summary>
+		/// Around a motor base configuration command the drive takes its axes out of its nodes and puts them back
+		/// after the Tama manager, in their order.
+		/// </summary>
+		[Fact]
+		public void AxesPutBackAfterAMotorBaseConfigurationKeepTheirOrder() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				void Call(string method, params object[] arguments) => drive.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(drive, arguments);
+				Call("OnBeforeMotorBaseConfigurationChangeNodes");
+				Call("OnAfterMotorBaseConfigurationChangeNodes", true);
+
+				Assert.Equal(2, drive.Axes.Count);
+				Assert.Equal(drive.Axes, ((TamDevice)drive).Nodes.OfType<TamAxis>());
+			}
+		}
 	}
 }

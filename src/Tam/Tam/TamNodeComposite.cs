@@ -578,12 +578,12 @@ namespace Melbenex.Tam {
 		}
 
 		/// <summary>
-		/// Each child is inserted at the same index, so the final order is the reverse of the
+		/// Each child is inserted after the one before it, so the children keep the order of the
 		/// array, and each insert raises its own events.
 		/// </summary>
 		protected void InsertChildren(int index, params TChild[] childrenToInsert) {
 			foreach (TChild child in childrenToInsert) {
-				this.InsertChild(index, false, child);
+				this.InsertChild(index++, false, child);
 			}
 		}
 
