@@ -76,6 +76,24 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>The request that a Tama machine's state transition reports is tracked by nobody; a wait on it answers from its state.</summary>
+		[Fact]
+		public void WaitOnTheRequestOfATamaTransitionAnswersFromItsState() {
+			using (var topology = new TamTopology(null))
+			using (var reported = new ManualResetEventSlim()) {
+				var device = Boot(topology);
+				TamRequest request = null;
+				device.AnyTransition += (sender, transition) => { if (transition.IsoTamaRequest != null) { request = transition.IsoTamaRequest; reported.Set(); } };
+				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(device.Station.Link.Adapter);
+				var station = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0];
+				// The drive's isochronous Tama machine changes its state.
+				station.TamaIsochronousMainState = station.TamaIsochronousMainState + 1;
+				Assert.True(reported.Wait(Timeout));
+
+				Assert.False(request.WaitForTermination(0));
+			}
+		}
+
 		/// <summary>The Module tab's View page of the axis offers Home on a drive whose Tama machines run the homing sequence.</summary>
 		[Fact]
 		public void AxisControlShowsHomeOnADriveWithTamaMachines() {

@@ -102,8 +102,9 @@ namespace Melbenex.Tam.Requests
 
         /// <summary>
         /// Shared wait logic: returns true at once when the condition already holds or the
-        /// destination has no sub observer; otherwise it blocks through the tracker's wait for at
-        /// most the given timeout.
+        /// destination has no sub observer, and false at once for a request that its sub observer
+        /// does not track; otherwise it blocks through the tracker's wait for at most the given
+        /// timeout.
         /// </summary>
         bool Wait(TamRequest request, int millisecondsTimeout, Predicate<TamRequestState> condition, Func<RequestTracker, Func<int, bool>> coreWait)
         {
@@ -125,10 +126,11 @@ namespace Melbenex.Tam.Requests
                 else
                 {
                     var observer = _subStateObservers[request.Identification.Destination];
-                    // The tracker is looked up by identification without a ContainsKey check, so a
-                    // request that was never registered with this sub observer is not handled
-                    // here.
-                    tracker = observer[request.Identification];
+                    // A request that was never registered with this sub observer (an untracked
+                    // one from FindOrCreateTamRequest) has no tracker to wait on, so it answers
+                    // from its current state, which does not meet the condition.
+                    if (!observer.TryGetValue(request.Identification, out tracker))
+                        return false;
                 }
             }
 
