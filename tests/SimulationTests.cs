@@ -85,6 +85,22 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>A second power cycle of a booted drive prepares it again before it is Configured, so the cleared sentinel is written anew.</summary>
+		[Fact]
+		public void SecondPowerCyclePreparesTheDriveAgain() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(drive.Station.Link.Adapter);
+				var simulated = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0];
+				simulated.Reset(true);
+				for (var i = 0; i < 50 && simulated.State != DeviceState.ReadyToSwitchOn; i++) {
+					System.Threading.Thread.Sleep(20);
+				}
+				Assert.Equal(DeviceState.ReadyToSwitchOn, simulated.State);
+				Assert.Equal(0x4C617374, simulated.ReadRegister(Find<IRegisterComponent>(drive.Register, "__sentinel").Offset).AsInt32);
+			}
+		}
+
 		/// <summary>
 		/// A topology disposed at once ends the sleep prevention that it began (which fails under Mono) on the shared thread,
 		/// without a failure there: the shared context still takes work afterwards.

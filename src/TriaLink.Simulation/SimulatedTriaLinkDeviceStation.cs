@@ -1466,6 +1466,7 @@ namespace Melbenex.TriaLink.Adapter.Simulation
 
 				// A power cycle restarts the SetAddress initialization sequence. This assumes the
 				// state register reads Unconfigured after the clear.
+				_initSubState = InitSubState.InitStartSetAddress;
 				DoTransition(DeviceEvent.InitDone);
 			}
 		}
