@@ -108,9 +108,9 @@ namespace Melbenex.TriaLink.Adapter.Serial {
 
 				var port = ((SerialTxFifo)txFifo).Port;
 				try {
-					// A FifoException from writing eight values marks the port as closed. If the
-					// write succeeds on a live port, those values are really queued for sending.
-					txFifo.Enqueue(new TamValue32[8]);
+					// A FifoException from writing an empty batch marks the port as closed. On a
+					// live port the write succeeds and nothing is sent.
+					txFifo.Enqueue(new TamValue32[0][], 0);
 					return false;
 				} catch (FifoException) {
 					return true;
