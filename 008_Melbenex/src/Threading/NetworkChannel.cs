@@ -395,8 +395,8 @@ namespace Melbenex.TriaLink.Adapter.Net {
 
             // launch the connect before the caller makes a receive request to make sure
             // the datagram arrives before any data.
-            static async Task<IPEndPoint> MakeConnectAsync(IPEndPoint localEndPoint, IPEndPoint remoteEndPoint, CancellationTokenSource cancelTokenSource) {
-                var localSocket = CreateConnectionlessSocket(localEndPoint);
+            async Task<IPEndPoint> MakeConnectAsync(IPEndPoint localEndPoint, IPEndPoint remoteEndPoint, CancellationTokenSource cancelTokenSource) {
+                var localSocket = LocalSocket = CreateConnectionlessSocket(localEndPoint);
                 var args = new SocketAsyncEventArgs() {
                     RemoteEndPoint = remoteEndPoint
                 };
