@@ -197,13 +197,13 @@ namespace Melbenex.Tam {
 
 			DisconnectTamLinksFromAddress(address);
 
-			// One link and its dependent architectures need to be released.
-			GetNodes<TamLink>().Where(link => link.IsAddressKnownFromServer).ToList().ForEach(link => {
+			// The links of the disconnected adapters and their dependent architectures need to be released.
+			GetNodes<TamLink>().Where(link => link.IsAddressKnownFromServer && adaptersToDispose.Contains(link.Adapter)).ToList().ForEach(link => {
 				link.Platform.Architecture.Close(closingName);
 				if (link.Platform.ApplicationArchitecture != null) { link.Platform.ApplicationArchitecture.Close(closingName); }
 				link.Close(closingName);
 			});
-			GetNodes<TamLink>().Where(link => link.IsAddressKnownFromServer).ToList().ForEach(link => link.CloseMailbox(closingException));
+			GetNodes<TamLink>().Where(link => link.IsAddressKnownFromServer && adaptersToDispose.Contains(link.Adapter)).ToList().ForEach(link => link.CloseMailbox(closingException));
 			systemsToDispose.ForEach(system => system.Compulsive = false);
 		}
 
