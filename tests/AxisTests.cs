@@ -44,9 +44,7 @@ namespace Melbenex.Tests {
 		public void DriveFaultWaitsUntilEveryAxisHasStopped() {
 			using (var topology = new TamTopology(null)) {
 				var module = BootConfiguredAxis(topology, out var device);
-				var adapter = device.Station.Link.Adapter;
-				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(adapter);
-				var axis = ((SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0])[0];
+				var axis = SimulatedStation(device)[0];
 				// The drive's path planner command does not stop an axis that a Tama program moves.
 				SetState(axis, AxisState.TamaCoupledMotion);
 
@@ -84,8 +82,7 @@ namespace Melbenex.Tests {
 				var device = Boot(topology);
 				TamRequest request = null;
 				device.AnyTransition += (sender, transition) => { if (transition.IsoTamaRequest != null) { request = transition.IsoTamaRequest; reported.Set(); } };
-				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(device.Station.Link.Adapter);
-				var station = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0];
+				var station = SimulatedStation(device);
 				// The drive's isochronous Tama machine changes its state.
 				station.TamaIsochronousMainState = station.TamaIsochronousMainState + 1;
 				Assert.True(reported.Wait(Timeout));
@@ -112,8 +109,7 @@ namespace Melbenex.Tests {
 		public void StoppedHomingHandsTheAxisBack() {
 			using (var topology = new TamTopology(null)) {
 				var module = BootConfiguredAxis(topology, out var device);
-				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(device.Station.Link.Adapter);
-				var drive = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0];
+				var drive = SimulatedStation(device);
 				// A loaded homing program that runs until it is told to stop.
 				drive.TamaAsynchronousVMState = TamaVirtualMachineState.Operational;
 				drive.TamaAsynchronousMainState = 1;

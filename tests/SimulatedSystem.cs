@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using Melbenex.Tam;
 using Melbenex.Tam.Configuration;
 using Melbenex.Tam.Registers;
@@ -25,6 +26,12 @@ namespace Melbenex.Tests {
 			var system = topology.Systems.Single();
 			system.Boot(TriaLinkBootMode.Initialize, true);
 			return system.Adapters.Single().Links.Single().Stations.SelectMany(station => station.Devices).OfType<ITamDrive>().Single();
+		}
+
+		/// <summary>The simulated station behind a booted drive, reached through its adapter's hidden Tria-Link adapter.</summary>
+		public static SimulatedTriaLinkDriveStation SimulatedStation(ITamDrive drive) {
+			var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(drive.Station.Link.Adapter);
+			return (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0];
 		}
 
 		public static T Find<T>(IRegisterComponent root, string tag, string value = null) {

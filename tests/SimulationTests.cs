@@ -60,8 +60,7 @@ namespace Melbenex.Tests {
 			using (var topology = new TamTopology(null)) {
 				var drive = Boot(topology);
 				const BindingFlags hidden = BindingFlags.NonPublic | BindingFlags.Instance;
-				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", hidden).GetValue(drive.Station.Link.Adapter);
-				var simulated = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0];
+				var simulated = SimulatedStation(drive);
 				simulated.ExternalError = true;
 				for (var i = 0; i < 50 && simulated.State != DeviceState.FaultReactionActive; i++) {
 					System.Threading.Thread.Sleep(20);
@@ -90,8 +89,7 @@ namespace Melbenex.Tests {
 		public void SecondPowerCyclePreparesTheDriveAgain() {
 			using (var topology = new TamTopology(null)) {
 				var drive = Boot(topology);
-				var triaLinkAdapter = (SimulatedTriaLinkAdapter)typeof(TamAdapter).GetProperty("TriaLinkAdapter", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(drive.Station.Link.Adapter);
-				var simulated = (SimulatedTriaLinkDriveStation)((SimulatedTriaLink)triaLinkAdapter.Link)[0];
+				var simulated = SimulatedStation(drive);
 				simulated.Reset(true);
 				for (var i = 0; i < 50 && simulated.State != DeviceState.ReadyToSwitchOn; i++) {
 					System.Threading.Thread.Sleep(20);
