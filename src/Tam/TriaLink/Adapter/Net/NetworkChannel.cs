@@ -273,7 +273,7 @@ namespace Melbenex.TriaLink.Adapter.Net
 							// Next time, we can issue a unicast message and use a specific NIC.
 							if (!IPAddress.Broadcast.Equals(ipPacketInformation.Address))
 							{
-								_localEndPoint = new IPEndPoint(ipPacketInformation.Address, _localEndPoint.Port);
+								_localEndPoint = new IPEndPoint(ipPacketInformation.Address, ((IPEndPoint)socket.LocalEndPoint).Port);
 								_socket.SetSocketOption(
 									SocketOptionLevel.IP,
 									SocketOptionName.PacketInformation,
