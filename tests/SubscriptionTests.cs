@@ -82,6 +82,18 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>An event subscription still held when its topology is disposed can be disposed afterwards.</summary>
+		[Fact]
+		public void EventSubscriptionDisposedAfterItsTopologyDisposesWithoutFailure() {
+			ISubscription subscription;
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				subscription = drive.Station.Link.SubscriptionManager.SubscribeEvent(new Publisher(Find<ITamReadonlyRegister<uint>>(drive.Register, "Timestamp")));
+			}
+			subscription.Dispose();
+			Assert.Equal(SubscriptionState.Disposed, subscription.State);
+		}
+
 		/// <summary>A boot replaces the stations, so it unsubscribes and disposes what the link's manager holds.</summary>
 		[Fact]
 		public void RebootDisposesTheSubscriptionsOfTheLink() {

@@ -46,8 +46,8 @@ namespace Melbenex.Threading {
         /// <inheritdoc/>
         public void Dispose() {
             lock (_lock) {
-                // Disposal resets the operation count, so later OperationCompleted calls throw an
-                // underflow error.
+                // Disposal resets the operation count; operations still pending then complete
+                // without counting down.
                 OperationCount = 0;
                 _isDisposed = true;
             }
@@ -64,9 +64,13 @@ namespace Melbenex.Threading {
         /// <inheritdoc/>
         public override void OperationCompleted() {
             lock (_lock) {
-                // A completion without a matching start throws instead of going negative.
-                if (OperationCount <= 0)
+                // A completion without a matching start throws instead of going negative, unless
+                // disposal has reset the count.
+                if (OperationCount <= 0) {
+                    if (_isDisposed)
+                        return;
                     throw new InvalidOperationException(Resources.ThreadingSynchronizationUnderflow);
+                }
                 // no check on disposed here as operation pool may still be active
                 // in the worst case, the owning object is already deceased, but that's do or die
                 // without a proper destruction mechanism we cannot do anything about that

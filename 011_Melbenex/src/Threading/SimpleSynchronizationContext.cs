@@ -26,6 +26,7 @@ namespace Melbenex.Threading {
 
         Thread _marshaller;
         Exception _callBackException;
+        volatile bool _disposed;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="SimpleSynchronizationContext"/> class.
@@ -43,6 +44,7 @@ namespace Melbenex.Threading {
         public void Dispose() {
             // Dropping pending callbacks first means the woken thread finds nothing left to run.
             lock (_queue) _queue.Clear();
+            _disposed = true;
             // With the counter at zero, the marshaller loop ends at its next check after the
             // signal below.
             _operationCounter.Reset();
@@ -233,7 +235,9 @@ namespace Melbenex.Threading {
             // Read before the decrement so the join targets the thread that was running this
             // operation.
             var marshaller = _marshaller;
-            if (_operationCounter.Decrement()) {
+            // Disposal resets the count, so an operation still pending then completes without
+            // counting down.
+            if ((!_disposed || _operationCounter.Positive) && _operationCounter.Decrement()) {
                 _signal.Set();
                 // Cleared only if it is still the same thread, so a marshaller started by a new
                 // OperationStarted is kept.

@@ -149,6 +149,7 @@ namespace Melbenex.Threading {
 		/// one is rethrown to callers on Post and OperationCompleted.
 		/// </summary>
 		Exception _callBackException;
+		volatile bool _disposed;
 
 		internal SimpleSynchronizationContext(string name, ThreadPriority priority) {
 			_name = name;
@@ -164,6 +165,7 @@ namespace Melbenex.Threading {
 				_queue.Clear();
 			}
 
+			_disposed = true;
 			_operationCounter.Reset();
 			_signal.Set();
 
@@ -256,7 +258,9 @@ namespace Melbenex.Threading {
 			// Captured before decrementing, so the thread that is joined is the one that was
 			// running when the count reached zero.
 			var marshaller = _marshaller;
-			if (_operationCounter.Decrement()) {
+			// Disposal resets the count, so an operation still pending then completes without
+			// counting down.
+			if ((!_disposed || _operationCounter.Positive) && _operationCounter.Decrement()) {
 				// Marshal method calls one last time to finish all pending asynchronous callbacks, then wake-up thread and shut it down.
 				_signal.Set();
 				// Cleared only if no new worker has replaced it in the meantime; this also makes
