@@ -62,10 +62,10 @@ namespace Melbenex.Tam {
             if (_state != TamaNodeState.Download)
                 Trace.TraceWarning("Illegal TAMA node state '{0}' for CompleteDownload!", _state);
 
+            _state = TamaNodeState.Operational;
             // Monitor.Exit throws SynchronizationLockException if the calling thread does not hold
             // the locker. Complete must therefore run on the thread that called BeginDownload.
             Monitor.Exit(unlocker);
-            _state = TamaNodeState.Operational;
         }
 
         /// <summary>
