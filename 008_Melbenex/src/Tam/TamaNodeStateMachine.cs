@@ -84,8 +84,8 @@ namespace Melbenex.Tam {
             if (State != TamaNodeState.Download)
                 Trace.TraceError("Illegal TAMA node state '{0}' for AbortDownload!", State);
 
-            Monitor.Exit(unlocker);
             _state = TamaNodeState.Error;
+            Monitor.Exit(unlocker);
         }
     }
 }
