@@ -5,6 +5,11 @@ namespace Melbenex.Tam {
     /// </summary>
     internal enum TamaNodeState {
         /// <summary>
+        /// The node is operational and a download may begin. A new state machine starts here.
+        /// </summary>
+        Operational,
+
+        /// <summary>
         /// The contents was not yet verified.
         /// </summary>
         Unverified,
@@ -17,7 +22,12 @@ namespace Melbenex.Tam {
         /// <summary>
         /// The contents could be verified.
         /// </summary>
-        Verified
+        Verified,
+
+        /// <summary>
+        /// The last download was aborted. A download may begin again.
+        /// </summary>
+        Error
     }
 
 }
