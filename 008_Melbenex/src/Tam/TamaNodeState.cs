@@ -25,6 +25,11 @@ namespace Melbenex.Tam {
         Verified,
 
         /// <summary>
+        /// A download is in progress.
+        /// </summary>
+        Download,
+
+        /// <summary>
         /// The last download was aborted. A download may begin again.
         /// </summary>
         Error
