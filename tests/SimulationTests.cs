@@ -99,6 +99,19 @@ namespace Melbenex.Tests {
 			}
 		}
 
+		/// <summary>A Tama dismissal that failed while the asynchronous machine kept running can be tried again once it has stopped.</summary>
+		[Fact]
+		public void FailedTamaDismissalCanBeTriedAgain() {
+			using (var topology = new TamTopology(null)) {
+				var drive = Boot(topology);
+				var simulated = SimulatedStation(drive);
+				simulated.TamaAsynchronousVMState = TamaVirtualMachineState.Operational;
+				Assert.Throws<TamException>(() => drive.TamaManager.Dismiss());
+				simulated.TamaAsynchronousVMState = TamaVirtualMachineState.NoCode;
+				drive.TamaManager.Dismiss();
+			}
+		}
+
 		/// <summary>
 		/// A topology disposed at once ends the sleep prevention that it began (which fails under Mono) on the shared thread,
 		/// without a failure there: the shared context still takes work afterwards.

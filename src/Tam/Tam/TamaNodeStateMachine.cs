@@ -43,14 +43,15 @@ namespace Melbenex.Tam
         }
 
         /// <summary>
-        /// A download can start only from Initial or Verified, so a node left Unverified by an
-        /// abort cannot begin another one here.
+        /// A download can start from Initial, Verified or Unverified, so a node left Unverified by
+        /// an abort can begin another one here.
         /// </summary>
         public void BeginDownload(object locker)
         { lock (this)
             { switch (State)
                 { case TamaNodeState.Initial:
                     case TamaNodeState.Verified:
+                    case TamaNodeState.Unverified:
                         State = TamaNodeState.Downloading;
                         _locker = locker;
                         break;
