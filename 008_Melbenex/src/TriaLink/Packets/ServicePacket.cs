@@ -1359,20 +1359,20 @@ namespace Melbenex.TriaLink.Packets
 
         #region IMoveDoubleRequest
 
-        // The 40-bit value spans the header and Data0 together. The header therefore carries part
-        // of the number in this request, not the usual command and session layout.
-        double IMoveDoubleRequest.PositionOrDistance => (double)(new Float40(Header.Value, Data0.Value));
+        // The double spans Data2 (low word first) and Data3; the header and Data0 keep the usual
+        // command, session and path planner layout.
+        double IMoveDoubleRequest.PositionOrDistance => Float64.ToDouble(Data2, Data3);
 
-        // The velocity is read from Data3, because Data0 is used by the 40-bit position.
-        float IMoveDoubleRequest.Velocity => Data3;
+        // The velocity is read from Data1, because Data2 and Data3 are used by the double position.
+        float IMoveDoubleRequest.Velocity => Data1;
 
         /// <summary>
-        /// <see cref="MoveDoubleType"/> <see cref="IMoveDoubleRequest.PositionOrDistance"/>.
+        /// <see cref="IMoveFloatRequest.PositionOrDistance"/>.
         /// </summary>
         public Float40 PositionOrDistance {
-            // Exposes the same Float40 value as the explicit interface member, going back through
-            // the double conversion.
-            get => ((IMoveDoubleRequest)this).PositionOrDistance;
+            // A float move carries the 40-bit value in Data1 and Data2, the words that otherwise
+            // hold torque and torque ramp.
+            get => new Float40(Data1, Data2);
         }
         #endregion
 
