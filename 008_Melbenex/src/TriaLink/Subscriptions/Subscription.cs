@@ -306,8 +306,11 @@ namespace Melbenex.TriaLink.Subscriptions {
 			if(RegisterCount == 0) {
 				return;
 			}
-			registerOffsets[0] = (UInt32)DataPacket.Length;
-			dataSizes[0] = (byte)Downsampling;
+			// Each register takes one word of the chunk, the enable command's RegisterDataType.UInt32.
+			for(var i = 0; i < RegisterCount; i++) {
+				registerOffsets[i] = Publisher.Participant.Registers[i].Offset;
+				dataSizes[i] = 1;
+			}
 		}
 
 		void OnEnableSubscriptionCompleted(object sender, EventArgs<ISessionResult> e) {
