@@ -11,7 +11,7 @@ namespace Melbenex.TriaLink.IPTunnel {
 			// null when none does.
 			var endPoints = await ipTunneling.PingAsync(stationAddress, subnet).ConfigureAwait(continueOnCapturedContext: false);
 
-			return endPoints.FirstOrDefault(ep => ep.PortProtocol.ProtocolType == protocol);
+			return endPoints.FirstOrDefault(ep => ep.PortProtocol.Protocol == protocol);
 		}
 		internal IPTunnelPortProtocol PortProtocol {
 			get;
